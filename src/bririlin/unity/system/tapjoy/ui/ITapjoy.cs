@@ -1,0 +1,8 @@
+/*
+ * ITapjoy.cs
+ */
+namespace bririlin.unity.system.tapjoy.ui {
+public interface ITapjoy {
+	void CallBalance();
+}
+}

@@ -1,0 +1,11 @@
+/*
+ * ISerializable.cs
+ */
+namespace bririlin.unity.util {
+using java.io;
+
+public interface ISerializable {
+	void Serialize(OutputStream stream);
+	void Deserialize(InputStream stream);
+}
+}

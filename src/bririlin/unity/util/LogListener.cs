@@ -1,0 +1,8 @@
+/*
+ * LogListener.cs
+ */
+namespace bririlin.unity.util {
+public interface LogListener {
+	void OnRecvLog(string log);
+}
+}
