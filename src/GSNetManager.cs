@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cryptography;
 using UnityEngine;
 using sg;
 public class GSNetManager : NetManager

@@ -8,38 +8,19 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.tapjoy;
 using bririlin.unity.native;
-using sg.rstj;
 using System.Runtime.Serialization.Formatters.Binary;
 using Assets.Scripts.data;
-using bririlin.unity.guide;
 using bririlin.unity.util;
 using bririlin.unity.io;
-using bririlin.api.util.jutil;
-using bririlin.sololife;
-using game.main;
 using main;
 using bririlin.common.cfg;
-using bririlin.common.res;
-using Script;
-using bririlin.util;
-using lib16;
-using bririlin.unity.serv;
 using Assets.MonkeyScript;
 using Assets.Scripts;
-using bririlin.unity.device;
 using java.io;
-using com.dunkware;
-using bririlin.unity.game;
-using bririlin.common.map;
-using bririlin.unity.proc;
 using bririlin.unity;
 using java.lang;
-using bririlin.api.appli.auth;
-using util.help;
 using sg;
-using bririlin.api.appli.save;
 
 public class LoginStatus : GameStatus
 {

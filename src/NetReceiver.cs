@@ -5,13 +5,11 @@ using UnityEngine;
 using main;
 using Assets.Scripts.data;
 using System.Collections.Generic;
-using com.oasis.framework;
 using sg;
 using Object = UnityEngine.Object;
 using Assets.MonkeyScript;
 using System.Runtime.CompilerServices;
 using bririlin.unity.util;
-using Assets.Scripts.ui.form;
 
 /// <summary>
 /// 封装接收协议的回调函数

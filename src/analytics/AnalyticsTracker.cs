@@ -4,7 +4,6 @@
  */
 namespace analytics
 {
-    using bririlin.unity.analytics;
 
     /// <summary>
     /// アナリティクスを管理します。

@@ -1,6 +1,5 @@
 using System;
 using bririlin.unity.ui;
-using bririlin.unity.panel;
 using bririlin.unity.util;
 using java.lang;
 

@@ -1,5 +1,4 @@
 using main;
-using bririlin.unity.ui.utils;
 using bririlin.unity.ui;
 
 namespace data

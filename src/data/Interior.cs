@@ -1,8 +1,6 @@
 using main;
 using form;
-using buttonevents;
 using bririlin.unity.ui;
-using welmelia.model;
 namespace data
 {
 	public class Interior

@@ -1,7 +1,5 @@
 using UnityEngine;
 using bririlin.unity.ui;
-using bririlin.game;
-using bririlin.util;
 using form;
 
 namespace data

@@ -1,6 +1,5 @@
 using form;
 using main;
-using Stores;
 using System.Linq;
 using UnityEngine;
 

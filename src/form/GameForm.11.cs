@@ -11,9 +11,7 @@
 namespace form
 {
     using game;
-    using bririlin.common;
     using bririlin.common.cfg;
-    using bririlin.common.util;
     using bririlin.unity.ui;
     using main;
     using System;

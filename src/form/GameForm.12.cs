@@ -9,14 +9,11 @@
  */
 using System;
 using form;
-using dialog;
 using game;
-using attr;
 using data;
 using bririlin;
 using bririlin.unity.util;
 using bririlin.unity.ui;
-using bririlin.unity.format;
 
 namespace form {
 	/// <summary>

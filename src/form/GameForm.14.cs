@@ -10,12 +10,9 @@
  */
 using System;
 using bririlin;
-using bririlin.unity.script;
-using bririlin.unity.etc;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using data;
-using shop;
 using game;
 using main;
 using form;

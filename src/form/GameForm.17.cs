@@ -6,14 +6,6 @@ using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
 using data;
-using base_data;
-using hapnin;
-using kanban_data;
-using vehicle;
-using place;
-using task_data;
-using itembox_data;
-using UTGameAnalytics;
 using bririlin.unity;
 
 namespace form

@@ -9,16 +9,11 @@
  */
 using data;
 using game;
-using ghg;
-using java;
 using bririlin;
 using bririlin.unity;
 using bririlin.unity.ui;
-using bririlin.unity.math;
 using bririlin.unity.surface;
 using main;
-using message;
-using sound;
 using System.Runtime.CompilerServices;
 
 namespace form

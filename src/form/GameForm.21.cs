@@ -11,9 +11,7 @@
 using bririlin;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
-using bririlin.common;
 using main;
-using Stores;
 
 namespace form
 {

@@ -11,9 +11,7 @@
 namespace form {
     using bririlin;
     using bririlin.unity.graph;
-    using bririlin.unity.input;
     using bririlin.unity.ui;
-    using bririlin.util;
     using main;
 
     public partial class GameForm : MyFormBase {

@@ -1,31 +1,20 @@
 using System;
 
-using bririlin.basis;
 using bririlin.common.cfg;
-using bririlin.function.functions;
-using bririlin.system.fsmtr;
-using bririlin.unity.mathu;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using java.util;
-using bririlin.system.v;
-using java.util.logging;
-using java.util.zip;
 using java.io;
 
 using UnityEngine;
 using menu = game.MenuList;
 using main;
 using data;
-using resource;
-using tmpbk;
 using form;
 
 
 
 #if !NOPURCHASE
-using Stores;
-using UnityEngine.Purchasing;
 #endif
 
 namespace form {

@@ -9,13 +9,7 @@
  */
 using System;
 using bririlin.common.cfg;
-using bririlin.common.time;
-using bririlin.unity.bridge;
-using bririlin.unity.ctrl;
-using bririlin.unity.draw;
 using bririlin.unity.form;
-using bririlin.unity.game;
-using bririlin.unity.main;
 using bririlin.unity.util;
 
 

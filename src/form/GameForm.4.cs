@@ -12,16 +12,11 @@ using data;
 using java.io;
 using java.lang;
 using java.util;
-using java.util.zip;
-using bririlin.common;
 using bririlin.common.cfg;
-using bririlin.unity.res;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using main;
-using scene;
 using surface;
-using type;
 
 namespace form
 {

@@ -10,7 +10,6 @@
  */
 using System;
 using main;
-using util;
 using data;
 
 namespace form

@@ -16,7 +16,7 @@ namespace form {
     /// The method below returns nothing. Its results are the static members it changes: the
     /// den…Need_ counters, availDeco_, availSauce_, addTurn and MakingForm.nextMaterial.
     /// </summary>
-    public class GameForm : MyFormBase {
+    public partial class GameForm : MyFormBase {
         // ======================================================
         //-------- 必要素材を設定 -------
         // ======================================================

@@ -23,7 +23,7 @@ namespace form {
 	/// CheckHumanRequest works on state held by the form: humans_, flag_list, apdat_ and
 	/// materialAll_.
 	/// </summary>
-	public class GameForm : MyFormBase	{
+	public partial class GameForm : MyFormBase	{
 		/// <summary>
 		/// お客さんのリクエストをチェック
 		/// </summary>

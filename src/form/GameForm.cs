@@ -11,26 +11,16 @@
  */
 using System;
 using System.Linq;
-using bririlin.common;
 using bririlin.common.cfg;
-using bririlin.unity.graphics;
 using bririlin.unity.io;
 using bririlin.unity.util;
 using bririlin.unity.ui;
 using form;
-using event_;
-using mc;
-using app;
-using app.page;
-using app.view;
 using main;
 using data;
 using game;
-using ext.MovieManager;
 using cfg;
 using surface;
-using Assets.MonkeyScript.MonkeyGameLog;
-using java;
 using java.lang;
 
 namespace form

@@ -1,10 +1,6 @@
-using app;
 using data;
-using dataBase;
 using game;
 using bririlin;
-using bririlin.common;
-using state;
 using main;
 using System;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ namespace form
 {
     using System;
     using bririlin.unity.ui;
-    using bririlin.unity.graphics;
     using bririlin.unity.surface;
     using UnityEngine;
     

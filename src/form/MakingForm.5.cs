@@ -1,16 +1,12 @@
 namespace form {
 	using System;
 	using java.lang;
-	using bririlin.security;
 	using bririlin.unity.ui;
 	using bririlin.unity.util;
-	using bririlin.util;
 	using main;
-	using ns;
 	using main;
 	using data;
 	using form;
-	using bririlin.unity.ad;
 
 	public partial class MakingForm : MyFormBase {
 

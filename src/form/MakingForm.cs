@@ -1,5 +1,4 @@
 using bririlin.unity.ui;
-using bririlin.unity.graphics;
 
 namespace form
 {

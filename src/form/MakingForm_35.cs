@@ -1,7 +1,5 @@
-using bririlin.common;
 using bririlin.common.cfg;
 using bririlin.unity;
-using bririlin.unity.collections;
 using bririlin.unity.form;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
@@ -9,10 +7,7 @@ using bririlin.unity.ui;
 using data;
 using game;
 using main;
-using particle;
 using surface;
-using sound;
-using popup;
 
 namespace form
 {

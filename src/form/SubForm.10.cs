@@ -2,24 +2,15 @@ using System.IO;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 using system;
-using bririlin.unity.media;
-using html5.text;
 
 using main;
 using Form = system.kJavaUI;
 using Graphics = bririlin.unity.ui.Graphics;
 using Font = bririlin.unity.ui.Font;
-using assets;
-using bitmap;
-using bitmap.draw;
 using data;
-using parameter;
-using dto;
 using surface;
 using UnityEngine;
 using Assets.MonkeyScript;
-using StoresDeclarations;
-using Tapjoy;
 
 
 namespace form

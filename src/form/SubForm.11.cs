@@ -5,10 +5,8 @@ using data;
 using form;
 using bririlin.unity;
 using bririlin.unity.io;
-using bririlin.unity.physics;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.common.define;
 
 namespace form {
 	public partial class  SubForm	 : MyFormBase , java.lang.JRunnable {

@@ -3,13 +3,9 @@ namespace form
 	using data;
 	using form;
 	using java.lang;
-	using jp.ne.donuts.util;
 	using bririlin.unity.util;
 	using main;
 	using System.Linq;
-	using tapjoy;
-	using UnityEngine.Purchasing;
-	using util;
 
 	public partial class SubForm : MyFormBase, JRunnable
 	{

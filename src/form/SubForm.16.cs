@@ -2,7 +2,6 @@ using main;
 using java.util;
 
 using data;
-using mclib;
 
 
 namespace form {

@@ -1,26 +1,19 @@
 using System;
 
-using com.badlogic.gdx.graphics;
 
-using bririlin.common;
 using bririlin.common.cfg;
-using bririlin.common.system;
 using bririlin.unity.form;
 using bririlin.unity.system;
-using bririlin.unity.sezhun.system;
-using bririlin.unity.sezhun.ui;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 
 using java.io;
 using java.lang;
 using dalviren;
-using Assets.DoublePointOne;
 using system.friend;
 using data;
 using system.friend.ui;
 using panel;
-using com.badlogic.gdx.scenes.scene2d;
 using Assets.MonkeyScript;
 using game;
 using main;

@@ -1,12 +1,9 @@
 using System;
 
 using java.lang;
-using javax.microedition.io;
 
 using bririlin.unity;
 using bririlin.unity.io;
-using bririlin.unity.font;
-using bririlin.unity.media;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 

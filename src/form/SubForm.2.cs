@@ -3,9 +3,7 @@ using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
 using System;
-using Store;
 using java.lang;
-using utilJava;
 
 namespace form
 {

@@ -1,11 +1,4 @@
-using app;
-using config;
 using game;
-using game.top;
-using order;
-using schedule;
-using shift;
-using botan;
 using bririlin.unity.ui;
 
 namespace form

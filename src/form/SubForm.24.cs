@@ -1,10 +1,8 @@
 using System.IO;
 using System.Linq;
-using Stores;
 using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
-using sound;
 using sp;
 using form;
 using data;

@@ -4,7 +4,7 @@ namespace form
     using main;
     using surface;
 
-    public class SubForm : MyFormBase, java.lang.JRunnable
+    public partial class SubForm : MyFormBase, java.lang.JRunnable
     {
         public const int TYPE_CLEARPOINT = 58;  // クリア到達点
 
@@ -54,37 +54,7 @@ namespace form
 
         internal data.Sweets tempDetSweets;
 
-        internal static readonly int ARROR_WIDTH;
-
-        public static int productionLvUpSpecialHanabi_;
-
-        public static bool productionLvUpDone_;
-
-        public static int beforeQuality_;
-
-        public static int nowQuality_;
-
-        public static int santiSkillWait_;
-
-        public static int productUpExpRest_App;
-
-        public static int productUpExpRest_Tas;
-
-        public static int productUpExpRest_Fla;
-
-        public static int comboPageAmount_;
-
-        public static int nowSelectRecipeNo_;
-
-        public static int scrollPageNow_;
-
-        public static int nowProExpId_;
-
         public const int TIME_CHECK_MY_ORG = 190;
-
-        internal static data.Sweets infoSweets_;
-
-        public static int nowAllRecipeSelectId;
 
         public void DrawOkashiInfo(Graphics g)
         {

@@ -1,19 +1,13 @@
-using bririlin.unity.graphics;
 using bririlin.unity.io;
-using bririlin.unity.io.memory;
 using bririlin.unity.ui;
 using main;
 using System.Collections;
 using java.io;
 using bririlin.unity;
-using bririlin.unity.math;
-using bririlin.unity.toyubeat.context;
 using bririlin.unity.util;
 using data;
-using bririlin.unity.audio;
 using System.Linq;
 using surface;
-using Tapjoy.Android;
 using Hashtable = java.util.Hashtable;
 using Integer = java.lang.Integer;
 namespace form

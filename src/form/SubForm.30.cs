@@ -3,11 +3,7 @@ using form;
 using surface;
 using data;
 using main;
-using UnityEngine.Purchasing;
-using Tapjoy;
 using bririlin;
-using server;
-using sound;
 	//　サブフォーム
 namespace form{
 	public partial class SubForm:MyFormBase, java.lang.JRunnable{

@@ -1,14 +1,9 @@
 using bririlin.unity.ui;
 
-using java;
 using System;
 
-using common;
 using main;
-using common.pattern;
 using surface;
-using file;
-using sheet;
 using game;
 using data;
 

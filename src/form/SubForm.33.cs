@@ -2,14 +2,9 @@ using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin.unity.graph;
 using java.lang;
-using bririlin.unity.thread;
-using principal;
-using combat;
 using bririlin.unity.util;
 using main;
 using data;
-using principal.wmap;
-using java.lang.annotation;
 
 namespace form
 {

@@ -2,7 +2,7 @@ using bririlin.unity.ui;
 
 namespace form
 {
-    public class SubForm : MyFormBase, java.lang.JRunnable
+    public partial class SubForm : MyFormBase, java.lang.JRunnable
     {
         /** フォームタイプ：玄関選択画面 */
         public const int TYPE_INTERIOR_SELECT_GENKAN = 80;
@@ -10,11 +10,8 @@ namespace form
         public const int TYPE_INTERIOR_SELECT_SHUTTER = 85;
         /** フォームタイプ：伝動宝箱取得結果 */
         public const int TYPE_GET_DENDOU_TRESURE_RESULT = 105;
-        /** フォームタイプ：取れっ!箱入り娘 */
-        public const int TYPE_TAP_JOY = 120;
 
         int select_;
-        public static int scrollLog_;
 
         // 過去行商ログ描画
         public void DrawMoveSalesPastLog(Graphics g)

@@ -4,13 +4,10 @@ using java.lang;
 using java.util;
 
 using bririlin;
-using common;
 
 using main;
 using data;
 using surface;
-using effect;
-using card;
 
 
 namespace form

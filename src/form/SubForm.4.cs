@@ -5,7 +5,6 @@ using data;
 using game;
 using main;
 
-using def;
 
 namespace form
 {

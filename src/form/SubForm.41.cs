@@ -6,8 +6,6 @@ using bririlin;
 using bririlin.unity.ui;
 using main;
 using surface;
-using bririlin.collections;
-using generic;
 
 namespace form {
 	/// <remarks>

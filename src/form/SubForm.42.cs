@@ -1,17 +1,7 @@
-using bririlin.common;
 using bririlin.common.cfg;
-using bririlin.core.graphics;
-using bririlin.logger;
 using bririlin.unity;
-using bririlin.unity.draw;
 using bririlin.unity.ui;
-using bririlin.unity.ui.deploy;
-using bririlin.unity.ui.forms;
-using bririlin.unity.ui.mg;
-using bririlin.unity.ui.reflex;
-using bririlin.unity.ui.toolkit;
 using bririlin.unity.util;
-using bririlin.util;
 using data;
 using main;
 using system;

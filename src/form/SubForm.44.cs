@@ -1,5 +1,4 @@
 using bririlin.unity.util;
-using bririlin.unity.wrapper;
 using main;
 using UnityEngine;
 using bririlin.unity.ui.deprecated;using bririlin.unity.ui;

@@ -4,12 +4,10 @@ namespace form {
     using java.io;
     using java.lang;
     using java.util;
-    using java.util.zip;
     using bririlin.unity;
     using bririlin.unity.ui;
     using bririlin.unity.util;
     using main;
-    using Stores;
     using UnityEngine;
 
     public partial class SubForm : MyFormBase, JRunnable {

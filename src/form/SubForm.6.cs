@@ -1,15 +1,10 @@
 using System;
 using System.Linq;
-using form.MyKit;
-using bririlin.unity.kit;
 using bririlin.unity.ui;
-using bririlin.unity.sound;
 using bririlin.unity.form;
 using bririlin.unity.util;
 using main;
 using data;
-using util;
-using form.dialog;
 using Assets.MonkeyScript;
 using java.util;
 using java.lang;

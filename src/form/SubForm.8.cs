@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Linq;
-using java.awt;
-using bririlin.unity.lib;
 using bririlin.unity.ui;
 using main;
 using form;
 using data;
 using bririlin.unity.surface;
-using data.struc;
 
 namespace form
 {

@@ -3,7 +3,6 @@ using main;
 using data;
 using game;
 using surface;
-using util;
 
 using bririlin.unity.surface;
 using ui = bririlin.unity.ui;

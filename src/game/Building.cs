@@ -1,12 +1,7 @@
 using UnityEngine;
 
-using util;
 using main;
-using ui;
 using data;
-using model;
-using network;
-using play;
 
 namespace game {
 	public class Building {

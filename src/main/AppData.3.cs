@@ -4,7 +4,6 @@ using form;
 using game;
 using java.io;
 using java.lang;
-using bririlin.common;
 using bririlin.common.cfg;
 using bririlin.unity;
 using bririlin.unity.io;
@@ -13,14 +12,11 @@ using system;
 using UnityEngine;
 using Assets.Scripts.data;
 using data;
-using Assets.Scripts.form;
-using io;
-using lang;
 using Long = bririlin.unity.util.Long;
 
 namespace main
 {
-    public class AppData
+    public partial class AppData
     {
         private void _loadGame(int slot)
         {

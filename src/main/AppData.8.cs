@@ -1,15 +1,9 @@
 using UnityEngine;
 using form;
-using state;
-using sound;
 using main;
-using util;
 using data;
-using polvo;
-using resource;
 using bririlin;
 using bririlin.unity.util;
-using java.awt;
 using java.util;
 using java.io;
 

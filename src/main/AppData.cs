@@ -5,13 +5,12 @@ namespace main
 	using game;
 	using java.io;
 	using java.lang;
-	using bririlin.common;
 	using bririlin.common.cfg;
 	using bririlin.unity.io;
 	using bririlin.unity.util;
 	using System;
 
-	public class AppData
+	public partial class AppData
 	{
 		private void _saveGame(bool autoauto)
 		{

@@ -6,8 +6,6 @@ using bririlin.unity.util;
 using form;
 using UnityEngine;
 using bririlin.common.cfg;
-using bririlin.common.util;
-using Assets.MonkeyScript.MonkeyGameLog;
 using data;
 using Canvas = bririlin.unity.ui.Canvas;
 using Graphics = bririlin.unity.ui.Graphics;

@@ -11,7 +11,6 @@ namespace system.form
 	using java.lang;
 	using java.util;
 	using main;
-	using main.surface;
 	using game;
 	using data;
 	using global::form;

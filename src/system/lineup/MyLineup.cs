@@ -1,6 +1,4 @@
 using bririlin.unity.io;
-using bririlin.unity.system.lineup;
-using bririlin.unity.system.lineup.ui;
 using main;
 using UnityEngine;
 using system.lineup;

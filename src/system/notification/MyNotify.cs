@@ -1,11 +1,9 @@
 using ext.util;
 using java.lang;
 using bririlin.unity.form;
-using bririlin.unity.system.notification.ui;
 using main;
 
 using UnityEngine;
-using TapjoyUnity.Internal;
 using system.tapjoy;
 using bririlin.unity.ui;
 

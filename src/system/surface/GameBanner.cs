@@ -1,7 +1,6 @@
 using ext.util;
 using java.lang;
 using java.util;
-using bririlin.unity.ad;
 using bririlin.unity.form;
 using bririlin.unity.io;
 using bririlin.unity.surface;

@@ -2,7 +2,6 @@ using bririlin.unity.system;
 using main;
 using UnityEngine;
 using bririlin.unity.util;
-using system.tapjoy.ui;
 
 namespace system.tapjoy
 {

@@ -7,16 +7,11 @@
  * tables from a jar, read and delete local copies, compare MD5s with the server list and load
  * bundled base data.
  */
-using sg.gmzs;
-using sg.snhh;
 
-using bririlin.api.util.jutil;
 
 using bririlin.unity.io;
 using bririlin.unity.native;
 using Assets.MonkeyScript;
-using sg.pearl;
-using sg.rstj;
 using main;
 using sg;
 using bririlin.unity.util;
@@ -24,28 +19,15 @@ using bririlin.common.cfg;
 using java.lang;
 using java.io;
 using bririlin.unity;
-using sg.Scene;
-using game.main;
-using game.core.loop;
 
-using bririlin.core;
-using sg.gakou;
-using sg.data;
-using sg.util;
 using LitJson;
 using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
-using sg.spb;
-using bririlin.api.appli.save;
-using sg.jewel;
-using sg.net;
 using System.Text;
 using System;
 using System.IO;
-using jp.line.sdk;
 using UnityEngine;
-using bririlin.unity.device;
 using System.Linq;
 using Assets.Scripts;
 
