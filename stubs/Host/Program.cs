@@ -1,6 +1,19 @@
-// Stand-in for the Unity host: it runs the frame loop that the engine would run and reads the
-// player's input lines from standard input (tap X Y, key N, frames N, screen, quit).
+// Stand-in for the Unity host: it builds the scene, runs the frame loop that the engine would run
+// (UnityEngine.Internal.PlayerLoop) and reads the player's input lines from standard input:
+//   tap X Y    touch at game coordinates
+//   key N      key code as the framework's Canvas sees it
+//   frames N   run N frames (at the game's frame rate when a person types at a terminal, as fast as
+//              possible when the input comes from a file or pipe)
+//   screen     print what is on the screen
+//   quit       end the game
+// It exits 0 on quit, at the end of the input, or when the game ends itself (Application.Quit).
+// Lines are read one at a time on this thread, so a modal dialog may read its answer from
+// Console.In between two commands. Logs go to standard error.
 using System;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.Internal;
 
 namespace Host
 {
@@ -8,14 +21,101 @@ namespace Host
 	{
 		public static int Main(string[] args)
 		{
+			CreateScene();
+			bool paced = !Console.IsInputRedirected;
 			string line;
-			while ((line = Console.ReadLine()) != null)
+			while (!PlayerLoop.IsQuitRequested && (line = Console.ReadLine()) != null)
 			{
 				string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-				if (w.Length == 0) continue;
-				if (w[0] == "quit") return 0;
+				if (w.Length == 0)
+				{
+					continue;
+				}
+				int a = 0;
+				int b = 0;
+				bool ok = (w.Length < 2 || int.TryParse(w[1], out a)) && (w.Length < 3 || int.TryParse(w[2], out b));
+				if (w[0] == "quit" && w.Length == 1)
+				{
+					break;
+				}
+				else if (w[0] == "tap" && w.Length == 3 && ok)
+				{
+					Tap(a, b);
+				}
+				else if (w[0] == "key" && w.Length == 2 && ok)
+				{
+					Key(a);
+				}
+				else if (w[0] == "frames" && w.Length == 2 && ok)
+				{
+					RunFrames(a, paced);
+				}
+				else if (w[0] == "screen" && w.Length == 1)
+				{
+					Screen();
+				}
+				else
+				{
+					Console.Error.WriteLine("host: unknown command: " + line);
+				}
 			}
+			PlayerLoop.Shutdown();
 			return 0;
+		}
+
+		/// <summary>The scene: the objects the game's Unity scene holds when it starts.</summary>
+		private static void CreateScene()
+		{
+			// The WeChat panel, hidden until the game shows it (main.Main.WeiXinBg).
+			GameObject weiXinBg = new GameObject("WeiXinBg");
+			weiXinBg.SetActive(false);
+
+			// The application object. Its fields are filled in while it is inactive, so that they are
+			// set before Awake, as the scene file sets them.
+			GameObject application = new GameObject("Main");
+			application.SetActive(false);
+			// SCENE: once src/main/Main.cs builds, create the application here:
+			// application.AddComponent<main.Main>().WeiXinBg = weiXinBg;
+			application.SetActive(true);
+		}
+
+		/// <summary>Runs n frames, each lasting one frame time when paced.</summary>
+		private static void RunFrames(int n, bool paced)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			double due = 0;
+			for (int i = 0; i < n && !PlayerLoop.IsQuitRequested; i++)
+			{
+				PlayerLoop.Step();
+				if (paced)
+				{
+					due += PlayerLoop.FrameTime;
+					int wait = (int)((due - clock.Elapsed.TotalSeconds) * 1000);
+					if (wait > 0)
+					{
+						Thread.Sleep(wait);
+					}
+				}
+			}
+		}
+
+		// UI hook: hand the touch to the framework's Canvas (bririlin.unity.ui.Canvas) here.
+		private static void Tap(int x, int y)
+		{
+			Console.Error.WriteLine("host: tap " + x + " " + y + ": no touch receiver yet");
+		}
+
+		// UI hook: hand the key to the framework's Canvas (bririlin.unity.ui.Canvas) here.
+		private static void Key(int code)
+		{
+			Console.Error.WriteLine("host: key " + code + ": no key receiver yet");
+		}
+
+		// UI hook: print the form stack and the strings drawn in the last frame
+		// (bririlin.unity.ui.Graphics) here.
+		private static void Screen()
+		{
+			Console.WriteLine("frame " + Time.frameCount + ", time " + Time.time.ToString("0.000") + " s");
 		}
 	}
 }
