@@ -21,6 +21,7 @@ namespace Host
 	{
 		public static int Main(string[] args)
 		{
+			// SERVERS: the stand-in servers (issue 13) start here, before the scene.
 			CreateScene();
 			bool paced = !Console.IsInputRedirected;
 			string line;
