@@ -1,0 +1,241 @@
+/*
+ * Canvas.cs
+ * The framework's screen: it owns the Graphics the forms draw on, the key state the forms read
+ * (bit masks, one bit per key, as CheckKeyPulse(1048576) etc.), the touch position and state,
+ * and the soft key labels. The host feeds it the player's input (PressKey, Tap) between frames;
+ * each frame ProcessInput turns that input into the state the frame reads.
+ */
+namespace bririlin.unity.ui {
+using System.Collections.Generic;
+
+public class Canvas {
+	#region キー
+	public const int KEY_0 = 1 << 0;
+	public const int KEY_ASTERISK = 1 << 10;
+	public const int KEY_POUND = 1 << 11;
+	public const int KEY_LEFT = 1 << 16;
+	public const int KEY_UP = 1 << 17;
+	public const int KEY_RIGHT = 1 << 18;
+	public const int KEY_DOWN = 1 << 19;
+	public const int KEY_OK = 1 << 20;
+	public const int KEY_SOFT1 = 1 << 21;
+	public const int KEY_SOFT2 = 1 << 22;
+	public const int KEY_MENU = 1 << 23;
+
+	/// <summary>キーリピートが始まるまでのフレーム数と、その後の間隔</summary>
+	private const int REPEAT_DELAY = 8;
+	private const int REPEAT_INTERVAL = 2;
+	#endregion
+
+	#region タッチの状態
+	public const int TOUCH_NONE = 0;
+	public const int TOUCH_DOWN = 1;
+	public const int TOUCH_MOVE = 2;
+	public const int TOUCH_UP = 3;
+	#endregion
+
+	private static Canvas instance_;
+
+	private Graphics graphics_ = new Graphics();
+
+	private int background_;
+
+	private bool linearFilter_;
+
+	/// <summary>押されているキー、このフレームで押されたキー、リピート中のキー</summary>
+	private int keyState_;
+	private int keyPulse_;
+	private int keyRepeat_;
+
+	/// <summary>前のフレームで押されていたキー</summary>
+	private int keyLast_;
+
+	/// <summary>押されたまま決定済みで、離されるまで無視するキー</summary>
+	private int keyIgnore_;
+
+	/// <summary>キーを押し続けているフレーム数</summary>
+	private int[] keyHold_ = new int[32];
+
+	/// <summary>次のフレームで押すキー(ホストの入力)</summary>
+	private int keyPending_;
+
+	/// <summary>タッチの位置と状態、次のフレームからのタッチ(ホストの入力)</summary>
+	private int touchX_;
+	private int touchY_;
+	private int touchState_;
+	private Queue<int[]> touchPending_ = new Queue<int[]>();
+
+	/// <summary>ソフトキーのラベル</summary>
+	private string[] softLabels_ = new string[4];
+
+	public static Canvas GetInstance() {
+		if (instance_ == null) {
+			instance_ = new Canvas();
+		}
+		return instance_;
+	}
+
+	private Canvas() {
+		background_ = Graphics.GetColorOfRGB(0, 0, 0);
+	}
+
+	public Graphics GetGraphics() {
+		return graphics_;
+	}
+
+	#region 表示
+	public void SetBackground(int color) {
+		background_ = color;
+	}
+
+	public int GetBackground() {
+		return background_;
+	}
+
+	public void SetLinearFilterEnable(bool enable) {
+		linearFilter_ = enable;
+	}
+
+	/// <summary>ブラウザで開く</summary>
+	public static void OpenBrowser(string url) {
+		UrlOpener.Open(url);
+	}
+	#endregion
+
+	#region 入力(ホストから)
+	/// <summary>次のフレームでキーを押す(1 フレームだけ押して離す)</summary>
+	public void PressKey(int key) {
+		keyPending_ |= key;
+	}
+
+	/// <summary>次のフレームで (x, y) をタッチし、その次のフレームで離す</summary>
+	public void Tap(int x, int y) {
+		touchPending_.Enqueue(new int[] { x, y, TOUCH_DOWN });
+		touchPending_.Enqueue(new int[] { x, y, TOUCH_UP });
+	}
+
+	/// <summary>
+	/// フレームの始めに呼ぶ。ホストの入力をこのフレームのキーとタッチの状態にする
+	/// </summary>
+	public void ProcessInput() {
+		int state = keyPending_;
+		keyPending_ = 0;
+		keyIgnore_ &= state;
+		state &= ~keyIgnore_;
+		keyPulse_ = state & ~keyLast_;
+		keyRepeat_ = keyPulse_;
+		for (int i = 0; i < 32; i++) {
+			int bit = 1 << i;
+			if ((state & bit) == 0) {
+				keyHold_[i] = 0;
+				continue;
+			}
+			keyHold_[i]++;
+			if (keyHold_[i] > REPEAT_DELAY && (keyHold_[i] - REPEAT_DELAY) % REPEAT_INTERVAL == 0) {
+				keyRepeat_ |= bit;
+			}
+		}
+		keyState_ = state;
+		keyLast_ = state;
+
+		if (touchPending_.Count > 0) {
+			int[] t = touchPending_.Dequeue();
+			touchX_ = t[0];
+			touchY_ = t[1];
+			touchState_ = t[2];
+		} else if (touchState_ == TOUCH_DOWN || touchState_ == TOUCH_MOVE) {
+			touchState_ = TOUCH_MOVE;
+		} else {
+			touchState_ = TOUCH_NONE;
+		}
+	}
+	#endregion
+
+	#region キーの状態
+	/// <summary>キーが押されているかどうか</summary>
+	public bool CheckKeyState(int key) {
+		return (keyState_ & key) != 0;
+	}
+
+	/// <summary>キーがこのフレームで押されたかどうか</summary>
+	public bool CheckKeyPulse(int key) {
+		return (keyPulse_ & key) != 0;
+	}
+
+	/// <summary>キーがこのフレームで押されたか、押し続けてリピートしたかどうか</summary>
+	public bool CheckKeyRepeat(int key) {
+		return (keyRepeat_ & key) != 0;
+	}
+
+	/// <summary>押されているキーの全ビット</summary>
+	public int GetKeypadState() {
+		return keyState_;
+	}
+
+	/// <summary>このフレームでキーを押したことにする</summary>
+	public void KeyClick(int key) {
+		keyPulse_ |= key;
+		keyRepeat_ |= key;
+	}
+
+	/// <summary>
+	/// 今押されているキーを決定済みにする。離されるまで押されていないものとする
+	/// (前の画面で押したキーが次の画面で効かないように)
+	/// </summary>
+	public void DecideKeyState() {
+		keyIgnore_ |= keyState_;
+		keyState_ = 0;
+		keyPulse_ = 0;
+		keyRepeat_ = 0;
+	}
+
+	/// <summary>キー入力を全て捨てる</summary>
+	public void ClearKeyBuffer() {
+		keyPending_ = 0;
+		keyIgnore_ |= keyState_;
+		keyState_ = 0;
+		keyPulse_ = 0;
+		keyRepeat_ = 0;
+	}
+	#endregion
+
+	#region タッチ
+	public int GetTouchX() {
+		return touchX_;
+	}
+
+	public int GetTouchY() {
+		return touchY_;
+	}
+
+	/// <summary>TOUCH_NONE, TOUCH_DOWN(このフレームで触れた), TOUCH_MOVE(触れ続けている), TOUCH_UP(このフレームで離れた)</summary>
+	public int GetTouchState() {
+		return touchState_;
+	}
+	#endregion
+
+	#region ソフトキー
+	/// <summary>ソフトキーのラベルを設定する(null のラベルは変えない)</summary>
+	public void SetSoftLabel(string label0, string label1, string label2, string label3) {
+		string[] labels = new string[] { label0, label1, label2, label3 };
+		for (int i = 0; i < labels.Length; i++) {
+			if (labels[i] != null) {
+				softLabels_[i] = labels[i];
+			}
+		}
+	}
+
+	public string GetSoftLabel(int index) {
+		return softLabels_[index];
+	}
+
+	public string GetSoftLabelL() {
+		return softLabels_[0];
+	}
+
+	public string GetSoftLabelR() {
+		return softLabels_[1];
+	}
+	#endregion
+}
+}
