@@ -85,6 +85,14 @@ public class Font {
 		return w > max ? w : max;
 	}
 
+	/// <summary>書式(日本語以外の文字の大きさ)を適用した文字列の幅</summary>
+	public int StringWidth(TextFormat format, string str) {
+		if (format == null || format.GetFont() == -1) {
+			return StringWidth(str);
+		}
+		return new Font(format.GetFont()).StringWidth(str);
+	}
+
 	public void Dispose() {
 		disposed_ = true;
 	}

@@ -262,6 +262,36 @@ public class Graphics {
 		DrawText(font_, Font.StripTags(str), x, y, anchor);
 	}
 
+	/// <summary>書式(日本語以外の位置・大きさの補正)付きで文字列を描く</summary>
+	public void DrawString(TextFormat format, string str, float x, float y) {
+		DrawString(format, str, x, y, 0);
+	}
+
+	public void DrawString(TextFormat format, string str, float x, float y, int anchor) {
+		DrawFormatted(format, str, x, y, anchor);
+	}
+
+	public void DrawString2(TextFormat format, string str, float x, float y) {
+		DrawString2(format, str, x, y, 0);
+	}
+
+	public void DrawString2(TextFormat format, string str, float x, float y, int anchor) {
+		DrawFormatted(format, Font.StripTags(str), x, y, anchor);
+	}
+
+	private void DrawFormatted(TextFormat format, string str, float x, float y, int anchor) {
+		Font font = font_;
+		if (format != null && format.IsEnable()) {
+			if (format.GetFont() != -1) {
+				font = new Font(format.GetFont());
+			}
+			x = format.GetX(x);
+			y = format.GetY(y);
+			anchor = format.GetAnchor(anchor);
+		}
+		DrawText(font, str, x, y, anchor);
+	}
+
 	private void DrawText(Font font, string str, float x, float y, int anchor) {
 		if (str == null) {
 			return;
