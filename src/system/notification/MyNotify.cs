@@ -4,6 +4,7 @@ using bririlin.unity.form;
 using main;
 
 using UnityEngine;
+using TapjoyUnity.Internal;
 using system.tapjoy;
 using bririlin.unity.ui;
 
