@@ -99,23 +99,37 @@ namespace Host
 			}
 		}
 
-		// UI hook: hand the touch to the framework's Canvas (bririlin.unity.ui.Canvas) here.
+		/// <summary>Hands the touch to the framework's Canvas: down next frame, up the frame after.</summary>
 		private static void Tap(int x, int y)
 		{
-			Console.Error.WriteLine("host: tap " + x + " " + y + ": no touch receiver yet");
+			bririlin.unity.ui.Canvas.GetInstance().Tap(x, y);
 		}
 
-		// UI hook: hand the key to the framework's Canvas (bririlin.unity.ui.Canvas) here.
+		/// <summary>Hands the key (the bit the game's CheckKeyPulse tests, e.g. 1048576) to the Canvas for the next frame.</summary>
 		private static void Key(int code)
 		{
-			Console.Error.WriteLine("host: key " + code + ": no key receiver yet");
+			bririlin.unity.ui.Canvas.GetInstance().PressKey(code);
 		}
 
-		// UI hook: print the form stack and the strings drawn in the last frame
-		// (bririlin.unity.ui.Graphics) here.
+		/// <summary>Prints the form stack (bottom first) and what was drawn in the last frame.</summary>
 		private static void Screen()
 		{
 			Console.WriteLine("frame " + Time.frameCount + ", time " + Time.time.ToString("0.000") + " s");
+			bririlin.unity.ui.IApplication app = bririlin.unity.ui.IApplication.GetCurrentApp();
+			bririlin.unity.form.FormManagerBase fm = app == null ? null : app.GetFormManager();
+			if (fm != null)
+			{
+				for (int i = 0; i < fm.GetFormsNum(); i++)
+				{
+					Console.WriteLine("form " + i + ": " + fm.GetForm(i));
+				}
+			}
+			bririlin.unity.ui.Canvas canvas = bririlin.unity.ui.Canvas.GetInstance();
+			Console.WriteLine("soft keys: " + string.Join(" | ", new string[] { canvas.GetSoftLabel(0), canvas.GetSoftLabel(1), canvas.GetSoftLabel(2), canvas.GetSoftLabel(3) }));
+			foreach (string line in canvas.GetGraphics().GetLastFrame())
+			{
+				Console.WriteLine(line);
+			}
 		}
 	}
 }

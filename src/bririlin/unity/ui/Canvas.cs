@@ -7,6 +7,7 @@
  */
 namespace bririlin.unity.ui {
 using System.Collections.Generic;
+using bririlin.unity.form;
 
 public class Canvas {
 	#region キー
@@ -41,6 +42,8 @@ public class Canvas {
 	private int background_;
 
 	private bool linearFilter_;
+
+	private IApplication display_;
 
 	/// <summary>押されているキー、このフレームで押されたキー、リピート中のキー</summary>
 	private int keyState_;
@@ -90,6 +93,15 @@ public class Canvas {
 
 	public int GetBackground() {
 		return background_;
+	}
+
+	/// <summary>このキャンバスに表示するアプリケーションを設定する</summary>
+	public void SetDisplayCurrent(IApplication app) {
+		display_ = app;
+	}
+
+	public IApplication GetDisplayCurrent() {
+		return display_;
 	}
 
 	public void SetLinearFilterEnable(bool enable) {
@@ -215,14 +227,24 @@ public class Canvas {
 	#endregion
 
 	#region ソフトキー
-	/// <summary>ソフトキーのラベルを設定する(null のラベルは変えない)</summary>
+	/// <summary>ソフトキーのラベルを設定する(null はラベルなし)</summary>
 	public void SetSoftLabel(string label0, string label1, string label2, string label3) {
-		string[] labels = new string[] { label0, label1, label2, label3 };
-		for (int i = 0; i < labels.Length; i++) {
-			if (labels[i] != null) {
-				softLabels_[i] = labels[i];
-			}
+		softLabels_[0] = label0;
+		softLabels_[1] = label1;
+		softLabels_[2] = label2;
+		softLabels_[3] = label3;
+	}
+
+	/// <summary>最前面のフォームのラベルを表示し直す</summary>
+	public void UpdateSoftLabel() {
+		IApplication app = display_ != null ? display_ : IApplication.GetCurrentApp();
+		FormManagerBase fm = app == null ? null : app.GetFormManager();
+		FormBase top = fm == null ? null : fm.GetTopForm();
+		if (top == null) {
+			SetSoftLabel(null, null, null, null);
+			return;
 		}
+		SetSoftLabel(top.GetSoftLabel(0), top.GetSoftLabel(1), top.GetSoftLabel(2), top.GetSoftLabel(3));
 	}
 
 	public string GetSoftLabel(int index) {
