@@ -25,6 +25,7 @@ public class Image {
 	private readonly int height_;
 	private readonly Format format_;
 	private readonly Filter filter_;
+	private UnityEngine.Texture2D texture_;
 	private Graphics graphics_;
 	private bool disposed_;
 
@@ -87,6 +88,17 @@ public class Image {
 	}
 
 	/// <summary>
+	/// The engine texture behind the image.
+	/// </summary>
+	public object GetImage() {
+		CheckDisposed();
+		if (texture_ == null) {
+			texture_ = new UnityEngine.Texture2D(width_, height_);
+		}
+		return texture_;
+	}
+
+	/// <summary>
 	/// A Graphics that draws into this image.
 	/// </summary>
 	public Graphics GetGraphics() {
@@ -99,6 +111,7 @@ public class Image {
 
 	public void Dispose() {
 		disposed_ = true;
+		texture_ = null;
 		graphics_ = null;
 	}
 
