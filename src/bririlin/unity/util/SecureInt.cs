@@ -36,10 +36,5 @@ namespace bririlin.unity.util
 			}
 			return value_ ^ mask_;
 		}
-
-		public override string ToString()
-		{
-			return Get().ToString();
-		}
 	}
 }

@@ -10,19 +10,11 @@ namespace bririlin.unity.util
 		private readonly long value_;
 		private readonly long check_;
 
-		public SecureLong() : this(0L)
-		{
-		}
-
 		public SecureLong(long value)
 		{
 			mask_ = NextMask();
 			value_ = value ^ mask_;
 			check_ = ~value_;
-		}
-
-		public SecureLong(SecureLong src) : this(src.Get())
-		{
 		}
 
 		/// <summary>
@@ -35,11 +27,6 @@ namespace bririlin.unity.util
 				CountHacking();
 			}
 			return value_ ^ mask_;
-		}
-
-		public override string ToString()
-		{
-			return Get().ToString();
 		}
 	}
 }
