@@ -7,6 +7,7 @@ using Assets.Scripts.data;
 using System.Collections.Generic;
 using sg;
 using Object = UnityEngine.Object;
+using Debug = UnityEngine.Debug;
 using Assets.MonkeyScript;
 using System.Runtime.CompilerServices;
 using bririlin.unity.util;

@@ -2,6 +2,7 @@ using System;
 using system;
 using main;
 using bririlin.unity.util;
+using BririlinText = system.BririlinText;
 
 namespace data
 {

@@ -13,6 +13,7 @@ using UnityEngine;
 using Assets.Scripts.data;
 using data;
 using Long = bririlin.unity.util.Long;
+using Debug = UnityEngine.Debug;
 
 namespace main
 {

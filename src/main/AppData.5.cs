@@ -6,6 +6,7 @@ namespace main
     using bririlin.common.cfg;
     using bririlin.unity.ui;
     using bririlin.unity.util;
+    using BririlinText = system.BririlinText;
     using surface;
     using system;
     using system.billing;

@@ -28,6 +28,7 @@ using System.Text;
 using System;
 using System.IO;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using System.Linq;
 using Assets.Scripts;
 
