@@ -125,5 +125,50 @@ namespace bririlin.unity.util
 			}
 			return sb.ToString();
 		}
+
+		/// <summary>
+		/// jar 内のテキストファイル (UTF-8) を行ごとの配列で読み込む。ファイルがない場合は null
+		/// </summary>
+		public static string[] LoadStringArray(JarInflater jar, string name)
+		{
+			return LoadStringArray(jar, name, false);
+		}
+
+		/// <summary>
+		/// jar 内のテキストファイル (UTF-8) を行ごとの配列で読み込む。ファイルがない場合は null
+		/// </summary>
+		/// <param name="skipEmpty">空行 (空白だけの行を含む) を除くかどうか</param>
+		public static string[] LoadStringArray(JarInflater jar, string name, bool skipEmpty)
+		{
+			byte[] data = jar.GetData(name);
+			if (data == null)
+			{
+				return null;
+			}
+			string text = Encoding.UTF8.GetString(data);
+			if (text.Length > 0 && text[0] == '\uFEFF')
+			{
+				text = text.Substring(1);
+			}
+			text = text.Replace("\r\n", "\n").Replace('\r', '\n');
+			if (text.EndsWith("\n"))
+			{
+				text = text.Substring(0, text.Length - 1);
+			}
+			if (text.Length == 0)
+			{
+				return new string[0];
+			}
+			List<string> lines = new List<string>();
+			foreach (string line in text.Split('\n'))
+			{
+				if (skipEmpty && line.Trim().Length == 0)
+				{
+					continue;
+				}
+				lines.Add(skipEmpty ? line.Trim() : line);
+			}
+			return lines.ToArray();
+		}
 	}
 }
