@@ -245,6 +245,40 @@ public class Graphics {
 		Record("line", l, t, System.Math.Abs(x2 - x1) + width, System.Math.Abs(y2 - y1) + width, null);
 	}
 
+	public void DrawImage(Image image, float x, float y) {
+		if (image == null) {
+			return;
+		}
+		DrawImage(image, x, y, 0, 0, image.GetWidth(), image.GetHeight());
+	}
+
+	/// <summary>画像の (sx, sy, w, h) の部分を (x, y) に描く</summary>
+	public void DrawImage(Image image, float x, float y, float sx, float sy, float w, float h) {
+		if (image == null) {
+			return;
+		}
+		RecordImage(image, x, y, w, h, sx, sy, w, h);
+	}
+
+	/// <summary>画像の (sx, sy, sw, sh) の部分を (dx, dy, dw, dh) に拡大縮小して描く</summary>
+	public void DrawScaledImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) {
+		if (image == null) {
+			return;
+		}
+		RecordImage(image, dx, dy, dw, dh, sx, sy, sw, sh);
+	}
+
+	private void RecordImage(Image image, float x, float y, float w, float h, float sx, float sy, float sw, float sh) {
+		string text = image + " from " + Num(sx) + "," + Num(sy) + " " + Num(sw) + "x" + Num(sh);
+		if (flipMode_ != 0) {
+			text += " flip " + flipMode_;
+		}
+		if (renderMode_ != 0) {
+			text += " blend " + renderSrc_ + "/" + renderDst_;
+		}
+		Record("image", x, y, w, h, text);
+	}
+
 	public void DrawString(string str, float x, float y) {
 		DrawString(str, x, y, 0);
 	}
@@ -313,10 +347,14 @@ public class Graphics {
 		if (!IsVisible(ax, ay, w, h)) {
 			return;
 		}
-		string line = kind + " " + Num(ax) + "," + Num(ay) + " " + Num(w) + "x" + Num(h)
-			+ " #" + (color_ & 0xFFFFFF).ToString("X6");
-		if (text != null) {
-			line += " \"" + text.Replace("\n", "\\n") + "\"";
+		string line = kind + " " + Num(ax) + "," + Num(ay) + " " + Num(w) + "x" + Num(h);
+		if (kind == "image") {
+			line += " " + text;
+		} else {
+			line += " #" + (color_ & 0xFFFFFF).ToString("X6");
+			if (text != null) {
+				line += " \"" + text.Replace("\n", "\\n") + "\"";
+			}
 		}
 		frame_.Add(line);
 	}
