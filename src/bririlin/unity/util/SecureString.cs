@@ -68,6 +68,14 @@ namespace bririlin.unity.util
 			return new string(plain);
 		}
 
+		/// <summary>
+		/// 文字数を返す (null の場合は 0)
+		/// </summary>
+		public int Length()
+		{
+			return chars_ == null ? 0 : chars_.Length;
+		}
+
 		public bool EndsWith(string suffix)
 		{
 			string s = Get();
