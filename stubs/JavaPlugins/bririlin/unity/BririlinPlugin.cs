@@ -1,7 +1,8 @@
 // Stands in for the framework's Android Java plugin class bririlin.unity.BririlinPlugin (called
 // through AndroidJavaClass). There is no phone here: a toast is printed to standard error, ad
-// tracking is not restricted, the install-bonus partner app is not installed (the intent finds
-// no activity, as on a phone without it), and the "SD card" is the folder "sd" in the data folder.
+// tracking is not restricted, the host is no rooted phone, the install-bonus partner app is not
+// installed (the intent finds no activity, as on a phone without it), and the "SD card" is the
+// folder "sd" in the data folder.
 using System;
 using System.IO;
 
@@ -18,6 +19,11 @@ namespace JavaPlugins.bririlin.unity
 		}
 
 		private static bool isTapjoyRestriction()
+		{
+			return false;
+		}
+
+		private static bool isRooted()
 		{
 			return false;
 		}
