@@ -2,7 +2,7 @@ using bririlin.unity.util;
 using main;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
-using bririlin.unity.ui.deprecated;using bririlin.unity.ui;
+using bririlin.unity.ui;
 
 using java.lang;
 namespace form
