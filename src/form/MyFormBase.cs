@@ -1,0 +1,207 @@
+/*
+ * MyFormBase.cs
+ * The base of the game's forms (GameForm, SubForm, MakingForm, MatchForm, TapjoyForm): the
+ * framework objects every form works with (application data, canvas, form manager, game view),
+ * the text helpers (LT translates, LF gives the layout correction of other languages), the soft
+ * key labels, the window frame (DrawWindow and the WND* indexes of the rectangle it returns)
+ * and the values the touch components read and write (TouchValueAccessor).
+ */
+namespace form
+{
+	using System.Collections.Generic;
+	using bririlin.unity.form;
+	using bririlin.unity.surface;
+	using bririlin.unity.ui;
+	using bririlin.unity.util;
+	using main;
+
+	public class MyFormBase : FormBase, TouchValueAccessor
+	{
+		#region DrawWindow の引数と戻り値
+		/// <summary>flag: 左の矢印を描く</summary>
+		public const int WNDFLAG_LEFT_ARW = 1;
+		/// <summary>flag: 右の矢印を描く</summary>
+		public const int WNDFLAG_RIGHT_ARW = 2;
+		/// <summary>flag: テキストの枠を描く</summary>
+		public const int WNDFLAG_BOX = 4;
+
+		/// <summary>戻り値: ウィンドウの上、右、下、左</summary>
+		public const int WNDRET_TOP = 0;
+		public const int WNDRET_RIGHT = 1;
+		public const int WNDRET_BOTTOM = 2;
+		public const int WNDRET_LEFT = 3;
+		/// <summary>戻り値: テキストの枠の上、右、下、左</summary>
+		public const int WNDRET_BOX_TOP = 4;
+		public const int WNDRET_BOX_RIGHT = 5;
+		public const int WNDRET_BOX_BOTTOM = 6;
+		public const int WNDRET_BOX_LEFT = 7;
+		#endregion
+
+		/// <summary>アプリケーションのデータ</summary>
+		public static AppData apdat_;
+
+		public IApplication app_;
+
+		public Canvas canvas_;
+
+		public FormManager formMan_;
+
+		public global::surface.GameView view_;
+
+		/// <summary>このフォームが出しているダイアログ</summary>
+		public SubForm dialog_;
+
+		/// <summary>DrawWindow の戻り値</summary>
+		private int[] window_ = new int[8];
+
+		/// <summary>タッチ部品が読み書きする値</summary>
+		private Dictionary<int, int> touchValues_ = new Dictionary<int, int>();
+
+		public MyFormBase(int id) : base(id)
+		{
+			app_ = IApplication.GetCurrentApp();
+			canvas_ = Canvas.GetInstance();
+			formMan_ = FormManager.GetInstance();
+			view_ = global::surface.GameView.GetInstance();
+		}
+
+		public override bool Init()
+		{
+			apdat_ = AppData.GetInstance();
+			return base.Init();
+		}
+
+		#region テキスト
+		/// <summary>日本語かどうか</summary>
+		public static bool Jp()
+		{
+			return Language.Japanese();
+		}
+
+		/// <summary>英語かどうか</summary>
+		public static bool En()
+		{
+			return Language.Get() == Language.ENGLISH;
+		}
+
+		/// <summary>テキストを翻訳する</summary>
+		public static string LT(string text)
+		{
+			return BririlinText.LT(text);
+		}
+
+		/// <summary>
+		/// テキストを翻訳し、&lt;0&gt; にパラメータを埋め込む(タブ区切りで &lt;1&gt; 以降も)。
+		/// テキストが空ならパラメータそのもの
+		/// </summary>
+		public static string LT(string text, object param)
+		{
+			string p = (param == null) ? "null" : param.ToString();
+			if (string.IsNullOrEmpty(text))
+			{
+				return p;
+			}
+			return BririlinText.LT(text, p);
+		}
+
+		/// <summary>日本語以外で使う位置・大きさの補正</summary>
+		public TextFormat LF(string format)
+		{
+			return TextFormat.Create(format);
+		}
+		#endregion
+
+		#region ソフトキー
+		/// <summary>処理中のフォーム(なければ最前面のフォーム)の左右のソフトキーのラベルを設定する</summary>
+		public static void SetSoftLabel(string left, string right)
+		{
+			FormManager fm = FormManager.GetInstance();
+			FormBase form = fm.GetProcessingForm();
+			if (form == null)
+			{
+				form = fm.GetTopForm();
+			}
+			if (form == null)
+			{
+				Canvas.GetInstance().SetSoftLabel(left, right, null, null);
+				return;
+			}
+			form.SetSoftLabel(left, right, form.GetSoftLabel(2), form.GetSoftLabel(3));
+		}
+		#endregion
+
+		#region ウィンドウ
+		/// <summary>主ウィンドウ(画面全体のフォーム)かどうか</summary>
+		public virtual bool CheckMainWindow()
+		{
+			return true;
+		}
+
+		/// <summary>矢印をウィンドウの両端に置いてウィンドウを描く</summary>
+		internal virtual int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace, int topSpace, int bottomSpace, int flag)
+		{
+			return DrawWindow(g, width, height, title, sideSpace, topSpace, bottomSpace, width / 2, flag);
+		}
+
+		/// <summary>
+		/// 画面の中央にウィンドウを描き、ウィンドウとテキストの枠の位置(WNDRET_*)を返す。
+		/// barArwSpace は中央から矢印までの距離、flag は WNDFLAG_*
+		/// </summary>
+		internal virtual int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace, int topSpace, int bottomSpace, int barArwSpace, int flag)
+		{
+			apdat_.DrawWindow(g, width, height, 0, title);
+			if (apdat_.IsTopForm(this))
+			{
+				int step = formMan_.loopCounter_ % 20 / 5;
+				if (BitUtil.Check(flag, WNDFLAG_LEFT_ARW))
+				{
+					AppData.resCom_.seb[4].DrawFrame(g, 120 - barArwSpace - 6 - step, 7 + (240 - height) / 2, AppData.resCom_.img, 3, -1);
+				}
+				if (BitUtil.Check(flag, WNDFLAG_RIGHT_ARW))
+				{
+					AppData.resCom_.seb[4].DrawFrame(g, 120 + barArwSpace + 3 + step, 7 + (240 - height) / 2, AppData.resCom_.img, 1, -1);
+				}
+			}
+			window_[WNDRET_TOP] = 120 - height / 2 + 16;
+			window_[WNDRET_LEFT] = 120 - width / 2;
+			window_[WNDRET_RIGHT] = window_[WNDRET_LEFT] + width;
+			window_[WNDRET_BOTTOM] = window_[WNDRET_TOP] + height - 16;
+			window_[WNDRET_BOX_LEFT] = window_[WNDRET_LEFT] + sideSpace;
+			window_[WNDRET_BOX_RIGHT] = window_[WNDRET_RIGHT] - sideSpace;
+			window_[WNDRET_BOX_TOP] = window_[WNDRET_TOP] + topSpace;
+			window_[WNDRET_BOX_BOTTOM] = window_[WNDRET_BOTTOM] - bottomSpace;
+			if (BitUtil.Check(flag, WNDFLAG_BOX))
+			{
+				apdat_.DrawBox(g, window_[WNDRET_BOX_LEFT], window_[WNDRET_BOX_TOP], window_[WNDRET_BOX_RIGHT], window_[WNDRET_BOX_BOTTOM]);
+			}
+			return window_;
+		}
+
+		/// <summary>ページ付きのウィンドウを描く。複数ページならタイトルにページを添え、両端に矢印を描く</summary>
+		internal virtual int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace, int topSpace, int bottomSpace, int flag, int page, int pageMax)
+		{
+			if (pageMax > 1)
+			{
+				title = title + " " + (page + 1) + "/" + pageMax;
+				flag |= WNDFLAG_LEFT_ARW | WNDFLAG_RIGHT_ARW;
+			}
+			return DrawWindow(g, width, height, title, sideSpace, topSpace, bottomSpace, width / 2, flag);
+		}
+		#endregion
+
+		#region タッチ部品の値
+		/// <summary>タッチ部品が読む値(設定されていなければ 0)</summary>
+		public virtual int GetTouchValue(int type, int index)
+		{
+			int value;
+			return touchValues_.TryGetValue(type, out value) ? value : 0;
+		}
+
+		/// <summary>タッチ部品が書く値</summary>
+		public virtual void SetTouchValue(int type, int value)
+		{
+			touchValues_[type] = value;
+		}
+		#endregion
+	}
+}
