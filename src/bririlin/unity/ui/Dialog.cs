@@ -43,6 +43,11 @@ public class Dialog {
 		lineReader_ = reader;
 	}
 
+	/// <summary>ホストの入力から一行読む(入力の終わりでは null)。テキスト入力のパネルも使う</summary>
+	public static string ReadLine() {
+		return lineReader_();
+	}
+
 	public void SetText(string text) {
 		text_ = text ?? string.Empty;
 	}
