@@ -258,6 +258,7 @@ public abstract class SurfaceBase {
 			}
 			int ox = g.GetOriginX();
 			int oy = g.GetOriginY();
+			g.ClearClip();
 			g.SetOrigin(s.x_, s.y_);
 			s.Draw(g);
 			g.SetOrigin(ox, oy);

@@ -87,12 +87,14 @@ public abstract class IApplication : MonoBehaviour {
 		}
 		Canvas canvas = Canvas.GetInstance();
 		canvas.ProcessInput();
+		bririlin.unity.surface.SurfaceBase.UpdateTouch(canvas);
 		OnUpdate();
 		RunUiTasks();
 		Graphics g = canvas.GetGraphics();
 		g.BeginFrame();
 		try {
 			OnDraw();
+			bririlin.unity.surface.SurfaceBase.DrawSurfaces(g);
 		} finally {
 			g.EndFrame();
 		}
