@@ -1,9 +1,9 @@
 /*
  * IApplication.cs
  * The application: the engine component (MonoBehaviour) the scene holds. The engine's messages
- * drive it: Start creates it (OnCreate), each Update runs one frame (the player's input, OnUpdate,
- * then OnDraw into a new frame of the canvas' Graphics), OnApplicationPause suspends and resumes
- * it. Work handed over from other threads (RunOnUiThread) runs on the engine's thread.
+ * drive it: Start creates it (OnCreate), each Update runs one frame (the player's input and the
+ * touches it makes on the surfaces, OnUpdate, then OnDraw and the surfaces into a new frame of the
+ * canvas' Graphics), OnApplicationPause suspends and resumes it. Work handed over from other threads (RunOnUiThread) runs on the engine's thread.
  */
 namespace bririlin.unity.ui {
 using System;
@@ -94,6 +94,8 @@ public abstract class IApplication : MonoBehaviour {
 		g.BeginFrame();
 		try {
 			OnDraw();
+			g.SetOrigin(0, 0);
+			g.ClearClip();
 			bririlin.unity.surface.SurfaceBase.DrawSurfaces(g);
 		} finally {
 			g.EndFrame();
