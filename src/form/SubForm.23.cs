@@ -3,6 +3,7 @@ using main;
 using java.lang;
 using java.util;
 using bririlin.unity.surface;
+using surface;
 using data;
 using bririlin.unity.util;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
-using sp;
+using surface;
 using form;
 using data;
 using main;

@@ -1,5 +1,6 @@
 using game;
 using bririlin.unity.surface;
+using surface;
 using bririlin.unity.ui;
 using main;
 
