@@ -122,17 +122,25 @@ public abstract class SurfaceBase {
 		windowBase_ = components_.Count;
 	}
 
-	/// <summary>(px, py) にある部品。上(後に登録されたもの)から探し、描いた範囲を余白より優先する</summary>
+	/// <summary>
+	/// (px, py) にある部品。上(後に登録されたもの)から探す。描いた範囲に入る部品を余白に入る部品より
+	/// 優先するが、手前の部品の余白は、それより大きな後ろの部品(背景)には優先する
+	/// </summary>
 	private TouchComponent HitTest(int px, int py) {
-		for (int pass = 0; pass < 2; pass++) {
-			for (int i = components_.Count - 1; i >= windowBase_; i--) {
-				TouchComponent c = components_[i];
-				if (c.Contains(px, py, pass == 1)) {
-					return c;
+		TouchComponent margin = null;
+		for (int i = components_.Count - 1; i >= windowBase_; i--) {
+			TouchComponent c = components_[i];
+			if (c.Contains(px, py, false)) {
+				if (margin != null && (long)margin.width * margin.height < (long)c.width * c.height) {
+					return margin;
 				}
+				return c;
+			}
+			if (margin == null && c.Contains(px, py, true)) {
+				margin = c;
 			}
 		}
-		return null;
+		return margin;
 	}
 
 	/// <summary>前のフレームで登録された部品の、今のフレームでの登録(無ければ元のもの)</summary>
