@@ -190,6 +190,11 @@ public class MailManager : MonoBehaviour
 		EMS_HaveNewMailNeedGet,
 		EMS_Nomal
 	}
+	public enum EMailType
+	{
+		PAY = 1,
+		VIP = 2
+	}
 	public class PlayerMailGoods
 	{
 		public int goodsID;
