@@ -106,10 +106,14 @@ namespace Host
 			bririlin.unity.ui.Canvas.GetInstance().Tap(x, y);
 		}
 
-		/// <summary>Hands the key (the bit the game's CheckKeyPulse tests, e.g. 1048576) to the Canvas for the next frame.</summary>
+		/// <summary>
+		/// Hands the key to the Canvas for the next frame. Below 32 it is a key code (the Canvas' bit
+		/// 1 &lt;&lt; code: 16 left, 17 up, 18 right, 19 down, 20 OK); from 32 on it is the bit itself, as the
+		/// game tests it (65536 left ... 1048576 OK).
+		/// </summary>
 		private static void Key(int code)
 		{
-			bririlin.unity.ui.Canvas.GetInstance().PressKey(code);
+			bririlin.unity.ui.Canvas.GetInstance().PressKey(code < 32 ? 1 << code : code);
 		}
 
 		/// <summary>Prints the form stack (bottom first) and what was drawn in the last frame.</summary>
