@@ -11,9 +11,6 @@ using bririlin.unity.form;
 
 public class Canvas {
 	#region キー
-	public const int KEY_0 = 1 << 0;
-	public const int KEY_ASTERISK = 1 << 10;
-	public const int KEY_POUND = 1 << 11;
 	public const int KEY_LEFT = 1 << 16;
 	public const int KEY_UP = 1 << 17;
 	public const int KEY_RIGHT = 1 << 18;
@@ -91,17 +88,9 @@ public class Canvas {
 		background_ = color;
 	}
 
-	public int GetBackground() {
-		return background_;
-	}
-
 	/// <summary>このキャンバスに表示するアプリケーションを設定する</summary>
 	public void SetDisplayCurrent(IApplication app) {
 		display_ = app;
-	}
-
-	public IApplication GetDisplayCurrent() {
-		return display_;
 	}
 
 	public void SetLinearFilterEnable(bool enable) {

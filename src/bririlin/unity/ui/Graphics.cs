@@ -178,10 +178,6 @@ public class Graphics {
 		flipMode_ = mode;
 	}
 
-	public int GetFlipMode() {
-		return flipMode_;
-	}
-
 	public void SetRenderMode(int mode, int src, int dst) {
 		renderMode_ = mode;
 		renderSrc_ = src;
