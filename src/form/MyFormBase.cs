@@ -4,11 +4,10 @@
  * framework objects every form works with (application data, canvas, form manager, game view),
  * the text helpers (LT translates, LF gives the layout correction of other languages), the soft
  * key labels, the window frame (DrawWindow and the WND* indexes of the rectangle it returns)
- * and the values the touch components read and write (TouchValueAccessor).
+ * and, as a TouchValueAccessor, the values the touch components read and write (FormBase keeps them).
  */
 namespace form
 {
-	using System.Collections.Generic;
 	using bririlin.unity.form;
 	using bririlin.unity.surface;
 	using bririlin.unity.ui;
@@ -53,9 +52,6 @@ namespace form
 
 		/// <summary>DrawWindow の戻り値</summary>
 		private int[] window_ = new int[8];
-
-		/// <summary>タッチ部品が読み書きする値</summary>
-		private Dictionary<int, int> touchValues_ = new Dictionary<int, int>();
 
 		public MyFormBase(int id) : base(id)
 		{
@@ -186,21 +182,6 @@ namespace form
 				flag |= WNDFLAG_LEFT_ARW | WNDFLAG_RIGHT_ARW;
 			}
 			return DrawWindow(g, width, height, title, sideSpace, topSpace, bottomSpace, width / 2, flag);
-		}
-		#endregion
-
-		#region タッチ部品の値
-		/// <summary>タッチ部品が読む値(設定されていなければ 0)</summary>
-		public virtual int GetTouchValue(int type, int index)
-		{
-			int value;
-			return touchValues_.TryGetValue(type, out value) ? value : 0;
-		}
-
-		/// <summary>タッチ部品が書く値</summary>
-		public virtual void SetTouchValue(int type, int value)
-		{
-			touchValues_[type] = value;
 		}
 		#endregion
 	}
