@@ -16,8 +16,8 @@ public class Graphics {
 	public const int TOP = 16;
 	public const int VCENTER = 32;
 	public const int BOTTOM = 64;
-	/// <summary>文字の高さの中心で揃える</summary>
-	public const int TCENTER = 128;
+	/// <summary>上端で揃える(HCENTER | TCENTER は HCENTER と同じ位置になる)</summary>
+	public const int TCENTER = TOP;
 
 	/// <summary>左揃えの文字列</summary>
 	public const int Type_Normal = LEFT;
@@ -211,7 +211,7 @@ public class Graphics {
 		} else if ((anchor & RIGHT) != 0) {
 			left -= width;
 		}
-		if ((anchor & (VCENTER | TCENTER)) != 0) {
+		if ((anchor & VCENTER) != 0) {
 			top -= height / 2;
 		} else if ((anchor & BOTTOM) != 0) {
 			top -= height;

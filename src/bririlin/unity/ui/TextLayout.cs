@@ -146,7 +146,7 @@ public class TextLayout {
 		int lineH = font.GetHeight();
 		float total = lines.Count * lineH;
 		float top = y;
-		if ((anchor & (Graphics.VCENTER | Graphics.TCENTER)) != 0) {
+		if ((anchor & Graphics.VCENTER) != 0) {
 			top = y + (h - total) / 2;
 		} else if ((anchor & Graphics.BOTTOM) != 0) {
 			top = y + h - total;
