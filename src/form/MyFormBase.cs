@@ -191,14 +191,14 @@ namespace form
 
 		#region タッチ部品の値
 		/// <summary>タッチ部品が読む値(設定されていなければ 0)</summary>
-		public virtual int GetTouchValue(int type, int index)
+		public override int GetTouchValue(int type, int index)
 		{
 			int value;
 			return touchValues_.TryGetValue(type, out value) ? value : 0;
 		}
 
 		/// <summary>タッチ部品が書く値</summary>
-		public virtual void SetTouchValue(int type, int value)
+		public override void SetTouchValue(int type, int value)
 		{
 			touchValues_[type] = value;
 		}
