@@ -1,9 +1,10 @@
 /*
  * GameView.cs
- * The surface that shows the game: the forms draw on it, register their touch areas on it while
- * they draw (AddTouch), and get the touches on those areas through the top form's OnTouchEvent.
- * When the form lets a tap go on (OnTouchEvent returns true), the view does what the area's
- * values ask, on the form's touch values and on the Canvas's keys:
+ * The surface that shows the game: the forms draw on it and register their touch areas on it while
+ * they draw (AddTouch). An area belongs to the form that drew it and takes touches while that form
+ * is the top one; the form gets them through OnTouchEvent. When the form lets a tap go on
+ * (OnTouchEvent returns true), the view does what the area's values ask, on the form's touch
+ * values and on the Canvas's keys:
  *   value 0                  the OK key (component 4 is a bare key area: no value, no key)
  *   value below 0x10000      the key with that code (Canvas key bit 1 << code)
  *   0x10000 | code           the key with that code (as an extended value)
@@ -89,7 +90,7 @@ public class GameView : SurfaceBase {
 
 	public static void AddTouch(int id, int value, TouchOption option) {
 		GameView view = GetInstance();
-		view.AddTouchComponent(id, 0, 0, view.width_, view.height_, value, option);
+		view.Register(id, 0, 0, view.width_, view.height_, value, option);
 	}
 
 	public static void AddTouch(Graphics g, int id, int x, int y, int width, int height) {
@@ -102,7 +103,38 @@ public class GameView : SurfaceBase {
 
 	/// <summary>(x, y, width, height) は g の原点からの位置</summary>
 	public static void AddTouch(Graphics g, int id, int x, int y, int width, int height, int value, TouchOption option) {
-		GetInstance().AddTouchComponent(id, g.GetOriginX() + x, g.GetOriginY() + y, width, height, value, option);
+		TouchComponent c = GetInstance().Register(id, g.GetOriginX() + x, g.GetOriginY() + y, width, height, value, option);
+		c.originX_ = g.GetOriginX();
+		c.originY_ = g.GetOriginY();
+	}
+
+	/// <summary>部品を登録する。部品は描いているフォームのものになる</summary>
+	private TouchComponent Register(int id, int x, int y, int width, int height, int value, TouchOption option) {
+		TouchComponent c = AddTouchComponent(id, x, y, width, height, value, option);
+		FormManagerBase fm = GetFormManager();
+		c.owner_ = fm == null ? null : fm.GetProcessingForm();
+		return c;
+	}
+
+	/// <summary>スプライトの frame を (x, y) に描き、その範囲を部品にする</summary>
+	public static void AddTouch(Graphics g, int id, int x, int y, Seb seb, int frame, int value) {
+		AddScaledTouch(1.0, g, id, x, y, seb, frame, value, null);
+	}
+
+	/// <summary>スプライトの frame を (x, y) に scale 倍で描き、その範囲を部品にする</summary>
+	public static void AddScaledTouch(double scale, Graphics g, int id, int x, int y, Seb seb, int frame, int value, TouchOption option) {
+		Image[] img = seb.GetManager().img;
+		foreach (int[] part in seb.GetSprites(frame)) {
+			if (part[1] < 0) {
+				continue;
+			}
+			g.DrawScaledImage(img[part[1]], (float)(x + part[6] * scale), (float)(y + part[7] * scale),
+				(float)(part[4] * scale), (float)(part[5] * scale), part[2], part[3], part[4], part[5]);
+		}
+		int[] rect = seb.GetBoundingRect();
+		int left = x + (int)(rect[0] * scale);
+		int top = y + (int)(rect[1] * scale);
+		AddTouch(g, id, left, top, (int)(rect[2] * scale), (int)(rect[3] * scale), value, option);
 	}
 
 	/// <summary>ウィンドウを始める。それまでに登録された部品はウィンドウの下になり、タッチを受けない</summary>
@@ -130,10 +162,27 @@ public class GameView : SurfaceBase {
 	#endregion
 
 	#region タッチ
+	/// <summary>最前面のフォームが描いた部品(フォームの外で登録されたものも)だけがタッチを受ける</summary>
+	protected override bool IsTouchable(TouchComponent c) {
+		return c.owner_ == null || c.owner_ == GetTopForm();
+	}
+
 	protected override void OnTouchEvent(TouchEvent evt) {
-		if (evt.type == TOUCH_RELEASE_FIRST) {
-			Act(null, evt);
+		FormBase form = evt.component.owner_ ?? GetTopForm();
+		bool goOn = form == null || form.OnTouchEvent(evt);
+		if (goOn && evt.type == TOUCH_RELEASE_FIRST) {
+			Act(form, evt);
 		}
+	}
+
+	private static FormManagerBase GetFormManager() {
+		IApplication app = IApplication.GetCurrentApp();
+		return app == null ? null : app.GetFormManager();
+	}
+
+	private static FormBase GetTopForm() {
+		FormManagerBase fm = GetFormManager();
+		return fm == null ? null : fm.GetTopForm();
 	}
 
 	/// <summary>タップされた部品の値の通りにする</summary>
@@ -142,7 +191,7 @@ public class GameView : SurfaceBase {
 		TouchOption option = c.option;
 		bool extended = option != null && option.extendValues_.Count > 0;
 		if (option != null && option.range_ != null) {
-			SetValue(form, c.value, SliderValue(option.range_, evt.x, evt.y));
+			SetValue(form, c.value, SliderValue(option.range_, evt.x - c.originX_, evt.y - c.originY_));
 		} else if (option != null && option.scroll_ != null) {
 			Scroll(form, c, option.scroll_, evt.y);
 		} else if (option == null || !option.drag_) {
@@ -167,10 +216,10 @@ public class GameView : SurfaceBase {
 		} else if (type == TYPE_KEY) {
 			Click(low);
 		} else if (form != null) {
-			if (decide && false) {
+			if (decide && form.GetTouchValue(value, 0) == low) {
 				Canvas.GetInstance().KeyClick(Canvas.KEY_OK);
 			} else {
-				form.ToString();
+				form.SetTouchValue(value, low);
 			}
 		}
 	}
@@ -183,11 +232,11 @@ public class GameView : SurfaceBase {
 
 	private static void SetValue(FormBase form, int type, int value) {
 		if (form != null) {
-			form.ToString();
+			form.SetTouchValue(type, value);
 		}
 	}
 
-	/// <summary>スライダー { x, y, w, h, 横の数, 縦の数 } の (px, py) の位置の値</summary>
+	/// <summary>スライダー { x, y, w, h, 横の数, 縦の数 } の (px, py) の位置の値(座標は登録したときの原点から)</summary>
 	private static int SliderValue(int[] range, int px, int py) {
 		int column = Step(px - range[0], range[2], range[4]);
 		int row = Step(py - range[1], range[3], range[5]);

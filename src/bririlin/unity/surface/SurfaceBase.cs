@@ -91,6 +91,11 @@ public abstract class SurfaceBase {
 	protected virtual void OnTouchEvent(TouchEvent evt) {
 	}
 
+	/// <summary>部品が今タッチを受けるかどうか</summary>
+	protected virtual bool IsTouchable(TouchComponent c) {
+		return true;
+	}
+
 	#region 部品
 	/// <summary>タッチ部品を登録する(座標はこのサーフェスの中)</summary>
 	public TouchComponent AddTouchComponent(int id, int x, int y, int width, int height, int value, TouchOption option) {
@@ -130,6 +135,9 @@ public abstract class SurfaceBase {
 		TouchComponent margin = null;
 		for (int i = components_.Count - 1; i >= windowBase_; i--) {
 			TouchComponent c = components_[i];
+			if (!IsTouchable(c)) {
+				continue;
+			}
 			if (c.Contains(px, py, false)) {
 				if (margin != null && (long)margin.width * margin.height < (long)c.width * c.height) {
 					return margin;

@@ -5,6 +5,7 @@
  * option, and the frame of the surface in which it was painted.
  */
 namespace bririlin.unity.ui {
+using bririlin.unity.form;
 using bririlin.unity.surface;
 
 public class TouchComponent {
@@ -23,6 +24,13 @@ public class TouchComponent {
 	public TouchOption option;
 
 	public int paintFrame;
+
+	/// <summary>部品を描いたフォーム(フォームの外で登録されたときは null)</summary>
+	internal FormBase owner_;
+
+	/// <summary>登録したときの描画の原点(TouchOption の範囲はこの原点から)</summary>
+	internal int originX_;
+	internal int originY_;
 
 	public TouchComponent(int id, int x, int y, int width, int height, int value, TouchOption option, int paintFrame) {
 		this.id = id;
