@@ -2,7 +2,7 @@
  * PadData.cs
  * Names for the pad's keys as the forms check them: the cursor and select keys are key bits of the
  * Canvas (CheckKeyPulse / CheckKeyRepeat), BACK and MENU are soft-label numbers (IsPushSoftLabel:
- * label 3 is the "back" label, label 11 the one that opens the menu site).
+ * label 3 is the "back" label (戻る), label 8 the "menu" label (ﾒﾆｭｰ)).
  */
 namespace bririlin.unity.util {
 using bririlin.unity.ui;
@@ -15,6 +15,6 @@ public static class PadData {
 	public const int SELECT = Canvas.KEY_OK;
 
 	public const int BACK = 3;
-	public const int MENU = 11;
+	public const int MENU = 8;
 }
 }
