@@ -35,7 +35,6 @@ public class SoundBase {
 
 	/// <summary>SoundPlayer から鳴らす。鳴らす装置が無いので、すぐに鳴り終わる</summary>
 	internal void Play() {
-		state_ = STATE_PLAYING;
 		state_ = STATE_STOPPED;
 	}
 }
