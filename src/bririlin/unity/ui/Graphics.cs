@@ -245,6 +245,40 @@ public class Graphics {
 		Record("line", l, t, System.Math.Abs(x2 - x1) + width, System.Math.Abs(y2 - y1) + width, null);
 	}
 
+	public void DrawImage(Image image, float x, float y) {
+		if (image == null) {
+			return;
+		}
+		DrawImage(image, x, y, 0, 0, image.GetWidth(), image.GetHeight());
+	}
+
+	/// <summary>画像の (sx, sy, w, h) の部分を (x, y) に描く</summary>
+	public void DrawImage(Image image, float x, float y, float sx, float sy, float w, float h) {
+		if (image == null) {
+			return;
+		}
+		RecordImage(image, x, y, w, h, sx, sy, w, h);
+	}
+
+	/// <summary>画像の (sx, sy, sw, sh) の部分を (dx, dy, dw, dh) に拡大縮小して描く</summary>
+	public void DrawScaledImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) {
+		if (image == null) {
+			return;
+		}
+		RecordImage(image, dx, dy, dw, dh, sx, sy, sw, sh);
+	}
+
+	private void RecordImage(Image image, float x, float y, float w, float h, float sx, float sy, float sw, float sh) {
+		string text = image + " from " + Num(sx) + "," + Num(sy) + " " + Num(sw) + "x" + Num(sh);
+		if (flipMode_ != 0) {
+			text += " flip " + flipMode_;
+		}
+		if (renderMode_ != 0) {
+			text += " blend " + renderSrc_ + "/" + renderDst_;
+		}
+		Record("image", x, y, w, h, text);
+	}
+
 	public void DrawString(string str, float x, float y) {
 		DrawString(str, x, y, 0);
 	}
@@ -260,6 +294,36 @@ public class Graphics {
 
 	public void DrawString2(string str, float x, float y, int anchor) {
 		DrawText(font_, Font.StripTags(str), x, y, anchor);
+	}
+
+	/// <summary>書式(日本語以外の位置・大きさの補正)付きで文字列を描く</summary>
+	public void DrawString(TextFormat format, string str, float x, float y) {
+		DrawString(format, str, x, y, 0);
+	}
+
+	public void DrawString(TextFormat format, string str, float x, float y, int anchor) {
+		DrawFormatted(format, str, x, y, anchor);
+	}
+
+	public void DrawString2(TextFormat format, string str, float x, float y) {
+		DrawString2(format, str, x, y, 0);
+	}
+
+	public void DrawString2(TextFormat format, string str, float x, float y, int anchor) {
+		DrawFormatted(format, Font.StripTags(str), x, y, anchor);
+	}
+
+	private void DrawFormatted(TextFormat format, string str, float x, float y, int anchor) {
+		Font font = font_;
+		if (format != null && format.IsEnable()) {
+			if (format.GetFont() != -1) {
+				font = new Font(format.GetFont());
+			}
+			x = format.GetX(x);
+			y = format.GetY(y);
+			anchor = format.GetAnchor(anchor);
+		}
+		DrawText(font, str, x, y, anchor);
 	}
 
 	private void DrawText(Font font, string str, float x, float y, int anchor) {
@@ -283,10 +347,14 @@ public class Graphics {
 		if (!IsVisible(ax, ay, w, h)) {
 			return;
 		}
-		string line = kind + " " + Num(ax) + "," + Num(ay) + " " + Num(w) + "x" + Num(h)
-			+ " #" + (color_ & 0xFFFFFF).ToString("X6");
-		if (text != null) {
-			line += " \"" + text.Replace("\n", "\\n") + "\"";
+		string line = kind + " " + Num(ax) + "," + Num(ay) + " " + Num(w) + "x" + Num(h);
+		if (kind == "image") {
+			line += " " + text;
+		} else {
+			line += " #" + (color_ & 0xFFFFFF).ToString("X6");
+			if (text != null) {
+				line += " \"" + text.Replace("\n", "\\n") + "\"";
+			}
 		}
 		frame_.Add(line);
 	}
