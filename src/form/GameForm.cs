@@ -22,6 +22,7 @@ using game;
 using cfg;
 using surface;
 using java.lang;
+using static MonkeyGameLog;
 
 namespace form
 {

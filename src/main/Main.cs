@@ -7,6 +7,7 @@ using form;
 using UnityEngine;
 using bririlin.common.cfg;
 using data;
+using static MonkeyGameLog;
 using Canvas = bririlin.unity.ui.Canvas;
 using Graphics = bririlin.unity.ui.Graphics;
 
