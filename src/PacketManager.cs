@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using ProtoBuf;
 using sg;
 using UnityEngine;
@@ -93,9 +94,9 @@ public class PacketManager
 		{
 			handler.method.Invoke(receiver, new object[] { pak });
 		}
-		catch (TargetInvocationException e)
+		catch (TargetInvocationException e) when (e.InnerException != null)
 		{
-			throw e.InnerException ?? e;
+			ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 		}
 	}
 

@@ -107,6 +107,7 @@ namespace sg
 			catch (Exception e)
 			{
 				Debug.LogError("[NetManager] connect to " + host + ":" + port + " failed: " + e.Message);
+				CloseSocket();
 				ConnectDone(false);
 			}
 		}
@@ -116,6 +117,8 @@ namespace sg
 		{
 			CloseSocket();
 			m_state = ConnectionState.NotConnect;
+			reconnecting_ = false;
+			reconnectInterval = 0f;
 		}
 
 		/// <summary>
