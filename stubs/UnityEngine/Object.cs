@@ -10,5 +10,10 @@ namespace UnityEngine
 			get { return name_; }
 			set { name_ = value; }
 		}
+
+		public static implicit operator bool(Object o)
+		{
+			return o != null;
+		}
 	}
 }
