@@ -75,6 +75,11 @@ public class Canvas {
 		return instance_;
 	}
 
+	/// <summary>画面(ビューポート)の高さ</summary>
+	public int GetHeight() {
+		return display_ == null ? 0 : display_.GetHeight();
+	}
+
 	private Canvas() {
 		background_ = Graphics.GetColorOfRGB(0, 0, 0);
 	}

@@ -283,6 +283,11 @@ public class Graphics {
 		DrawText(font_, str, x, y, anchor);
 	}
 
+	/// <summary>数値を文字列にして描く</summary>
+	public void DrawString(int value, float x, float y, int anchor) {
+		DrawString(value.ToString(), x, y, anchor);
+	}
+
 	/// <summary>タグ(&lt;co=RRGGBB&gt;..&lt;/co&gt;, &lt;br&gt;)付きの文字列を描く</summary>
 	public void DrawString2(string str, float x, float y) {
 		DrawString2(str, x, y, 0);
@@ -369,6 +374,12 @@ public class Graphics {
 		ClearClip();
 		SetRenderMode();
 		flipMode_ = 0;
+	}
+
+	/// <summary>オフスクリーン用の Graphics を捨てる。記録を空にする</summary>
+	public void Dispose(bool all) {
+		frame_ = new List<string>();
+		lastFrame_ = new List<string>();
 	}
 
 	/// <summary>フレームの描画を終える。記録が最後のフレームになる</summary>

@@ -56,6 +56,10 @@ public class TextLayout {
 		color_ = color;
 	}
 
+	/// <summary>文字数の確認に使う大きさ(-1 で確認しない)。描画には関わらない</summary>
+	public void SetTextCheckSize(int size) {
+	}
+
 	public void SetLineSpace(int lineSpace) {
 		lineSpace_ = lineSpace;
 	}
