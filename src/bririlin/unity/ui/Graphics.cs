@@ -283,9 +283,21 @@ public class Graphics {
 		DrawText(font_, str, x, y, anchor);
 	}
 
+	/// <summary>色を指定して描く。色は元に戻す</summary>
+	public void DrawString(string str, float x, float y, int anchor, int color) {
+		int before = color_;
+		SetColor(color);
+		DrawString(str, x, y, anchor);
+		color_ = before;
+	}
+
 	/// <summary>数値を文字列にして描く</summary>
-	public void DrawString(int value, float x, float y, int anchor) {
+	public void DrawString(long value, float x, float y, int anchor) {
 		DrawString(value.ToString(), x, y, anchor);
+	}
+
+	public void DrawString(TextFormat format, long value, float x, float y, int anchor) {
+		DrawString(format, value.ToString(), x, y, anchor);
 	}
 
 	/// <summary>タグ(&lt;co=RRGGBB&gt;..&lt;/co&gt;, &lt;br&gt;)付きの文字列を描く</summary>

@@ -99,6 +99,11 @@ public class TextLayout {
 
 	/// <summary>表示済みの文字を (x, y) を左上にして描く</summary>
 	public void Draw(Graphics g, float x, float y) {
+		Draw(g, x, y, 0);
+	}
+
+	/// <summary>scroll ドット上へずらして描く。枠 (高さ) の外の行は描かない</summary>
+	public void Draw(Graphics g, float x, float y, int scroll) {
 		int n = (int)System.Math.Min(plain_.Length, shown_ / 1000);
 		Font font = g.GetFont();
 		List<string> lines = Split(font, plain_, wrap_ ? width_ : 0);
@@ -112,7 +117,9 @@ public class TextLayout {
 				}
 				string part = line.Length <= n ? line : line.Substring(0, n);
 				n -= line.Length;
-				g.DrawString(part, x, ly, Graphics.LEFT | Graphics.TOP);
+				if (scroll == 0 || (ly - scroll >= y && ly - scroll + font.GetHeight() <= y + height_)) {
+					g.DrawString(part, x, ly - scroll, Graphics.LEFT | Graphics.TOP);
+				}
 				ly += font.GetHeight() + lineSpace_;
 			}
 		} finally {
