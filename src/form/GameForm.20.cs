@@ -17,7 +17,6 @@ using surface;
 using bririlin.unity.surface;
 using cfg;
 
-using GameIF = bririlin.unity.GameIF;
 using Debug = bririlin.unity.util.Debug;
 using StringUtil = bririlin.unity.util.StringUtil;
 using Color = UnityEngine.Color;
@@ -26,7 +25,6 @@ using java.io;
 
 using java.util;
 
-using CL=applet.ClipConfig;
 
 namespace form
 {

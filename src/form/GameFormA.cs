@@ -14,7 +14,6 @@ namespace form
 {
 	using Graphics = bririlin.unity.ui.Graphics;
 
-	using BaseForm = bririlin.unity.ui.kit.BaseForm;
 
 	using Log = bririlin.unity.util.Log;
 

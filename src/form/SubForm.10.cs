@@ -4,7 +4,6 @@ using bririlin.unity.surface;
 using system;
 
 using main;
-using Form = system.kJavaUI;
 using Graphics = bririlin.unity.ui.Graphics;
 using Font = bririlin.unity.ui.Font;
 using data;

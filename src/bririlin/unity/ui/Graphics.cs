@@ -292,6 +292,10 @@ public class Graphics {
 	}
 
 	/// <summary>数値を文字列にして描く</summary>
+	public void DrawString(long value, float x, float y) {
+		DrawString(value.ToString(), x, y, 0);
+	}
+
 	public void DrawString(long value, float x, float y, int anchor) {
 		DrawString(value.ToString(), x, y, anchor);
 	}
