@@ -839,6 +839,1258 @@ namespace form
 		}
 		#endregion
 
+		#region キャラクターと店員
+		/// <summary>全キャラクター (charas_) から客と住人の人物 (humans_) を作る。index = キャラクター id</summary>
+		public static void CreateAllCharaData()
+		{
+			humans_.RemoveAllElements();
+			for (int i = 0; i < charas_.Size(); i++)
+			{
+				Human human = new Human();
+				human.SetCharacter((Character)charas_.ElementAt(i));
+				human.flagClerk_ = false;
+				human.exist_ = false;
+				humans_.AddElement(human);
+			}
+		}
 
+		/// <summary>店員 (id 1..20) の人物を作る。clerk_ の index は id - 1</summary>
+		public static void CreateAllClerkData()
+		{
+			clerk_.RemoveAllElements();
+			for (int id = 1; id <= availableClerkList_.Length; id++)
+			{
+				Human human = new Human();
+				if (id < charas_.Size())
+				{
+					human.SetCharacter((Character)charas_.ElementAt(id));
+				}
+				human.id_ = id;
+				human.flagClerk_ = true;
+				human.exist_ = false;
+				clerk_.AddElement(human);
+			}
+		}
+
+		/// <summary>店員 id の人物 (いなければ null)</summary>
+		public static Human SeekClerkFromId(int id)
+		{
+			for (int i = 0; i < clerk_.Size(); i++)
+			{
+				Human human = (Human)clerk_.ElementAt(i);
+				if (human.id_ == id)
+				{
+					return human;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>雇っている店員の数 (clerkManage_ の埋まっている枠)</summary>
+		public static int GetEmployeeClerkAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < clerkManage_.Length; i++)
+			{
+				if (clerkManage_[i] > 0)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>今いる店員の数 (菓子作りで選べる店員)</summary>
+		public static int GetNowEmployeeAmount()
+		{
+			return GetEmployeeClerkAmount();
+		}
+
+		/// <summary>雇える (発見済みでまだ雇っていない) 店員の数</summary>
+		public static int GetAvailableClerkNum()
+		{
+			int amount = 0;
+			for (int i = 0; i < availableClerkList_.Length; i++)
+			{
+				if (availableClerkList_[i] > 0)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>店員 id を枠 slot に雇う。店員は店に出る</summary>
+		public static void EmployeeClerk(int slot, int id)
+		{
+			if (slot < 0 || slot >= clerkManage_.Length)
+			{
+				return;
+			}
+			clerkManage_[slot] = id;
+			Human human = SeekClerkFromId(id);
+			if (human != null)
+			{
+				human.exist_ = true;
+				human.flagClerk_ = true;
+			}
+			CulcAndSetExistRegiClerk();
+		}
+
+		/// <summary>店員の一覧の並びを整える: 雇っている枠を前に詰め、雇える店員を id 順に並べる</summary>
+		public static void PrepareClerkSort()
+		{
+			int n = 0;
+			for (int i = 0; i < clerkManage_.Length; i++)
+			{
+				if (clerkManage_[i] > 0)
+				{
+					int id = clerkManage_[i];
+					clerkManage_[i] = -1;
+					clerkManage_[n] = id;
+					n++;
+				}
+			}
+			int[] list = availableClerkList_;
+			for (int i = 1; i < list.Length; i++)
+			{
+				int v = list[i];
+				int j = i - 1;
+				while (j >= 0 && ClerkSortKey(list[j]) > ClerkSortKey(v))
+				{
+					list[j + 1] = list[j];
+					j--;
+				}
+				list[j + 1] = v;
+			}
+		}
+
+		/// <summary>雇える店員 (正) を先に id 順、未発見と雇用中 (負) を後に</summary>
+		private static int ClerkSortKey(int value)
+		{
+			return (value > 0) ? value : 1000 - value;
+		}
+		#endregion
+
+		#region レシピと素材
+		/// <summary>持っているレシピの数 (allRecipe_ の使われている枠)</summary>
+		public static int GetHaveRecipeAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < allRecipe_.Size(); i++)
+			{
+				if (((Sweets)allRecipe_.ElementAt(i)).recipeAvailable_)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>使える素材の数</summary>
+		public static int GetHaveMaterialAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < FLAG_YOBI_17 && i < availList_.Length; i++)
+			{
+				if (availList_[i])
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>使える素材のうち、お皿 (genre 4) を除いた数</summary>
+		public static int GetHaveMaterialWithoutDishAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < FLAG_YOBI_17 && i < availList_.Length && i < materialAll_.Size(); i++)
+			{
+				if (availList_[i] && ((Material)materialAll_.ElementAt(i)).genre_ != 4)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>素材の人気 (materialInterest_) を 1 時間ごとに 100 へ 1 ずつ戻す</summary>
+		public void UpdateMaterialInterest()
+		{
+			for (int i = 0; i < materialInterest_.Length; i++)
+			{
+				if (materialInterest_[i] < 100)
+				{
+					materialInterest_[i]++;
+				}
+				else if (materialInterest_[i] > 100)
+				{
+					materialInterest_[i]--;
+				}
+			}
+		}
+
+		/// <summary>創作ポイントを回復し、回復のエフェクトとポップアップを出す</summary>
+		public static void HealMakePoint(int amount, string message)
+		{
+			if (GetMakePointNow() >= GetMakePointLimit())
+			{
+				return;
+			}
+			AddMakePoint(amount);
+			makeHealMakePointEffect = FLAG_CONCOUR_WIN_51 / 3;
+			apdat_.AddPopup(LT(message), 40);
+		}
+
+		/// <summary>産地の第一スキルの効果 (スキル名は GetProductionSkill_A_String)</summary>
+		public static string GetProductionSkill_A(int id)
+		{
+			string rt = string.Empty;
+			switch (id)
+			{
+				case 0: rt = "食材があま～くなる"; break;
+				case 1: rt = "食材の価格 +20G"; break;
+				case 2: rt = "食材があったか～くなる"; break;
+				case 3: rt = "ほろ苦い味わいが出る"; break;
+				case 4: rt = "食材のｶﾛﾘｰ -20kcal"; break;
+				case 5: rt = "食感がやわら～かになる"; break;
+				case 6: rt = "食材の価格 +100G"; break;
+				case 7: rt = "食材の価格 +120G"; break;
+				case 8: rt = "食感がやわら～かになる"; break;
+				case 9: rt = "深く渋い味わいが出る"; break;
+				case 10: rt = "食材のｶﾛﾘｰ -50kcal"; break;
+			}
+			return rt;
+		}
+		#endregion
+
+		#region コンクール・棚・経営計画
+		/// <summary>コンクール id を参加できるようにする (まだ参加できないときだけ)</summary>
+		public static void AddAvailConcour(int id)
+		{
+			if (id < 0 || id >= availConcours_.Length)
+			{
+				return;
+			}
+			if (availConcours_[id] == 0)
+			{
+				availConcours_[id] = 1;
+				newFlagConcour_[id] = true;
+				newTempFlagConcour_[id] = true;
+				apdat_.AddPopup("コンクールが追加されました", 40);
+			}
+		}
+
+		/// <summary>参加できるコンクールの数</summary>
+		public static int GetAvailableConcoursAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < availConcours_.Length; i++)
+			{
+				if (availConcours_[i] > 0)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>棚の種類 kind を選べるようにする</summary>
+		public static void AddAvailShelfKind(int kind)
+		{
+			if (kind >= 0 && kind < availShelfKind_.Length)
+			{
+				availShelfKind_[kind] = true;
+			}
+		}
+
+		/// <summary>選べる棚の種類の数</summary>
+		public static int GetAvailableShelfAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < availShelfKind_.Length; i++)
+			{
+				if (availShelfKind_[i])
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>経営計画 id を実行できるようにする (新着の印も付ける)</summary>
+		public static void SetInvestAvailable_(int id)
+		{
+			if (id < 0 || id >= investAvailable_.Length)
+			{
+				return;
+			}
+			if (investAvailable_[id] == 0)
+			{
+				investAvailable_[id] = 1;
+				SetNewInvest(id);
+			}
+		}
+
+		/// <summary>実行できる経営計画の数</summary>
+		public static int GetAvailableInvestAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < investAvailable_.Length; i++)
+			{
+				if (investAvailable_[i] == 1)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>実行できる経営計画の id を詰めて並べる (残りは -1)</summary>
+		public static int[] SetAvailableInvestIdOrder()
+		{
+			int[] order = GetAvailInvestAmountList();
+			for (int i = 0; i < order.Length && i < investAvailableIdOrder_.Length; i++)
+			{
+				investAvailableIdOrder_[i] = order[i];
+			}
+			return order;
+		}
+
+		/// <summary>実行中の経営計画 (なければ null)</summary>
+		public static Invest investDevelop_ = null;
+
+		/// <summary>経営計画の実行にかかる営業時間 (時間)</summary>
+		public const int INVEST_DEVELOP_HOURS = 12;
+
+		/// <summary>経営計画を実行中か</summary>
+		public static bool CheckInvestDoing()
+		{
+			return investDevelop_ != null;
+		}
+
+		/// <summary>経営計画 id の実行を始める (費用は Invest が払う)</summary>
+		public static void StartInvestDevelopCount(int id)
+		{
+			investDevelop_ = new Invest(id);
+			investDevelop_.Act();
+			investDevelop_.timeEnd_ = INVEST_DEVELOP_HOURS;
+			DeleteNewInvest(id);
+		}
+
+		/// <summary>営業時間ごとに実行中の経営計画を進め、終わったら効果を出す</summary>
+		public void DoInvestDevelop()
+		{
+			if (investDevelop_ == null)
+			{
+				return;
+			}
+			investDevelop_.timeNow_++;
+			if (investDevelop_.timeNow_ < investDevelop_.timeEnd_)
+			{
+				return;
+			}
+			int id = investDevelop_.id_;
+			investDevelop_ = null;
+			investAvailable_[id] = 2;
+			switch (id)
+			{
+				case Invest.INVEST_ID_4:
+					AddShopPopAll(1);
+					break;
+				case Invest.INVEST_ID_5:
+					AddShopPopAll(3);
+					break;
+				case Invest.INVEST_NEW_CLERK_5:
+					SetClerkAvailable(4);
+					break;
+				case Invest.INVEST_NEW_CLERK_12:
+					SetClerkAvailable(11);
+					break;
+				default:
+					{
+						int charaId = Invest.GetCharacterId(id);
+						if (charaId >= 0 && charaId < humans_.Size())
+						{
+							((Human)humans_.ElementAt(charaId)).comeAmountLimit_ = 1;
+						}
+					}
+					break;
+			}
+			Push(SubForm.MakeTalkForm(LT("経営計画「<0>」が完了しました!!", LT(Invest.GetName(id)))));
+		}
+
+		/// <summary>経営計画の進み具合 (下のボタンの上に描く)</summary>
+		public void DrawInvestProgress(Graphics g)
+		{
+			if (investDevelop_ == null)
+			{
+				return;
+			}
+			int my = view_.GetGameHeight() - 53;
+			int w = 48 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
+			g.SetColor(0, 0, 0);
+			g.FillRect(48, my - 4, 48, 3);
+			g.SetColor(255, 200, 0);
+			g.FillRect(48, my - 4, w, 3);
+		}
+
+		/// <summary>経営計画のボタン (幅 48) に進み具合のゲージを描く。frame 4 は通常、5 は選択中</summary>
+		public void DrawInvestProgressGauge(Graphics g, int x, int y, int frame, bool popup)
+		{
+			if (investDevelop_ == null)
+			{
+				return;
+			}
+			int w = 44 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
+			g.SetColor(popup ? 128 : 0, popup ? 128 : 0, popup ? 128 : 0);
+			g.FillRect(x + 2, y + 45, 44, 4);
+			if (frame == 5)
+			{
+				g.SetColor(255, 240, 0);
+			}
+			else
+			{
+				g.SetColor(255, 160, 0);
+			}
+			g.FillRect(x + 2, y + 45, w, 4);
+		}
+		#endregion
+
+		#region 人気
+		/// <summary>お店の人気 (6 つの客層) に add を足す</summary>
+		public static void AddShopPopAll(int add)
+		{
+			shopPopChild_man_ += add;
+			shopPopChild_woman_ += add;
+			shopPopYoung_man_ += add;
+			shopPopYoung_woman_ += add;
+			shopPopElder_man_ += add;
+			shopPopElder_woman_ += add;
+		}
+
+		/// <summary>お店の人気の合計 (ブースト込み)</summary>
+		public int GetShopPopSum()
+		{
+			return shopPopChild_man_ + shopPopChild_woman_ + shopPopYoung_man_ + shopPopYoung_woman_ + shopPopElder_man_ + shopPopElder_woman_
+				+ shopPopChild_man_Boost + shopPopChild_woman_Boost + shopPopYoung_man_Boost + shopPopYoung_woman_Boost + shopPopElder_man_Boost + shopPopElder_woman_Boost;
+		}
+
+		/// <summary>置いてある棚のお菓子から客層ごとの人気のブーストを計算し直す</summary>
+		public static void CulcPopFromAllShelf()
+		{
+			int cm = 0;
+			int cw = 0;
+			int ym = 0;
+			int yw = 0;
+			int em = 0;
+			int ew = 0;
+			for (int i = 0; i < shelf_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (!shelf.available_ || shelf.goods_ == null || shelf.amountsOfGoods_ <= 0)
+				{
+					continue;
+				}
+				cm += shelf.goods_.popChild_man_ + shelf.popChild_man_;
+				cw += shelf.goods_.popChild_woman_ + shelf.popChild_woman_;
+				ym += shelf.goods_.popYoung_man_ + shelf.popYoung_man_;
+				yw += shelf.goods_.popYoung_woman_ + shelf.popYoung_woman_;
+				em += shelf.goods_.popElder_man_ + shelf.popElder_man_;
+				ew += shelf.goods_.popElder_woman_ + shelf.popElder_woman_;
+			}
+			shopPopChild_man_Boost = cm;
+			shopPopChild_woman_Boost = cw;
+			shopPopYoung_man_Boost = ym;
+			shopPopYoung_woman_Boost = yw;
+			shopPopElder_man_Boost = em;
+			shopPopElder_woman_Boost = ew;
+		}
+
+		/// <summary>人気が高いほど客の来る間隔が縮む (人気 200 ごとに 1 フレーム、最大 10)</summary>
+		public int GetMoreComeFromPop()
+		{
+			int more = GetShopPopSum() / 200;
+			return (more > 10) ? 10 : more;
+		}
+
+		/// <summary>人気の表示 (popular_) を実際の人気へ少しずつ近づける。ブーストは毎フレーム減る</summary>
+		public void UpdatePopular()
+		{
+			int target = GetShopPopSum();
+			if (popular_ < target)
+			{
+				popular_++;
+			}
+			else if (popular_ > target)
+			{
+				popular_--;
+			}
+			if (popularBoost_ > 0)
+			{
+				popularBoost_--;
+			}
+		}
+
+		/// <summary>月替わり: 流行と違う客層の人気が 1 割落ちる</summary>
+		public void CustomerTrendMonth()
+		{
+			if (frame_ % (FLAG_CONCOUR_WIN_51 * 10) != 0)
+			{
+				return;
+			}
+			shopPopChild_man_ -= shopPopChild_man_ / 100;
+			shopPopChild_woman_ -= shopPopChild_woman_ / 100;
+			shopPopYoung_man_ -= shopPopYoung_man_ / 100;
+			shopPopYoung_woman_ -= shopPopYoung_woman_ / 100;
+			shopPopElder_man_ -= shopPopElder_man_ / 100;
+			shopPopElder_woman_ -= shopPopElder_woman_ / 100;
+		}
+
+		/// <summary>
+		/// 人気の小さいゲージ (幅 28、高さ 4)。value は 0..28 のドット数
+		/// </summary>
+		public static void DrawPopGauge(Graphics g, int x, int y, int value)
+		{
+			int w = value;
+			if (w < 0)
+			{
+				w = 0;
+			}
+			if (w > 28)
+			{
+				w = 28;
+			}
+			g.SetColor(200, 200, 200);
+			g.FillRect(x, y + 12, 28, 4);
+			g.SetColor(255, 120, 0);
+			g.FillRect(x, y + 12, w, 4);
+		}
+
+		/// <summary>人気の大きいゲージ (店舗情報; 幅 52)。人気 1000 で満タン</summary>
+		public static void DrawLargePopGauge(Graphics g, int x, int y, int pop)
+		{
+			int w = pop * 52 / 1000;
+			if (w < 0)
+			{
+				w = 0;
+			}
+			if (w > 52)
+			{
+				w = 52;
+			}
+			g.SetColor(220, 220, 220);
+			g.FillRect(x, y + 14, 52, 5);
+			g.SetColor(255, 90, 90);
+			g.FillRect(x, y + 14, w, 5);
+		}
+
+		/// <summary>流行の度合い (1 が普通) を星の数で描く。-1 は未計算で何も描かない</summary>
+		public static void DrawTrendGauge2(Graphics g, int x, int y, int boost)
+		{
+			if (boost <= 0)
+			{
+				return;
+			}
+			int n = (boost > 7) ? 7 : boost;
+			for (int i = 0; i < n; i++)
+			{
+				AppData.resCom_.DrawSeb(g, x + i * 7, y, 278, 1);
+			}
+		}
+
+		/// <summary>棚ごとに置いてあるお菓子の流行を棚の上に描く</summary>
+		public void DrawAllTrendGauge(Graphics g)
+		{
+			for (int i = 0; i < shelf_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.goods_ != null && shelf.amountsOfGoods_ > 0)
+				{
+					DrawTrendGauge2(g, shelf.x_ - 10, shelf.y_ - 30, shelf.goods_.GetTrendBoost());
+				}
+			}
+		}
+		#endregion
+
+		#region 客
+		/// <summary>店の前や中にいる客の数</summary>
+		public int GetExistCustomer()
+		{
+			int amount = 0;
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				Human human = (Human)humans_.ElementAt(i);
+				if (human.exist_ && !human.flagClerk_)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>店に入っている客の数</summary>
+		public static int GetCustomerAmount()
+		{
+			int amount = 0;
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				Human human = (Human)humans_.ElementAt(i);
+				if (human.exist_ && !human.flagClerk_ && human.enterShopNow_)
+				{
+					amount++;
+				}
+			}
+			return amount;
+		}
+
+		/// <summary>通行人 (店に来られる客のうち今いない人) をランダムに選ぶ。いなければ -1</summary>
+		public int GetComePasserId()
+		{
+			return PickComeId(false);
+		}
+
+		/// <summary>店に来る客をランダムに選ぶ。いなければ -1</summary>
+		public int GetComeAvailableId()
+		{
+			return PickComeId(false);
+		}
+
+		/// <summary>呼び込みで必ず来る客を選ぶ (来られる客がいなければ常連の 21 番から)</summary>
+		public int GetAbsolutelyComeAvailableId()
+		{
+			int id = PickComeId(true);
+			return (id < 0) ? 21 : id;
+		}
+
+		private int PickComeId(bool absolutely)
+		{
+			int[] list = GetAvailableCustomerList();
+			int n = 0;
+			for (int i = 0; i < list.Length; i++)
+			{
+				if (list[i] >= 0 && list[i] < humans_.Size() && !((Human)humans_.ElementAt(list[i])).exist_)
+				{
+					n++;
+				}
+			}
+			if (n == 0)
+			{
+				return -1;
+			}
+			int pick = AppData.Random(n);
+			for (int i = 0; i < list.Length; i++)
+			{
+				if (list[i] >= 0 && list[i] < humans_.Size() && !((Human)humans_.ElementAt(list[i])).exist_)
+				{
+					if (pick == 0)
+					{
+						return list[i];
+					}
+					pick--;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>客の通る道の y (店の中は y 185 より上)</summary>
+		public const int STREET_Y = 230;
+
+		/// <summary>店の入口 (ドア) の x, y</summary>
+		public const int DOOR_X = 120;
+		public const int DOOR_Y = 184;
+
+		public void ComeShop(int id, bool enterShop)
+		{
+			ComeShop(id, enterShop, false, false, 0, false);
+		}
+
+		public void ComeShop(int id, bool enterShop, bool forced, bool band, int bandNumber)
+		{
+			ComeShop(id, enterShop, forced, band, bandNumber, false);
+		}
+
+		/// <summary>
+		/// 客 id を道の端から歩かせる。enterShop なら店のドアから入り、そうでなければ反対の端まで通り過ぎる。
+		/// forced (呼び込み) は頭の上に印を出す (noMedal のときは出さない)。band の客は bandNumber 番目に
+		/// 少し遅れて並んで歩く
+		/// </summary>
+		public void ComeShop(int id, bool enterShop, bool forced, bool band, int bandNumber, bool noMedal)
+		{
+			if (id < 0 || id >= humans_.Size())
+			{
+				return;
+			}
+			Human human = (Human)humans_.ElementAt(id);
+			if (human.exist_)
+			{
+				return;
+			}
+			bool fromLeft = AppData.Random(2) == 0;
+			int offset = band ? bandNumber * 16 : 0;
+			human.ClearScript();
+			human.exist_ = true;
+			human.flagClerk_ = false;
+			human.goHomeNow_ = false;
+			human.enterShopNow_ = enterShop;
+			human.x_ = fromLeft ? LIMIT_LEFT - offset : LIMIT_RIGHT + offset;
+			human.y_ = STREET_Y + AppData.Random(6);
+			human.direction_ = fromLeft ? 3 : 1;
+			human.enterForced_ = (forced && !noMedal) ? 9 : 0;
+			if (enterShop)
+			{
+				human.AddScript(1, DOOR_X, (int)human.y_, human.speed_);
+				human.AddScript(1, DOOR_X, DOOR_Y, human.speed_);
+			}
+			else
+			{
+				human.AddScript(1, fromLeft ? LIMIT_RIGHT : LIMIT_LEFT, (int)human.y_, human.speed_);
+			}
+		}
+
+		/// <summary>(x, y) にいる人物 (客を優先、次に店員)。いなければ null</summary>
+		public Human GetHuman(int x, int y)
+		{
+			for (int pass = 0; pass < 2; pass++)
+			{
+				Vector list = (pass == 0) ? humans_ : clerk_;
+				for (int i = list.Size() - 1; i >= 0; i--)
+				{
+					Human human = (Human)list.ElementAt(i);
+					if (!human.exist_)
+					{
+						continue;
+					}
+					int hx = (int)human.x_;
+					int hy = (int)human.y_;
+					if (x >= hx - 12 && x <= hx + 12 && y >= hy - 48 && y <= hy + 4)
+					{
+						return human;
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>触った人物の時間を数える (応援のため)。離れたら 0</summary>
+		public void UpdateTouchHumanCount()
+		{
+			if (touchHuman_ != null && touchHuman_.exist_)
+			{
+				touchHumanTime++;
+			}
+			else
+			{
+				touchHumanTime = 0;
+			}
+		}
+
+		/// <summary>客の吹き出し (店員の吹き出しは並べ替えて描く)。待ち時間が終わったものだけ</summary>
+		public void DrawAllFukidashi(Graphics g)
+		{
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				Human human = (Human)humans_.ElementAt(i);
+				if (human.exist_ && human.fukidashi_ != -1 && human.fukidashiWait_ <= 0)
+				{
+					human.DrawTempFukidashi(g, human.fukidashi_, 0);
+				}
+			}
+		}
+
+		/// <summary>客一覧のページ: 来たことのある客を 4 列で描く</summary>
+		public void DrawCustomerAll(Graphics g)
+		{
+			int[] list = GetAvailableCustomerList();
+			g.SetColor(AppData.COLOR_TEXT_BLACK);
+			g.DrawString(LT("お客一覧"), 120, 28, 2);
+			int n = 0;
+			for (int i = 0; i < list.Length; i++)
+			{
+				if (list[i] < 0 || list[i] >= charas_.Size())
+				{
+					continue;
+				}
+				int x = 30 + (n % 4) * 60;
+				int y = 90 + (n / 4) * 60;
+				((Character)charas_.ElementAt(list[i])).Draw(g, x, y);
+				n++;
+			}
+		}
+
+		/// <summary>新しく来た客の窓を出す (SubForm に客が用意されていれば一度だけ)</summary>
+		public void DrawNewCustomerWindow()
+		{
+			if (doCheckNewCustomer_ <= 0)
+			{
+				return;
+			}
+			doCheckNewCustomer_ = 0;
+			for (int i = 0; i < checkFirstComeInCustomer_.Length && i < humans_.Size(); i++)
+			{
+				if (checkFirstComeInCustomer_[i] == 1)
+				{
+					checkFirstComeInCustomer_[i] = 2;
+					Push(SubForm.MakeTalkForm(i, FirstComeComment(i)));
+					break;
+				}
+			}
+		}
+		#endregion
+
+		#region 開店と閉店
+		/// <summary>7 時: 開店の準備。扉とシャッターを開け、売上表示を消す</summary>
+		public void OpenInit()
+		{
+			doorOpenFlag_ = false;
+			autoDoorOpenFrame_ = 0;
+			drawSalesInfoFlag_ = 0;
+			for (int i = 0; i < checkShelfNothingTime.Length; i++)
+			{
+				checkShelfNothingTime[i] = 0;
+			}
+		}
+
+		/// <summary>6 時: 開店前準備。棚に並べる数 (shelfReserve_) を棚の最大数にする</summary>
+		public void InitPreparePhase()
+		{
+			for (int i = 0; i < shelf_.Size() && i < shelfReserve_.Length; i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				shelfReserve_[i] = shelf.available_ ? shelf.maxAmountsOfGoods_ : 0;
+			}
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				((Human)humans_.ElementAt(i)).exist_ = false;
+			}
+		}
+
+		/// <summary>開店前準備の食材費 (並べる数 × お菓子の食材費)</summary>
+		public static int GetAllFoodCost()
+		{
+			int cost = 0;
+			for (int i = 0; i < shelf_.Size() && i < shelfReserve_.Length; i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.goods_ != null)
+				{
+					cost += shelf.goods_.foodCost_ * shelfReserve_[i];
+				}
+			}
+			return cost;
+		}
+
+		/// <summary>22 時: 棚のボーナス (見た目・味・香り・値段の上乗せ) を閉店で消す</summary>
+		public void ReduceAllShelfBonusPoint()
+		{
+			AllShelfBonusAppearance(0);
+			AllShelfBonusTaste(0);
+			AllShelfBonusFlavor(0);
+			AllShelfBonusPrice(0);
+		}
+
+		/// <summary>今年の利益 (売上 − 費用)</summary>
+		public static int GetThisYearProfit()
+		{
+			return apdat_.GetThisYearSales() - apdat_.GetThisYearMaterialCost() - apdat_.GetThisYearRunningCost()
+				- apdat_.GetThisYearProductionContract() - apdat_.GetThisYearShelfCost() - apdat_.GetThisYearInvestCost()
+				- apdat_.GetThisYearShopCost();
+		}
+
+		/// <summary>15 時 (奇数月): パンプキン商会が棚の追加セットを入荷する</summary>
+		public void ArriveShopNewSet()
+		{
+			if (GetAvailableShelfAmount() >= availShelfKind_.Length)
+			{
+				return;
+			}
+			for (int kind = 0; kind < availShelfKind_.Length; kind++)
+			{
+				if (!availShelfKind_[kind])
+				{
+					AddAvailShelfKind(kind);
+					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>今日は新しい棚のお知らせにやってきました。"));
+					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, StringUtil.Replace(LT("<co=0066cc><0></co>を入荷しました。<br>ぜひ買いにいらしてください。では、失礼します。"), "<0>", LT(Shelf.GetName(kind)))));
+					return;
+				}
+			}
+		}
+
+		/// <summary>13 時: 菓子殿堂が解禁されていれば、新しい殿堂チャレンジを出し、期限の切れたものを消す</summary>
+		public void CheckAppearDendou()
+		{
+			if (flag_list[FLAG_DENDOU_APPEAR])
+			{
+				UpdateDendouAll(frame_);
+			}
+		}
+		#endregion
+
+		#region 店の光る場所・シャッター・改装
+		/// <summary>棚を選んだときに店の中を光らせる (20 フレーム)</summary>
+		public void SetFlashShopArea()
+		{
+			flashShopArea_ = 20;
+		}
+
+		public void UpdateFlashShopArea()
+		{
+			if (flashShopArea_ > 0)
+			{
+				flashShopArea_--;
+			}
+		}
+
+		/// <summary>
+		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (12 時まで) は上げ、夜は下ろす
+		/// </summary>
+		public static void UpdateShutter()
+		{
+			int hour = apdat_.GetTime() / 3600;
+			if (hour >= 5 && hour < 12)
+			{
+				apdat_.save_.ints[31] -= 2;
+			}
+			else
+			{
+				apdat_.save_.ints[31] += 2;
+			}
+			if (apdat_.save_.ints[31] < 0)
+			{
+				apdat_.save_.ints[31] = 0;
+			}
+			if (apdat_.save_.ints[31] > 100)
+			{
+				apdat_.save_.ints[31] = 100;
+			}
+		}
+
+		/// <summary>改装の予約中か</summary>
+		public static bool CheckReformReservedNow()
+		{
+			return apdat_.GetReserveNow() == 1;
+		}
+
+		/// <summary>改装で選んだ内装 (SubForm.tempReserveSelect*_) を予約する</summary>
+		public void DecideAllReserveInterior()
+		{
+			apdat_.SetReserveInteriorYane(SubForm.tempReserveSelectYane_);
+			apdat_.SetReserveInteriorHisashi(SubForm.tempReserveSelectHisashi_);
+			apdat_.SetReserveInteriorHashira(SubForm.tempReserveSelectHashira_);
+			apdat_.SetReserveInteriorGenkan(SubForm.tempReserveSelectGenkan_);
+			apdat_.SetReserveInteriorInnerShop(SubForm.tempReserveSelectInnerShop_);
+			apdat_.SetReserveInteriorKadan(SubForm.tempReserveSelectKadan_);
+			apdat_.SetReserveInteriorTable(SubForm.tempReserveSelectTable_);
+			apdat_.SetReserveInteriorShutter(SubForm.tempReserveSelectShutter_);
+		}
+
+		/// <summary>予約した改装を実行する (光っている途中で内装が替わる)。予約は消す</summary>
+		public void ExeReform()
+		{
+			if (apdat_.GetReserveInteriorYane() != -1) { apdat_.SetInteriorYane(apdat_.GetReserveInteriorYane()); }
+			if (apdat_.GetReserveInteriorHisashi() != -1) { apdat_.SetInteriorHisashi(apdat_.GetReserveInteriorHisashi()); }
+			if (apdat_.GetReserveInteriorHashira() != -1) { apdat_.SetInteriorHashira(apdat_.GetReserveInteriorHashira()); }
+			if (apdat_.GetReserveInteriorGenkan() != -1) { apdat_.SetInteriorGenkan(apdat_.GetReserveInteriorGenkan()); }
+			if (apdat_.GetReserveInteriorInnerShop() != -1) { apdat_.SetInteriorInnerShop(apdat_.GetReserveInteriorInnerShop()); }
+			if (apdat_.GetReserveInteriorKadan() != -1) { apdat_.SetInteriorKadan(apdat_.GetReserveInteriorKadan()); }
+			if (apdat_.GetReserveInteriorTable() != -1) { apdat_.SetInteriorTable(apdat_.GetReserveInteriorTable()); }
+			if (apdat_.GetReserveInteriorShutter() != -1) { apdat_.SetInteriorShutter(apdat_.GetReserveInteriorShutter()); }
+			apdat_.SetReserveInteriorYane(-1);
+			apdat_.SetReserveInteriorHisashi(-1);
+			apdat_.SetReserveInteriorHashira(-1);
+			apdat_.SetReserveInteriorGenkan(-1);
+			apdat_.SetReserveInteriorInnerShop(-1);
+			apdat_.SetReserveInteriorKadan(-1);
+			apdat_.SetReserveInteriorTable(-1);
+			apdat_.SetReserveInteriorShutter(-1);
+		}
+
+		/// <summary>改装でシャッターを選んでいるとき、選んだシャッターを下ろした姿で描く</summary>
+		public void DrawShutterInteriorCheck(Graphics g)
+		{
+			int id = (SubForm.tempReserveSelectShutter_ != -1) ? SubForm.tempReserveSelectShutter_ : apdat_.GetInteriorShutter();
+			AppData.resFurniture_.DrawSeb(g, 18, 64, 10, id);
+		}
+
+		/// <summary>改装画面の上の案内 (選んでいる場所と代金)</summary>
+		public void DrawReformTopInfoLoop(Graphics g)
+		{
+			string[] names = { "屋根", "ひさし", "柱", "玄関", "店内", "花壇", "テーブル", "シャッター" };
+			int sel = AppData.reformSelect_;
+			g.SetColor(0, 0, 0);
+			g.FillRect(0, 24, 240, 16);
+			g.SetColor(255, 255, 255);
+			if (sel >= 0 && sel < names.Length)
+			{
+				g.DrawString(LT(names[sel]), 6, 26);
+			}
+			g.DrawString(LT("満足ﾒﾀﾞﾙ <0>枚", (long)CulcReformCost()), 234, 26, 4);
+		}
+
+		/// <summary>モード (棚選択など) を変えてよいか: 閉店演出中・改装中・メニュー表示中は変えない</summary>
+		public static bool ModeChangeEnable()
+		{
+			return !nowReformMode_ && !mainMenuOn_ && !sugorokuNow_;
+		}
+		#endregion
+
+		#region 売上と月の知らせ
+		/// <summary>売れたお菓子の知らせ (drawSalesInfoFlag_ の間だけ上に出す)</summary>
+		public void DrawSalesInfo(Graphics g)
+		{
+			if (drawSalesInfoFlag_ <= 0)
+			{
+				return;
+			}
+			drawSalesInfoFlag_--;
+			int y = 40;
+			g.SetColor(255, 255, 255);
+			g.FillRect(40, y, 160, 16);
+			g.SetColor(AppData.COLOR_TEXT_BLACK);
+			g.DrawString(LT(drawSalesName_), 44, y + 2);
+			g.DrawString(LT("<0>個", (long)drawSalesAmount_), 196, y + 2, 4);
+		}
+
+		/// <summary>月替わりの知らせを出している時間 (フレーム)</summary>
+		public const int MONTHLY_NEWS_FRAME = 120;
+
+		/// <summary>月替わりの知らせの帯 (monthNewsFrame_ の間)</summary>
+		public void DrawMonthlyNews(Graphics g, bool drawBack)
+		{
+			if (monthNewsFrame_ <= 0)
+			{
+				return;
+			}
+			if (drawBack)
+			{
+				g.SetColor(0, 0, 80);
+				g.FillRect(0, 24, 240, 18);
+			}
+		}
+
+		/// <summary>月替わりの知らせの文字。流れる文字は右から左へ動き、onlyFlow のときは時間を進めない</summary>
+		public void DrawMonthlyNewsOnlyString(Graphics g, bool switchForm_onlyFlow)
+		{
+			if (monthNewsFrame_ <= 0)
+			{
+				return;
+			}
+			int month = apdat_.save_.ints[2] + 1;
+			string text = LT("<0>月になりました", (long)month);
+			int x = 240 - (MONTHLY_NEWS_FRAME - monthNewsFrame_) * 4;
+			g.SetColor(255, 255, 255);
+			g.DrawString(text, x, 26);
+			if (!switchForm_onlyFlow)
+			{
+				monthNewsFrame_--;
+			}
+		}
+
+		/// <summary>通販の注文中か</summary>
+		public static bool CheckMailOrderNow()
+		{
+			return now_mail_order != -1;
+		}
+
+		/// <summary>通販の注文の進み具合 (画面の下、高さ h の上)</summary>
+		public void DrawMailOrderProgress(Graphics g, int h)
+		{
+			if (!CheckMailOrderNow())
+			{
+				return;
+			}
+			mailDrawFrame++;
+			g.SetColor(AppData.COLOR_TEXT_BLACK);
+			g.DrawString(LT("通販の注文中") + ((mailDrawFrame / 10 % 4 == 0) ? "" : "..."), 4, h - 53 - 14);
+		}
+		#endregion
+
+		#region メダルの飛び出し
+		/// <summary>飛び出したメダルが落ちきる y</summary>
+		public const int BURST_MEDAL_LAND_Y = 230;
+
+		/// <summary>飛び出したメダルを描く</summary>
+		public static void DrawBurstMedal(Graphics g, int offsetY)
+		{
+			int oy = g.GetOriginY();
+			g.SetOrigin(g.GetOriginX(), oy + offsetY);
+			for (int i = 0; i < effectBurstMedal_.Size(); i++)
+			{
+				((Effect)effectBurstMedal_.ElementAt(i)).DrawDendouMedal(g);
+			}
+			g.SetOrigin(g.GetOriginX(), oy);
+		}
+
+		/// <summary>飛び出したメダルを動かし、落ちたものを消してメダルにする</summary>
+		public static void UpdateBurstMedal()
+		{
+			for (int i = 0; i < effectBurstMedal_.Size(); i++)
+			{
+				((Effect)effectBurstMedal_.ElementAt(i)).UpdateDendouMedal();
+			}
+			for (int i = effectBurstMedal_.Size() - 1; i >= 0; i--)
+			{
+				if (((Effect)effectBurstMedal_.ElementAt(i)).y_ >= BURST_MEDAL_LAND_Y)
+				{
+					effectBurstMedal_.RemoveElementAt(i);
+				}
+			}
+		}
+
+		/// <summary>サブ画面の上でも飛び出したメダルを動かす</summary>
+		public static void UpdateBurstMedalSubform()
+		{
+			UpdateBurstMedal();
+		}
+		#endregion
+
+		#region すごろくの演出
+		/// <summary>すごろく中か</summary>
+		public static bool CheckNowSugorokuIs()
+		{
+			return sugorokuNow_;
+		}
+
+		/// <summary>JP マスの上に、そのマスで取れるポイントを描く</summary>
+		public void DrawMasuJPInfo(Graphics g, int fnum, int x, int y)
+		{
+			int jpNum = fnum - 24;
+			if (jpNum < 0 || jpNum >= sugorokuJPMapSafe_.Length || !sugorokuJPMapSafe_[jpNum])
+			{
+				return;
+			}
+			int[] points = { 50, 100, JP_POINT_3, 300, 500, JP_POINT_6 };
+			int n = GetSugorokuJPAchieveAmount();
+			if (n < 0)
+			{
+				n = 0;
+			}
+			if (n >= points.Length)
+			{
+				n = points.Length - 1;
+			}
+			apdat_.DrawNumImage(g, 214, points[n], x, y, 2);
+		}
+
+		/// <summary>ポイントの粒を n 個、盤の中央から飛ばす (effectTrendPoint_ は {x, y, vx, vy, 寿命} の int[])</summary>
+		public static void BurstTrendPointEffect(int n)
+		{
+			for (int i = 0; i < n; i++)
+			{
+				effectTrendPoint_.AddElement(new int[] { 120 * 16, 150 * 16, AppData.Random(49) - 24, -AppData.Random(48) - 16, 20 + AppData.Random(10) });
+			}
+		}
+
+		/// <summary>JP マスのポイント: 100 ポイントごとに 1 粒 (最大 100 粒)</summary>
+		public static void BurstTrendPointEffectJPMode(int point)
+		{
+			int n = point / 100 + 1;
+			BurstTrendPointEffect((n > 100) ? 100 : n);
+		}
+
+		public static void UpdateTrendPointEffect()
+		{
+			for (int i = effectTrendPoint_.Size() - 1; i >= 0; i--)
+			{
+				int[] p = (int[])effectTrendPoint_.ElementAt(i);
+				p[0] += p[2];
+				p[1] += p[3];
+				p[3] += 2;
+				p[4]--;
+				if (p[4] <= 0)
+				{
+					effectTrendPoint_.RemoveElementAt(i);
+				}
+			}
+		}
+
+		public static void DrawTrendPointEffect(Graphics g)
+		{
+			g.SetColor(255, 220, 0);
+			for (int i = 0; i < effectTrendPoint_.Size(); i++)
+			{
+				int[] p = (int[])effectTrendPoint_.ElementAt(i);
+				g.FillRect(p[0] / 16, p[1] / 16, 2, 2);
+			}
+		}
+		#endregion
+
+		#region 画面の部品
+		/// <summary>創作ポイントのゲージ (左上) に触れると、回復のキー (2048) と同じになる</summary>
+		public void SetTouchHealMakePoint(Graphics g)
+		{
+			if (GetMakePointNow() >= GetMakePointLimit())
+			{
+				return;
+			}
+			// value 11 is key 2048 (1 << 11), the key that offers the premium-ticket heal
+			global::surface.GameView.AddTouch(g, 4, 4, 6, 76, 20, 11, bririlin.unity.surface.TouchOption.Create(4));
+		}
+
+		/// <summary>テーブルで食べている客の、食べ終わるまでのゲージ</summary>
+		public void DrawOkashiOnTableAllGauge(Graphics g)
+		{
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				Human human = (Human)humans_.ElementAt(i);
+				if (!human.exist_ || human.eatTime_ <= 0)
+				{
+					continue;
+				}
+				int w = human.eatTime_ / 4;
+				if (w > 20)
+				{
+					w = 20;
+				}
+				int x = (int)human.x_ - 10;
+				int y = (int)human.y_ - 52;
+				g.SetColor(60, 60, 60);
+				g.FillRect(x, y, 20, 3);
+				g.SetColor(120, 220, 80);
+				g.FillRect(x, y, w, 3);
+			}
+		}
+
+		/// <summary>機種ごとの縦のずれ: 画面が 240 より高い分の半分を下げ、上限 0</summary>
+		public void CulcAndSetAndroidYAdjust()
+		{
+			int h = view_.GetGameHeight();
+			int adjust = -10 - (h - 320) / 2;
+			ANDROID_Y_ADJUST = (adjust > 0) ? 0 : adjust;
+		}
+
+		/// <summary>行商に出られるか (トラックがあり、行商中でない)</summary>
+		public static bool CheckMoveSaleAvail()
+		{
+			return CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && !CheckMoveSalesNow();
+		}
+		#endregion
+
+		#region 処理時間の計測 (デバッグ)
+		private static long[] checkTime_ = new long[32];
+		private static int checkTimeAmount_ = 0;
+
+		/// <summary>描画の区切りの時刻を記録する (DrawCheckTime が描く)</summary>
+		public static void SetCheckTime()
+		{
+			if (checkTimeAmount_ < checkTime_.Length)
+			{
+				checkTime_[checkTimeAmount_] = JSystem.CurrentTimeMillis();
+				checkTimeAmount_++;
+			}
+		}
+
+		/// <summary>記録した区切りごとのかかった時間を描き、記録を消す</summary>
+		public void DrawCheckTime(Graphics g)
+		{
+			g.SetColor(255, 0, 0);
+			for (int i = 1; i < checkTimeAmount_; i++)
+			{
+				g.DrawString(string.Empty + (checkTime_[i] - checkTime_[i - 1]), 4, 40 + i * 12);
+			}
+			checkTimeAmount_ = 0;
+		}
+		#endregion
 	}
 }
