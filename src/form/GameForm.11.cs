@@ -545,7 +545,7 @@ namespace form
                     case 0:
                         // Each command clears all four pushCommand_ counters and then sets its own
                         // to 20, so only one counter is non-zero after a command.
-                        this.DoCommandAddRareMochi();
+                        DoCommandAddRareMochi();
                         this.pushCommand_Mochi = 0;
                         this.pushCommand_Customer = 0;
                         this.pushCommand_Coffee = 0;
@@ -649,7 +649,7 @@ namespace form
         /// </summary>
         public void CheckHaveMochiMaker()
         {
-            if (!flag_list[10] && this.CheckHaveItem(9))
+            if (!flag_list[10] && CheckHaveItem(9))
             {
                 base.Push(SubForm.MakeTalkForm("たまにピカピカに光るすごい生地ができることがあります。"));
                 base.Push(SubForm.MakeTalkForm("すごい生地からできたお菓子が棚に陳列されると様々な効果が期待できますよ。"));

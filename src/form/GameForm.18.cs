@@ -556,7 +556,7 @@ namespace form
 								touchEffect.arg_ = GameForm.touchHuman_;
 								GameForm.touchHumanTime = 12;
 								GameForm.nowTouchSelectIn_ = -2;
-								this.SetNotTouchShowMainMenu(true);
+								SetNotTouchShowMainMenu(true);
 								break;
 							}
 							// While shelves are being selected, a person is kept only in certain
@@ -569,7 +569,7 @@ namespace form
 								touchEffect2.arg_ = GameForm.touchHuman_;
 								GameForm.touchHumanTime = 12;
 								GameForm.nowTouchSelectIn_ = -2;
-								this.SetNotTouchShowMainMenu(true);
+								SetNotTouchShowMainMenu(true);
 								break;
 							}
 							if (touchY > 144 && touchX >= 100 && touchX <= 140)
@@ -578,7 +578,7 @@ namespace form
 								touchEffect3.arg_ = GameForm.touchHuman_;
 								GameForm.touchHumanTime = 12;
 								GameForm.nowTouchSelectIn_ = -2;
-								this.SetNotTouchShowMainMenu(true);
+								SetNotTouchShowMainMenu(true);
 								break;
 							}
 							if (touchY < 144 && touchX > 140)
@@ -587,7 +587,7 @@ namespace form
 								touchEffect4.arg_ = GameForm.touchHuman_;
 								GameForm.touchHumanTime = 12;
 								GameForm.nowTouchSelectIn_ = -2;
-								this.SetNotTouchShowMainMenu(true);
+								SetNotTouchShowMainMenu(true);
 								break;
 							}
 							if (touchY < 114)
@@ -596,7 +596,7 @@ namespace form
 								touchEffect5.arg_ = GameForm.touchHuman_;
 								GameForm.touchHumanTime = 12;
 								GameForm.nowTouchSelectIn_ = -2;
-								this.SetNotTouchShowMainMenu(true);
+								SetNotTouchShowMainMenu(true);
 								break;
 							}
 							GameForm.touchHuman_ = null;
@@ -606,7 +606,7 @@ namespace form
 							// With no person picked, a touch turns on shelf selection and moves to
 							// state 3 unless selectChelfRealTime_ is set; the soft label depends
 							// on whether the selected shelf is available.
-							this.SetSelectChelfFlag(true);
+							SetSelectChelfFlag(true);
 							if (!GameForm.selectChelfRealTime_)
 							{
 								this.ChangeState(3);
@@ -665,7 +665,7 @@ namespace form
 									GameForm.nowAndroidMenuSelect_ = 1;
 									GameForm.mainMenuOn_ = true;
 								}
-								if (touchX >= menuW * 2 && touchX < menuW * 3 && this.CheckHaveItem(67))
+								if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67))
 								{
 									if (GameForm.nowAndroidMenuSelect_ != 2)
 									{
@@ -796,7 +796,7 @@ namespace form
 					// Without item 67 there are four tabs 60 wide, and slots 2 and 3 map to menus
 					// 3 and 4; with the item there are five tabs 48 wide and menu 2 is the middle
 					// one.
-					if (!this.CheckHaveItem(67))
+					if (!CheckHaveItem(67))
 					{
 						int menuW = 60;
 						int menuY = this.view_.GetGameHeight() - 53;
@@ -867,7 +867,7 @@ namespace form
 								}
 								GameForm.nowAndroidMenuSelect_ = 1;
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && this.CheckHaveItem(67))
+							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67))
 							{
 								if (GameForm.nowAndroidMenuSelect_ != 2)
 								{
@@ -962,7 +962,7 @@ namespace form
 			{
 				// A customer opens form 32 and a clerk opens form 14 with its status view; the
 				// clerk is checked against the shutter area again before the form opens.
-				this.SetNotTouchShowMainMenu(false);
+				SetNotTouchShowMainMenu(false);
 				if (GameForm.touchHuman_ != null)
 				{
 					if (!GameForm.touchHuman_.flagClerk_)
@@ -1127,7 +1127,7 @@ namespace form
 					// Releasing on the tab that the press marked in nowMainMenuTouchIn_ closes the
 					// main and sub menus, using the same slot layout as the move handling for each
 					// item-67 case.
-					if (!this.CheckHaveItem(67))
+					if (!CheckHaveItem(67))
 					{
 						int menuW = 60;
 						int menuY = this.view_.GetGameHeight() - 53;
@@ -1135,19 +1135,19 @@ namespace form
 						{
 							if (touchX >= menuW * 0 && touchX < menuW * 1 && GameForm.nowAndroidMenuSelect_ == 0 && GameForm.nowMainMenuTouchIn_ == 0)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 1 && touchX < menuW * 2 && GameForm.nowAndroidMenuSelect_ == 1 && GameForm.nowMainMenuTouchIn_ == 1)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 2 && touchX < menuW * 3 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 						}
 					}
@@ -1159,28 +1159,28 @@ namespace form
 						{
 							if (touchX >= menuW * 0 && touchX < menuW * 1 && GameForm.nowAndroidMenuSelect_ == 0 && GameForm.nowMainMenuTouchIn_ == 0)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 1 && touchX < menuW * 2 && GameForm.nowAndroidMenuSelect_ == 1 && GameForm.nowMainMenuTouchIn_ == 1)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && this.CheckHaveItem(67) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
+							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 							if (touchX >= menuW * 4 && touchX < menuW * 5 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
 							{
-								this.CloseMainAndSubMenu();
+								CloseMainAndSubMenu();
 							}
 						}
 					}
 				}
-				this.SetNotTouchShowMainMenu(false);
+				SetNotTouchShowMainMenu(false);
 				break;
 			}
 			}

@@ -91,49 +91,49 @@ namespace form
 				if(touch_abs_x >= sx_1 && touch_abs_x <= sx_1 + 40 
 				   && touch_abs_y >= y_1 && touch_abs_y <= y_1 + 38) {
 					if (selectShelf_ != 0) {
-						this.selectShelf_ = 0;
+						selectShelf_ = 0;
 						CheckAndChangeSoftShelf(0);
 					}
 				}
 				else if(touch_abs_x >= sx_2 && touch_abs_x <= sx_2 + 40 
 				   && touch_abs_y >= y_1 && touch_abs_y <= y_1 + 38) {
 					if (selectShelf_ != 1) {
-						this.selectShelf_ = 1;
+						selectShelf_ = 1;
 						CheckAndChangeSoftShelf(1);
 					}
 				}
 				else if(touch_abs_x >= sx_3 && touch_abs_x <= sx_3 + 40 
 				   && touch_abs_y >= y_1 && touch_abs_y <= y_1 + 38) {
 					if (selectShelf_ != 2) {
-						this.selectShelf_ = 2;
+						selectShelf_ = 2;
 						CheckAndChangeSoftShelf(2);
 					}
 				}
 				else if(touch_abs_x >= sx_4 && touch_abs_x <= sx_4 + 40 
 				   && touch_abs_y >= y_1 && touch_abs_y <= y_1 + 38) {
 					if (selectShelf_ != 3) {
-						this.selectShelf_ = 3;
+						selectShelf_ = 3;
 						CheckAndChangeSoftShelf(3);
 					}
 				}
 				else if(touch_abs_x >= sx_5 && touch_abs_x <= sx_5 + 40 
 				   && touch_abs_y >= y_3 && touch_abs_y <= y_3 + 38) {
 					if (selectShelf_ != 4) {
-						this.selectShelf_ = 4;
+						selectShelf_ = 4;
 						CheckAndChangeSoftShelf(4);
 					}
 				}
 				else if(touch_abs_x >= sx_6 && touch_abs_x <= sx_6 + 40 
 				   && touch_abs_y >= y_3 && touch_abs_y <= y_3 + 38) {
 					if (selectShelf_ != 5) {
-						this.selectShelf_ = 5;
+						selectShelf_ = 5;
 						CheckAndChangeSoftShelf(5);
 					}
 				}
 				else if(touch_abs_x >= sx_7 && touch_abs_x <= sx_7 + 40 
 				   && touch_abs_y >= y_3 && touch_abs_y <= y_3 + 38) {
 					if (selectShelf_ != 6) {
-						this.selectShelf_ = 6;
+						selectShelf_ = 6;
 						CheckAndChangeSoftShelf(6);
 					}
 				}								
@@ -146,7 +146,7 @@ namespace form
 					}
 					else {
 						if(beforeSelectChelfFlag_) {
-							this.SetSelectChelfFlag(false);
+							SetSelectChelfFlag(false);
 						
 							this.ChangeState(0);
 						}
@@ -295,7 +295,7 @@ namespace form
 							main.AppData.resCom_.DrawSeb(g, i * 48 + 3, my + 3, FLAG_FIRST_SP_GATYA, 2);
 						}
 						else {
-							int sf = (this.frame_ / 10) % 2;
+							int sf = (frame_ / 10) % 2;
 							main.AppData.resCom_.DrawSeb(g, i * 48 + 3, my + 3, FLAG_FIRST_SP_GATYA, sf);
 						}
 					}
@@ -304,7 +304,7 @@ namespace form
 							main.AppData.resCom_.DrawSeb(g, i * 48 + 3, my + 3, FLAG_FIRST_SP_GATYA, 2);
 						}
 						else {
-							int sf = (this.frame_ / 10) % 2;
+							int sf = (frame_ / 10) % 2;
 							main.AppData.resCom_.DrawSeb(g, i * 48 + 3, my + 3, FLAG_FIRST_SP_GATYA, sf);
 						}
 					}

@@ -234,8 +234,8 @@ namespace form
             {
                 DrawYohaku(g, view_.GetGameHeight());
                 DrawReformBack(g);
-                DrawShopInnerBack(graphics, punch: true);
-                DrawShopBack(graphics, punch: true);
+                DrawShopInnerBack(graphics, true);
+                DrawShopBack(graphics, true);
                 DrawSelectInteriorInfo(g);
                 DrawMedalReform(g);
                 DrawReformTopInfoLoop(g);

@@ -213,11 +213,11 @@ namespace form
 						// exactly 7.
 						if (GameForm.apdat_.save_.ints[1] == 1)
 						{
-							this.OnNewInvestFlag(30);
+							OnNewInvestFlag(30);
 						}
 						if (GameForm.apdat_.save_.ints[1] == 7)
 						{
-							this.SetClerkAvailable(13);
+							SetClerkAvailable(13);
 						}
 					}
 				}
@@ -415,7 +415,7 @@ namespace form
 				this.CheckMoveLvAndGetInterior();
 				this.CheckAddShopMochiMochi();
 				this.InvestConditionCheck();
-				this.CheckNewInvest();
+				CheckNewInvest();
 				// Sale achievements are only checked between 8:00 and 22:59.
 				if (pftimeToHour >= 8 && pftimeToHour <= 22)
 				{
@@ -435,7 +435,7 @@ namespace form
 				if (pftimeToHour == 8)
 				{
 					main.AppData.GetInstance().PlayJingle(25);
-					this.SetAutoSave();
+					SetAutoSave();
 				}
 				if (pftimeToHour == 9)
 				{
@@ -515,7 +515,7 @@ namespace form
 					main.AppData.GetInstance().PlayJingle(24);
 					this.ReduceAllShelfBonusPoint();
 				}
-				this.CulcPopFromAllShelf();
+				CulcPopFromAllShelf();
 				this.CheckAllShelfAppearance();
 				if (pftimeToHour >= 10 && pftimeToHour <= 21)
 				{
@@ -567,7 +567,7 @@ namespace form
 						GameForm.apdat_.save_.ints[GameForm.DISCOVER_PROG_J_PAFE] += 1;
 						if (GameForm.apdat_.save_.ints[GameForm.DISCOVER_PROG_J_PAFE] == 3)
 						{
-							this.OnNewInvestFlag(7);
+							OnNewInvestFlag(7);
 						}
 					}
 				}
@@ -699,17 +699,17 @@ namespace form
 				{
 					// Offered once at 10:00, when the move-sale level is 19 or higher. One item is
 					// put in stock under index DISCOVER_PROG_J_PAFE.
-					if (this.GetMoveSaleLv() >= 19)
+					if (GetMoveSaleLv() >= 19)
 					{
 						this.Push(SubForm.MakeTalkForm(GameForm.FLAG_MAKE_C, "こんにちは。<br>この度有名なコンサルタント会社を通じて｢<co=0000ff>上級ﾊﾟﾃｨｼｴの心得</co>｣を入荷しました。\tこの心得を取得すると、お皿にシロップをデコレーションできちゃいます。買わない手はありませんね。\tつまりえーと・・・\t買ってくれると嬉しいな、って思います。それではパンプキン商会でお待ちしています!!"));
-						this.AddItemStock(GameForm.DISCOVER_PROG_J_PAFE, 1);
+						AddItemStock(GameForm.DISCOVER_PROG_J_PAFE, 1);
 						GameForm.flag_list[GameForm.FLAG_ADD_KOKOROE] = true;
 					}
 				}
 				if (pftimeToHour == 5)
 				{
 					GameForm.apdat_.InitThisMonthComeAmount();
-					int levelSum = this.CountShelfNewSweetsAmount();
+					int levelSum = CountShelfNewSweetsAmount();
 					int pop = this.GetShopPopSum();
 					// Sets ints[100] at 5:00 from popularity (pop / 1000, capped at 3) and the
 					// new-sweets count (0–3). Example: pop 2500 gives factor 2; with a count of 2
@@ -885,7 +885,7 @@ namespace form
 				if (pftimeToHour == 13)
 				{
 					// Each index whose entry is 1 adds the new recipe with the same index.
-					int[] vals = this.UpdateDiscoverNewRecipe();
+					int[] vals = UpdateDiscoverNewRecipe();
 					for (int i = 0; i < vals.Length; i++)
 					{
 						if (vals[i] == 1)
@@ -901,14 +901,14 @@ namespace form
 					// it matches the deductions only while those getters return the same values in
 					// both calls.
 					int shopInterior = GameForm.apdat_.save_.ints[38];
-					GameForm.apdat_.SubMoney(this.GetProductionContract(shopInterior));
-					GameForm.apdat_.AddThisMonthProductionContract(this.GetProductionContract(shopInterior));
-					GameForm.apdat_.SubMoney(this.CulcAllShelfUpkeepCost());
-					GameForm.apdat_.AddThisMonthShelfCost(this.CulcAllShelfUpkeepCost());
+					GameForm.apdat_.SubMoney(GetProductionContract(shopInterior));
+					GameForm.apdat_.AddThisMonthProductionContract(GetProductionContract(shopInterior));
+					GameForm.apdat_.SubMoney(CulcAllShelfUpkeepCost());
+					GameForm.apdat_.AddThisMonthShelfCost(CulcAllShelfUpkeepCost());
 					GameForm.apdat_.SubMoney((int)GameForm.apdat_.GetRunningCostHuman());
 					GameForm.apdat_.AddThisMonthRunningCost((int)GameForm.apdat_.GetRunningCostHuman());
 					int sum = 0;
-					sum = this.GetProductionContract(shopInterior) + this.CulcAllShelfUpkeepCost() + (int)GameForm.apdat_.GetRunningCostHuman();
+					sum = GetProductionContract(shopInterior) + CulcAllShelfUpkeepCost() + (int)GameForm.apdat_.GetRunningCostHuman();
 					string pstr1 = "維持費 <0>Ｇ が引かれました";
 					pstr1 = StringUtil.Replace(MyFormBase.LT(pstr1), "<0>", main.AppData.CommaSeparate(sum));
 					GameForm.apdat_.AddPopup(pstr1, GameForm.FLAG_ADD_KOKOROE);
