@@ -533,9 +533,9 @@ namespace main
             this.SetPlatinumMedalFrame(70);
             form.GameForm.SetAutoSave();
             this.secureTicket_ = new SecureInt(this.secureTicket_.Get() + add);
-            if (this.secureTicket_.Get() > this.TicketRate(0x5f5e0ff))
+            if (this.secureTicket_.Get() > AppData.TicketRate(0x5f5e0ff))
             {
-                this.secureTicket_ = new SecureInt(this.TicketRate(0x5f5e0ff));
+                this.secureTicket_ = new SecureInt(AppData.TicketRate(0x5f5e0ff));
             }
         }
 
@@ -545,9 +545,9 @@ namespace main
             form.GameForm.SetAutoSave();
             this.secureTicket_ = new SecureInt(this.secureTicket_.Get() + add);
             this.Push(SubForm.MakeDialog("获得奖励 票券 + 1 ！"));
-            if (this.secureTicket_.Get() > this.TicketRate(0x5f5e0ff))
+            if (this.secureTicket_.Get() > AppData.TicketRate(0x5f5e0ff))
             {
-                this.secureTicket_ = new SecureInt(this.TicketRate(0x5f5e0ff));
+                this.secureTicket_ = new SecureInt(AppData.TicketRate(0x5f5e0ff));
             }
         }
 
@@ -667,7 +667,7 @@ namespace main
 
         public void InitNowEventCharge()
         {
-            this.save_.ints[0x34] = 0xbb8 + this.Random(0x7d0);
+            this.save_.ints[0x34] = 0xbb8 + AppData.Random(0x7d0);
         }
 
         public void SubThisMonthSellAmount(int sub)

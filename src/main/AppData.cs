@@ -38,10 +38,10 @@ namespace main
 				bout.Close();
 				this.SetLastBootTime(this.GetAppliTime());
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.instance_.installList_.Length);
-				for (int i = 0; i < this.instance_.installList_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.instance_.installList_.Length);
+				for (int i = 0; i < AppData.instance_.installList_.Length; i++)
 				{
-					this.instance_.installList_[i].Save(bout);
+					AppData.instance_.installList_[i].Save(bout);
 				}
 				this.save_.bins[98] = bout.ToByteArray();
 				bout = null;
@@ -488,11 +488,11 @@ namespace main
 				this.save_.bins[22] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.allAwardResult_.Length);
-				for (int i = 0; i < this.allAwardResult_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.allAwardResult_.Length);
+				for (int i = 0; i < AppData.allAwardResult_.Length; i++)
 				{
-					StreamUtil.WriteInt(bout, this.allAwardResult_[i]);
-					StreamUtil.WriteInt(bout, this.allAwardResultScore_[i]);
+					StreamUtil.WriteInt(bout, AppData.allAwardResult_[i]);
+					StreamUtil.WriteInt(bout, AppData.allAwardResultScore_[i]);
 				}
 				this.save_.bins[36] = bout.ToByteArray();
 				bout.Close();
@@ -802,66 +802,66 @@ namespace main
 				this.save_.bins[85] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailYane_.Length);
-				for (int i = 0; i < this.interiorAvailYane_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailYane_.Length);
+				for (int i = 0; i < AppData.interiorAvailYane_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailYane_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailYane_[i]);
 				}
 				this.save_.bins[62] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailHisashi_.Length);
-				for (int i = 0; i < this.interiorAvailHisashi_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailHisashi_.Length);
+				for (int i = 0; i < AppData.interiorAvailHisashi_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailHisashi_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailHisashi_[i]);
 				}
 				this.save_.bins[63] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailHashira_.Length);
-				for (int i = 0; i < this.interiorAvailHashira_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailHashira_.Length);
+				for (int i = 0; i < AppData.interiorAvailHashira_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailHashira_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailHashira_[i]);
 				}
 				this.save_.bins[64] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailGenkan_.Length);
-				for (int i = 0; i < this.interiorAvailGenkan_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailGenkan_.Length);
+				for (int i = 0; i < AppData.interiorAvailGenkan_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailGenkan_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailGenkan_[i]);
 				}
 				this.save_.bins[65] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailKadan_.Length);
-				for (int i = 0; i < this.interiorAvailKadan_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailKadan_.Length);
+				for (int i = 0; i < AppData.interiorAvailKadan_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailKadan_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailKadan_[i]);
 				}
 				this.save_.bins[68] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailShutter_.Length);
-				for (int i = 0; i < this.interiorAvailShutter_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailShutter_.Length);
+				for (int i = 0; i < AppData.interiorAvailShutter_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailShutter_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailShutter_[i]);
 				}
 				this.save_.bins[69] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailTable_.Length);
-				for (int i = 0; i < this.interiorAvailTable_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailTable_.Length);
+				for (int i = 0; i < AppData.interiorAvailTable_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailTable_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailTable_[i]);
 				}
 				this.save_.bins[70] = bout.ToByteArray();
 				bout.Close();
 				bout = new java.io.ByteArrayOutputStream();
-				StreamUtil.WriteInt(bout, this.interiorAvailInnerShop_.Length);
-				for (int i = 0; i < this.interiorAvailInnerShop_.Length; i++)
+				StreamUtil.WriteInt(bout, AppData.interiorAvailInnerShop_.Length);
+				for (int i = 0; i < AppData.interiorAvailInnerShop_.Length; i++)
 				{
-					StreamUtil.WriteBoolean(bout, this.interiorAvailInnerShop_[i]);
+					StreamUtil.WriteBoolean(bout, AppData.interiorAvailInnerShop_[i]);
 				}
 				this.save_.bins[71] = bout.ToByteArray();
 				bout.Close();
