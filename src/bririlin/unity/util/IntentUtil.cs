@@ -1,7 +1,7 @@
 /*
- * Carries binary data through an Android intent, whose extras are strings: PackSendData turns
- * bytes into the Base64 text sent to the other app (kept as a SecureString until it is sent), and
- * UnpackReceivedData turns the Base64 text an app sent back into the bytes.
+ * Packs bytes for an Android intent extra and unpacks them again. Intent extras carry strings, so
+ * the bytes travel as Base64 text: InstallManager packs the data it sends to the install-bonus
+ * partner app, and BonusItem unpacks the bonus data that comes back.
  */
 using System;
 
@@ -9,17 +9,13 @@ namespace bririlin.unity.util
 {
 	public class IntentUtil
 	{
-		/// <summary>
-		/// 送信するデータを文字列にする。
-		/// </summary>
+		/// <summary>Bytes to send as an intent extra, as Base64 text.</summary>
 		public static SecureString PackSendData(byte[] data)
 		{
 			return new SecureString(Convert.ToBase64String(data));
 		}
 
-		/// <summary>
-		/// 受け取った文字列をデータに戻す。
-		/// </summary>
+		/// <summary>Bytes of an intent extra packed as Base64 text.</summary>
 		public static byte[] UnpackReceivedData(string data)
 		{
 			return Convert.FromBase64String(data);
