@@ -1,0 +1,80 @@
+/*
+ * MESSAGE_ID.cs
+ * The characters whose visits bring a reward or a message, by character id (the index of the
+ * character in GameForm.humans_ and GameForm.charas_). GameForm.GetRewardFromChara and
+ * GetFriendRewardFromChara switch on a customer's id_ with these values.
+ * Values worked out from the code: humans_ entries 21 to 84 are the customers
+ * (GameForm.GetAvailableCustomerList), of which the last ten, 75 to 84, are the friend slots
+ * (MatchForm reads the friend's customer at humans_ 75 to 84). That leaves 54 ordinary customers,
+ * 21 to 74, which are CHARA_0 to CHARA_53, and the ten friends FRIEND_FRONT_1 to FRIEND_FRONT_10.
+ */
+namespace data
+{
+	public enum MESSAGE_ID
+	{
+		CHARA_0 = 21,
+		CHARA_1 = 22,
+		CHARA_2 = 23,
+		CHARA_3 = 24,
+		CHARA_4 = 25,
+		CHARA_5 = 26,
+		CHARA_6 = 27,
+		CHARA_7 = 28,
+		CHARA_8 = 29,
+		CHARA_9 = 30,
+		CHARA_10 = 31,
+		CHARA_11 = 32,
+		CHARA_12 = 33,
+		CHARA_13 = 34,
+		CHARA_14 = 35,
+		CHARA_15 = 36,
+		CHARA_16 = 37,
+		CHARA_17 = 38,
+		CHARA_18 = 39,
+		CHARA_19 = 40,
+		CHARA_20 = 41,
+		CHARA_21 = 42,
+		CHARA_22 = 43,
+		CHARA_23 = 44,
+		CHARA_24 = 45,
+		CHARA_25 = 46,
+		CHARA_26 = 47,
+		CHARA_27 = 48,
+		CHARA_28 = 49,
+		CHARA_29 = 50,
+		CHARA_30 = 51,
+		CHARA_31 = 52,
+		CHARA_32 = 53,
+		CHARA_33 = 54,
+		CHARA_34 = 55,
+		CHARA_35 = 56,
+		CHARA_36 = 57,
+		CHARA_37 = 58,
+		CHARA_38 = 59,
+		CHARA_39 = 60,
+		CHARA_40 = 61,
+		CHARA_41 = 62,
+		CHARA_42 = 63,
+		CHARA_43 = 64,
+		CHARA_44 = 65,
+		CHARA_45 = 66,
+		CHARA_46 = 67,
+		CHARA_47 = 68,
+		CHARA_48 = 69,
+		CHARA_49 = 70,
+		CHARA_50 = 71,
+		CHARA_51 = 72,
+		CHARA_52 = 73,
+		CHARA_53 = 74,
+		FRIEND_FRONT_1 = 75,
+		FRIEND_FRONT_2 = 76,
+		FRIEND_FRONT_3 = 77,
+		FRIEND_FRONT_4 = 78,
+		FRIEND_FRONT_5 = 79,
+		FRIEND_FRONT_6 = 80,
+		FRIEND_FRONT_7 = 81,
+		FRIEND_FRONT_8 = 82,
+		FRIEND_FRONT_9 = 83,
+		FRIEND_FRONT_10 = 84,
+	}
+}
