@@ -88,7 +88,7 @@ namespace data
 		{
 			int k = kind_ < 0 ? 0 : kind_ >= KIND_MAX ? KIND_MAX - 1 : kind_;
 			name_ = GetName(k);
-			maxAmountsOfGoods_ = 10 + k * 2;
+			SetMaxAboutKind(k);
 			atract_ = 1 + k;
 			upkeepCost_ = 1000 + k * 500;
 			expenseMedal_ = k * 10;
@@ -102,6 +102,15 @@ namespace data
 			popYoung_woman_ = pop[3];
 			popElder_man_ = pop[4];
 			popElder_woman_ = pop[5];
+		}
+
+		/// <summary>
+		/// 種類ごとの最大陳列数
+		/// </summary>
+		public void SetMaxAboutKind(int kind)
+		{
+			int k = kind < 0 ? 0 : kind >= KIND_MAX ? KIND_MAX - 1 : kind;
+			maxAmountsOfGoods_ = 10 + k * 2;
 		}
 
 		public void SetExplain(int kind)
@@ -178,7 +187,7 @@ namespace data
 		{
 			int lift = jumpTime_ % 4 < 2 && jumpTime_ > 0 ? 2 : 0;
 			main.AppData.resShelf_.DrawSeb(g, x, y - lift, 0, kind_);
-			if (available_ && amountsOfGoods_ > 0) {
+			if (amountsOfGoods_ > 0) {
 				main.AppData.resBox_.DrawSeb(g, x + 4, y - lift - 6, 0, GetShelfMaterialDrawID(goods_.okashiKind_));
 			}
 			if (upEffectKind_ >= 0 && upEffectWait_ <= 0) {

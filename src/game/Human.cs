@@ -48,11 +48,11 @@ namespace game
 		public const int SCRIPT_WAIT = 0;
 		/// <summary>(x, y[, speed]) walk there</summary>
 		public const int SCRIPT_MOVE = 1;
-		/// <summary>(shelfId, frames) pick sweets from a shelf</summary>
+		/// <summary>(shelfId, frames[, amount]) take sweets from a shelf (one when no amount)</summary>
 		public const int SCRIPT_PICK = 2;
 		/// <summary>(x, y[, speed]) walk through the shop door</summary>
 		public const int SCRIPT_DOOR = 3;
-		/// <summary>() wait at the register until a clerk is there</summary>
+		/// <summary>() wait at the register until a clerk is there, then pay</summary>
 		public const int SCRIPT_REGI = 4;
 		/// <summary>() a clerk takes its post</summary>
 		public const int SCRIPT_POST = 9;
@@ -449,7 +449,7 @@ namespace game
 						direction_ = 0;
 					}
 					if (++scriptFrame_ >= s[2]) {
-						pickOkashiFlag_ = true;
+						PickOkashi(s[1], s[3] > 0 ? s[3] : 1);
 						NextScript();
 					}
 					return;
@@ -457,6 +457,7 @@ namespace game
 					putOkashiRegiFlag_ = true;
 					if (GameForm.GetExistRegiClerk()) {
 						regiWaitCount_ = 0;
+						PayAtRegi();
 						NextScript();
 					} else {
 						regiWaitCount_++;
@@ -495,6 +496,55 @@ namespace game
 					NextScript();
 					return;
 			}
+		}
+
+		/// <summary>
+		/// 棚からお菓子を取る。好きな種類なら満足が大きい
+		/// </summary>
+		private void PickOkashi(int shelfId, int want)
+		{
+			if (shelfId < 0 || shelfId >= GameForm.shelf_.Size()) {
+				return;
+			}
+			Shelf shelf = (Shelf)GameForm.shelf_.ElementAt(shelfId);
+			if (!shelf.available_ || shelf.amountsOfGoods_ <= 0) {
+				return;
+			}
+			int n = System.Math.Min(want, shelf.amountsOfGoods_);
+			shelf.amountsOfGoods_ -= n;
+			pickOkashiFlag_ = true;
+			pickOkashiAmount_ = n;
+			haveAmount_ += n;
+			purchaseAmount_ += n * shelf.goods_.sellPrice_;
+			purchaseSweetsName_ = shelf.goods_.name_;
+			nowLookOkashiUpSatisfaction = shelf.goods_.okashiKind_ == likeSweets_.okashiKind_ ? 200 : 100;
+		}
+
+		/// <summary>
+		/// レジでお金を払う。売上は棚とお菓子に付き、満足がたまると満足Lvが上がる
+		/// </summary>
+		private void PayAtRegi()
+		{
+			if (haveAmount_ <= 0) {
+				return;
+			}
+			App().AddMoney(purchaseAmount_);
+			if (nowShelfID_ >= 0 && nowShelfID_ < GameForm.shelf_.Size()) {
+				Shelf shelf = (Shelf)GameForm.shelf_.ElementAt(nowShelfID_);
+				shelf.salesMonth_ += purchaseAmount_;
+				shelf.salesMonthAmount_ += haveAmount_;
+				shelf.goods_.totalSellMoney_ += purchaseAmount_;
+				shelf.goods_.totalSellAmount_ += haveAmount_;
+			}
+			satisfaction_ += nowLookOkashiUpSatisfaction * haveAmount_;
+			while (satisfaction_ >= 1000) {
+				satisfaction_ -= 1000;
+				money_lv_++;
+			}
+			haveAmount_ = 0;
+			purchaseAmount_ = 0;
+			pickOkashiFlag_ = false;
+			putOkashiRegiFlag_ = false;
 		}
 
 		/// <returns>true when there</returns>
