@@ -321,8 +321,8 @@ namespace game
 				}
 				// the pick and the walk to it
 				int from = (i > 0 && script_[i - 1][0] == SCRIPT_MOVE) ? i - 1 : i;
-				if (from == 0 && (pickOkashiFlag_ || i == 0)) {
-					continue;
+				if (from == 0) {
+					scriptFrame_ = 0;
 				}
 				int n = i - from + 1;
 				for (int k = from; k + n < SCRIPT_MAX; k++) {
@@ -499,7 +499,7 @@ namespace game
 		}
 
 		/// <summary>
-		/// 棚からお菓子を取る。好きな種類なら満足が大きい
+		/// 棚からお菓子を取る（売上は棚とお菓子に付く）。好きな種類なら満足が大きい
 		/// </summary>
 		private void PickOkashi(int shelfId, int want)
 		{
@@ -515,13 +515,18 @@ namespace game
 			pickOkashiFlag_ = true;
 			pickOkashiAmount_ = n;
 			haveAmount_ += n;
-			purchaseAmount_ += n * shelf.goods_.sellPrice_;
+			int money = n * shelf.goods_.sellPrice_;
+			purchaseAmount_ += money;
+			shelf.salesMonth_ += money;
+			shelf.salesMonthAmount_ += n;
+			shelf.goods_.totalSellMoney_ += money;
+			shelf.goods_.totalSellAmount_ += n;
 			purchaseSweetsName_ = shelf.goods_.name_;
 			nowLookOkashiUpSatisfaction = shelf.goods_.okashiKind_ == likeSweets_.okashiKind_ ? 200 : 100;
 		}
 
 		/// <summary>
-		/// レジでお金を払う。売上は棚とお菓子に付き、満足がたまると満足Lvが上がる
+		/// レジでお金を払う。満足がたまると満足Lvが上がる
 		/// </summary>
 		private void PayAtRegi()
 		{
@@ -529,13 +534,6 @@ namespace game
 				return;
 			}
 			App().AddMoney(purchaseAmount_);
-			if (nowShelfID_ >= 0 && nowShelfID_ < GameForm.shelf_.Size()) {
-				Shelf shelf = (Shelf)GameForm.shelf_.ElementAt(nowShelfID_);
-				shelf.salesMonth_ += purchaseAmount_;
-				shelf.salesMonthAmount_ += haveAmount_;
-				shelf.goods_.totalSellMoney_ += purchaseAmount_;
-				shelf.goods_.totalSellAmount_ += haveAmount_;
-			}
 			satisfaction_ += nowLookOkashiUpSatisfaction * haveAmount_;
 			while (satisfaction_ >= 1000) {
 				satisfaction_ -= 1000;
