@@ -641,7 +641,9 @@ namespace game
 						headSeb = Character.SEB_HEAD_SHAKE[dir];
 						break;
 					case 15:
-						lift = (frame / 3) % 2 * 3;
+						if (!clapDontSmile_) {
+							lift = (frame / 3) % 2 * 3;
+						}
 						break;
 					case 19:
 						lift = (frame / 12) % 2;
@@ -649,7 +651,7 @@ namespace game
 				}
 				if (eatReaction_ == 1 && !clapDontSmile_) {
 					lift = (frame / 4) % 2 * 2;
-				} else if (eatReaction_ == 2) {
+				} else if (eatReaction_ == 2 || beated_) {
 					headSeb = Character.SEB_HEAD_SHAKE[dir];
 				}
 				DrawAura(g, x, y, frame);
