@@ -68,6 +68,9 @@ public class Canvas {
 	/// <summary>ソフトキーのラベル</summary>
 	private string[] softLabels_ = new string[4];
 
+	/// <summary>画面に重ねる広告のビュー(出していなければ null)</summary>
+	private AdMobView adMobView_ = null;
+
 	public static Canvas GetInstance() {
 		if (instance_ == null) {
 			instance_ = new Canvas();
@@ -246,6 +249,11 @@ public class Canvas {
 
 	public string GetSoftLabelR() {
 		return softLabels_[1];
+	}
+
+	/// <summary>画面に重ねている広告のビュー(出していなければ null)</summary>
+	public AdMobView GetAdMobView() {
+		return adMobView_;
 	}
 	#endregion
 }
