@@ -189,7 +189,7 @@ namespace form
 					GameForm.apdat_.save_.ints[2] += 1;
 					// Receives the new month as 1-based. Year weather is decided when the new
 					// month reaches 1-based month 4.
-					this.SetTrendOkashi(GameForm.apdat_.save_.ints[2] + 1);
+					SetTrendOkashi(GameForm.apdat_.save_.ints[2] + 1);
 					if (GameForm.apdat_.save_.ints[2] + 1 == 4)
 					{
 						GameForm.apdat_.DecideYearWeather();

@@ -229,7 +229,8 @@ namespace form
 		public static int bottom_command_frame = 0;
 		public static bool bottom_command_show = false;
 		public static bool buyAmount2bai_;
-		public static Vector charas_ = new Vector();
+		/// <summary>全キャラクターのデータ (index = キャラクター id)</summary>
+		public static Vector<Character> charas_ = new Vector<Character>();
 		public static bool[] chargeAvailableShelf_ = new bool[7];
 		public static bool checkExistItem_;
 		public static int[] checkFirstComeInCustomer_ = new int[86];
@@ -435,7 +436,8 @@ namespace form
 		public static Vector haveEquipItemTemp_ = new Vector();
 		public static Vector haveItem_ = new Vector();
 		public static int[] haveStockItemAll_ = new int[63];
-		public static Vector humans_ = new Vector();
+		/// <summary>客と住人の人物 (index = キャラクター id)</summary>
+		public static Vector<Human> humans_ = new Vector<Human>();
 		public static bool infoViewNow_ = false;
 		public static int[] investAddFlag_ = new int[52];
 		public static int[] investAvailable_ = new int[52];
@@ -1554,10 +1556,10 @@ namespace form
 		{
 			for (int pass = 0; pass < 2; pass++)
 			{
-				Vector list = (pass == 0) ? humans_ : clerk_;
-				for (int i = list.Size() - 1; i >= 0; i--)
+				int size = (pass == 0) ? humans_.Size() : clerk_.Size();
+				for (int i = size - 1; i >= 0; i--)
 				{
-					Human human = (Human)list.ElementAt(i);
+					Human human = (pass == 0) ? humans_.ElementAt(i) : (Human)clerk_.ElementAt(i);
 					if (!human.exist_)
 					{
 						continue;

@@ -271,8 +271,8 @@ namespace main
 			GameForm.availableClerkList_[18] = -19;
 			GameForm.availableClerkList_[19] = -20;
 			GameForm.rankingNow_ = 1000;
-			GameForm.humans_ = new Vector ();
-			GameForm.charas_ = new Vector ();
+			GameForm.humans_ = new Vector<game.Human> ();
+			GameForm.charas_ = new Vector<data.Character> ();
 			GameForm.forceEnd = false;
 			GameForm.dialogNow_ = false;
 			GameForm.regularCount_ = 0;
