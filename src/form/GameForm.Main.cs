@@ -144,7 +144,7 @@ namespace form
 		public const int FLAG_YOBI_21 = 154;
 		public const int JP_POINT_3 = 200;
 		public const int JP_POINT_6 = 9999;
-		public const int LIMIT_LEFT = -20;
+		public const int LIMIT_LEFT = -60;
 		public const int LIMIT_RIGHT = 260;
 		public const string MAIN_MENU_CLERK_DATA = "店員情報";
 		public const string MAIN_MENU_CLERK_TRANING = "店員教育";
@@ -1317,7 +1317,11 @@ namespace form
 			return (more > 10) ? 10 : more;
 		}
 
-		/// <summary>人気の表示 (popular_) を実際の人気へ少しずつ近づける。ブーストは毎フレーム減る</summary>
+		/// <summary>
+		/// 人気の表示 (popular_) を実際の人気へ少しずつ近づける (ブーストは毎フレーム減る)。60 フレームごとに、
+		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84) を来られるようにし、
+		/// 初来店の話と「NEW」の印と新しいお客の窓を予約する
+		/// </summary>
 		public void UpdatePopular()
 		{
 			int target = GetShopPopSum();
@@ -1333,22 +1337,62 @@ namespace form
 			{
 				popularBoost_--;
 			}
-		}
-
-		/// <summary>月替わり: 流行と違う客層の人気が 1 割落ちる</summary>
-		public void CustomerTrendMonth()
-		{
-			if (frame_ % (FLAG_CONCOUR_WIN_51 * 10) != 0)
+			if (frame_ % 60 != 0)
 			{
 				return;
 			}
-			shopPopChild_man_ -= shopPopChild_man_ / 100;
-			shopPopChild_woman_ -= shopPopChild_woman_ / 100;
-			shopPopYoung_man_ -= shopPopYoung_man_ / 100;
-			shopPopYoung_woman_ -= shopPopYoung_woman_ / 100;
-			shopPopElder_man_ -= shopPopElder_man_ / 100;
-			shopPopElder_woman_ -= shopPopElder_woman_ / 100;
+			for (int i = 21; i < 85 && i < humans_.Size() && i < charas_.Size(); i++)
+			{
+				Human human = humans_.ElementAt(i);
+				if (human.comeAmountLimit_ > 0)
+				{
+					continue;
+				}
+				Character chara = charas_.ElementAt(i);
+				if (shopPopChild_man_ + shopPopChild_man_Boost >= chara.needPopChild_man_
+					&& shopPopChild_woman_ + shopPopChild_woman_Boost >= chara.needPopChild_woman_
+					&& shopPopYoung_man_ + shopPopYoung_man_Boost >= chara.needPopYoung_man_
+					&& shopPopYoung_woman_ + shopPopYoung_woman_Boost >= chara.needPopYoung_woman_
+					&& shopPopElder_man_ + shopPopElder_man_Boost >= chara.needPopElder_man_
+					&& shopPopElder_woman_ + shopPopElder_woman_Boost >= chara.needPopElder_woman_)
+				{
+					human.comeAmountLimit_ = 1;
+					if (checkFirstComeInCustomer_[i] == 0)
+					{
+						checkFirstComeInCustomer_[i] = 1;
+					}
+					SetNewKyaku(i);
+					if (doCheckNewCustomer_ == 0)
+					{
+						doCheckNewCustomer_ = i;
+					}
+				}
+			}
 		}
+
+		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がる (続けて人気を集めないと客足が落ちる)</summary>
+		public void CustomerTrendMonth()
+		{
+			int month = apdat_.save_.ints[2];
+			if (trendMonth_ == -1)
+			{
+				trendMonth_ = month;
+			}
+			if (trendMonth_ == month)
+			{
+				return;
+			}
+			trendMonth_ = month;
+			shopPopChild_man_ -= shopPopChild_man_ / 10;
+			shopPopChild_woman_ -= shopPopChild_woman_ / 10;
+			shopPopYoung_man_ -= shopPopYoung_man_ / 10;
+			shopPopYoung_woman_ -= shopPopYoung_woman_ / 10;
+			shopPopElder_man_ -= shopPopElder_man_ / 10;
+			shopPopElder_woman_ -= shopPopElder_woman_ / 10;
+		}
+
+		/// <summary>CustomerTrendMonth が最後に見た月 (-1 はまだ見ていない)</summary>
+		private static int trendMonth_ = -1;
 
 		/// <summary>
 		/// 人気の小さいゲージ (幅 28、高さ 4)。value は 0..28 のドット数
@@ -1496,12 +1540,17 @@ namespace form
 			return -1;
 		}
 
-		/// <summary>客の通る道の y (店の中は y 185 より上)</summary>
-		public const int STREET_Y = 230;
+		/// <summary>客の通る道の y (game.Human と同じ)</summary>
+		public const int STREET_Y = 262;
 
-		/// <summary>店の入口 (ドア) の x, y</summary>
+		/// <summary>店のドア (ここより上が店の中) とドアを入ってすぐの y</summary>
 		public const int DOOR_X = 120;
-		public const int DOOR_Y = 184;
+		public const int DOOR_Y = 230;
+		public const int SHOP_ENTRANCE_Y = 210;
+
+		/// <summary>レジの前 (game.Human がレジで払う場所)</summary>
+		public const int REGI_X = 150;
+		public const int REGI_Y = 150;
 
 		public void ComeShop(int id, bool enterShop)
 		{
@@ -1514,9 +1563,10 @@ namespace form
 		}
 
 		/// <summary>
-		/// 客 id を道の端から歩かせる。enterShop なら店のドアから入り、そうでなければ反対の端まで通り過ぎる。
+		/// 客 id を道の端 (LIMIT_RIGHT か -20) から歩かせる。enterShop なら店に入り、お菓子のある棚から取って
+		/// レジで払い、道の反対の端 (LIMIT_LEFT か 300) へ帰る。入らない客はそのまま通り過ぎる。
 		/// forced (呼び込み) は頭の上に印を出す (noMedal のときは出さない)。band の客は bandNumber 番目に
-		/// 少し遅れて並んで歩く
+		/// 16 ドットずつ遅れて並ぶ
 		/// </summary>
 		public void ComeShop(int id, bool enterShop, bool forced, bool band, int bandNumber, bool noMedal)
 		{
@@ -1524,31 +1574,70 @@ namespace form
 			{
 				return;
 			}
-			Human human = (Human)humans_.ElementAt(id);
+			Human human = humans_.ElementAt(id);
 			if (human.exist_)
 			{
 				return;
 			}
 			bool fromLeft = AppData.Random(2) == 0;
 			int offset = band ? bandNumber * 16 : 0;
+			human.InitGoHome();
 			human.ClearScript();
 			human.exist_ = true;
 			human.flagClerk_ = false;
-			human.goHomeNow_ = false;
-			human.enterShopNow_ = enterShop;
-			human.x_ = fromLeft ? LIMIT_LEFT - offset : LIMIT_RIGHT + offset;
-			human.y_ = STREET_Y + AppData.Random(6);
-			human.direction_ = fromLeft ? 3 : 1;
+			human.x_ = fromLeft ? -20 + offset : LIMIT_RIGHT - offset;
+			human.y_ = STREET_Y;
+			human.direction_ = fromLeft ? 1 : 3;
 			human.enterForced_ = (forced && !noMedal) ? 9 : 0;
-			if (enterShop)
+			int exitX = fromLeft ? 300 : LIMIT_LEFT;
+			int shelfId = enterShop ? PickShelfWithGoods() : -1;
+			if (shelfId < 0)
 			{
-				human.AddScript(1, DOOR_X, (int)human.y_, human.speed_);
-				human.AddScript(1, DOOR_X, DOOR_Y, human.speed_);
+				human.AddScript(Human.SCRIPT_MOVE, exitX, STREET_Y + 1);
+				return;
 			}
-			else
+			Shelf shelf = (Shelf)shelf_.ElementAt(shelfId);
+			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, STREET_Y);
+			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, SHOP_ENTRANCE_Y);
+			human.AddScript(Human.SCRIPT_MOVE, shelf.x_, shelf.y_ + 20);
+			human.AddScript(Human.SCRIPT_PICK, shelfId, 30, 1 + AppData.Random(2));
+			human.AddScript(Human.SCRIPT_MOVE, REGI_X, REGI_Y + 16);
+			human.AddScript(Human.SCRIPT_REGI);
+			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, SHOP_ENTRANCE_Y);
+			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, STREET_Y);
+			human.AddScript(Human.SCRIPT_MOVE, exitX, STREET_Y + 1);
+		}
+
+		/// <summary>お菓子の残っている棚をランダムに 1 つ選ぶ (なければ -1)</summary>
+		private static int PickShelfWithGoods()
+		{
+			int n = 0;
+			for (int i = 0; i < shelf_.Size(); i++)
 			{
-				human.AddScript(1, fromLeft ? LIMIT_RIGHT : LIMIT_LEFT, (int)human.y_, human.speed_);
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.amountsOfGoods_ > 0)
+				{
+					n++;
+				}
 			}
+			if (n == 0)
+			{
+				return -1;
+			}
+			int pick = AppData.Random(n);
+			for (int i = 0; i < shelf_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.amountsOfGoods_ > 0)
+				{
+					if (pick == 0)
+					{
+						return i;
+					}
+					pick--;
+				}
+			}
+			return -1;
 		}
 
 		/// <summary>(x, y) にいる人物 (客を優先、次に店員)。いなければ null</summary>
@@ -1621,22 +1710,18 @@ namespace form
 			}
 		}
 
-		/// <summary>新しく来た客の窓を出す (SubForm に客が用意されていれば一度だけ)</summary>
+		/// <summary>来られるようになった客 (doCheckNewCustomer_ に予約された id) の「新しいお客」の窓を出す</summary>
 		public void DrawNewCustomerWindow()
 		{
 			if (doCheckNewCustomer_ <= 0)
 			{
 				return;
 			}
+			int id = doCheckNewCustomer_;
 			doCheckNewCustomer_ = 0;
-			for (int i = 0; i < checkFirstComeInCustomer_.Length && i < humans_.Size(); i++)
+			if (id < humans_.Size() && formMan_.GetTopForm() == this)
 			{
-				if (checkFirstComeInCustomer_[i] == 1)
-				{
-					checkFirstComeInCustomer_[i] = 2;
-					Push(SubForm.MakeTalkForm(i, FirstComeComment(i)));
-					break;
-				}
+				Push(SubForm.MakeNewCustomerForm(LT("新しいお客さんが来るようになりました!!"), humans_.ElementAt(id)));
 			}
 		}
 		#endregion
@@ -1661,10 +1746,6 @@ namespace form
 			{
 				Shelf shelf = (Shelf)shelf_.ElementAt(i);
 				shelfReserve_[i] = shelf.available_ ? shelf.maxAmountsOfGoods_ : 0;
-			}
-			for (int i = 0; i < humans_.Size(); i++)
-			{
-				((Human)humans_.ElementAt(i)).exist_ = false;
 			}
 		}
 
