@@ -783,6 +783,9 @@ namespace form
 		/// <summary>お店の画面 (フォーム id 2: 保存の対象になる画面)</summary>
 		public GameForm() : base(2)
 		{
+			// the game's data containers exist from the start, so that a saved game can be read
+			// into them
+			CreateAllGameData();
 		}
 
 		#region 表の初期化
@@ -871,6 +874,62 @@ namespace form
 				human.flagClerk_ = true;
 				human.exist_ = false;
 				clerk_.AddElement(human);
+			}
+		}
+
+		/// <summary>棚 7 か所の位置 (左上): 上の段に 4 つ、下の段に 3 つ (棚選択の当たり判定と同じ並び)</summary>
+		public static readonly int[] SHELF_X = { 20, 60, 140, 180, 20, 60, 100 };
+		public static readonly int[] SHELF_Y = { FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA,
+			FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE };
+
+		/// <summary>レシピの枠の数 (AddNewRecipe が 0..101 をずらす)</summary>
+		public const int RECIPE_SLOT_MAX = FLAG_ACHIEVE_RESIDENTIAL_2 + 1;
+
+		/// <summary>
+		/// 空のリストに、ゲームのデータの入れ物を作る: 棚 7 つ、素材 162 種、レシピの枠、キャラクター、客、店員。
+		/// ロード (AppData._loadGame) は作られた入れ物に読み込むので、その前に要る。
+		/// 新しいゲーム (AppData.InitializeData がリストを空にした後) にも要る
+		/// </summary>
+		public static void CreateAllGameData()
+		{
+			if (shelf_.Size() == 0)
+			{
+				for (int i = 0; i < Shelf.AMOUNT_SHELF_MAX; i++)
+				{
+					Shelf shelf = new Shelf();
+					shelf.x_ = SHELF_X[i];
+					shelf.y_ = SHELF_Y[i];
+					shelf.available_ = false;
+					shelf_.AddElement(shelf);
+				}
+			}
+			if (materialAll_.Size() == 0)
+			{
+				for (int i = 0; i < FLAG_YOBI_17; i++)
+				{
+					materialAll_.AddElement(new Material(i));
+				}
+			}
+			if (allRecipe_.Size() == 0)
+			{
+				for (int i = 0; i < RECIPE_SLOT_MAX; i++)
+				{
+					Sweets sweets = new Sweets();
+					sweets.recipeAvailable_ = false;
+					allRecipe_.AddElement(sweets);
+				}
+			}
+			if (charas_.Size() == 0)
+			{
+				Character.InitCharacter();
+			}
+			if (humans_.Size() == 0)
+			{
+				CreateAllCharaData();
+			}
+			if (clerk_.Size() == 0)
+			{
+				CreateAllClerkData();
 			}
 		}
 
@@ -1599,7 +1658,7 @@ namespace form
 			Shelf shelf = (Shelf)shelf_.ElementAt(shelfId);
 			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, STREET_Y);
 			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, SHOP_ENTRANCE_Y);
-			human.AddScript(Human.SCRIPT_MOVE, shelf.x_, shelf.y_ + 20);
+			human.AddScript(Human.SCRIPT_MOVE, shelf.x_ + 20, shelf.y_ + 42);
 			human.AddScript(Human.SCRIPT_PICK, shelfId, 30, 1 + AppData.Random(2));
 			human.AddScript(Human.SCRIPT_MOVE, REGI_X, REGI_Y + 16);
 			human.AddScript(Human.SCRIPT_REGI);
@@ -1781,22 +1840,28 @@ namespace form
 				- apdat_.GetThisYearShopCost();
 		}
 
-		/// <summary>15 時 (奇数月): パンプキン商会が棚の追加セットを入荷する</summary>
+		/// <summary>
+		/// 15 時 (奇数月): パンプキン商会がセット (食材のｾｯﾄ: 商品 41..65, 収穫の 102..108) を入荷し直す。
+		/// 一度手に入れたことがあり、品切れになっているセットが 1 つずつ入る
+		/// </summary>
 		public void ArriveShopNewSet()
 		{
-			if (GetAvailableShelfAmount() >= availShelfKind_.Length)
+			int count = 0;
+			for (int id = 41; id <= 108; id++)
 			{
-				return;
-			}
-			for (int kind = 0; kind < availShelfKind_.Length; kind++)
-			{
-				if (!availShelfKind_[kind])
+				if (id > 65 && id < 102)
 				{
-					AddAvailShelfKind(kind);
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>今日は新しい棚のお知らせにやってきました。"));
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, StringUtil.Replace(LT("<co=0066cc><0></co>を入荷しました。<br>ぜひ買いにいらしてください。では、失礼します。"), "<0>", LT(Shelf.GetName(kind)))));
-					return;
+					continue;
 				}
+				if (shop_item_stock[id] == 0 && GetKindItem(id) > 0)
+				{
+					AddItemStock(id, 1);
+					count++;
+				}
+			}
+			if (count > 0)
+			{
+				Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>品切れになっていたｾｯﾄを入荷しました。\tぜひパンプキン商会へお越しください。では失礼します。"));
 			}
 		}
 
