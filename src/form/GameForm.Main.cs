@@ -1282,19 +1282,20 @@ namespace form
 			Push(SubForm.MakeTalkForm(LT("経営計画「<0>」が完了しました!!", LT(Invest.GetName(id)))));
 		}
 
-		/// <summary>経営計画の進み具合 (下のボタンの上に描く)</summary>
+		/// <summary>実行中の経営計画の進み具合 (下のボタンの経営計画のタブのすぐ上に描く)</summary>
 		public void DrawInvestProgress(Graphics g)
 		{
 			if (investDevelop_ == null)
 			{
 				return;
 			}
-			int my = view_.GetGameHeight() - 53;
+			// drawn in the menu's coordinates: the bottom bar starts menu_h below the origin, and the
+			// plans' tab is the second button (x 48)
 			int w = 48 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
 			g.SetColor(0, 0, 0);
-			g.FillRect(48, my - 4, 48, 3);
+			g.FillRect(48, menu_h - 4, 48, 3);
 			g.SetColor(255, 200, 0);
-			g.FillRect(48, my - 4, w, 3);
+			g.FillRect(48, menu_h - 4, w, 3);
 		}
 
 		/// <summary>経営計画のボタン (幅 48) に進み具合のゲージを描く。frame 4 は通常、5 は選択中</summary>
@@ -2055,8 +2056,8 @@ namespace form
 		#endregion
 
 		#region メダルの飛び出し
-		/// <summary>飛び出したメダルが落ちきる y</summary>
-		public const int BURST_MEDAL_LAND_Y = 230;
+		/// <summary>飛び出したメダルが落ちきる y (メダルは画面の下 y 260 から飛び出す)</summary>
+		public const int BURST_MEDAL_LAND_Y = LIMIT_RIGHT;
 
 		/// <summary>飛び出したメダルを描く</summary>
 		public static void DrawBurstMedal(Graphics g, int offsetY)
@@ -2070,7 +2071,7 @@ namespace form
 			g.SetOrigin(g.GetOriginX(), oy);
 		}
 
-		/// <summary>飛び出したメダルを動かし、落ちたものを消してメダルにする</summary>
+		/// <summary>飛び出したメダル (メダルはもう足してある) を動かし、落ちきったものを消す</summary>
 		public static void UpdateBurstMedal()
 		{
 			for (int i = 0; i < effectBurstMedal_.Size(); i++)
@@ -2079,7 +2080,8 @@ namespace form
 			}
 			for (int i = effectBurstMedal_.Size() - 1; i >= 0; i--)
 			{
-				if (((Effect)effectBurstMedal_.ElementAt(i)).y_ >= BURST_MEDAL_LAND_Y)
+				Effect e = (Effect)effectBurstMedal_.ElementAt(i);
+				if (e.IsEnd() || (e.vy_ > 0 && e.y_ >= BURST_MEDAL_LAND_Y))
 				{
 					effectBurstMedal_.RemoveElementAt(i);
 				}
