@@ -1892,12 +1892,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (12 時まで) は上げ、夜は下ろす
+		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (7 時から 12 時まで) は上げ、夜は下ろす
 		/// </summary>
 		public static void UpdateShutter()
 		{
 			int hour = apdat_.GetTime() / 3600;
-			if (hour >= 5 && hour < 12)
+			if (hour >= 7 && hour < 12)
 			{
 				apdat_.save_.ints[31] -= 2;
 			}
@@ -1977,10 +1977,10 @@ namespace form
 			g.DrawString(LT("満足ﾒﾀﾞﾙ <0>枚", (long)CulcReformCost()), 234, 26, 4);
 		}
 
-		/// <summary>モード (棚選択など) を変えてよいか: 閉店演出中・改装中・メニュー表示中は変えない</summary>
+		/// <summary>棚選択のモードに入ってよいか: 改装中とメニューを開いている間は入らない</summary>
 		public static bool ModeChangeEnable()
 		{
-			return !nowReformMode_ && !mainMenuOn_ && !sugorokuNow_;
+			return !nowReformMode_ && !mainMenuOn_;
 		}
 		#endregion
 
@@ -2202,18 +2202,20 @@ namespace form
 			}
 		}
 
-		/// <summary>機種ごとの縦のずれ: 画面が 240 より高い分の半分を下げ、上限 0</summary>
+		/// <summary>
+		/// 機種ごとの縦のずれ: 画面の高さ 320 以上では -10 (AppData.InitializeData の値)、それより低い画面では
+		/// 足りない分の半分だけ下げて、上の帯に店が隠れないようにする
+		/// </summary>
 		public void CulcAndSetAndroidYAdjust()
 		{
 			int h = view_.GetGameHeight();
-			int adjust = -10 - (h - 320) / 2;
-			ANDROID_Y_ADJUST = (adjust > 0) ? 0 : adjust;
+			ANDROID_Y_ADJUST = (h < 320) ? -10 + (320 - h) / 2 : -10;
 		}
 
-		/// <summary>行商に出られるか (トラックがあり、行商中でない)</summary>
+		/// <summary>行商に出られるか (行商中でない)。行商のタブはトラック (商品 67) があるときだけ出る</summary>
 		public static bool CheckMoveSaleAvail()
 		{
-			return CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && !CheckMoveSalesNow();
+			return !CheckMoveSalesNow();
 		}
 		#endregion
 
