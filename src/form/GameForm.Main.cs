@@ -1430,7 +1430,7 @@ namespace form
 			}
 		}
 
-		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がる (続けて人気を集めないと客足が落ちる)</summary>
+		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がり (続けて人気を集めないと客足が落ちる)、月の知らせが流れる</summary>
 		public void CustomerTrendMonth()
 		{
 			int month = apdat_.save_.ints[2];
@@ -1443,6 +1443,7 @@ namespace form
 				return;
 			}
 			trendMonth_ = month;
+			monthNewsFrame_ = MONTHLY_NEWS_FRAME;
 			shopPopChild_man_ -= shopPopChild_man_ / 10;
 			shopPopChild_woman_ -= shopPopChild_woman_ / 10;
 			shopPopYoung_man_ -= shopPopYoung_man_ / 10;
@@ -1724,16 +1725,15 @@ namespace form
 			return null;
 		}
 
-		/// <summary>触った人物の時間を数える (応援のため)。離れたら 0</summary>
+		/// <summary>
+		/// 人物を選んでからの受付時間 (OnTouchCamera が 12 にする) を 1 ずつ減らす。0 になると、
+		/// 指を動かしても選んだ人物の操作とは見なされない
+		/// </summary>
 		public void UpdateTouchHumanCount()
 		{
-			if (touchHuman_ != null && touchHuman_.exist_)
+			if (touchHumanTime > 0)
 			{
-				touchHumanTime++;
-			}
-			else
-			{
-				touchHumanTime = 0;
+				touchHumanTime--;
 			}
 		}
 
@@ -2042,16 +2042,19 @@ namespace form
 			return now_mail_order != -1;
 		}
 
-		/// <summary>通販の注文の進み具合 (画面の下、高さ h の上)</summary>
+		/// <summary>通販の注文の進み具合 (now_mail_order: 0..100) を下のボタンのすぐ上に描く</summary>
 		public void DrawMailOrderProgress(Graphics g, int h)
 		{
 			if (!CheckMailOrderNow())
 			{
 				return;
 			}
-			mailDrawFrame++;
-			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(LT("通販の注文中") + ((mailDrawFrame / 10 % 4 == 0) ? "" : "..."), 4, h - 53 - 14);
+			int y = h - 53 - 8;
+			int w = System.Math.Min(100, now_mail_order) * 100 / 100;
+			g.SetColor(0, 0, 0);
+			g.FillRect(4, y, 102, 6);
+			g.SetColor(255, 180, 0);
+			g.FillRect(5, y + 1, w, 4);
 		}
 		#endregion
 
