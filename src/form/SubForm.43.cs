@@ -738,14 +738,14 @@ namespace form
 			string s = MyFormBase.LT("【報酬】<co=0066cc>ﾌﾟﾚﾐｱﾁｹｯﾄ</co>を<0>枚\nもらいました", string.Empty + num);
 			//表示順が壊れるのでここで加算
 			MyFormBase.apdat_.AddPlatinumMedal(ticketNum);
-			return MyFormBase.MakeEventForm(s, false, 0);
+			return SubForm.MakeEventForm(s, false, 0);
 		}
 		//tapjoy
 		public static SubForm CreateGetInstallBonus(int ticketNum)
 		{
 			int num = ticketNum;
 			string s = MyFormBase.LT("ﾌﾟﾚﾐｱﾁｹｯﾄを<0>枚<br>もらいました", string.Empty + num);
-			return MyFormBase.MakeEventForm(s, false, 0);
+			return SubForm.MakeEventForm(s, false, 0);
 		}
 
 		public override void Suspend()

@@ -192,7 +192,7 @@ namespace form {
             0, 3, 13, 0 }, new int[]{ 0, 3, 13, 0 }, new int[]{ 0, 3, 13, 0 }, new int[]{ 0, 0, 13, 0 }, new int[]{
             0, 0, 13, 0 }, new int[]{ 0, 3, 13, 0 }, new int[]{ 0, 0, 13, 0 }, new int[]{ 0, 0, 13, 0 }, new int[]{
             0, 0, 13, 0 }, new int[]{ 0, 0, 13, 0 }, new int[]{ 0, 3, 13, 0 }, new int[]{ 0, 3, 13, 0
-        }, new int[]{ 0, 3, 13, 0 } };
+        }, new int[]{ 0, 3, 13, 0 }, new int[]{ 0, 0, 13, 0 } };
         internal static readonly int CONFIG_QUALITY = 0;
         internal static readonly int CONFIG_BGM = 1;
         internal static readonly int CONFIG_SE = 2;

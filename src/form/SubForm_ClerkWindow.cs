@@ -493,7 +493,7 @@ namespace form
                 int num4 = this.frame_ / 10 % 2;
                 main.AppData.resCom_.DrawSeb(g, 15f, (float)(61 + num4), 148, 0);
             }
-            base.SetDeleteNewBufClerk(num3);
+            this.SetDeleteNewBufClerk(num3);
             g.SetColor(0, 0, 0);
             g.DrawString(human.name_, 71f, 63f, 2);
             int num5 = 94;
