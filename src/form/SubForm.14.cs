@@ -14,7 +14,7 @@ namespace form
 			if (this.type_ == TYPE_SHOP_RANKING_INVITATION)
 			{
 				this.frame_ = (this.frame_ + 1) % 2147483647;
-				if (this.awardStop_)
+				if (awardStop_)
 				{
 					if (this.dialog_ != null)
 					{
@@ -22,10 +22,10 @@ namespace form
 						this.dialog_ = null;
 						if (dialogResult == 0)
 						{
-							this.awardStop_ = false;
+							awardStop_ = false;
 							return this.Pop();
 						}
-						this.awardStop_ = false;
+						awardStop_ = false;
 					}
 				}
 				else if (this.dialog_ != null)
@@ -34,36 +34,36 @@ namespace form
 					this.dialog_ = null;
 					if (dialogResult == 0)
 					{
-						MyFormBase.apdat_.save_.ints[TYPE_LABO_EVENT_NG] = this.tempEntryId;
+						MyFormBase.apdat_.save_.ints[TYPE_LABO_EVENT_NG] = tempEntryId;
 						this.Push(MakeTalkForm("はい、登録が完了しました。<br>結果は12月の18:00に発表されます。\tいまからドキドキしますね…!!"));
 						return this.Pop();
 					}
 				}
 				if (this.canvas_.CheckKeyPulse(65536))
 				{
-					this.rankingSelect_--;
-					if (this.rankingSelect_ < 0)
+					rankingSelect_--;
+					if (rankingSelect_ < 0)
 					{
-						this.rankingSelect_ = 2;
+						rankingSelect_ = 2;
 					}
 				}
 				if (this.canvas_.CheckKeyPulse(262144))
 				{
-					this.rankingSelect_++;
-					if (this.rankingSelect_ > 2)
+					rankingSelect_++;
+					if (rankingSelect_ > 2)
 					{
-						this.rankingSelect_ = 0;
+						rankingSelect_ = 0;
 					}
 				}
 				if (SubForm.apdat_.IsPushSoftLabel(3))
 				{
-					this.awardStop_ = true;
+					awardStop_ = true;
 					this.dialog_ = MakeDialog("ｱﾜｰﾄﾞの登録をやめますか？", BUTTONSTR_HAI_IIE);
 					return this.Push(this.dialog_);
 				}
 				if (this.canvas_.CheckKeyPulse(131072))
 				{
-					if (this.rankingSelect_ == 0)
+					if (rankingSelect_ == 0)
 					{
 						if (main.AppData.allAwardResult_[1] != 1)
 						{
@@ -82,7 +82,7 @@ namespace form
 							main.AppData.allAwardResult_[10] = 1;
 						}
 					}
-					if (this.rankingSelect_ == 1)
+					if (rankingSelect_ == 1)
 					{
 						if (main.AppData.allAwardResult_[3] != 1)
 						{
@@ -101,7 +101,7 @@ namespace form
 							main.AppData.allAwardResult_[12] = 1;
 						}
 					}
-					if (this.rankingSelect_ == 2)
+					if (rankingSelect_ == 2)
 					{
 						if (main.AppData.allAwardResult_[2] != 1)
 						{
@@ -124,7 +124,7 @@ namespace form
 				if (this.canvas_.CheckKeyPulse(1048576))
 				{
 					int entryId = 0;
-					if (this.rankingSelect_ == 0)
+					if (rankingSelect_ == 0)
 					{
 						if (main.AppData.allAwardResult_[1] != 1)
 						{
@@ -143,10 +143,10 @@ namespace form
 							entryId = 10;
 						}
 						this.dialog_ = MakeDialog("このアワードに登録しますか？", BUTTONSTR_HAI_IIE);
-						this.tempEntryId = entryId;
+						tempEntryId = entryId;
 						return this.Push(this.dialog_);
 					}
-					if (this.rankingSelect_ == 1)
+					if (rankingSelect_ == 1)
 					{
 						if (main.AppData.allAwardResult_[3] != 1)
 						{
@@ -165,10 +165,10 @@ namespace form
 							entryId = 12;
 						}
 						this.dialog_ = MakeDialog("このアワードに登録しますか？", BUTTONSTR_HAI_IIE);
-						this.tempEntryId = entryId;
+						tempEntryId = entryId;
 						return this.Push(this.dialog_);
 					}
-					if (this.rankingSelect_ == 2)
+					if (rankingSelect_ == 2)
 					{
 						if (main.AppData.allAwardResult_[2] != 1)
 						{
@@ -187,7 +187,7 @@ namespace form
 							entryId = 11;
 						}
 						this.dialog_ = MakeDialog("このアワードに登録しますか？", BUTTONSTR_HAI_IIE);
-						this.tempEntryId = entryId;
+						tempEntryId = entryId;
 						return this.Push(this.dialog_);
 					}
 					return this.Pop();
@@ -198,19 +198,19 @@ namespace form
 				this.frame_ = (this.frame_ + 1) % 2147483647;
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					this.clerkSelectNow_--;
+					clerkSelectNow_--;
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					this.clerkSelectNow_++;
+					clerkSelectNow_++;
 				}
-				if (this.clerkSelectNow_ < 0)
+				if (clerkSelectNow_ < 0)
 				{
-					this.clerkSelectNow_ = GameForm.GetEmployeeClerkAmount() - 1;
+					clerkSelectNow_ = GameForm.GetEmployeeClerkAmount() - 1;
 				}
-				if (this.clerkSelectNow_ >= GameForm.GetEmployeeClerkAmount())
+				if (clerkSelectNow_ >= GameForm.GetEmployeeClerkAmount())
 				{
-					this.clerkSelectNow_ = 0;
+					clerkSelectNow_ = 0;
 				}
 				if (this.canvas_.CheckKeyRepeat(65536))
 				{
@@ -229,9 +229,9 @@ namespace form
 				{
 					this.page_ = lastPage;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && GameForm.clerkManage_[this.clerkSelectNow_] != -1)
+				if (this.canvas_.CheckKeyPulse(1048576) && GameForm.clerkManage_[clerkSelectNow_] != -1)
 				{
-					this.Push(MakeItemUseClerkForm(string.Empty, this.clerkSelectNow_));
+					this.Push(MakeItemUseClerkForm(string.Empty, clerkSelectNow_));
 				}
 				if (SubForm.apdat_.IsPushSoftLabel(3))
 				{
@@ -243,9 +243,9 @@ namespace form
 				if (this.type_ == 14)
 				{
 					this.frame_ = (this.frame_ + 1) % 2147483647;
-					if (this.charaStatusDrawFlagReserve_)
+					if (charaStatusDrawFlagReserve_)
 					{
-						this.charaStatusDrawFlagReserve_ = false;
+						charaStatusDrawFlagReserve_ = false;
 						this.charaStatusDrawFlag_ = true;
 					}
 					if (this.dialog_ != null)
@@ -257,8 +257,8 @@ namespace form
 							if (dialogResult == 0)
 							{
 								this.charaStatusDrawFlag_ = false;
-								GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).SetFukidashi(-1, -1, -1);
-								GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).exist_ = false;
+								GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).SetFukidashi(-1, -1, -1);
+								GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).exist_ = false;
 								string farewell = string.Empty;
 								switch (main.AppData.Random(5))
 								{
@@ -278,16 +278,16 @@ namespace form
 									farewell = "これで、心置きなく家業を継げそうです。今までありがとう。";
 									break;
 								}
-								this.Push(MakeTalkForm(GameForm.clerkManage_[this.clerkSelectNow_], farewell));
+								this.Push(MakeTalkForm(GameForm.clerkManage_[clerkSelectNow_], farewell));
 								for (int i = 0; i < GameForm.availableClerkList_.Length; i++)
 								{
-									if (GameForm.clerkManage_[this.clerkSelectNow_] == -GameForm.availableClerkList_[i])
+									if (GameForm.clerkManage_[clerkSelectNow_] == -GameForm.availableClerkList_[i])
 									{
 										GameForm.availableClerkList_[i] *= -1;
 										break;
 									}
 								}
-								GameForm.clerkManage_[this.clerkSelectNow_] = -1;
+								GameForm.clerkManage_[clerkSelectNow_] = -1;
 								for (int j = 0; j < 5; j++)
 								{
 									for (int k = 0; k < GameForm.clerkManage_.Length - 1; k++)
@@ -323,7 +323,7 @@ namespace form
 									{
 										this.Push(MakeTalkForm("店員がいっぱいです…<br>新規で雇い入れるには、今いる店員さんを解雇しなくてはなりません。"));
 									}
-									this.clerkSelectNow_ = 0;
+									clerkSelectNow_ = 0;
 								}
 								else if (MyFormBase.apdat_.GetNowMoney() < GameForm.SeekClerkFromId(GameForm.availableClerkList_[this.availableClerkSelect_]).contract_ && GameForm.SeekClerkFromId(GameForm.availableClerkList_[this.availableClerkSelect_]).contract_ > 0)
 								{
@@ -331,8 +331,8 @@ namespace form
 								}
 								else
 								{
-									GameForm.EmployeeClerk(this.clerkSelectNow_, GameForm.availableClerkList_[this.availableClerkSelect_]);
-									MyFormBase.apdat_.SubMoney(GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).contract_);
+									GameForm.EmployeeClerk(clerkSelectNow_, GameForm.availableClerkList_[this.availableClerkSelect_]);
+									MyFormBase.apdat_.SubMoney(GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).contract_);
 									this.selectClerkFlag_ = false;
 									string greeting = string.Empty;
 									switch (main.AppData.Random(5))
@@ -353,12 +353,12 @@ namespace form
 										greeting = "あら。<br>ほめられて伸びるタイプなのでよろしくお願いします。";
 										break;
 									}
-									this.Push(MakeTalkForm(GameForm.clerkManage_[this.clerkSelectNow_], greeting, false, false, true));
+									this.Push(MakeTalkForm(GameForm.clerkManage_[clerkSelectNow_], greeting, false, false, true));
 									for (int l = 0; l < GameForm.availableClerkList_.Length; l++)
 									{
-										if (GameForm.availableClerkList_[l] == GameForm.clerkManage_[this.clerkSelectNow_])
+										if (GameForm.availableClerkList_[l] == GameForm.clerkManage_[clerkSelectNow_])
 										{
-											GameForm.availableClerkList_[l] = -1 * GameForm.clerkManage_[this.clerkSelectNow_];
+											GameForm.availableClerkList_[l] = -1 * GameForm.clerkManage_[clerkSelectNow_];
 											break;
 										}
 									}
@@ -385,7 +385,7 @@ namespace form
 						if (this.canvas_.CheckKeyPulse(1048576))
 						{
 							this.charaLevelResultFlag_ = false;
-							this.Push(MakeTalkForm(GameForm.clerkManage_[this.clerkSelectNow_], "ありがとうございます！嬉しくて能力が上がったので更に頑張ります。"));
+							this.Push(MakeTalkForm(GameForm.clerkManage_[clerkSelectNow_], "ありがとうございます！嬉しくて能力が上がったので更に頑張ります。"));
 						}
 					}
 					else if (this.charaLevelFlag_)
@@ -418,10 +418,10 @@ namespace form
 							{
 								this.charaLevelFlag_ = false;
 								this.charaLevelResultFlag_ = true;
-								if (MyFormBase.apdat_.GetNowMoney() >= GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).lvUpCost_)
+								if (MyFormBase.apdat_.GetNowMoney() >= GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).lvUpCost_)
 								{
-									MyFormBase.apdat_.SubMoney(GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).lvUpCost_);
-									GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).LevelUp();
+									MyFormBase.apdat_.SubMoney(GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).lvUpCost_);
+									GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).LevelUp();
 								}
 								else
 								{
@@ -445,36 +445,36 @@ namespace form
 							this.charaStatusDrawFlag_ = false;
 							if (this.infoSelectNow_ == 0)
 							{
-								if (this.humanId_ != -1)
+								if (humanId_ != -1)
 								{
-									int clerkSelectNowFromHumanId = this.GetClerkSelectNowFromHumanId(this.humanId_);
+									int clerkSelectNowFromHumanId = GetClerkSelectNowFromHumanId(humanId_);
 									this.Push(MakeEducateForm(clerkSelectNowFromHumanId));
 								}
 								else
 								{
-									this.Push(MakeEducateForm(this.clerkSelectNow_));
+									this.Push(MakeEducateForm(clerkSelectNow_));
 								}
 							}
 							if (this.infoSelectNow_ == 1)
 							{
 								this.charaStatusDrawFlag_ = false;
-								if (this.humanId_ != -1)
+								if (humanId_ != -1)
 								{
-									int clerkSelectNowFromHumanId2 = this.GetClerkSelectNowFromHumanId(this.humanId_);
+									int clerkSelectNowFromHumanId2 = GetClerkSelectNowFromHumanId(humanId_);
 									GameForm.clerkSelectNow2_ = clerkSelectNowFromHumanId2;
 								}
 								else
 								{
-									GameForm.clerkSelectNow2_ = this.clerkSelectNow_;
+									GameForm.clerkSelectNow2_ = clerkSelectNow_;
 								}
 								string roleMessage = "<0>さんの<br>役割を決めましょう。";
-								if (this.humanId_ == -1)
+								if (humanId_ == -1)
 								{
-									roleMessage = StringUtil.Replace(MyFormBase.LT(roleMessage), "<0>", MyFormBase.LT(GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).name_));
+									roleMessage = StringUtil.Replace(MyFormBase.LT(roleMessage), "<0>", MyFormBase.LT(GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).name_));
 								}
 								else
 								{
-									roleMessage = StringUtil.Replace(MyFormBase.LT(roleMessage), "<0>", MyFormBase.LT(((game.Human)GameForm.humans_.ElementAt(this.humanId_)).name_));
+									roleMessage = StringUtil.Replace(MyFormBase.LT(roleMessage), "<0>", MyFormBase.LT(((game.Human)GameForm.humans_.ElementAt(humanId_)).name_));
 								}
 								this.Push(MakeTalkForm(roleMessage));
 								if (!GameForm.flag_list[TYPE_COMMAND_MENU])
@@ -482,20 +482,20 @@ namespace form
 									this.Push(MakeTalkForm("調理能力が高い人はキッチン、品出し能力の高い人はホール向きですよ。\t教育して能力を高めることもできます。"));
 									GameForm.flag_list[TYPE_COMMAND_MENU] = true;
 								}
-								this.dialog_ = MakeChangeRoleForm("ダミー文字列", GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).role_ - 1);
+								this.dialog_ = MakeChangeRoleForm("ダミー文字列", GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).role_ - 1);
 								this.Push(this.dialog_);
 							}
 						}
 						if (MyFormBase.apdat_.IsPushSoftLabel(18))
 						{
 							string fireMessage = "<0>さんを<br>解雇しますか？";
-							if (this.humanId_ == -1)
+							if (humanId_ == -1)
 							{
-								fireMessage = StringUtil.Replace(MyFormBase.LT(fireMessage), "<0>", MyFormBase.LT(GameForm.SeekClerkFromId(GameForm.clerkManage_[this.clerkSelectNow_]).name_));
+								fireMessage = StringUtil.Replace(MyFormBase.LT(fireMessage), "<0>", MyFormBase.LT(GameForm.SeekClerkFromId(GameForm.clerkManage_[clerkSelectNow_]).name_));
 							}
 							else
 							{
-								fireMessage = StringUtil.Replace(MyFormBase.LT(fireMessage), "<0>", MyFormBase.LT(((game.Human)GameForm.humans_.ElementAt(this.humanId_)).name_));
+								fireMessage = StringUtil.Replace(MyFormBase.LT(fireMessage), "<0>", MyFormBase.LT(((game.Human)GameForm.humans_.ElementAt(humanId_)).name_));
 							}
 							this.dialog_ = MakeDialog(fireMessage, BUTTONSTR_HAI_IIE);
 							return this.Push(this.dialog_);
@@ -510,19 +510,19 @@ namespace form
 						}
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.clerkSelectNow_--;
+							clerkSelectNow_--;
 						}
 						else if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.clerkSelectNow_++;
+							clerkSelectNow_++;
 						}
-						if (this.clerkSelectNow_ > clerkCount - 1)
+						if (clerkSelectNow_ > clerkCount - 1)
 						{
-							this.clerkSelectNow_ = 0;
+							clerkSelectNow_ = 0;
 						}
-						if (this.clerkSelectNow_ < 0)
+						if (clerkSelectNow_ < 0)
 						{
-							this.clerkSelectNow_ = clerkCount - 1;
+							clerkSelectNow_ = clerkCount - 1;
 						}
 						if (this.canvas_.CheckKeyRepeat(131072))
 						{
@@ -588,19 +588,19 @@ namespace form
 					{
 						if (this.canvas_.CheckKeyRepeat(131072))
 						{
-							this.clerkSelectNow_--;
+							clerkSelectNow_--;
 						}
 						if (this.canvas_.CheckKeyRepeat(524288))
 						{
-							this.clerkSelectNow_++;
+							clerkSelectNow_++;
 						}
-						if (this.clerkSelectNow_ < 0)
+						if (clerkSelectNow_ < 0)
 						{
-							this.clerkSelectNow_ = MyFormBase.apdat_.GetClerkMax() - 1;
+							clerkSelectNow_ = MyFormBase.apdat_.GetClerkMax() - 1;
 						}
-						if (this.clerkSelectNow_ >= MyFormBase.apdat_.GetClerkMax())
+						if (clerkSelectNow_ >= MyFormBase.apdat_.GetClerkMax())
 						{
-							this.clerkSelectNow_ = 0;
+							clerkSelectNow_ = 0;
 						}
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
@@ -631,12 +631,12 @@ namespace form
 								this.selectClerkFlag_ = true;
 								this.availableClerkSelectNow_ = 0;
 								this.availableClerkSelect_ = 0;
-								this.clerkSelectNow_ = GameForm.GetEmployeeClerkAmount();
+								clerkSelectNow_ = GameForm.GetEmployeeClerkAmount();
 							}
 						}
 						if (this.canvas_.CheckKeyPulse(1048576))
 						{
-							if (GameForm.clerkManage_[this.clerkSelectNow_] == -1)
+							if (GameForm.clerkManage_[clerkSelectNow_] == -1)
 							{
 								if (GameForm.GetAvailableClerkNum() == 0)
 								{
@@ -669,7 +669,7 @@ namespace form
 						}
 						else if (this.charaStatusDrawFlag_)
 						{
-							if (this.humanId_ != -1)
+							if (humanId_ != -1)
 							{
 								int roleCheck = this.CheckClerkRoleOK();
 								if (roleCheck != 0)
@@ -732,19 +732,19 @@ namespace form
 					}
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.clerkSelectNow_--;
+						clerkSelectNow_--;
 					}
 					else if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.clerkSelectNow_++;
+						clerkSelectNow_++;
 					}
-					if (this.clerkSelectNow_ > clerkCount - 1)
+					if (clerkSelectNow_ > clerkCount - 1)
 					{
-						this.clerkSelectNow_ = 0;
+						clerkSelectNow_ = 0;
 					}
-					if (this.clerkSelectNow_ < 0)
+					if (clerkSelectNow_ < 0)
 					{
-						this.clerkSelectNow_ = clerkCount - 1;
+						clerkSelectNow_ = clerkCount - 1;
 					}
 					if (this.canvas_.CheckKeyRepeat(131072))
 					{
@@ -770,9 +770,9 @@ namespace form
 						MakingForm.SetSelectCategory_(4);
 						MakingForm.logCameraY = 0.0;
 						MakingForm.logTouchScrollSlide_ = 0.0;
-						game.Human human = (game.Human)GameForm.clerk_.ElementAt(GameForm.clerkManage_[this.clerkSelectNow_] - 1);
+						game.Human human = (game.Human)GameForm.clerk_.ElementAt(GameForm.clerkManage_[clerkSelectNow_] - 1);
 						MakingForm.useSkillHuman_.ClearScript();
-						((game.Human)GameForm.clerk_.ElementAt(GameForm.clerkManage_[this.clerkSelectNow_] - 1)).CopyHuman(MakingForm.useSkillHuman_);
+						((game.Human)GameForm.clerk_.ElementAt(GameForm.clerkManage_[clerkSelectNow_] - 1)).CopyHuman(MakingForm.useSkillHuman_);
 						MakingForm.useSkillHuman_.direction_ = 2;
 						MakingForm.useSkillHuman_.AddScript(1, TYPE_GET_DENDOU_TRESURE_RESULT, 180, 130);
 						MakingForm.useSkillHuman_.AddScript(0, 23, 1);
@@ -800,10 +800,10 @@ namespace form
 						{
 							if (this.dialogId_ == TYPE_SELECT_KYOUKA_COURSE)
 							{
-								MyFormBase.apdat_.SubPlatinumMedal(this.tempTicketCost);
-								GameForm.AddHaveItem(this.temptempSelect);
+								MyFormBase.apdat_.SubPlatinumMedal(tempTicketCost);
+								GameForm.AddHaveItem(temptempSelect);
 								string eventMessage = string.Empty;
-								switch (this.temptempSelect)
+								switch (temptempSelect)
 								{
 								case 4:
 									eventMessage = "雇用できる人数が<br>増えました";
@@ -826,14 +826,14 @@ namespace form
 									eventMessage = "ﾌﾚﾝﾄﾞお菓子の<br>設置可能数が増えました";
 									break;
 								}
-								this.scrollPageNow_ = 0;
+								scrollPageNow_ = 0;
 								bool soldOut = false;
-								if (GameForm.shop_item_stock[this.temptempSelect] == 1)
+								if (GameForm.shop_item_stock[temptempSelect] == 1)
 								{
 									soldOut = true;
 								}
-								GameForm.shop_item_stock[this.temptempSelect]--;
-								this.scrollMax_ = GameForm.CheckSellKind() - 1;
+								GameForm.shop_item_stock[temptempSelect]--;
+								scrollMax_ = GameForm.CheckSellKind() - 1;
 								this.select_ = 0;
 								if (soldOut)
 								{
@@ -849,7 +849,7 @@ namespace form
 									this.Push(MakeEventForm(eventMessage));
 								}
 								this.dialog_ = null;
-								this.temptempSelect = 0;
+								temptempSelect = 0;
 								return this.Push(MakeTalkForm(TYPE_MOVE_SALES_RESULT, "ありがとうございました。<br>他にも何か購入しますか。"));
 							}
 							if (this.dialogId_ == 100)
@@ -870,14 +870,14 @@ namespace form
 					int lastIndex = GameForm.CheckSellKind() - 1;
 					if (this.canvas_.CheckKeyRepeat(524288))
 					{
-						if (this.scrollPageNow_ + this.select_ >= lastIndex)
+						if (scrollPageNow_ + this.select_ >= lastIndex)
 						{
 							this.select_ = 0;
-							this.scrollPageNow_ = 0;
+							scrollPageNow_ = 0;
 						}
 						else if (this.select_ == 5)
 						{
-							this.scrollPageNow_++;
+							scrollPageNow_++;
 						}
 						else
 						{
@@ -886,22 +886,22 @@ namespace form
 					}
 					if (this.canvas_.CheckKeyRepeat(131072))
 					{
-						if (this.scrollPageNow_ + this.select_ <= 0)
+						if (scrollPageNow_ + this.select_ <= 0)
 						{
 							this.select_ = 5;
 							if (this.select_ > GameForm.CheckSellKind() - 1)
 							{
 								this.select_ = GameForm.CheckSellKind() - 1;
 							}
-							this.scrollPageNow_ = lastIndex - 5;
-							if (this.scrollPageNow_ < 0)
+							scrollPageNow_ = lastIndex - 5;
+							if (scrollPageNow_ < 0)
 							{
-								this.scrollPageNow_ = 0;
+								scrollPageNow_ = 0;
 							}
 						}
 						else if (this.select_ == 0)
 						{
-							this.scrollPageNow_--;
+							scrollPageNow_--;
 						}
 						else
 						{
@@ -912,7 +912,7 @@ namespace form
 					{
 						int itemId = 0;
 						int[] availShopAmountList = GameForm.GetAvailShopAmountList();
-						itemId = availShopAmountList[this.select_ + this.scrollPageNow_];
+						itemId = availShopAmountList[this.select_ + scrollPageNow_];
 						if (GameForm.PurchaseItem(itemId))
 						{
 							int materialId = 0;
@@ -1083,14 +1083,14 @@ namespace form
 							}
 							if (itemId == 24 || itemId == 21 || itemId == 17 || itemId == 14 || itemId == 27 || itemId == 28 || itemId == 20 || itemId == 11 || itemId == 29 || itemId == 26 || itemId == 30 || itemId == 25 || itemId == 19 || itemId == 15 || itemId == 31 || itemId == 16 || itemId == 22 || itemId == 18 || itemId == 12 || itemId == 32 || itemId == 23 || itemId == 13 || itemId == 33 || itemId == 34 || itemId == 35 || itemId == TYPE_PRODUCTION_GET_EXP || itemId == 96 || itemId == TYPE_GET_CONCOUR_TRESURE_RESULT || itemId == TYPE_KYOUKA_RECIPE || itemId == TYPE_RECIPE_LABO || itemId == 100 || itemId == TYPE_SELECT_KYOUKA_COURSE)
 							{
-								this.scrollPageNow_ = 0;
+								scrollPageNow_ = 0;
 								bool soldOut = false;
 								if (GameForm.shop_item_stock[itemId] == 1)
 								{
 									soldOut = true;
 								}
 								GameForm.shop_item_stock[itemId]--;
-								this.scrollMax_ = GameForm.CheckSellKind() - 1;
+								scrollMax_ = GameForm.CheckSellKind() - 1;
 								this.select_ = 0;
 								if (soldOut)
 								{
@@ -1181,16 +1181,16 @@ namespace form
 							}
 							if (data.ItemData.TicketItem(itemId) != -1)
 							{
-								this.tempTicketCost = data.ItemData.TicketItem(itemId);
-								this.tempTicketCost = main.AppData.TicketRate(this.tempTicketCost);
+								tempTicketCost = data.ItemData.TicketItem(itemId);
+								tempTicketCost = main.AppData.TicketRate(tempTicketCost);
 								string dialogMessage = MyFormBase.LT("ﾌﾟﾚﾐｱﾁｹｯﾄ<0>枚で<br>購入しますか？", string.Concat(new object[]
 								{
 									string.Empty,
-									this.tempTicketCost
+									tempTicketCost
 								}));
 								this.dialog_ = MakeDialog(dialogMessage, BUTTONSTR_HAI_IIE);
 								this.dialogId_ = TYPE_SELECT_KYOUKA_COURSE;
-								this.temptempSelect = itemId;
+								temptempSelect = itemId;
 								return this.Push(this.dialog_);
 							}
 							if (itemId == 1)
@@ -1203,47 +1203,47 @@ namespace form
 								{
 									this.Pop();
 									this.Push(MakeTalkForm(TYPE_OKASHI_MOVESALE_INFO_SET, "へいらっしゃい!!<br>店舗のリフォームなら俺たち<br>森野工務店にお任せあれ!!"));
-									this.tempReserveSelectGenkan_ = MyFormBase.apdat_.GetReserveInteriorGenkan();
-									this.tempReserveSelectHisashi_ = MyFormBase.apdat_.GetReserveInteriorHisashi();
-									this.tempReserveSelectHashira_ = MyFormBase.apdat_.GetReserveInteriorHashira();
-									this.tempReserveSelectInnerShop_ = MyFormBase.apdat_.GetReserveInteriorInnerShop();
-									this.tempReserveSelectYane_ = MyFormBase.apdat_.GetReserveInteriorYane();
-									this.tempReserveSelectShutter_ = MyFormBase.apdat_.GetReserveInteriorShutter();
-									this.tempReserveSelectKadan_ = MyFormBase.apdat_.GetReserveInteriorKadan();
-									this.tempReserveSelectTable_ = MyFormBase.apdat_.GetReserveInteriorTable();
+									tempReserveSelectGenkan_ = MyFormBase.apdat_.GetReserveInteriorGenkan();
+									tempReserveSelectHisashi_ = MyFormBase.apdat_.GetReserveInteriorHisashi();
+									tempReserveSelectHashira_ = MyFormBase.apdat_.GetReserveInteriorHashira();
+									tempReserveSelectInnerShop_ = MyFormBase.apdat_.GetReserveInteriorInnerShop();
+									tempReserveSelectYane_ = MyFormBase.apdat_.GetReserveInteriorYane();
+									tempReserveSelectShutter_ = MyFormBase.apdat_.GetReserveInteriorShutter();
+									tempReserveSelectKadan_ = MyFormBase.apdat_.GetReserveInteriorKadan();
+									tempReserveSelectTable_ = MyFormBase.apdat_.GetReserveInteriorTable();
 									if (MyFormBase.apdat_.GetReserveNow() == 1)
 									{
-										if (this.tempReserveSelectGenkan_ == -1)
+										if (tempReserveSelectGenkan_ == -1)
 										{
-											this.tempReserveSelectGenkan_ = MyFormBase.apdat_.GetInteriorGenkan();
+											tempReserveSelectGenkan_ = MyFormBase.apdat_.GetInteriorGenkan();
 										}
-										if (this.tempReserveSelectHisashi_ == -1)
+										if (tempReserveSelectHisashi_ == -1)
 										{
-											this.tempReserveSelectHisashi_ = MyFormBase.apdat_.GetInteriorHisashi();
+											tempReserveSelectHisashi_ = MyFormBase.apdat_.GetInteriorHisashi();
 										}
-										if (this.tempReserveSelectHashira_ == -1)
+										if (tempReserveSelectHashira_ == -1)
 										{
-											this.tempReserveSelectHashira_ = MyFormBase.apdat_.GetInteriorHashira();
+											tempReserveSelectHashira_ = MyFormBase.apdat_.GetInteriorHashira();
 										}
-										if (this.tempReserveSelectInnerShop_ == -1)
+										if (tempReserveSelectInnerShop_ == -1)
 										{
-											this.tempReserveSelectInnerShop_ = MyFormBase.apdat_.GetInteriorInnerShop();
+											tempReserveSelectInnerShop_ = MyFormBase.apdat_.GetInteriorInnerShop();
 										}
-										if (this.tempReserveSelectYane_ == -1)
+										if (tempReserveSelectYane_ == -1)
 										{
-											this.tempReserveSelectYane_ = MyFormBase.apdat_.GetInteriorYane();
+											tempReserveSelectYane_ = MyFormBase.apdat_.GetInteriorYane();
 										}
-										if (this.tempReserveSelectShutter_ == -1)
+										if (tempReserveSelectShutter_ == -1)
 										{
-											this.tempReserveSelectShutter_ = MyFormBase.apdat_.GetInteriorShutter();
+											tempReserveSelectShutter_ = MyFormBase.apdat_.GetInteriorShutter();
 										}
-										if (this.tempReserveSelectKadan_ == -1)
+										if (tempReserveSelectKadan_ == -1)
 										{
-											this.tempReserveSelectKadan_ = MyFormBase.apdat_.GetInteriorKadan();
+											tempReserveSelectKadan_ = MyFormBase.apdat_.GetInteriorKadan();
 										}
-										if (this.tempReserveSelectTable_ == -1)
+										if (tempReserveSelectTable_ == -1)
 										{
-											this.tempReserveSelectTable_ = MyFormBase.apdat_.GetInteriorTable();
+											tempReserveSelectTable_ = MyFormBase.apdat_.GetInteriorTable();
 										}
 									}
 									GameForm.nowReformMode_ = true;
@@ -1253,14 +1253,14 @@ namespace form
 							}
 							else
 							{
-								this.scrollPageNow_ = 0;
+								scrollPageNow_ = 0;
 								bool soldOut = false;
 								if (GameForm.shop_item_stock[itemId] == 1)
 								{
 									soldOut = true;
 								}
 								GameForm.shop_item_stock[itemId]--;
-								this.scrollMax_ = GameForm.CheckSellKind() - 1;
+								scrollMax_ = GameForm.CheckSellKind() - 1;
 								this.select_ = 0;
 								if (soldOut)
 								{
@@ -1276,7 +1276,7 @@ namespace form
 									this.Push(MakeEventForm(eventMessage));
 								}
 								this.Push(MakeTalkForm(TYPE_MOVE_SALES_RESULT, "ありがとうございました。<br>他にも何か購入しますか。"));
-								if (this.CheckGekirareSet(itemId))
+								if (CheckGekirareSet(itemId))
 								{
 									this.Push(MakeTalkForm(TYPE_MOVE_SALES_RESULT, "おっと、このセットは仕入れの難しい激レア品ですよ。\t売り切れると今後パンプキン商会には入荷はされませんので大事に使って下さいね。"));
 								}
@@ -1436,22 +1436,22 @@ namespace form
 						}
 						else
 						{
-							this.scrollPageNow_--;
+							scrollPageNow_--;
 						}
-						if (this.select_ == 0 && this.scrollPageNow_ < 0)
+						if (this.select_ == 0 && scrollPageNow_ < 0)
 						{
 							if (GameForm.nowInvestAmount_ <= 5)
 							{
 								this.select_ = GameForm.nowInvestAmount_ - 1;
-								this.scrollPageNow_ = 0;
+								scrollPageNow_ = 0;
 							}
 							else
 							{
 								this.select_ = 5;
-								this.scrollPageNow_ = GameForm.nowInvestAmount_ - 5 - 1;
-								if (this.scrollPageNow_ < 0)
+								scrollPageNow_ = GameForm.nowInvestAmount_ - 5 - 1;
+								if (scrollPageNow_ < 0)
 								{
-									this.scrollPageNow_ = 0;
+									scrollPageNow_ = 0;
 								}
 							}
 						}
@@ -1464,17 +1464,17 @@ namespace form
 						}
 						else
 						{
-							this.scrollPageNow_++;
+							scrollPageNow_++;
 						}
-						if (this.select_ + this.scrollPageNow_ >= GameForm.nowInvestAmount_)
+						if (this.select_ + scrollPageNow_ >= GameForm.nowInvestAmount_)
 						{
 							this.select_ = 0;
-							this.scrollPageNow_ = 0;
+							scrollPageNow_ = 0;
 						}
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
-						data.Invest invest = new data.Invest(GameForm.nowInvestIdOrder_[this.select_ + this.scrollPageNow_]);
+						data.Invest invest = new data.Invest(GameForm.nowInvestIdOrder_[this.select_ + scrollPageNow_]);
 						if (invest.CheckActCondition())
 						{
 							invest.Act();

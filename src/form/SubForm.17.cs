@@ -628,11 +628,11 @@ namespace form
                 {
                     if (select_ == 0 || select_ == 1 || select_ == 2)
                     {
-                        int needMake = this.needMakePoint[select_];
+                        int needMake = needMakePoint[select_];
 
                         if (needMake <= GameForm.GetMakePointLimit())
                         {
-                            if (GameForm.GetMakePointNow() < this.needMakePoint[select_])
+                            if (GameForm.GetMakePointNow() < needMakePoint[select_])
                             {
                                 string content = LT("<co=ff0000>創作ﾎﾟｲﾝﾄが足りません。</co><br>ﾌﾟﾚﾐｱﾁｹｯﾄ1枚で全回復します");
                                 if (!Jp())

@@ -367,7 +367,7 @@ namespace form
                         font3.SetSize(8, true);
                         g.SetFont(font3);
                     }
-                    this.DrawOkashiPop(g, this.tempDetSweets);
+                    DrawOkashiPop(g, this.tempDetSweets);
                     this.DrawOkashiMoreDetail(g, this.tempDetSweets);
                     font3.SetSize(num16, true);
                     g.SetFont(font3);

@@ -153,7 +153,7 @@ namespace form
                 int num17 = (((((num13 * num8) + 0x5c) - 2) + num9) - 4) + 16;
                 num17 -= 3;
                 num17 -= 13;
-                this.DrawRareGauge(g, num14, num16, num17);
+                DrawRareGauge(g, num14, num16, num17);
                 if (this.CheckCompositable(compEstimateList[num11]))
                 {
                     g.SetColor(AppData.COLOR_TEXT_BLACK);
@@ -346,7 +346,7 @@ namespace form
                     int num19 = (((((num12 * num9) + 0x5c) - 2) + num10) - 4) + 16;
                     num19 -= 3;
                     num19 -= 13;
-                    this.DrawRareGauge(g, rare, x, num19);
+                    DrawRareGauge(g, rare, x, num19);
                     int amount_ = item.amount_;
                     AppData.GetInstance().DrawNumImage(g, 0x3a, (long) amount_, 0x81, (((0x62 + num3) + (num12 * num9)) + num10) + 2, 2);
                     AppData.resCom_.DrawSeb(g, 113f, (float) ((((0x62 + num3) + (num12 * num9)) + num10) + 2 + 1), 0x112);
@@ -538,7 +538,7 @@ namespace form
                     {
                         AppData.resCom_.DrawSeb(g, 140f, 90f, 240);
                     }
-                    int num3 = this.CulcMoveSellPlaceAchievement(thisPlaceIdSelect_);
+                    int num3 = CulcMoveSellPlaceAchievement(thisPlaceIdSelect_);
                     int num4 = 0;
                     int num5 = 0;
                     if (num3 == 100)

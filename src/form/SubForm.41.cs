@@ -387,7 +387,7 @@ namespace form {
 				text = "レアパティくじ";
 				if (!GameForm.flag_list[147])
 				{
-					this.Push(this.MakeTalkForm("ここでは<co=0066cc>プレミアムチケット</co>を使って大変レアなアイテムが当たります。\t最初の一回はタダでできるみたいなので、さっそく引いてみましょう!!"));
+					this.Push(MakeTalkForm("ここでは<co=0066cc>プレミアムチケット</co>を使って大変レアなアイテムが当たります。\t最初の一回はタダでできるみたいなので、さっそく引いてみましょう!!"));
 					GameForm.flag_list[147] = true;
 				}
 			}
@@ -396,7 +396,7 @@ namespace form {
 				text = "SPパティくじ";
 				if (!GameForm.flag_list[148])
 				{
-					this.Push(this.MakeTalkForm("こちらは<co=0066cc>SP</co>(シュガーポイント)を使って引くことができるくじになっています。\t<co=0066cc>SP</co>(シュガーポイント)はレシピを売却して得ることができますよ。"));
+					this.Push(MakeTalkForm("こちらは<co=0066cc>SP</co>(シュガーポイント)を使って引くことができるくじになっています。\t<co=0066cc>SP</co>(シュガーポイント)はレシピを売却して得ることができますよ。"));
 					GameForm.flag_list[148] = true;
 				}
 			}

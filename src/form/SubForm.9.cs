@@ -222,7 +222,7 @@ namespace form
                     {
                         main.AppData.resCom_.DrawSeb(g, 117f, 127f, 0x15b, 2);
                     }
-                    this.DrawEffExplodeAll(g);
+                    DrawEffExplodeAll(g);
                     tempKyoukaSweets.DrawMiniIcon(g, 0x70, 0x6a);
                     int lidY = 0x3a - ((this.frame_ - 0x4d) * 3);
                     if (this.frame_ <= 0x43)
@@ -383,7 +383,7 @@ namespace form
                     {
                         main.AppData.resCom_.seb[10].Draw(g, 201f, 180f, main.AppData.resCom_.img, -1);
                     }
-                    this.DrawEffExplodeAll(g);
+                    DrawEffExplodeAll(g);
                     GameView.AddTouch(2);
                     break;
                 }
@@ -391,7 +391,7 @@ namespace form
                     {
                         if (!GameForm.flag_list[0x9a])
                         {
-                            this.Push(this.MakeTalkForm("ここからフレンドのお店を見たり、オススメお菓子レシピを購入できます。\t広い世の中にはどんなレシピが発明されてるのか…ドキドキしちゃいますね。\tフレンドから見た時の、自分のお店のオススメお菓子も設定できますよ。"));
+                            this.Push(MakeTalkForm("ここからフレンドのお店を見たり、オススメお菓子レシピを購入できます。\t広い世の中にはどんなレシピが発明されてるのか…ドキドキしちゃいますね。\tフレンドから見た時の、自分のお店のオススメお菓子も設定できますよ。"));
                             GameForm.flag_list[0x9a] = true;
                         }
                         int[] textLayout = this.DrawWindow(g, 0xde, 0x95, "当店のオススメ", 8, 0x18, 0x15, 0);

@@ -368,11 +368,11 @@ namespace form
 		internal bool gotoshopFlag_;
 
 		// mail
-		internal const int view_MailList = 0;
-		internal const int view_OpenMail = 1;
-		internal int view_id = view_MailList;
-		internal const int mail_LeftBtn = 0;
-		internal const int mail_RightBtn = 1;
+		internal readonly int view_MailList = 0;
+		internal readonly int view_OpenMail = 1;
+		internal int view_id;
+		internal readonly int mail_LeftBtn = 0;
+		internal readonly int mail_RightBtn = 1;
 		internal Mail mail_clicked;
 		internal int draw_;
 

@@ -8,7 +8,7 @@ namespace form
         {
             if (this.type_ == 14 && !GameForm.flag_list[0])
             {
-                this.Push(this.MakeTalkForm("店員をタッチすると、担当を変更したり、教育したりできますよ。\t最初は３人まで雇えますが、<br>上手に経営を続けていくことで雇える人数が増えるかもしれません。"));
+                this.Push(MakeTalkForm("店員をタッチすると、担当を変更したり、教育したりできますよ。\t最初は３人まで雇えますが、<br>上手に経営を続けていくことで雇える人数が増えるかもしれません。"));
                 GameForm.flag_list[0] = true;
                 return;
             }
