@@ -328,6 +328,19 @@ namespace data
 			g.SetOrigin(bkOriginX, bkOriginY);
 		}
 
+		// 画面下の棚情報の左の枠に描く (y は帯の行)。GameForm.DrawBottomInfo が後で ClearClip
+		// するので、DrawOkashiShelfInfo と同じくクリップを掛けたまま返す。
+		// 枠 (x 5..95, y-9..y+39) は帯の配置 (左端の印 x 5/13、文字は x 100 から) に合わせた値。
+		public void DrawOkashiDetailInfo(Graphics g, int y)
+		{
+			int bkOriginX = g.GetOriginX();
+			int bkOriginY = g.GetOriginY();
+			g.SetOrigin(bkOriginX - 10, bkOriginY + y - 132);
+			g.SetClip(15f, 123f, 90f, 48f);
+			DrawMaterials(g, false);
+			g.SetOrigin(bkOriginX, bkOriginY);
+		}
+
 		// 素材を DrawOkashi* と同じ重ね順で描く (クリップは呼び出し側)
 		private void DrawMaterials(Graphics g, bool withEffect)
 		{
