@@ -1,3 +1,4 @@
+using bririlin.common.cfg;
 using ext.util;
 using java.lang;
 using java.util;
