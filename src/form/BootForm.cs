@@ -3,15 +3,16 @@
  * The first form (Main.OnCreate). Its Init makes what Main reads right after it: the system save
  * (sys_), the resource store (record store 1, filled from the shipped resources where the game
  * would download it: when it was never filled or AppData.ResourceReDownload emptied it), the
- * resource managers, the soft-key labels and the how-to-play pages (record 0, see res/README.md).
- * Its Update then brings the services up, one step a frame, showing what it waits for:
- *   - the site root (the game options name it; MyConfig.Init), the friend/ranking service
- *     (BririlinService) logs in once it is known;
+ * resource managers, the soft-key labels and the how-to-play pages (record 0, see res/README.md),
+ * and the services (billing, the friend/ranking service).
+ * Its Update then waits for the online side, showing that it logs in:
+ *   - the site root: once the game options name it, MyConfig.Init and the friend/ranking service
+ *     logs in (on a thread; a failure is only logged, the screens that use it try again);
  *   - the game-server login: the channel SDK's receiver starts it once the game options are read;
  *     when a login notice is waiting, the notice is shown here and the login started after it;
  *   - the server time (set when the game server is entered), waited for at most
  *     SERVER_WAIT_MILLIS (the main screen copes without it);
- * then it makes the other forms when they are missing and opens the title.
+ * then it makes the other forms where they are missing and opens the title.
  * kiaroService_init is set once this is done: a later entry to the game server (a reconnect)
  * does not ask for the mail list again.
  */
@@ -33,7 +34,7 @@ namespace form
 		public static bool kiaroService_init;
 
 		/// <summary>サーバー時刻を待つ最長の時間 (ms)</summary>
-		public const long SERVER_WAIT_MILLIS = 15000L;
+		public const long SERVER_WAIT_MILLIS = 10000L;
 
 		/// <summary>ソフトキーラベルの列: 0 日本語 (ラベルの鍵)</summary>
 		private const int SOFTKEY_COLUMN = 0;
@@ -67,7 +68,7 @@ namespace form
 			LoadTexts();
 			system.billing.MyBilling.GetInstance();
 			system.BririlinService.GetInstance();
-			SetSoftLabel(null, null, null, null);
+			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[0], null, null);
 			return true;
 		}
 
@@ -187,19 +188,20 @@ namespace form
 			}
 			CreateForms();
 			kiaroService_init = true;
-			TitleForm.resTitle_ = new ResourceManager(null, null, null, null, null, null, null);
-			TitleForm.resTitle_.Load(RecordStore.ReadRecord(1, 11), 3);
 			return formMan_.ChangeCurrentForm(apdat_.frmTitle_);
 		}
 
 		/// <summary>
-		/// サイトのルートを設定し、サービスにログインする
+		/// サイトのルートを設定し、分かっていればサービスにログインする
 		/// </summary>
 		private void InitSite()
 		{
 			siteInit_ = true;
 			cfg.MyConfig.Init(GameDefines.URL_SITE);
-			LoginService();
+			if (GameDefines.URL_SITE != null && GameDefines.URL_SITE.Length > 0)
+			{
+				LoginService();
+			}
 		}
 
 		private static long JavaTime()
@@ -208,22 +210,25 @@ namespace form
 		}
 
 		/// <summary>
-		/// フレンド・ランキングのサービスにログインする (失敗は記録するだけで、使う画面が再び試す)
+		/// フレンド・ランキングのサービスにログインする (スレッドで。失敗は記録するだけで、使う画面が再び試す)
 		/// </summary>
 		private void LoginService()
 		{
-			try
+			system.BririlinService service = system.BririlinService.GetInstance();
+			new java.lang.JThread(delegate()
 			{
-				system.BririlinService service = system.BririlinService.GetInstance();
-				if (!service.IsLogin())
+				try
 				{
-					service.ConnectLogin(true, false);
+					if (!service.IsLogin())
+					{
+						service.ConnectLogin(true, false);
+					}
 				}
-			}
-			catch (Exception e)
-			{
-				Log.Info(e);
-			}
+				catch (Exception e)
+				{
+					Log.Info(e);
+				}
+			}).Start();
 		}
 
 		/// <summary>

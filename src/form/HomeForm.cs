@@ -26,7 +26,7 @@ namespace form
 		public override bool Init()
 		{
 			base.Init();
-			SetSoftLabel(AppData.softLabels_[3], null, null, null);
+			SetSoftLabel(AppData.softLabels_[3], AppData.softLabels_[0], null, null);
 			return true;
 		}
 

@@ -54,7 +54,7 @@ namespace form
 		public override bool Init()
 		{
 			base.Init();
-			SetSoftLabel(AppData.softLabels_[2], null, null, null);
+			SetSoftLabel(AppData.softLabels_[2], AppData.softLabels_[0], null, null);
 			return true;
 		}
 

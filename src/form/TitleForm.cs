@@ -5,6 +5,8 @@
  * system save says a game was saved (sys_.ints[5] == 1), to continue it (AppData.LoadGame),
  * showing the saved shop's name (sys_.strs[2]), money (sys_.strs[3]) and date (sys_.ints[11]:
  * year * 10000 + month * 100 + week). Then the main screen (frmGame_) takes over.
+ * Both ways first set up what the game data is read into: the people (from every character, as
+ * the load does) and the shop's shelves.
  * Loading marks each stage with SetErrorId; when a load fails, the title stays and shows the
  * stage it failed at.
  */
@@ -70,7 +72,7 @@ namespace form
 			}
 			select_ = ExistSave() ? MENU_CONTINUE : MENU_NEW;
 			frame_ = 0;
-			SetSoftLabel(null, AppData.softLabels_[2], null, null);
+			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[2], null, null);
 			return true;
 		}
 
@@ -134,6 +136,12 @@ namespace form
 			}
 			apdat_.NewSaveData();
 			apdat_.InitializeData();
+			// 人物はロードと同じく全キャラクターから作る
+			GameForm.charas_.RemoveAllElements();
+			data.Character.InitCharacter();
+			GameForm.CreateAllCharaData();
+			GameForm.CreateAllClerkData();
+			CreateShelves();
 			return StartGame();
 		}
 
@@ -146,6 +154,8 @@ namespace form
 			errorId_ = 0;
 			try
 			{
+				// ロードは棚の数だけ棚を読み込む
+				CreateShelves();
 				apdat_.LoadGame(0);
 			}
 			catch (Exception e)
@@ -166,6 +176,17 @@ namespace form
 				return true;
 			}
 			return StartGame();
+		}
+
+		/// <summary>
+		/// 店の棚 (Shelf.AMOUNT_SHELF_MAX 本) を用意する
+		/// </summary>
+		private static void CreateShelves()
+		{
+			while (GameForm.shelf_.Size() < data.Shelf.AMOUNT_SHELF_MAX)
+			{
+				GameForm.shelf_.AddElement(new data.Shelf());
+			}
 		}
 
 		private bool StartGame()

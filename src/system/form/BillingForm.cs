@@ -72,7 +72,7 @@ namespace system.form
 			}
 			list_ = list.ToArray();
 			select_ = 0;
-			SetSoftLabel(AppData.softLabels_[3], null, null, null);
+			SetSoftLabel(AppData.softLabels_[3], AppData.softLabels_[0], null, null);
 			return true;
 		}
 

@@ -71,7 +71,7 @@ namespace system.form
 			friendData_ = FriendData.GetInstance();
 			select_ = 0;
 			threadState_ = THSTATE_NONE;
-			SetSoftLabel(AppData.softLabels_[3], null, null, null);
+			SetSoftLabel(AppData.softLabels_[3], AppData.softLabels_[0], null, null);
 			if (type_ == TYPE_REGIST)
 			{
 				Regist();

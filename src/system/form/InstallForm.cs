@@ -55,11 +55,11 @@ namespace system.form
 				threadState_ = THSTATE_RUN;
 				th_ = new JThread(this);
 				th_.Start();
-				SetSoftLabel(null, null, null, null);
+				SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[0], null, null);
 			}
 			else
 			{
-				SetSoftLabel(AppData.softLabels_[20], null, null, null);
+				SetSoftLabel(AppData.softLabels_[20], AppData.softLabels_[0], null, null);
 			}
 			return true;
 		}

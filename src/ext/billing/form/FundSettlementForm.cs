@@ -25,7 +25,7 @@ namespace ext.billing.form
 		public override bool Init()
 		{
 			base.Init();
-			SetSoftLabel(AppData.softLabels_[20], null, null, null);
+			SetSoftLabel(AppData.softLabels_[20], AppData.softLabels_[0], null, null);
 			return true;
 		}
 
