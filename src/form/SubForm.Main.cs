@@ -316,7 +316,7 @@ namespace form
 
 		// award ranking
 		internal int nowRank;
-		internal long award_point;
+		internal int award_point;
 		internal bool drawRankNewRecord_;
 
 		// clear points
