@@ -67,6 +67,12 @@ namespace form
 			return base.Init();
 		}
 
+		/// <summary>メッセージのダイアログを出す</summary>
+		public bool Push(string text)
+		{
+			return Push(SubForm.MakeDialog(text));
+		}
+
 		#region テキスト
 		/// <summary>日本語かどうか</summary>
 		public static bool Jp()

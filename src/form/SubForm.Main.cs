@@ -416,12 +416,6 @@ namespace form
 		}
 		#endregion
 
-		/** shows a message dialog over this form */
-		public bool Push(string text)
-		{
-			return Push(MakeDialog(text));
-		}
-
 		/** the command button of AppData, for this form */
 		public int[] DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, int margin, bool cursor)
 		{

@@ -68,14 +68,16 @@ namespace form
 					}
 					break;
 				case 15:
-					DrawMedalInfo(g, 0, 0);
 					DrawShopWindow(g);
 					break;
 				case 16:
-					DrawMenu(g, 1);
+					// the old equipment menu: Init gives it no rows
+					if (menus_ != null)
+					{
+						DrawMenu(g, 1);
+					}
 					break;
 				case 17:
-					DrawMedalInfo(g, 0, 0);
 					DrawRecipeListWindow(g, LT("商品ﾚｼﾋﾟ"), GetRecipeListPages());
 					break;
 				case 18:
@@ -94,11 +96,9 @@ namespace form
 					DrawRecipeListWindow(g, LT("陳列する商品ﾚｼﾋﾟ"), pageMaxNow_ + 1);
 					break;
 				case 46:
-					DrawMedalInfo(g, 0, 0);
 					DrawInvestWindow(g);
 					break;
 				case 49:
-					DrawMedalInfo(g, 0, 0);
 					DrawShopInfoWindow(g);
 					break;
 				default:
