@@ -554,31 +554,23 @@ namespace form
 		#endregion
 
 		#region お菓子情報の部品
-		/** the materials a sweets is made of, as icons in a row from x, y (in the order they went in) */
+		/**
+		 * the orders (勲章) a sweets wears, at x, y: a sweets with orders has lost its novelty (the contest
+		 * cuts its originality, the sale gains charm), so the info window marks them
+		 */
 		public void DrawOrder(Graphics g, Sweets sweets, int x, int y)
 		{
-			for (int i = 0; i < sweets.haveMaterial_.Size() && i < 8; i++)
+			if (sweets.haveOrder_ <= 0)
 			{
-				Material material = (Material)sweets.haveMaterial_.ElementAt(i);
-				int mx = x + i * 22;
-				if (material.genre_ == 1)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 1);
-				}
-				else if (material.genre_ == 2)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 2);
-				}
-				else if (material.genre_ == 4)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 0);
-				}
-				else if (material.genre_ == 3)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 4, 0);
-					AppData.resBox_.DrawSeb(g, mx, y, 0, Shelf.GetShelfMaterialDrawID(material.id_));
-				}
+				return;
 			}
+			int w = 46;
+			g.SetColor(255, 236, 150);
+			g.FillRect(x, y, w, 14);
+			g.SetColor(190, 140, 20);
+			g.DrawRect(x, y, w, 14);
+			g.SetColor(120, 80, 0);
+			g.DrawString(LT("勲章×<0>", string.Empty + sweets.haveOrder_), x + w / 2, y + 1, 2);
 		}
 
 		/** the third page of the shop information: the place won in each award (1 = the award) */
