@@ -402,13 +402,13 @@ namespace form
 			type_ = type;
 		}
 
-		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from */
+		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from (the command menu 3 is the root) */
 		public SubForm(int type, int x, int y) : this(type)
 		{
 			x_ = x;
 			y_ = y;
 			SubForm parent = FormManager.GetInstance().GetProcessingForm() as SubForm;
-			if (parent != null && parent.IsMenu())
+			if (type != 3 && parent != null && parent.IsMenu())
 			{
 				submenuParent_ = parent;
 				submenuIndex_ = parent.select_;
