@@ -78,7 +78,7 @@ namespace form
 					}
 					break;
 				case 17:
-					DrawRecipeListWindow(g, LT("商品ﾚｼﾋﾟ"), GetRecipeListPages());
+					DrawRecipeListWindow(g, LT("商品ﾚｼﾋﾟ") + "(" + GameForm.GetHaveRecipeAmount() + "/" + GameForm.GetNowStockRecipeLimit() + ")", pageMaxNow_ + 1);
 					break;
 				case 18:
 					DrawExamWindow(g);
@@ -141,7 +141,7 @@ namespace form
 					DrawGatya(g);
 					break;
 				case TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS:
-					DrawRecipeListWindow(g, LT("当店のｵｽｽﾒ"), GetRecipeListPages());
+					DrawRecipeListWindow(g, LT("当店のｵｽｽﾒ"), pageMaxNow_ + 1);
 					break;
 				case TYPE_GET_SERVER_TIME:
 					DrawGetServerTime(g);
@@ -184,13 +184,6 @@ namespace form
 				return title;
 			}
 			return title + " " + (page + 1) + "/" + pages;
-		}
-
-		/** the pages of the recipe BOX: every slot up to the stock limit */
-		private int GetRecipeListPages()
-		{
-			int slots = System.Math.Max(GameForm.GetNowStockRecipeLimit(), GameForm.GetHaveRecipeAmount());
-			return System.Math.Max(1, (slots + LIST_ROWS - 1) / LIST_ROWS);
 		}
 		#endregion
 
