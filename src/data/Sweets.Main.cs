@@ -16,11 +16,10 @@ namespace data
 	//    id 23 where they test COMBO_ALL; CheckTrendOkashiKind splits the kinds 0..24 into six
 	//    groups, and the one kind no group names is 18 = COMBO_MITUMAME; CheckEvolve sets
 	//    flag_list[COMBO_JUICY] then [24], [25]..., and [COMBO_ALL] fills the gap 23.
-	//  - GAUGE_END_COMMENT_RANK_E = 30 (CheckWayou's bands -30..30, GetCulcFriendSweetsPrice's
-	//    10/20/E/40 steps); _A = 100 (the price step between 80 and 120).
-	//    _B and _C are only known as GetCategoryFrom case labels (a pudding, a banana dessert):
-	//    they must differ from every other label there and sit between A and E; 90 and 60 are
-	//    chosen (not in the code).
+	//  - GAUGE_END_COMMENT_RANK_A/B/C/E = 90/75/60/30: the thresholds SubForm.27 picks the
+	//    sampling comments by (gauge_end >= 90, 75, 60, 45, 30). They fit the other places the
+	//    values show: CheckWayou's bands -30..30, GetCulcFriendSweetsPrice's steps
+	//    (10, 20, E, 40, ... 80, A, 120), and B and C are free GetCategoryFrom case labels.
 	//  - GAUGE_MAG_BONUS_* = 1.5 / 1.2 / 0.9: SubForm.CulcPopGauge writes these numbers with the
 	//    constant names beside them.
 	//  - CATEGORY_*: only distinctness and != -1 matter (CheckFulfillEvoled); numbered in the
@@ -52,8 +51,8 @@ namespace data
 		public const int COMBO_JUICY = 22;				// ﾌﾝﾜｰﾘｺﾝﾎﾞ
 		public const int COMBO_ALL = 23;				// コンボの数
 
-		public const int GAUGE_END_COMMENT_RANK_A = 100;
-		public const int GAUGE_END_COMMENT_RANK_B = 90;
+		public const int GAUGE_END_COMMENT_RANK_A = 90;
+		public const int GAUGE_END_COMMENT_RANK_B = 75;
 		public const int GAUGE_END_COMMENT_RANK_C = 60;
 		public const int GAUGE_END_COMMENT_RANK_E = 30;
 
