@@ -34,10 +34,10 @@ namespace form
 				game.Human.sousouCount_ = 0;
 			}
 			this.SetDendouSoftLabel();
-			if (this.adjustLogCamera_)
+			if (adjustLogCamera_)
 			{
-				this.logCameraY = (double)(-(double)((float)this.scrollValue_ * 23f));
-				this.adjustLogCamera_ = false;
+				logCameraY = (double)(-(double)((float)this.scrollValue_ * 23f));
+				adjustLogCamera_ = false;
 			}
 			this.VIEW_W = this.view_.GetGameWidth() - VIEW_X;
 			this.VIEW_H = this.view_.GetGameHeight() - VIEW_Y;
@@ -53,14 +53,14 @@ namespace form
 					return true;
 				}
 			}
-			this.mode_ = this.GetNowMode();
+			this.mode_ = GetNowMode();
 			this.UpdateUpEffectAll();
 			this.UpdateUpHanabiEffectAll();
-			if (this.mode_ == 0 && this.resultNow_ && !this.okashiSetWaitAdvance_ && Sweets.GetInstance().CheckAllEffectEnd())
+			if (this.mode_ == 0 && resultNow_ && !okashiSetWaitAdvance_ && Sweets.GetInstance().CheckAllEffectEnd())
 			{
 				base.Push(SubForm.MakeTalkAndClerkForm("最後に仕上げをする店員さんを選びます、どの創作スキルを使いましょう。"));
 				this.show_detail = false;
-				this.notUseBigMaterial = false;
+				notUseBigMaterial = false;
 			}
 			if (this.mode_ == 1 || this.mode_ == 2)
 			{
@@ -89,15 +89,15 @@ namespace form
 				{
 					effectState = 2;
 				}
-				if (this.forceEndWait_ > 0)
+				if (forceEndWait_ > 0)
 				{
 					effectState = 2;
-					this.forceEndWait_--;
+					forceEndWait_--;
 				}
-				if (effectState == 1 && !waitNewLike && this.resultNow_ && !this.okashiSetWaitAdvance_ && !this.resultDendou_)
+				if (effectState == 1 && !waitNewLike && resultNow_ && !okashiSetWaitAdvance_ && !this.resultDendou_)
 				{
 					this.DendouOkashiFinish();
-					this.redFlash_ = false;
+					redFlash_ = false;
 					this.D_Chara_1.SetDendouFukidashi(-1, -1, -1);
 					this.show_detail = false;
 					this.resultDendou_ = true;
@@ -133,45 +133,45 @@ namespace form
 			{
 				this.comboMakeWait_--;
 			}
-			if (this.nowSauceWaitTime_ > 0)
+			if (nowSauceWaitTime_ > 0)
 			{
-				this.nowSauceWaitTime_--;
-				if (this.nowSauceWaitTime_ == 0)
+				nowSauceWaitTime_--;
+				if (nowSauceWaitTime_ == 0)
 				{
 					data.Material material = new data.Material();
-					int id = ((data.Material)form.GameForm.availSauce_.ElementAt(this.nowSauceElementAt_)).id_;
+					int id = ((data.Material)form.GameForm.availSauce_.ElementAt(nowSauceElementAt_)).id_;
 					((data.Material)form.GameForm.materialAll_.ElementAt(id)).CopyMaterial(material);
 					if (material.id_ == 31 || material.id_ == 33 || material.id_ == 32 || material.id_ == 76)
 					{
 						Sweets.GetInstance().AddMaterial(material.id_, material.appearance_, material.taste_, -22);
 						this.sause_water_visible = 4;
 						Sweets.GetInstance().CulcPrice();
-						this.nehudaChangeFrame_ = MakingForm.NEHUDA_CHANGE_END_FRAME;
+						nehudaChangeFrame_ = MakingForm.NEHUDA_CHANGE_END_FRAME;
 					}
 					else
 					{
 						Sweets.GetInstance().AddMaterial(material.id_, material.appearance_, material.taste_, -32);
 						Sweets.GetInstance().CulcPrice();
-						this.nehudaChangeFrame_ = MakingForm.NEHUDA_CHANGE_END_FRAME;
+						nehudaChangeFrame_ = MakingForm.NEHUDA_CHANGE_END_FRAME;
 					}
 					form.GameForm.newList_[material.id_] = false;
 				}
-				this.nowSauceTimeEla_ = 1;
+				nowSauceTimeEla_ = 1;
 			}
-			else if (this.nowSauceTimeEla_ > 0)
+			else if (nowSauceTimeEla_ > 0)
 			{
-				this.nowSauceTimeEla_++;
-				if (this.nowSauceTimeEla_ > 30)
+				nowSauceTimeEla_++;
+				if (nowSauceTimeEla_ > 30)
 				{
-					this.nowSauceTimeEla_ = 0;
+					nowSauceTimeEla_ = 0;
 				}
 			}
-			if (this.selectCategory_ == 4)
+			if (selectCategory_ == 4)
 			{
 				this.SetSoftLabel(main.AppData.softLabels_[0], main.AppData.softLabels_[0], null, null);
 				this.show_detail = false;
 			}
-			if (this.selectCategory_ == 0 || this.selectCategory_ == 1)
+			if (selectCategory_ == 0 || selectCategory_ == 1)
 			{
 				if (this.show_detail)
 				{
@@ -196,7 +196,7 @@ namespace form
 					}
 				}
 			}
-			if (this.selectCategory_ == 2 || this.selectCategory_ == 3)
+			if (selectCategory_ == 2 || selectCategory_ == 3)
 			{
 				if (this.show_detail)
 				{
@@ -222,37 +222,37 @@ namespace form
 				}
 				this.SetDendouSoftLabel();
 			}
-			if (this.statusUpDrawTime_ > 0)
+			if (statusUpDrawTime_ > 0)
 			{
-				this.statusUpDrawTime_--;
+				statusUpDrawTime_--;
 			}
-			if (this.paramUpTime_ > 0)
+			if (paramUpTime_ > 0)
 			{
-				this.paramUpTime_--;
+				paramUpTime_--;
 			}
-			if (this.GetNowMode() == 0 && MyFormBase.apdat_.save_.ints[17] == 0)
+			if (GetNowMode() == 0 && MyFormBase.apdat_.save_.ints[17] == 0)
 			{
 				MyFormBase.apdat_.save_.ints[17] = 1;
 				base.Push(SubForm.MakeTalkForm("ここでは新しいお菓子の開発を行います。"));
 				base.Push(SubForm.MakeTalkForm("まずは<co=0066cc>お皿</co>を選びますが…<br>あ、このお皿が良さそうです。"));
 			}
-			if (this.mode_ == 0 && this.first_init)
+			if (this.mode_ == 0 && first_init)
 			{
 				form.GameForm.SortAvailDish();
 				base.Push(SubForm.MakeSetDishWindow("ダミー"));
-				this.first_init = false;
+				first_init = false;
 			}
-			if ((this.mode_ == 1 || this.mode_ == 2) && this.first_init)
+			if ((this.mode_ == 1 || this.mode_ == 2) && first_init)
 			{
-				this.selectCategory_ = 0;
+				selectCategory_ = 0;
 				int materialId = 12;
 				Sweets.GetInstance().ResetDendouSweets();
 				Sweets.GetInstance().AddMaterial(materialId);
-				this.selectCategory_ = 1;
-				this.nowTurn_ = 0;
-				this.SetMakeOrder(materialId);
-				this.nowTurn_ = 1;
-				this.costMax_ = 9999;
+				selectCategory_ = 1;
+				nowTurn_ = 0;
+				SetMakeOrder(materialId);
+				nowTurn_ = 1;
+				costMax_ = 9999;
 				MyFormBase.apdat_.PlayBgm(8);
 				if (this.dendouFirstInit_)
 				{
@@ -260,23 +260,23 @@ namespace form
 					this.D_Chara_1.SetDendouFukidashi(-1, -1, -1);
 					this.D_Chara_1.InitDendouUpHanabi();
 					this.dendouNowBorder_ = 0;
-					this.dendou_manzoku_gauge = 0;
+					dendou_manzoku_gauge = 0;
 					this.dendouResultNow_ = -1;
-					this.dendou_manzoku_gauge_bure = 0;
+					dendou_manzoku_gauge_bure = 0;
 					this.dendouShowResult_ = false;
-					this.dendouJudgeNowStage_ = 0;
+					dendouJudgeNowStage_ = 0;
 					this.dendouSaitenFrame_ = -1;
-					this.nunoZureX_ = 0;
-					this.nunoZureAccel_ = 0;
-					this.nunoOpenWait_ = -1;
-					this.nunoCloseWait_ = -1;
+					nunoZureX_ = 0;
+					nunoZureAccel_ = 0;
+					nunoOpenWait_ = -1;
+					nunoCloseWait_ = -1;
 					this.dendouJudge1_id = 0;
 					this.dendouJudge2_id = 0;
 					this.dendouJudge3_id = 0;
 					this.dendouJudge4_id = 0;
 					this.dendouJudge5_id = 0;
 					this.resultDendou_ = false;
-					this.dendouEndWaitCount_ = -1;
+					dendouEndWaitCount_ = -1;
 					this.slide_x = 0;
 					this.slide_accel = 0;
 					this.bottom_slide_x = 0;
@@ -287,10 +287,10 @@ namespace form
 					{
 						((data.Material)form.GameForm.materialAll_.ElementAt(m)).used_ = false;
 					}
-					this.dendouJudgeNowStage_ = 1;
+					dendouJudgeNowStage_ = 1;
 					this.CulcAllDendouJudgeLike();
 					int judgeId = 0;
-					int judgeStage = this.dendouJudgeNowStage_;
+					int judgeStage = dendouJudgeNowStage_;
 					if (judgeStage != 1)
 					{
 						if (judgeStage != 2)
@@ -336,22 +336,22 @@ namespace form
 					this.D_Chara_1.ClearScript();
 					this.D_Chara_1.AddScript(1, amount, (int)this.D_Chara_1.y_, 150);
 					this.D_Chara_1.AddScript(1, amount + 1, (int)this.D_Chara_1.y_ + 1, 150);
-					this.D_Chara_1.AddScript(30, this.dendouJudge1_like[0]);
-					this.D_Chara_1.AddScript(30, this.dendouJudge1_like[1]);
-					this.D_Chara_1.AddScript(30, this.dendouJudge1_like[2]);
+					this.D_Chara_1.AddScript(30, dendouJudge1_like[0]);
+					this.D_Chara_1.AddScript(30, dendouJudge1_like[1]);
+					this.D_Chara_1.AddScript(30, dendouJudge1_like[2]);
 					this.D_Chara_1.AddScript(0);
 					this.D_Chara_1.notBeHurry_ = false;
 					this.D_Chara_1.frame_ = 0;
-					this.SetNunoOpen(this.CulcNunoCloseTime(3));
+					SetNunoOpen(this.CulcNunoCloseTime(3));
 					this.D_Chara_1.SetDendouEatLimit();
 					this.manzokuFrame_ = -1;
 					this.CulcAndSetDendouBorder();
 					this.daimanzokuFlag_ = false;
-					form.GameForm.CheckAvailableDendouOkashi(this.dendouJudgeMax_, 10);
+					form.GameForm.CheckAvailableDendouOkashi(dendouJudgeMax_, 10);
 					this.dendouFirstInit_ = false;
 				}
 				form.GameForm.drawRealTimeData_ = false;
-				this.first_init = false;
+				first_init = false;
 			}
 			if (this.mode_ == 1 && this.gotoWairoShop)
 			{
@@ -374,18 +374,18 @@ namespace form
 							MyFormBase.apdat_.SetBeforeSelectDish(SubForm.nowSelectThisId_);
 							return this.formMan_.ChangeCurrentForm(MyFormBase.apdat_.frmGame_, false);
 						}
-						this.resultNow_ = false;
+						resultNow_ = false;
 						Sweets.GetInstance().ResetSweets();
-						this.chance_ = 0;
-						this.okashiSetWait_ = false;
-						this.chanceMode_ = false;
-						this.redFlash_ = false;
-						this.selectCategory_ = 0;
-						this.okashiSetWaitAdvance_ = false;
-						this.nehudaTerminal_ = 0;
-						this.nehudaChanging_ = 0;
-						this.nowTurn_ = 0;
-						this.select_ = 0;
+						chance_ = 0;
+						okashiSetWait_ = false;
+						chanceMode_ = false;
+						redFlash_ = false;
+						selectCategory_ = 0;
+						okashiSetWaitAdvance_ = false;
+						nehudaTerminal_ = 0;
+						nehudaChanging_ = 0;
+						nowTurn_ = 0;
+						select_ = 0;
 						this.endPrepare_ = false;
 						this.ResetJudge();
 						if (this.state_ != 0)
@@ -402,12 +402,12 @@ namespace form
 						{
 							return this.formMan_.ChangeCurrentForm(MyFormBase.apdat_.frmGame_, false);
 						}
-						if (this.yameruNow2_)
+						if (yameruNow2_)
 						{
 							if (MyFormBase.apdat_.GetPlatinumMedal() < main.AppData.TicketRate(1))
 							{
-								this.yameruNow_ = false;
-								this.yameruNow2_ = false;
+								yameruNow_ = false;
+								yameruNow2_ = false;
 								this.InitBurstMedal();
 								this.InitBurstBox();
 								this.AddGetMedalToHaveMedalFailed();
@@ -417,22 +417,22 @@ namespace form
 							MyFormBase.apdat_.SubPlatinumMedal(main.AppData.TicketRate(1));
 							this.InitBurstMedal();
 							this.InitBurstBox();
-							this.yameruNow_ = false;
-							this.yameruNow2_ = false;
-							this.dropOut_ = true;
+							yameruNow_ = false;
+							yameruNow2_ = false;
+							dropOut_ = true;
 							this.AddGetMedalToHaveMedalSuccess();
 							this.CulcNowDendouGetAllTresure();
 							return base.Push(SubForm.MakeGetDendouTresureResultForm());
 						}
 						else
 						{
-							if (this.yameruNow_)
+							if (yameruNow_)
 							{
-								this.yameruNow2_ = true;
-								if (this.dendouNowGetMedal_ == 0 && this.dendouNowGetBoxBlond_ == 0 && this.dendouNowGetBoxSilver_ == 0 && this.dendouNowGetBoxGold_ == 0)
+								yameruNow2_ = true;
+								if (dendouNowGetMedal_ == 0 && dendouNowGetBoxBlond_ == 0 && dendouNowGetBoxSilver_ == 0 && dendouNowGetBoxGold_ == 0)
 								{
-									this.yameruNow_ = false;
-									this.yameruNow2_ = false;
+									yameruNow_ = false;
+									yameruNow2_ = false;
 									this.InitBurstMedal();
 									this.InitBurstBox();
 									this.AddGetMedalToHaveMedalFailed();
@@ -452,12 +452,12 @@ namespace form
 					}
 					else if (dialogId_ != 100)
 					{
-						if (this.yameruNow2_)
+						if (yameruNow2_)
 						{
-							this.yameruNow2_ = false;
+							yameruNow2_ = false;
 							this.InitBurstMedal();
 							this.InitBurstBox();
-							this.yameruNow_ = false;
+							yameruNow_ = false;
 							this.AddGetMedalToHaveMedalFailed();
 							form.GameForm.dendouFailed_ = true;
 							form.GameForm.SetMakingSuspend(false);
@@ -466,21 +466,21 @@ namespace form
 							MyFormBase.apdat_.SaveGame(true);
 							return this.formMan_.ChangeCurrentForm(MyFormBase.apdat_.frmGame_, false);
 						}
-						else if (this.yameruNow_)
+						else if (yameruNow_)
 						{
-							this.yameruNow_ = false;
+							yameruNow_ = false;
 						}
 					}
 				}
 			}
-			this.temp_sweets.Update();
+			temp_sweets.Update();
 			this.CheckChance();
 			if (this.sause_water_visible > 0)
 			{
 				this.sause_water_visible--;
 			}
-			this.judgeMan.Update();
-			this.judgeWoman.Update();
+			judgeMan.Update();
+			judgeWoman.Update();
 			this.judgeChild.Update();
 			this.judgeChiyoko.Update();
 			if (Sweets.GetInstance().OverHeight_ > 0)
@@ -493,9 +493,9 @@ namespace form
 				return true;
 			}
 			bool waitDendou = false;
-			if (this.GetNowMode() == 1 || this.mode_ == 2)
+			if (GetNowMode() == 1 || this.mode_ == 2)
 			{
-				if (this.dendou_eat_wait)
+				if (dendou_eat_wait)
 				{
 					waitDendou = true;
 				}
@@ -506,11 +506,11 @@ namespace form
 			}
 			if (MyFormBase.apdat_.IsPushSoftLabel(39) && (this.mode_ == 1 || this.mode_ == 2))
 			{
-				this.yameruNow_ = true;
+				yameruNow_ = true;
 				this.dialog_ = SubForm.MakeDialog("ここでﾁｬﾚﾝｼﾞを終了しますか？<br><co=FF0000>獲得ﾒﾀﾞﾙ・宝箱は無くなります</co>", "はい\tいいえ");
 				return base.Push(this.dialog_);
 			}
-			if (!this.resultNow_ && !waitDendou)
+			if (!resultNow_ && !waitDendou)
 			{
 				if (this.waitHelpFirstSet_ > 0)
 				{
@@ -529,7 +529,7 @@ namespace form
 						base.Push(SubForm.MakeTalkForm("相性が良いとコンボが発生しておいしく仕上がりますよ。"));
 					}
 				}
-				if (!this.okashiSetWait_ && !this.okashiSetWaitAdvance_)
+				if (!okashiSetWait_ && !okashiSetWaitAdvance_)
 				{
 					if (this.mode_ == 0)
 					{
@@ -550,37 +550,37 @@ namespace form
 							base.Push(SubForm.MakeTalkForm("これで出来上がり、という時は右ソフトキーの｢<co=0066cc>完成</co>｣を押しましょう。"));
 						}
 					}
-					if (this.selectCategory_ != 4)
+					if (selectCategory_ != 4)
 					{
 						if ((this.canvas_.CheckKeyPulse(1048576) || this.canvas_.CheckKeyState(2048))
 							&& this.waitHelpFirstSet_ <= 0 && this.waitHelpFirstSetOther_ <= 0
 							&& !this.endPrepare_)
 						{
-							if (this.selectCategory_ == 0 && this.select_ + this.listDishNow_ < form.GameForm.availDish_.Size())
+							if (selectCategory_ == 0 && select_ + listDishNow_ < form.GameForm.availDish_.Size())
 							{
 								this.SetOkashi();
 							}
-							if (this.selectCategory_ == 2 && this.select_ + this.listDecoNow_ < form.GameForm.availDeco_.Size())
+							if (selectCategory_ == 2 && select_ + this.listDecoNow_ < form.GameForm.availDeco_.Size())
 							{
-								if (this.mode_ == 0 && Sweets.GetInstance().haveMaterial_.Size() > 0 && ((data.Material)Sweets.GetInstance().haveMaterial_.ElementAt(0)).size_ == 2 && ((data.Material)form.GameForm.availDeco_.ElementAt(this.select_ + this.listDecoNow_)).size_ == 3)
+								if (this.mode_ == 0 && Sweets.GetInstance().haveMaterial_.Size() > 0 && ((data.Material)Sweets.GetInstance().haveMaterial_.ElementAt(0)).size_ == 2 && ((data.Material)form.GameForm.availDeco_.ElementAt(select_ + this.listDecoNow_)).size_ == 3)
 								{
 									return true;
 								}
 								this.SetOkashi();
 							}
-							if (this.selectCategory_ == 1)
+							if (selectCategory_ == 1)
 							{
-								if (!this.mainOkashiUse)
+								if (!mainOkashiUse)
 								{
-									if (this.select_ + this.listMainNow_ < form.GameForm.availMain_.Size())
+									if (select_ + this.listMainNow_ < form.GameForm.availMain_.Size())
 									{
 										if (this.mode_ == 0)
 										{
-											if (Sweets.GetInstance().haveMaterial_.Size() > 0 && ((data.Material)Sweets.GetInstance().haveMaterial_.ElementAt(0)).size_ == 2 && ((data.Material)form.GameForm.availMain_.ElementAt(this.select_ + this.listMainNow_)).size_ == 3)
+											if (Sweets.GetInstance().haveMaterial_.Size() > 0 && ((data.Material)Sweets.GetInstance().haveMaterial_.ElementAt(0)).size_ == 2 && ((data.Material)form.GameForm.availMain_.ElementAt(select_ + this.listMainNow_)).size_ == 3)
 											{
 												return true;
 											}
-											int id = ((data.Material)form.GameForm.availMain_.ElementAt(this.select_ + this.listMainNow_)).id_;
+											int id = ((data.Material)form.GameForm.availMain_.ElementAt(select_ + this.listMainNow_)).id_;
 											int couponIdFromMaterialId = data.Material.GetCouponIdFromMaterialId(id);
 											if (couponIdFromMaterialId != -1)
 											{
@@ -591,91 +591,91 @@ namespace form
 									}
 									if (MakingForm.MAIN_ONLY_FLAG)
 									{
-										this.selectCategory_++;
+										selectCategory_++;
 									}
-									this.mainOkashiUse = true;
+									mainOkashiUse = true;
 								}
 							}
-							if (this.selectCategory_ == 3 && this.select_ + this.listSauceNow_ < form.GameForm.availSauce_.Size())
+							if (selectCategory_ == 3 && select_ + this.listSauceNow_ < form.GameForm.availSauce_.Size())
 							{
 								this.SetOkashi();
 								if (Sweets.GetInstance().haveMaterial_.Size() == 1)
 								{
-									this.selectCategory_ = 1;
-									this.dishSauce_ = true;
+									selectCategory_ = 1;
+									dishSauce_ = true;
 								}
 							}
 							this.turnChangeFrame_ = 20;
 						}
 					}
 				}
-				if (this.selectCategory_ == 0)
+				if (selectCategory_ == 0)
 				{
 					this.listMax_ = form.GameForm.availDish_.Size();
 				}
-				if (this.selectCategory_ == 2)
+				if (selectCategory_ == 2)
 				{
 					this.listMax_ = form.GameForm.availDeco_.Size();
 				}
-				if (this.selectCategory_ == 1)
+				if (selectCategory_ == 1)
 				{
 					this.listMax_ = form.GameForm.availMain_.Size();
 				}
-				if (this.selectCategory_ == 3)
+				if (selectCategory_ == 3)
 				{
 					this.listMax_ = form.GameForm.availSauce_.Size();
 				}
-				if (this.select_ >= this.listMax_)
+				if (select_ >= this.listMax_)
 				{
-					this.select_ = this.listMax_ - 1;
+					select_ = this.listMax_ - 1;
 				}
 				if (this.listMax_ == 0)
 				{
-					this.select_ = 0;
+					select_ = 0;
 				}
 				int listShowMax = 6;
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					if (this.selectCategory_ == 0)
+					if (selectCategory_ == 0)
 					{
 						int lastRow = form.GameForm.availDish_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == lastRow)
+						if (select_ == lastRow)
 						{
-							this.listDishNow_++;
+							listDishNow_++;
 						}
 						else
 						{
-							this.select_++;
+							select_++;
 						}
 						int showCount = form.GameForm.availDish_.Size();
 						if (showCount > listShowMax)
 						{
 							showCount = listShowMax;
 						}
-						if (this.listDishNow_ + showCount > this.listMax_)
+						if (listDishNow_ + showCount > this.listMax_)
 						{
-							this.select_ = 0;
-							this.listDishNow_ = 0;
+							select_ = 0;
+							listDishNow_ = 0;
 						}
 					}
-					else if (this.selectCategory_ == 2)
+					else if (selectCategory_ == 2)
 					{
 						int lastRow = form.GameForm.availDeco_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == lastRow)
+						if (select_ == lastRow)
 						{
 							this.listDecoNow_++;
 						}
 						else
 						{
-							this.select_++;
+							select_++;
 						}
 						int showCount = form.GameForm.availDeco_.Size();
 						if (showCount > listShowMax)
@@ -684,25 +684,25 @@ namespace form
 						}
 						if (this.listDecoNow_ + showCount > this.listMax_)
 						{
-							this.select_ = 0;
+							select_ = 0;
 							this.listDecoNow_ = 0;
 						}
 						this.texSweetFrame_ = 0;
 					}
-					else if (this.selectCategory_ == 1)
+					else if (selectCategory_ == 1)
 					{
 						int lastRow = form.GameForm.availMain_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == lastRow)
+						if (select_ == lastRow)
 						{
 							this.listMainNow_++;
 						}
 						else
 						{
-							this.select_++;
+							select_++;
 						}
 						int showCount = form.GameForm.availMain_.Size();
 						if (showCount > listShowMax)
@@ -711,25 +711,25 @@ namespace form
 						}
 						if (this.listMainNow_ + showCount > this.listMax_)
 						{
-							this.select_ = 0;
+							select_ = 0;
 							this.listMainNow_ = 0;
 						}
 						this.texSweetFrame_ = 0;
 					}
-					else if (this.selectCategory_ == 3)
+					else if (selectCategory_ == 3)
 					{
 						int lastRow = form.GameForm.availSauce_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == lastRow)
+						if (select_ == lastRow)
 						{
 							this.listSauceNow_++;
 						}
 						else
 						{
-							this.select_++;
+							select_++;
 						}
 						int showCount = form.GameForm.availSauce_.Size();
 						if (showCount > listShowMax)
@@ -738,7 +738,7 @@ namespace form
 						}
 						if (this.listSauceNow_ + showCount > this.listMax_)
 						{
-							this.select_ = 0;
+							select_ = 0;
 							this.listSauceNow_ = 0;
 						}
 						this.texSweetFrame_ = 0;
@@ -746,51 +746,51 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					if (this.selectCategory_ == 0)
+					if (selectCategory_ == 0)
 					{
 						int lastRow = form.GameForm.availDish_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == 0)
+						if (select_ == 0)
 						{
-							this.listDishNow_--;
+							listDishNow_--;
 						}
 						else
 						{
-							this.select_--;
+							select_--;
 						}
-						if (this.listDishNow_ < 0)
+						if (listDishNow_ < 0)
 						{
-							this.listDishNow_ = 0;
-							this.select_ = lastRow;
-							this.listDishNow_ = form.GameForm.availDish_.Size() - listShowMax;
-							if (this.listDishNow_ < 0)
+							listDishNow_ = 0;
+							select_ = lastRow;
+							listDishNow_ = form.GameForm.availDish_.Size() - listShowMax;
+							if (listDishNow_ < 0)
 							{
-								this.listDishNow_ = 0;
+								listDishNow_ = 0;
 							}
 						}
 					}
-					else if (this.selectCategory_ == 2)
+					else if (selectCategory_ == 2)
 					{
 						int lastRow = form.GameForm.availDeco_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == 0)
+						if (select_ == 0)
 						{
 							this.listDecoNow_--;
 						}
 						else
 						{
-							this.select_--;
+							select_--;
 						}
 						if (this.listDecoNow_ < 0)
 						{
 							this.listDecoNow_ = 0;
-							this.select_ = lastRow;
+							select_ = lastRow;
 							this.listDecoNow_ = form.GameForm.availDeco_.Size() - listShowMax;
 							if (this.listDecoNow_ < 0)
 							{
@@ -799,25 +799,25 @@ namespace form
 						}
 						this.texSweetFrame_ = 0;
 					}
-					else if (this.selectCategory_ == 1)
+					else if (selectCategory_ == 1)
 					{
 						int lastRow = form.GameForm.availMain_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == 0)
+						if (select_ == 0)
 						{
 							this.listMainNow_--;
 						}
 						else
 						{
-							this.select_--;
+							select_--;
 						}
 						if (this.listMainNow_ < 0)
 						{
 							this.listMainNow_ = 0;
-							this.select_ = lastRow;
+							select_ = lastRow;
 							this.listMainNow_ = form.GameForm.availMain_.Size() - listShowMax;
 							if (this.listMainNow_ < 0)
 							{
@@ -826,25 +826,25 @@ namespace form
 						}
 						this.texSweetFrame_ = 0;
 					}
-					else if (this.selectCategory_ == 3)
+					else if (selectCategory_ == 3)
 					{
 						int lastRow = form.GameForm.availSauce_.Size() - 1;
 						if (lastRow > listShowMax - 1)
 						{
 							lastRow = listShowMax - 1;
 						}
-						if (this.select_ == 0)
+						if (select_ == 0)
 						{
 							this.listSauceNow_--;
 						}
 						else
 						{
-							this.select_--;
+							select_--;
 						}
 						if (this.listSauceNow_ < 0)
 						{
 							this.listSauceNow_ = 0;
-							this.select_ = lastRow;
+							select_ = lastRow;
 							this.listSauceNow_ = form.GameForm.availSauce_.Size() - listShowMax;
 							if (this.listSauceNow_ < 0)
 							{
@@ -854,10 +854,10 @@ namespace form
 						this.texSweetFrame_ = 0;
 					}
 				}
-				if (this.dendouNow_)
+				if (dendouNow_)
 				{
 					this.beforeSelectCategory = this.nowSelectCategory;
-					this.nowSelectCategory = this.selectCategory_;
+					this.nowSelectCategory = selectCategory_;
 					if (this.beforeSelectCategory != this.nowSelectCategory)
 					{
 						this.beforeMainSelect = -1;
@@ -867,71 +867,71 @@ namespace form
 						this.beforeSauceSelect = -1;
 						this.nowSauceSelect = -1;
 					}
-					if (this.selectCategory_ == 1)
+					if (selectCategory_ == 1)
 					{
 						this.beforeMainSelect = this.nowMainSelect;
-						this.nowMainSelect = this.listMainNow_ + this.select_;
-						if (this.beforeMainSelect != this.nowMainSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availMain_.Size() > 0 && this.listMainNow_ + this.select_ < form.GameForm.availMain_.Size())
+						this.nowMainSelect = this.listMainNow_ + select_;
+						if (this.beforeMainSelect != this.nowMainSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availMain_.Size() > 0 && this.listMainNow_ + select_ < form.GameForm.availMain_.Size())
 						{
-							int dendouMaterialLike = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availMain_.ElementAt(this.listMainNow_ + this.select_));
+							int dendouMaterialLike = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availMain_.ElementAt(this.listMainNow_ + select_));
 							this.D_Chara_1.SetDendouLikeComment(dendouMaterialLike);
-							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availMain_.ElementAt(this.listMainNow_ + this.select_)).id_;
+							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availMain_.ElementAt(this.listMainNow_ + select_)).id_;
 						}
 					}
-					else if (this.selectCategory_ == 2)
+					else if (selectCategory_ == 2)
 					{
 						this.beforeDecoSelect = this.nowDecoSelect;
-						this.nowDecoSelect = this.listDecoNow_ + this.select_;
-						if (this.beforeDecoSelect != this.nowDecoSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availDeco_.Size() > 0 && this.listDecoNow_ + this.select_ < form.GameForm.availDeco_.Size())
+						this.nowDecoSelect = this.listDecoNow_ + select_;
+						if (this.beforeDecoSelect != this.nowDecoSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availDeco_.Size() > 0 && this.listDecoNow_ + select_ < form.GameForm.availDeco_.Size())
 						{
-							int dendouMaterialLike2 = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availDeco_.ElementAt(this.listDecoNow_ + this.select_));
+							int dendouMaterialLike2 = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availDeco_.ElementAt(this.listDecoNow_ + select_));
 							this.D_Chara_1.SetDendouLikeComment(dendouMaterialLike2);
-							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availDeco_.ElementAt(this.listDecoNow_ + this.select_)).id_;
+							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availDeco_.ElementAt(this.listDecoNow_ + select_)).id_;
 						}
 					}
-					else if (this.selectCategory_ == 3)
+					else if (selectCategory_ == 3)
 					{
 						this.beforeSauceSelect = this.nowSauceSelect;
-						this.nowSauceSelect = this.listSauceNow_ + this.select_;
-						if (this.beforeSauceSelect != this.nowSauceSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availSauce_.Size() > 0 && this.listSauceNow_ + this.select_ < form.GameForm.availSauce_.Size())
+						this.nowSauceSelect = this.listSauceNow_ + select_;
+						if (this.beforeSauceSelect != this.nowSauceSelect && !this.D_Chara_1.CheckWaitAddNewLike() && form.GameForm.availSauce_.Size() > 0 && this.listSauceNow_ + select_ < form.GameForm.availSauce_.Size())
 						{
-							int dendouMaterialLike3 = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availSauce_.ElementAt(this.listSauceNow_ + this.select_));
+							int dendouMaterialLike3 = this.D_Chara_1.CheckDendouMaterialLike((data.Material)form.GameForm.availSauce_.ElementAt(this.listSauceNow_ + select_));
 							this.D_Chara_1.SetDendouLikeComment(dendouMaterialLike3);
-							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availSauce_.ElementAt(this.listSauceNow_ + this.select_)).id_;
+							this.D_Chara_1.dendouFukidashiMaterialId_ = ((data.Material)form.GameForm.availSauce_.ElementAt(this.listSauceNow_ + select_)).id_;
 						}
 					}
 				}
-				if (Sweets.GetInstance().haveMaterial_.Size() != 0 && this.selectCategory_ != 4)
+				if (Sweets.GetInstance().haveMaterial_.Size() != 0 && selectCategory_ != 4)
 				{
 					if (MakingForm.MAIN_ONLY_FLAG)
 					{
-						if (this.mainOkashiUse)
+						if (mainOkashiUse)
 						{
 							if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536))
 							{
-								if (this.selectCategory_ == 3)
+								if (selectCategory_ == 3)
 								{
-									this.selectCategory_ = 2;
+									selectCategory_ = 2;
 								}
 								else
 								{
-									this.selectCategory_ = 3;
+									selectCategory_ = 3;
 								}
-								this.select_ = 0;
+								select_ = 0;
 								this.scrollValue_ = 0;
 								this.texSweetFrame_ = 0;
-								this.logCameraY = 0.0;
+								logCameraY = 0.0;
 							}
 						}
-						else if (form.GameForm.CheckHaveItem(39) && !this.dishSauce_ && Sweets.GetInstance().haveMaterial_.Size() <= 1 && (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536)))
+						else if (form.GameForm.CheckHaveItem(39) && !dishSauce_ && Sweets.GetInstance().haveMaterial_.Size() <= 1 && (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536)))
 						{
-							if (this.selectCategory_ == 1)
+							if (selectCategory_ == 1)
 							{
-								this.selectCategory_ = 3;
+								selectCategory_ = 3;
 							}
 							else
 							{
-								this.selectCategory_ = 1;
+								selectCategory_ = 1;
 							}
 						}
 					}
@@ -952,7 +952,7 @@ namespace form
 						return base.Push(this.dialog_);
 					}
 				}
-				if ((this.selectCategory_ == 0 || this.selectCategory_ == 1) && MyFormBase.apdat_.IsPushSoftLabel(3))
+				if ((selectCategory_ == 0 || selectCategory_ == 1) && MyFormBase.apdat_.IsPushSoftLabel(3))
 				{
 					this.dialog_ = SubForm.MakeDialog("お店に戻りますか？<br><co=FF0000>創作ﾎﾟｲﾝﾄは戻りません</co>", "はい\tいいえ");
 					this.dialog_.dialogId_ = 100;
@@ -966,7 +966,7 @@ namespace form
 				{
 					return base.Push(SubForm.MakeSortForm());
 				}
-				if (this.selectCategory_ == 0 || this.selectCategory_ == 1)
+				if (selectCategory_ == 0 || selectCategory_ == 1)
 				{
 					if (MyFormBase.apdat_.IsPushSoftLabel(19))
 					{
@@ -994,9 +994,9 @@ namespace form
 				}
 				this.SetDendouSoftLabel();
 			}
-			if (this.selectCategory_ == 4)
+			if (selectCategory_ == 4)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072) && !this.clerkAttackNow_ && this.useSkillBeforeWait_ == -1)
+				if (this.canvas_.CheckKeyRepeat(131072) && !clerkAttackNow_ && useSkillBeforeWait_ == -1)
 				{
 					this.selectClerk_--;
 					if (this.selectClerk_ < 0)
@@ -1004,7 +1004,7 @@ namespace form
 						this.selectClerk_ = form.GameForm.GetNowEmployeeAmount() - 1;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288) && !this.clerkAttackNow_ && this.useSkillBeforeWait_ == -1)
+				if (this.canvas_.CheckKeyRepeat(524288) && !clerkAttackNow_ && useSkillBeforeWait_ == -1)
 				{
 					this.selectClerk_++;
 					if (this.selectClerk_ > form.GameForm.GetNowEmployeeAmount() - 1)
@@ -1013,15 +1013,15 @@ namespace form
 					}
 				}
 				this.selectClerk_ = SubForm.clerkSelectNow_;
-				if (this.useSkillBeforeWait_ > 0)
+				if (useSkillBeforeWait_ > 0)
 				{
-					this.useSkillBeforeWait_--;
-					if (this.useSkillBeforeWait_ == 22)
+					useSkillBeforeWait_--;
+					if (useSkillBeforeWait_ == 22)
 					{
 						game.Human human = (game.Human)form.GameForm.clerk_.ElementAt(form.GameForm.clerkManage_[this.selectClerk_] - 1);
 						base.Push(SubForm.MakeTalkForm(human.id_, true, human.UseSkillString()));
 					}
-					if (this.useSkillBeforeWait_ == 8)
+					if (useSkillBeforeWait_ == 8)
 					{
 						this.clerkAttackNow2_ = true;
 					}
@@ -1067,14 +1067,14 @@ namespace form
 						this.endWaitCount_--;
 						this.endCount_ = 2;
 					}
-					this.chanceMode_ = false;
-					this.redFlash_ = false;
+					chanceMode_ = false;
+					redFlash_ = false;
 				}
 				if (this.endCount_ == 1)
 				{
 					this.endWaitCount_ = -1;
-					this.resultNow_ = true;
-					this.selectResult_ = 0;
+					resultNow_ = true;
+					selectResult_ = 0;
 					Sweets.GetInstance().SetCaloryOverAmount();
 					Sweets.GetInstance().SetName(false);
 					MyFormBase.apdat_.AddPopup(MyFormBase.LT("<0>をﾚｼﾋﾟに追加", Sweets.GetInstance().name_), 80);
@@ -1152,7 +1152,7 @@ namespace form
 			{
 				this.nehuda_off_frame--;
 			}
-			if ((this.costMax_ == this.costNow_ && this.costMax_ != 0 && this.nowSelectCleak == 0) || (this.mode_ == 1 && this.costNow_ >= this.costMax_))
+			if ((costMax_ == costNow_ && costMax_ != 0 && this.nowSelectCleak == 0) || (this.mode_ == 1 && costNow_ >= costMax_))
 			{
 				int allEffectState = 1;
 				if (allEffectState == 1)
@@ -1175,8 +1175,8 @@ namespace form
 							if (this.endWaitCountAllSet_ == 1)
 							{
 								this.nowSelectCleak = 1;
-								this.resultNow_ = true;
-								this.selectResult_ = 0;
+								resultNow_ = true;
+								selectResult_ = 0;
 								Sweets.GetInstance().SetMostHeight();
 								this.show_detail = false;
 							}
@@ -1184,8 +1184,8 @@ namespace form
 						else if ((this.mode_ == 1 || this.mode_ == 2) && this.endWaitCountAllSet_ == 1)
 						{
 							this.nowSelectCleak = 1;
-							this.resultNow_ = true;
-							this.selectResult_ = 0;
+							resultNow_ = true;
+							selectResult_ = 0;
 							Sweets.GetInstance().SetMostHeight();
 							this.show_detail = false;
 						}
@@ -1198,7 +1198,7 @@ namespace form
 			}
 			this.UpdateEvolvedSmoke();
 			this.CheckOkashiWait();
-			this.UpdateSkillUseHuman();
+			UpdateSkillUseHuman();
 			if (this.setAfterWait_ > 0)
 			{
 				this.setAfterWait_--;
@@ -1244,9 +1244,9 @@ namespace form
 				this.UpdateDendouAll();
 			}
 			this.SlideLogScroll();
-			if (this.dontShowTiyokoMessage_ > 0)
+			if (dontShowTiyokoMessage_ > 0)
 			{
-				this.dontShowTiyokoMessage_--;
+				dontShowTiyokoMessage_--;
 			}
 			if (this.invalidDragInTouch > 0)
 			{

@@ -18,7 +18,7 @@ namespace form
             this.offGameScreen_.Dispose();
             this.offGameScreen_ = null;
             form.MakingForm.dendouNow_ = false;
-            form.MakingForm.dendouSaitenFrame_ = -1;
+            this.dendouSaitenFrame_ = -1;
             return true;
         }
         
@@ -72,9 +72,9 @@ namespace form
             if (form.MakingForm.selectCategory_ == 2)
             {
                 var temp_Material = new data.Material();
-                var temp1 = ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + form.MakingForm.listDecoNow_))).id_;
+                var temp1 = ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + this.listDecoNow_))).id_;
                 ((data.Material)GameForm.materialAll_.ElementAt(temp1)).CopyMaterial(temp_Material);
-                var m = ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + form.MakingForm.listDecoNow_))).used_;
+                var m = ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + this.listDecoNow_))).used_;
                 if (m)
                     return ;
                 if (!this.CheckCost(temp_Material.cost_))
@@ -83,7 +83,7 @@ namespace form
                     return ;
                 }
                 form.MakingForm.costNow_ += temp_Material.cost_;
-                if (((form.MakingForm.select_ + form.MakingForm.listDecoNow_) >= GameForm.availDeco_.Size()))
+                if (((form.MakingForm.select_ + this.listDecoNow_) >= GameForm.availDeco_.Size()))
                     return ;
                 data.Sweets.GetInstance().AddMaterial(temp_Material.id_, temp_Material.appearance_, temp_Material.taste_);
                 GameForm.newList_[temp_Material.id_] = false;
@@ -93,9 +93,9 @@ namespace form
                             || (this.mode_ == 2)) 
                             == true))
                 {
-                    ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + form.MakingForm.listDecoNow_))).SetUsed(true);
-                    var x = form.MakingForm.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + form.MakingForm.listDecoNow_))));
-                    form.MakingForm.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
+                    ((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + this.listDecoNow_))).SetUsed(true);
+                    var x = this.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availDeco_.ElementAt((form.MakingForm.select_ + this.listDecoNow_))));
+                    this.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
                 }
                 form.MakingForm.SetDontShowTiyokoMessage(0);
                 form.MakingForm.forceEndWait_ = 40;
@@ -104,9 +104,9 @@ namespace form
             if (form.MakingForm.selectCategory_ == 1)
             {
                 var temp_Material = new data.Material();
-                var temp2 = ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + form.MakingForm.listMainNow_))).id_;
+                var temp2 = ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + this.listMainNow_))).id_;
                 ((data.Material)GameForm.materialAll_.ElementAt(temp2)).CopyMaterial(temp_Material);
-                var m = ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + form.MakingForm.listMainNow_))).used_;
+                var m = ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + this.listMainNow_))).used_;
                 if (m)
                     return ;
                 if (!this.CheckCost(temp_Material.cost_))
@@ -115,7 +115,7 @@ namespace form
                     return ;
                 }
                 form.MakingForm.costNow_ += temp_Material.cost_;
-                if (((form.MakingForm.select_ + form.MakingForm.listMainNow_) >= GameForm.availMain_.Size()))
+                if (((form.MakingForm.select_ + this.listMainNow_) >= GameForm.availMain_.Size()))
                     return ;
                 data.Sweets.GetInstance().AddMaterial(temp_Material.id_, temp_Material.appearance_, temp_Material.taste_);
                 GameForm.newList_[temp_Material.id_] = false;
@@ -126,9 +126,9 @@ namespace form
                             || (this.mode_ == 2)) 
                             == true))
                 {
-                    ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + form.MakingForm.listMainNow_))).SetUsed(true);
-                    var x = form.MakingForm.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + form.MakingForm.listMainNow_))));
-                    form.MakingForm.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
+                    ((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + this.listMainNow_))).SetUsed(true);
+                    var x = this.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availMain_.ElementAt((form.MakingForm.select_ + this.listMainNow_))));
+                    this.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
                 }
                 form.MakingForm.SetDontShowTiyokoMessage(0);
                 form.MakingForm.forceEndWait_ = 40;
@@ -137,9 +137,9 @@ namespace form
             if ((form.MakingForm.selectCategory_ == 3))
             {
                 var temp_Material = new data.Material();
-                var temp3 = ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + form.MakingForm.listSauceNow_))).id_;
+                var temp3 = ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + this.listSauceNow_))).id_;
                 ((data.Material)GameForm.materialAll_.ElementAt(temp3)).CopyMaterial(temp_Material);
-                var m = ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + form.MakingForm.listSauceNow_))).used_;
+                var m = ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + this.listSauceNow_))).used_;
                 if (m)
                     return ;
                 if ((this.CheckCost(temp_Material.cost_) == false))
@@ -149,7 +149,7 @@ namespace form
                 }
                 form.MakingForm.costNow_ += temp_Material.cost_;
                 form.MakingForm.nowSauceWaitTime_ = 3;
-                form.MakingForm.nowSauceElementAt_ = (form.MakingForm.select_ + form.MakingForm.listSauceNow_);
+                form.MakingForm.nowSauceElementAt_ = (form.MakingForm.select_ + this.listSauceNow_);
                 form.MakingForm.nowSauceId_ = temp3;
                 form.MakingForm.nowDrawSauceBox_ = true;
                 form.MakingForm.calory_frame = 0;
@@ -158,9 +158,9 @@ namespace form
                             || (this.mode_ == 2)) 
                             == true))
                 {
-                    ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + form.MakingForm.listSauceNow_))).SetUsed(true);
-                    var x = form.MakingForm.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + form.MakingForm.listSauceNow_))));
-                    form.MakingForm.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
+                    ((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + this.listSauceNow_))).SetUsed(true);
+                    var x = this.D_Chara_1.GetDendouTalkId(((data.Material)GameForm.availSauce_.ElementAt((form.MakingForm.select_ + this.listSauceNow_))));
+                    this.D_Chara_1.AddNewLikeFrame(-1, 40, x, false, 30);
                 }
                 form.MakingForm.SetDontShowTiyokoMessage(0);
                 form.MakingForm.forceEndWait_ = 40;
@@ -172,7 +172,7 @@ namespace form
             form.MakingForm.okashiSetWait_ = true;
             form.MakingForm.statusUpDrawTime_ = 0;
             data.Sweets.GetInstance().ClearComboPopup();
-            form.MakingForm.setAfterWait_ = form.MakingForm.SET_AFTER_WAIT_TIME;
+            this.setAfterWait_ = form.MakingForm.SET_AFTER_WAIT_TIME;
             if(this.show_detail) {
                 this.show_detail = false;
                 SetSoftLabel(main.AppData.softLabels_[19], main.AppData.softLabels_[8], null, null);                  
@@ -383,8 +383,8 @@ namespace form
                 if ((this.cleckAttackTurn[id] == 30))
                 {
                     form.MakingForm.useSkillHuman_.state_ = 0;
-                    form.MakingForm.endCount_ = 30;
-                    form.MakingForm.endPrepare_ = true;
+                    this.endCount_ = 30;
+                    this.endPrepare_ = true;
                 }
             }
         }
@@ -1068,7 +1068,7 @@ namespace form
         public void DrawSetKind(bririlin.unity.ui.Graphics g)
         {
             int _y = form.MakingForm.Y_ADJUST[6];
-            if ((this.MAIN_ONLY_FLAG == true))
+            if ((MAIN_ONLY_FLAG == true))
             {
                 if ((form.MakingForm.mainOkashiUse == true))
                 {

@@ -156,7 +156,7 @@ namespace form
 			}
 			if(mode_ == 0)
 			{
-				main.AppData.GetInstance().DrawNehudaNumImage(g, 69, nehudaChanging_, 53, 167 + add_y, (int)AppData.align.CENTER);
+				main.AppData.GetInstance().DrawNehudaNumImage(g, 69, (long)nehudaChanging_, 53, 167 + add_y, (int)AppData.align.CENTER);
 			}
 			DrawSkillUseHuman(g);
 			if(mode_ == 0)
