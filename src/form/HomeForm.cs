@@ -12,7 +12,7 @@ namespace form
 {
 	public class HomeForm : MyFormBase
 	{
-		public const int FORMID_HOME = 4;
+		public const int FORMID_HOME = 5;
 
 		public HomeForm() : base(FORMID_HOME)
 		{

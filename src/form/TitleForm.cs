@@ -114,7 +114,8 @@ namespace form
 				dialog.SetText(LT("ゲームを終了します"));
 				if (dialog.Show() == Dialog.BUTTON_YES)
 				{
-					return formMan_.RemoveAllForms();
+					formMan_.RemoveAllForms();
+					app_.Terminate();
 				}
 			}
 			return true;

@@ -5,7 +5,8 @@
  * numbers, s* strings, d* bytes; other names are read-only columns of the service (t_user.name,
  * _rank ...). A request sets columns (Add(key, value); a string given to a v* column is an
  * expression over the record's columns, such as "v1+1", that the service works out) and asks for
- * columns (Add(key)); the answer is a record holding the asked columns.
+ * columns (Add(key)); the answer is a record holding the asked columns, as they are after the
+ * request's settings (a column may be both set and asked).
  *
  * On the wire (StreamUtil, big-endian) a record is: int friend id, int number, boolean create,
  * int column count, then per column: string name, byte kind (KIND_*), the value (KIND_GET none,
@@ -34,11 +35,15 @@ namespace bririlin.unity.util
 		/// <summary>無ければ作るかどうか</summary>
 		private bool create_;
 
+		/// <summary>設定する列 (順に)、その種類と値</summary>
 		private List<string> keys_ = new List<string>();
 
 		private Dictionary<string, sbyte> kinds_ = new Dictionary<string, sbyte>();
 
 		private Dictionary<string, object> values_ = new Dictionary<string, object>();
+
+		/// <summary>問い合わせる列 (順に)。設定する列も問い合わせられる</summary>
+		private List<string> gets_ = new List<string>();
 
 		/// <summary>自分の number 番の記録</summary>
 		public GameDataRecord(int number, bool create) : this(FRIEND_ID_MYSELF, number, create)
@@ -65,7 +70,10 @@ namespace bririlin.unity.util
 		/// <summary>この列を問い合わせる</summary>
 		public void Add(string key)
 		{
-			Put(key, KIND_GET, null);
+			if (!gets_.Contains(key))
+			{
+				gets_.Add(key);
+			}
 		}
 
 		public void Add(string key, long value)
@@ -122,7 +130,12 @@ namespace bririlin.unity.util
 			StreamUtil.WriteInt(os, friendId_ == FRIEND_ID_MYSELF ? myFriendId : friendId_);
 			StreamUtil.WriteInt(os, number_);
 			StreamUtil.WriteBoolean(os, create_);
-			StreamUtil.WriteInt(os, keys_.Count);
+			StreamUtil.WriteInt(os, keys_.Count + gets_.Count);
+			foreach (string key in gets_)
+			{
+				StreamUtil.WriteString(os, key);
+				StreamUtil.WriteByte(os, KIND_GET);
+			}
 			foreach (string key in keys_)
 			{
 				sbyte kind = kinds_[key];
@@ -170,7 +183,7 @@ namespace bririlin.unity.util
 				}
 				else
 				{
-					record.Put(key, KIND_GET, null);
+					record.Add(key);
 				}
 			}
 			return record;
