@@ -8,8 +8,10 @@
  * Its Update then waits for the online side, showing that it logs in:
  *   - the site root: once the game options name it, MyConfig.Init and the friend/ranking service
  *     logs in (on a thread; a failure is only logged, the screens that use it try again);
- *   - the game-server login: the channel SDK's receiver starts it once the game options are read;
- *     when a login notice is waiting, the notice is shown here and the login started after it;
+ *   - the game-server login: the channel SDK's receiver starts it once the game options are read
+ *     (after the login notice check); when a notice is waiting, the notice is shown here and the
+ *     login started after it, and when the login server is known but no login has begun
+ *     LOGIN_GRACE_MILLIS later (the notice check failed), it is started here;
  *   - the server time (set when the game server is entered), waited for at most
  *     SERVER_WAIT_MILLIS (the main screen copes without it);
  * then it makes the other forms where they are missing and opens the title.
@@ -34,13 +36,22 @@ namespace form
 		public static bool kiaroService_init;
 
 		/// <summary>サーバー時刻を待つ最長の時間 (ms)</summary>
-		public const long SERVER_WAIT_MILLIS = 10000L;
+		public const long SERVER_WAIT_MILLIS = 15000L;
 
 		/// <summary>ソフトキーラベルの列: 0 日本語 (ラベルの鍵)</summary>
 		private const int SOFTKEY_COLUMN = 0;
 
+		/// <summary>ゲームオプションを読んだ後、ログインを待つ時間 (ms)。その間に誰も始めなければここで始める</summary>
+		public const long LOGIN_GRACE_MILLIS = 2000L;
+
 		/// <summary>サイトのルートを設定したかどうか</summary>
 		private bool siteInit_;
+
+		/// <summary>ここでログインを始めたかどうか</summary>
+		private bool loginStarted_;
+
+		/// <summary>ログインサーバーが分かった時刻 (0 = まだ)</summary>
+		private long addressKnown_;
 
 		private int frame_;
 
@@ -61,6 +72,7 @@ namespace form
 			base.Init();
 			frame_ = 0;
 			waitBegin_ = 0L;
+			addressKnown_ = 0L;
 			apdat_.LoadSystem();
 			LoadResourceStore();
 			RecordStore.SetListener(new main.RecordStoreResume());
@@ -176,7 +188,19 @@ namespace form
 			{
 				ThirdPartyPlatform.NoticeContralLoginServer = false;
 				ShowNotice();
-				ThirdPartyPlatform.ShowChooseServerPanel();
+				StartLogin();
+			}
+			// ログインサーバーが分かってしばらくしても誰もログインを始めていなければ始める
+			if (!loginStarted_ && ClockTime.GetTime() == -1 && ThirdPartyPlatform.LoginAdress != null && ThirdPartyPlatform.LoginAdress.Length > 0)
+			{
+				if (addressKnown_ == 0L)
+				{
+					addressKnown_ = JavaTime();
+				}
+				else if (JavaTime() - addressKnown_ >= LOGIN_GRACE_MILLIS && !Singleton<Globals>.Instance.MGSNetManager.IsValidate())
+				{
+					StartLogin();
+				}
 			}
 			if (ClockTime.GetTime() == -1 && JavaTime() - waitBegin_ <= SERVER_WAIT_MILLIS)
 			{
@@ -189,6 +213,15 @@ namespace form
 			CreateForms();
 			kiaroService_init = true;
 			return formMan_.ChangeCurrentForm(apdat_.frmTitle_);
+		}
+
+		/// <summary>
+		/// ゲームサーバーへのログインを始める
+		/// </summary>
+		private void StartLogin()
+		{
+			loginStarted_ = true;
+			ThirdPartyPlatform.ShowChooseServerPanel();
 		}
 
 		/// <summary>
