@@ -335,7 +335,7 @@ namespace form
                     {
                         g.FillRect(24f, (float) ((((90 + (num12 * num9)) - 3) + num10) - 1), 192f, 18f);
                     }
-                    if (this.CheckItemEquip(item.id_))
+                    if (CheckItemEquip(item.id_))
                     {
                         AppData.resEffect_.DrawSeb(g, 10f, (float) ((((num12 * num9) + 0x5c) - 3) + num10), 0x34, 0);
                     }
