@@ -430,6 +430,8 @@ namespace form
 			dendouResultNow_ = -1;
 			resultDendou_ = false;
 			dendou_eat_wait = false;
+			// 殿堂の後でも、次に開くまでは殿堂ではない (UpdateDendouAll が毎フレーム true にする)
+			dendouNow_ = false;
 			AllMaterialUsedInit();
 			InitCameraAll();
 			InitEffect();
@@ -480,7 +482,7 @@ namespace form
 		/// <summary>今の産地の覚えたスキルが材料 1 つに足す量 (kind: 0 甘さ 1 食感 2 価格 3 温度 4 ｶﾛﾘｰ)</summary>
 		public static int GetProductionSkillAffect(int kind)
 		{
-			int id = apdat_.save_.ints[38];
+			int id = AppData.GetInstance().save_.ints[38];
 			if (id < 0 || id >= PRODUCTION_SKILL_A.Length)
 			{
 				return 0;
