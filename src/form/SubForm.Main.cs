@@ -316,7 +316,7 @@ namespace form
 
 		// award ranking
 		internal int nowRank;
-		internal long award_point;
+		internal int award_point;
 		internal bool drawRankNewRecord_;
 
 		// clear points
@@ -368,11 +368,11 @@ namespace form
 		internal bool gotoshopFlag_;
 
 		// mail
-		internal const int view_MailList = 0;
-		internal const int view_OpenMail = 1;
-		internal int view_id = view_MailList;
-		internal const int mail_LeftBtn = 0;
-		internal const int mail_RightBtn = 1;
+		internal readonly int view_MailList = 0;
+		internal readonly int view_OpenMail = 1;
+		internal int view_id;
+		internal readonly int mail_LeftBtn = 0;
+		internal readonly int mail_RightBtn = 1;
 		internal Mail mail_clicked;
 		internal int draw_;
 
@@ -402,25 +402,19 @@ namespace form
 			type_ = type;
 		}
 
-		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from */
+		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from (the command menu 3 is the root) */
 		public SubForm(int type, int x, int y) : this(type)
 		{
 			x_ = x;
 			y_ = y;
 			SubForm parent = FormManager.GetInstance().GetProcessingForm() as SubForm;
-			if (parent != null && parent.IsMenu())
+			if (type != 3 && parent != null && parent.IsMenu())
 			{
 				submenuParent_ = parent;
 				submenuIndex_ = parent.select_;
 			}
 		}
 		#endregion
-
-		/** shows a message dialog over this form */
-		public bool Push(string text)
-		{
-			return Push(MakeDialog(text));
-		}
 
 		/** the command button of AppData, for this form */
 		public int[] DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, int margin, bool cursor)
