@@ -614,7 +614,8 @@ namespace form
 		public static bool selectChelfRealTime_ = true;
 		public static int selectShelf_ = 0;
 		public static bool setSweetsNow_ = false;
-		public static Vector shelf_ = new Vector();
+		/// <summary>店の棚 7 か所 (data.Shelf)</summary>
+		public static Vector<Shelf> shelf_ = new Vector<Shelf>();
 		public static int[] shelfInterest_ = new int[7];
 		public static int shelfMax_ = 7;
 		public static bool shelfOverWrite_;

@@ -244,7 +244,7 @@ namespace main
 			GameForm.availDendouAll_ = new Vector ();
 			GameForm.expandRecipeMaxAmount_ = 0;
 			GameForm.investAvailableIdOrder_ = new int[52];
-			GameForm.shelf_ = new Vector ();
+			GameForm.shelf_ = new Vector<data.Shelf> ();
 			GameForm.clerk_ = new Vector ();
 			GameForm.oven_.RemoveAllElements ();
 			GameForm.makingSpeedSum_ = 0;
