@@ -4,6 +4,9 @@
  * static lists of shelves, people, recipes and materials, the flag and progress arrays, the
  * touch and menu state of the main screen, the board-game and mobile-sale state), the constants
  * the parts name, the constructor, and the helper methods the parts call but no part declares.
+ * CreateAllGameData builds the data containers (shelves, materials, recipe slots, characters,
+ * customers, clerks): the constructor calls it, and a new game has to call it again after
+ * AppData.InitializeData, which empties the lists.
  */
 namespace form
 {
