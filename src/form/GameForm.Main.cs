@@ -33,6 +33,8 @@ namespace form
 		// - save_.ints indexes: the Get/Set pairs of the mobile-sale parameters (120-124);
 		// - flag_list indexes: jobs.md (77 hall of fame, 83 recipe labo), the level checks they follow;
 		// - coordinates and like tables: the neighbouring literals (x 20/60/100/140/180, 100..150).
+		// - RARE_ADJUST_*: the treasure timer minus the adjustment indexes tresure_off_x and
+		//   jump_tresure_item_y while the timer is above 0, so an adjustment can't be above 0.
 		// Values with nothing to pin them (the board, z orders, colours, some flags) are chosen to
 		// fit their uses and stay distinct from the other indexes.
 		public const int CONCOUR_REGIST = 51;
@@ -180,9 +182,9 @@ namespace form
 		public const int PRODUCTION_7_NEED_EXP = 60000;
 		public const int PRODUCTION_8_NEED_EXP = 120000;
 		public const int PRODUCTION_9_NEED_EXP = 1000000;
-		public const int RARE_ADJUST_1 = 5;
-		public const int RARE_ADJUST_2 = 10;
-		public const int RARE_ADJUST_3 = 15;
+		public const int RARE_ADJUST_1 = 0;
+		public const int RARE_ADJUST_2 = -5;
+		public const int RARE_ADJUST_3 = -10;
 		public const int SHOP_ADD_RECIPE = 57;
 		public const int TEMP_ZURE_Y = 0;
 		#endregion
