@@ -695,8 +695,8 @@ namespace form
 		public static int sugorokuRewardPoint_ = 0;
 		public static bool sugorokuStartRealtime_ = true;
 		public static int sugorokuTimeEla_ = -1;
-		/// <summary>殿堂チャレンジで求められる 14 の要素</summary>
-		public static int[] survivalSeekNow_ = new int[14];
+		/// <summary>殿堂チャレンジで求められる 15 の要素 (den*Need_)</summary>
+		public static int[] survivalSeekNow_ = new int[15];
 		public static int[] suzume_ = new int[20];
 		public static int[] suzumeAct_ = new int[20];
 		public static int[] suzumeBirthX_ = new int[20];
