@@ -939,7 +939,10 @@ namespace form
 			}
 		}
 
-		/// <summary>店員 id の人物 (いなければ null)</summary>
+		/// <summary>
+		/// 店員 id の人物。clerk_ は店を出た店員が抜けるので id で探す。いなければ (空き枠の -1 など)
+		/// 店にいない誰でもない人物を返す (呼ぶ側は空き枠も含めて 6 枠を回して役割を読む)
+		/// </summary>
 		public static Human SeekClerkFromId(int id)
 		{
 			for (int i = 0; i < clerk_.Size(); i++)
@@ -950,8 +953,13 @@ namespace form
 					return human;
 				}
 			}
-			return null;
+			noClerk_.exist_ = false;
+			noClerk_.role_ = 0;
+			return noClerk_;
 		}
+
+		/// <summary>SeekClerkFromId が見つからないときに返す人物</summary>
+		private static Human noClerk_ = new Human();
 
 		/// <summary>雇っている店員の数 (clerkManage_ の埋まっている枠)</summary>
 		public static int GetEmployeeClerkAmount()
