@@ -304,7 +304,6 @@ namespace data
 			GameForm.SetMoveSalesCharm(nowCharm_);
 			GameForm.SetMoveSalesKutikomi(nowKutikomi_);
 			GameForm.SetMoveSalesUriageSum(nowMoney_);
-			GameForm.SetMoveSalesSalesLv(stageLv_);
 			if (comeCustomerId_ > 0 && comeCustomerId_ < GameForm.moveSellDiscoverCustomer_.Length)
 			{
 				if (kind_ == KIND_CUSTOMER)
