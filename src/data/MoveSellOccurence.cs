@@ -512,7 +512,8 @@ namespace data
 				case KIND_RUMOUR: return "うわさが広まりました";
 				case KIND_REST: return "ひと休みして体力が戻りました";
 			}
-			return string.Empty;
+			// the plans' own happenings (their texts are not in the first commit)
+			return "行商中の出来事がありました";
 		}
 
 		// ---------------- save
