@@ -23,6 +23,8 @@ public class Globals
 		MOssManager = go.AddComponent<OssManager>();
 		MMailManager = go.AddComponent<MailManager>();
 		MCYReceiver = go.AddComponent<CYReceiver>();
+		// The channel SDK answers on the receiver from now on, starting with its start-up messages.
+		TalkingDataGA.StartSDK(MCYReceiver);
 	}
 
 	public static Globals Instance

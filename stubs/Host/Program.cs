@@ -22,6 +22,7 @@ namespace Host
 		public static int Main(string[] args)
 		{
 			// SERVERS: the stand-in servers (issue 13) start here, before the scene.
+			StartServers();
 			CreateScene();
 			bool paced = !Console.IsInputRedirected;
 			string line;
@@ -62,6 +63,24 @@ namespace Host
 			}
 			PlayerLoop.Shutdown();
 			return 0;
+		}
+
+		/// <summary>
+		/// Starts the stand-in servers on 127.0.0.1, each on the port of its setting (0 = a free one).
+		/// Those started later, and the game, learn the ports that were got: the OSS endpoint goes to
+		/// the game server (OSS_ENDPOINT), the game server's and the friend server's addresses to the
+		/// game options, and the game-options address to the game (GAME_OPTIONS_URL, read when the
+		/// game first uses GameDefines, after this).
+		/// </summary>
+		private static void StartServers()
+		{
+			Servers.OssServer oss = Servers.OssServer.Start();
+			Environment.SetEnvironmentVariable("OSS_ENDPOINT", oss.Endpoint);
+			Servers.GameServer game = Servers.GameServer.Start();
+			Servers.FriendServer friend = Servers.FriendServer.Start();
+			Servers.ServiceServer.Start(friend.Url);
+			Servers.GameOptionsServer options = Servers.GameOptionsServer.Start(game.Address, friend.Url);
+			Environment.SetEnvironmentVariable("GAME_OPTIONS_URL", options.Url);
 		}
 
 		/// <summary>The scene: the objects the game's Unity scene holds when it starts.</summary>

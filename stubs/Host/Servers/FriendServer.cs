@@ -18,8 +18,9 @@
 // A refused or malformed request answers 400, an unknown player 404. The client writes the key of
 // approve and refuse as "friendid=", so the value arrives with a leading "="; it is taken off.
 //
-// Start it with FriendServer.Start(); Url ("http://127.0.0.1:port/") is the site root to give to
-// Config.Init (through MyConfig.Init).
+// Start it with FriendServer.Start() (FRIEND_SERVER_PORT 0 = any free port); Url
+// ("http://127.0.0.1:port/", with the port it got) is the site root to give to Config.Init
+// (through MyConfig.Init).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -75,10 +76,9 @@ namespace Host.Servers
 		public static FriendServer Start(int port)
 		{
 			FriendServer server = new FriendServer();
-			server.Port = port;
-			server.listener_ = new HttpListener();
-			server.listener_.Prefixes.Add(server.Url);
-			server.listener_.Start();
+			int boundPort;
+			server.listener_ = LoopbackHttp.Listen(port, "/", out boundPort);
+			server.Port = boundPort;
 			server.running_ = true;
 			server.thread_ = new Thread(server.Loop);
 			server.thread_.IsBackground = true;

@@ -1,0 +1,53 @@
+// Helper of the stand-in HTTP servers (it stands in for nothing itself): opens an HttpListener on
+// 127.0.0.1 under a path, on the given port or, for port 0, on a free one (HttpListener cannot be
+// given port 0, so a free port is asked of the system first; if another program takes it in the
+// meantime, another one is tried).
+using System;
+using System.Net;
+using System.Net.Sockets;
+
+namespace Host.Servers
+{
+	internal static class LoopbackHttp
+	{
+		private const int FREE_PORT_ATTEMPTS = 10;
+
+		/// <summary>Starts a listener for http://127.0.0.1:port{path} (path starts and ends with "/"); boundPort is the port it got.</summary>
+		public static HttpListener Listen(int port, string path, out int boundPort)
+		{
+			if (port < 0 || port > 65535)
+			{
+				throw new ArgumentException("not a port: " + port);
+			}
+			for (int attempt = 1; ; attempt++)
+			{
+				int p = port != 0 ? port : FreePort();
+				HttpListener listener = new HttpListener();
+				listener.Prefixes.Add("http://127.0.0.1:" + p + path);
+				try
+				{
+					listener.Start();
+					boundPort = p;
+					return listener;
+				}
+				catch (HttpListenerException)
+				{
+					listener.Close();
+					if (port != 0 || attempt >= FREE_PORT_ATTEMPTS)
+					{
+						throw;
+					}
+				}
+			}
+		}
+
+		private static int FreePort()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+	}
+}
