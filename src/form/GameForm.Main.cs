@@ -144,7 +144,7 @@ namespace form
 		public const int FLAG_YOBI_21 = 154;
 		public const int JP_POINT_3 = 200;
 		public const int JP_POINT_6 = 9999;
-		public const int LIMIT_LEFT = -20;
+		public const int LIMIT_LEFT = -60;
 		public const int LIMIT_RIGHT = 260;
 		public const string MAIN_MENU_CLERK_DATA = "店員情報";
 		public const string MAIN_MENU_CLERK_TRANING = "店員教育";
@@ -229,7 +229,8 @@ namespace form
 		public static int bottom_command_frame = 0;
 		public static bool bottom_command_show = false;
 		public static bool buyAmount2bai_;
-		public static Vector charas_ = new Vector();
+		/// <summary>全キャラクターのデータ (index = キャラクター id)</summary>
+		public static Vector<Character> charas_ = new Vector<Character>();
 		public static bool[] chargeAvailableShelf_ = new bool[7];
 		public static bool checkExistItem_;
 		public static int[] checkFirstComeInCustomer_ = new int[86];
@@ -435,7 +436,8 @@ namespace form
 		public static Vector haveEquipItemTemp_ = new Vector();
 		public static Vector haveItem_ = new Vector();
 		public static int[] haveStockItemAll_ = new int[63];
-		public static Vector humans_ = new Vector();
+		/// <summary>客と住人の人物 (index = キャラクター id)</summary>
+		public static Vector<Human> humans_ = new Vector<Human>();
 		public static bool infoViewNow_ = false;
 		public static int[] investAddFlag_ = new int[52];
 		public static int[] investAvailable_ = new int[52];
@@ -781,6 +783,9 @@ namespace form
 		/// <summary>お店の画面 (フォーム id 2: 保存の対象になる画面)</summary>
 		public GameForm() : base(2)
 		{
+			// the game's data containers exist from the start, so that a saved game can be read
+			// into them
+			CreateAllGameData();
 		}
 
 		#region 表の初期化
@@ -869,6 +874,62 @@ namespace form
 				human.flagClerk_ = true;
 				human.exist_ = false;
 				clerk_.AddElement(human);
+			}
+		}
+
+		/// <summary>棚 7 か所の位置 (左上): 上の段に 4 つ、下の段に 3 つ (棚選択の当たり判定と同じ並び)</summary>
+		public static readonly int[] SHELF_X = { 20, 60, 140, 180, 20, 60, 100 };
+		public static readonly int[] SHELF_Y = { FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA,
+			FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE };
+
+		/// <summary>レシピの枠の数 (AddNewRecipe が 0..101 をずらす)</summary>
+		public const int RECIPE_SLOT_MAX = FLAG_ACHIEVE_RESIDENTIAL_2 + 1;
+
+		/// <summary>
+		/// 空のリストに、ゲームのデータの入れ物を作る: 棚 7 つ、素材 162 種、レシピの枠、キャラクター、客、店員。
+		/// ロード (AppData._loadGame) は作られた入れ物に読み込むので、その前に要る。
+		/// 新しいゲーム (AppData.InitializeData がリストを空にした後) にも要る
+		/// </summary>
+		public static void CreateAllGameData()
+		{
+			if (shelf_.Size() == 0)
+			{
+				for (int i = 0; i < Shelf.AMOUNT_SHELF_MAX; i++)
+				{
+					Shelf shelf = new Shelf();
+					shelf.x_ = SHELF_X[i];
+					shelf.y_ = SHELF_Y[i];
+					shelf.available_ = false;
+					shelf_.AddElement(shelf);
+				}
+			}
+			if (materialAll_.Size() == 0)
+			{
+				for (int i = 0; i < FLAG_YOBI_17; i++)
+				{
+					materialAll_.AddElement(new Material(i));
+				}
+			}
+			if (allRecipe_.Size() == 0)
+			{
+				for (int i = 0; i < RECIPE_SLOT_MAX; i++)
+				{
+					Sweets sweets = new Sweets();
+					sweets.recipeAvailable_ = false;
+					allRecipe_.AddElement(sweets);
+				}
+			}
+			if (charas_.Size() == 0)
+			{
+				Character.InitCharacter();
+			}
+			if (humans_.Size() == 0)
+			{
+				CreateAllCharaData();
+			}
+			if (clerk_.Size() == 0)
+			{
+				CreateAllClerkData();
 			}
 		}
 
@@ -1221,19 +1282,20 @@ namespace form
 			Push(SubForm.MakeTalkForm(LT("経営計画「<0>」が完了しました!!", LT(Invest.GetName(id)))));
 		}
 
-		/// <summary>経営計画の進み具合 (下のボタンの上に描く)</summary>
+		/// <summary>実行中の経営計画の進み具合 (下のボタンの経営計画のタブのすぐ上に描く)</summary>
 		public void DrawInvestProgress(Graphics g)
 		{
 			if (investDevelop_ == null)
 			{
 				return;
 			}
-			int my = view_.GetGameHeight() - 53;
+			// drawn in the menu's coordinates: the bottom bar starts menu_h below the origin, and the
+			// plans' tab is the second button (x 48)
 			int w = 48 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
 			g.SetColor(0, 0, 0);
-			g.FillRect(48, my - 4, 48, 3);
+			g.FillRect(48, menu_h - 4, 48, 3);
 			g.SetColor(255, 200, 0);
-			g.FillRect(48, my - 4, w, 3);
+			g.FillRect(48, menu_h - 4, w, 3);
 		}
 
 		/// <summary>経営計画のボタン (幅 48) に進み具合のゲージを描く。frame 4 は通常、5 は選択中</summary>
@@ -1315,7 +1377,11 @@ namespace form
 			return (more > 10) ? 10 : more;
 		}
 
-		/// <summary>人気の表示 (popular_) を実際の人気へ少しずつ近づける。ブーストは毎フレーム減る</summary>
+		/// <summary>
+		/// 人気の表示 (popular_) を実際の人気へ少しずつ近づける (ブーストは毎フレーム減る)。60 フレームごとに、
+		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84) を来られるようにし、
+		/// 初来店の話と「NEW」の印と新しいお客の窓を予約する
+		/// </summary>
 		public void UpdatePopular()
 		{
 			int target = GetShopPopSum();
@@ -1331,22 +1397,62 @@ namespace form
 			{
 				popularBoost_--;
 			}
-		}
-
-		/// <summary>月替わり: 流行と違う客層の人気が 1 割落ちる</summary>
-		public void CustomerTrendMonth()
-		{
-			if (frame_ % (FLAG_CONCOUR_WIN_51 * 10) != 0)
+			if (frame_ % 60 != 0)
 			{
 				return;
 			}
-			shopPopChild_man_ -= shopPopChild_man_ / 100;
-			shopPopChild_woman_ -= shopPopChild_woman_ / 100;
-			shopPopYoung_man_ -= shopPopYoung_man_ / 100;
-			shopPopYoung_woman_ -= shopPopYoung_woman_ / 100;
-			shopPopElder_man_ -= shopPopElder_man_ / 100;
-			shopPopElder_woman_ -= shopPopElder_woman_ / 100;
+			for (int i = 21; i < 85 && i < humans_.Size() && i < charas_.Size(); i++)
+			{
+				Human human = humans_.ElementAt(i);
+				if (human.comeAmountLimit_ > 0)
+				{
+					continue;
+				}
+				Character chara = charas_.ElementAt(i);
+				if (shopPopChild_man_ + shopPopChild_man_Boost >= chara.needPopChild_man_
+					&& shopPopChild_woman_ + shopPopChild_woman_Boost >= chara.needPopChild_woman_
+					&& shopPopYoung_man_ + shopPopYoung_man_Boost >= chara.needPopYoung_man_
+					&& shopPopYoung_woman_ + shopPopYoung_woman_Boost >= chara.needPopYoung_woman_
+					&& shopPopElder_man_ + shopPopElder_man_Boost >= chara.needPopElder_man_
+					&& shopPopElder_woman_ + shopPopElder_woman_Boost >= chara.needPopElder_woman_)
+				{
+					human.comeAmountLimit_ = 1;
+					if (checkFirstComeInCustomer_[i] == 0)
+					{
+						checkFirstComeInCustomer_[i] = 1;
+					}
+					SetNewKyaku(i);
+					if (doCheckNewCustomer_ == 0)
+					{
+						doCheckNewCustomer_ = i;
+					}
+				}
+			}
 		}
+
+		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がる (続けて人気を集めないと客足が落ちる)</summary>
+		public void CustomerTrendMonth()
+		{
+			int month = apdat_.save_.ints[2];
+			if (trendMonth_ == -1)
+			{
+				trendMonth_ = month;
+			}
+			if (trendMonth_ == month)
+			{
+				return;
+			}
+			trendMonth_ = month;
+			shopPopChild_man_ -= shopPopChild_man_ / 10;
+			shopPopChild_woman_ -= shopPopChild_woman_ / 10;
+			shopPopYoung_man_ -= shopPopYoung_man_ / 10;
+			shopPopYoung_woman_ -= shopPopYoung_woman_ / 10;
+			shopPopElder_man_ -= shopPopElder_man_ / 10;
+			shopPopElder_woman_ -= shopPopElder_woman_ / 10;
+		}
+
+		/// <summary>CustomerTrendMonth が最後に見た月 (-1 はまだ見ていない)</summary>
+		private static int trendMonth_ = -1;
 
 		/// <summary>
 		/// 人気の小さいゲージ (幅 28、高さ 4)。value は 0..28 のドット数
@@ -1494,12 +1600,17 @@ namespace form
 			return -1;
 		}
 
-		/// <summary>客の通る道の y (店の中は y 185 より上)</summary>
-		public const int STREET_Y = 230;
+		/// <summary>客の通る道の y (game.Human と同じ)</summary>
+		public const int STREET_Y = 262;
 
-		/// <summary>店の入口 (ドア) の x, y</summary>
+		/// <summary>店のドア (ここより上が店の中) とドアを入ってすぐの y</summary>
 		public const int DOOR_X = 120;
-		public const int DOOR_Y = 184;
+		public const int DOOR_Y = 230;
+		public const int SHOP_ENTRANCE_Y = 210;
+
+		/// <summary>レジの前 (game.Human がレジで払う場所)</summary>
+		public const int REGI_X = 150;
+		public const int REGI_Y = 150;
 
 		public void ComeShop(int id, bool enterShop)
 		{
@@ -1512,9 +1623,10 @@ namespace form
 		}
 
 		/// <summary>
-		/// 客 id を道の端から歩かせる。enterShop なら店のドアから入り、そうでなければ反対の端まで通り過ぎる。
+		/// 客 id を道の端 (LIMIT_RIGHT か -20) から歩かせる。enterShop なら店に入り、お菓子のある棚から取って
+		/// レジで払い、道の反対の端 (LIMIT_LEFT か 300) へ帰る。入らない客はそのまま通り過ぎる。
 		/// forced (呼び込み) は頭の上に印を出す (noMedal のときは出さない)。band の客は bandNumber 番目に
-		/// 少し遅れて並んで歩く
+		/// 16 ドットずつ遅れて並ぶ
 		/// </summary>
 		public void ComeShop(int id, bool enterShop, bool forced, bool band, int bandNumber, bool noMedal)
 		{
@@ -1522,31 +1634,70 @@ namespace form
 			{
 				return;
 			}
-			Human human = (Human)humans_.ElementAt(id);
+			Human human = humans_.ElementAt(id);
 			if (human.exist_)
 			{
 				return;
 			}
 			bool fromLeft = AppData.Random(2) == 0;
 			int offset = band ? bandNumber * 16 : 0;
+			human.InitGoHome();
 			human.ClearScript();
 			human.exist_ = true;
 			human.flagClerk_ = false;
-			human.goHomeNow_ = false;
-			human.enterShopNow_ = enterShop;
-			human.x_ = fromLeft ? LIMIT_LEFT - offset : LIMIT_RIGHT + offset;
-			human.y_ = STREET_Y + AppData.Random(6);
-			human.direction_ = fromLeft ? 3 : 1;
+			human.x_ = fromLeft ? -20 + offset : LIMIT_RIGHT - offset;
+			human.y_ = STREET_Y;
+			human.direction_ = fromLeft ? 1 : 3;
 			human.enterForced_ = (forced && !noMedal) ? 9 : 0;
-			if (enterShop)
+			int exitX = fromLeft ? 300 : LIMIT_LEFT;
+			int shelfId = enterShop ? PickShelfWithGoods() : -1;
+			if (shelfId < 0)
 			{
-				human.AddScript(1, DOOR_X, (int)human.y_, human.speed_);
-				human.AddScript(1, DOOR_X, DOOR_Y, human.speed_);
+				human.AddScript(Human.SCRIPT_MOVE, exitX, STREET_Y + 1);
+				return;
 			}
-			else
+			Shelf shelf = (Shelf)shelf_.ElementAt(shelfId);
+			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, STREET_Y);
+			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, SHOP_ENTRANCE_Y);
+			human.AddScript(Human.SCRIPT_MOVE, shelf.x_ + 20, shelf.y_ + 42);
+			human.AddScript(Human.SCRIPT_PICK, shelfId, 30, 1 + AppData.Random(2));
+			human.AddScript(Human.SCRIPT_MOVE, REGI_X, REGI_Y + 16);
+			human.AddScript(Human.SCRIPT_REGI);
+			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, SHOP_ENTRANCE_Y);
+			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, STREET_Y);
+			human.AddScript(Human.SCRIPT_MOVE, exitX, STREET_Y + 1);
+		}
+
+		/// <summary>お菓子の残っている棚をランダムに 1 つ選ぶ (なければ -1)</summary>
+		private static int PickShelfWithGoods()
+		{
+			int n = 0;
+			for (int i = 0; i < shelf_.Size(); i++)
 			{
-				human.AddScript(1, fromLeft ? LIMIT_RIGHT : LIMIT_LEFT, (int)human.y_, human.speed_);
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.amountsOfGoods_ > 0)
+				{
+					n++;
+				}
 			}
+			if (n == 0)
+			{
+				return -1;
+			}
+			int pick = AppData.Random(n);
+			for (int i = 0; i < shelf_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelf_.ElementAt(i);
+				if (shelf.available_ && shelf.amountsOfGoods_ > 0)
+				{
+					if (pick == 0)
+					{
+						return i;
+					}
+					pick--;
+				}
+			}
+			return -1;
 		}
 
 		/// <summary>(x, y) にいる人物 (客を優先、次に店員)。いなければ null</summary>
@@ -1554,10 +1705,10 @@ namespace form
 		{
 			for (int pass = 0; pass < 2; pass++)
 			{
-				Vector list = (pass == 0) ? humans_ : clerk_;
-				for (int i = list.Size() - 1; i >= 0; i--)
+				int size = (pass == 0) ? humans_.Size() : clerk_.Size();
+				for (int i = size - 1; i >= 0; i--)
 				{
-					Human human = (Human)list.ElementAt(i);
+					Human human = (pass == 0) ? humans_.ElementAt(i) : (Human)clerk_.ElementAt(i);
 					if (!human.exist_)
 					{
 						continue;
@@ -1619,22 +1770,18 @@ namespace form
 			}
 		}
 
-		/// <summary>新しく来た客の窓を出す (SubForm に客が用意されていれば一度だけ)</summary>
+		/// <summary>来られるようになった客 (doCheckNewCustomer_ に予約された id) の「新しいお客」の窓を出す</summary>
 		public void DrawNewCustomerWindow()
 		{
 			if (doCheckNewCustomer_ <= 0)
 			{
 				return;
 			}
+			int id = doCheckNewCustomer_;
 			doCheckNewCustomer_ = 0;
-			for (int i = 0; i < checkFirstComeInCustomer_.Length && i < humans_.Size(); i++)
+			if (id < humans_.Size() && formMan_.GetTopForm() == this)
 			{
-				if (checkFirstComeInCustomer_[i] == 1)
-				{
-					checkFirstComeInCustomer_[i] = 2;
-					Push(SubForm.MakeTalkForm(i, FirstComeComment(i)));
-					break;
-				}
+				Push(SubForm.MakeNewCustomerForm(LT("新しいお客さんが来るようになりました!!"), humans_.ElementAt(id)));
 			}
 		}
 		#endregion
@@ -1659,10 +1806,6 @@ namespace form
 			{
 				Shelf shelf = (Shelf)shelf_.ElementAt(i);
 				shelfReserve_[i] = shelf.available_ ? shelf.maxAmountsOfGoods_ : 0;
-			}
-			for (int i = 0; i < humans_.Size(); i++)
-			{
-				((Human)humans_.ElementAt(i)).exist_ = false;
 			}
 		}
 
@@ -1698,22 +1841,28 @@ namespace form
 				- apdat_.GetThisYearShopCost();
 		}
 
-		/// <summary>15 時 (奇数月): パンプキン商会が棚の追加セットを入荷する</summary>
+		/// <summary>
+		/// 15 時 (奇数月): パンプキン商会がセット (食材のｾｯﾄ: 商品 41..65, 収穫の 102..108) を入荷し直す。
+		/// 一度手に入れたことがあり、品切れになっているセットが 1 つずつ入る
+		/// </summary>
 		public void ArriveShopNewSet()
 		{
-			if (GetAvailableShelfAmount() >= availShelfKind_.Length)
+			int count = 0;
+			for (int id = 41; id <= 108; id++)
 			{
-				return;
-			}
-			for (int kind = 0; kind < availShelfKind_.Length; kind++)
-			{
-				if (!availShelfKind_[kind])
+				if (id > 65 && id < 102)
 				{
-					AddAvailShelfKind(kind);
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>今日は新しい棚のお知らせにやってきました。"));
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, StringUtil.Replace(LT("<co=0066cc><0></co>を入荷しました。<br>ぜひ買いにいらしてください。では、失礼します。"), "<0>", LT(Shelf.GetName(kind)))));
-					return;
+					continue;
 				}
+				if (shop_item_stock[id] == 0 && GetKindItem(id) > 0)
+				{
+					AddItemStock(id, 1);
+					count++;
+				}
+			}
+			if (count > 0)
+			{
+				Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>品切れになっていたｾｯﾄを入荷しました。\tぜひパンプキン商会へお越しください。では失礼します。"));
 			}
 		}
 
@@ -1743,12 +1892,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (12 時まで) は上げ、夜は下ろす
+		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (7 時から 12 時まで) は上げ、夜は下ろす
 		/// </summary>
 		public static void UpdateShutter()
 		{
 			int hour = apdat_.GetTime() / 3600;
-			if (hour >= 5 && hour < 12)
+			if (hour >= 7 && hour < 12)
 			{
 				apdat_.save_.ints[31] -= 2;
 			}
@@ -1828,10 +1977,10 @@ namespace form
 			g.DrawString(LT("満足ﾒﾀﾞﾙ <0>枚", (long)CulcReformCost()), 234, 26, 4);
 		}
 
-		/// <summary>モード (棚選択など) を変えてよいか: 閉店演出中・改装中・メニュー表示中は変えない</summary>
+		/// <summary>棚選択のモードに入ってよいか: 改装中とメニューを開いている間は入らない</summary>
 		public static bool ModeChangeEnable()
 		{
-			return !nowReformMode_ && !mainMenuOn_ && !sugorokuNow_;
+			return !nowReformMode_ && !mainMenuOn_;
 		}
 		#endregion
 
@@ -1907,8 +2056,8 @@ namespace form
 		#endregion
 
 		#region メダルの飛び出し
-		/// <summary>飛び出したメダルが落ちきる y</summary>
-		public const int BURST_MEDAL_LAND_Y = 230;
+		/// <summary>飛び出したメダルが落ちきる y (メダルは画面の下 y 260 から飛び出す)</summary>
+		public const int BURST_MEDAL_LAND_Y = LIMIT_RIGHT;
 
 		/// <summary>飛び出したメダルを描く</summary>
 		public static void DrawBurstMedal(Graphics g, int offsetY)
@@ -1922,7 +2071,7 @@ namespace form
 			g.SetOrigin(g.GetOriginX(), oy);
 		}
 
-		/// <summary>飛び出したメダルを動かし、落ちたものを消してメダルにする</summary>
+		/// <summary>飛び出したメダル (メダルはもう足してある) を動かし、落ちきったものを消す</summary>
 		public static void UpdateBurstMedal()
 		{
 			for (int i = 0; i < effectBurstMedal_.Size(); i++)
@@ -1931,7 +2080,8 @@ namespace form
 			}
 			for (int i = effectBurstMedal_.Size() - 1; i >= 0; i--)
 			{
-				if (((Effect)effectBurstMedal_.ElementAt(i)).y_ >= BURST_MEDAL_LAND_Y)
+				Effect e = (Effect)effectBurstMedal_.ElementAt(i);
+				if (e.IsEnd() || (e.vy_ > 0 && e.y_ >= BURST_MEDAL_LAND_Y))
 				{
 					effectBurstMedal_.RemoveElementAt(i);
 				}
@@ -2052,18 +2202,20 @@ namespace form
 			}
 		}
 
-		/// <summary>機種ごとの縦のずれ: 画面が 240 より高い分の半分を下げ、上限 0</summary>
+		/// <summary>
+		/// 機種ごとの縦のずれ: 画面の高さ 320 以上では -10 (AppData.InitializeData の値)、それより低い画面では
+		/// 足りない分の半分だけ下げて、上の帯に店が隠れないようにする
+		/// </summary>
 		public void CulcAndSetAndroidYAdjust()
 		{
 			int h = view_.GetGameHeight();
-			int adjust = -10 - (h - 320) / 2;
-			ANDROID_Y_ADJUST = (adjust > 0) ? 0 : adjust;
+			ANDROID_Y_ADJUST = (h < 320) ? -10 + (320 - h) / 2 : -10;
 		}
 
-		/// <summary>行商に出られるか (トラックがあり、行商中でない)</summary>
+		/// <summary>行商に出られるか (行商中でない)。行商のタブはトラック (商品 67) があるときだけ出る</summary>
 		public static bool CheckMoveSaleAvail()
 		{
-			return CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && !CheckMoveSalesNow();
+			return !CheckMoveSalesNow();
 		}
 		#endregion
 
