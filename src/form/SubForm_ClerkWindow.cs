@@ -8,7 +8,7 @@ namespace form
         {
             if (this.type_ == 14 && !GameForm.flag_list[0])
             {
-                this.Push(this.MakeTalkForm("店員をタッチすると、担当を変更したり、教育したりできますよ。\t最初は３人まで雇えますが、<br>上手に経営を続けていくことで雇える人数が増えるかもしれません。"));
+                this.Push(MakeTalkForm("店員をタッチすると、担当を変更したり、教育したりできますよ。\t最初は３人まで雇えますが、<br>上手に経営を続けていくことで雇える人数が増えるかもしれません。"));
                 GameForm.flag_list[0] = true;
                 return;
             }
@@ -493,7 +493,7 @@ namespace form
                 int num4 = this.frame_ / 10 % 2;
                 main.AppData.resCom_.DrawSeb(g, 15f, (float)(61 + num4), 148, 0);
             }
-            base.SetDeleteNewBufClerk(num3);
+            this.SetDeleteNewBufClerk(num3);
             g.SetColor(0, 0, 0);
             g.DrawString(human.name_, 71f, 63f, 2);
             int num5 = 94;
