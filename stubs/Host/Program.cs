@@ -94,8 +94,7 @@ namespace Host
 			// set before Awake, as the scene file sets them.
 			GameObject application = new GameObject("Main");
 			application.SetActive(false);
-			// SCENE: once src/main/Main.cs builds, create the application here:
-			// application.AddComponent<main.Main>().WeiXinBg = weiXinBg;
+			application.AddComponent<main.Main>().WeiXinBg = weiXinBg;
 			application.SetActive(true);
 		}
 
