@@ -945,6 +945,18 @@ namespace form
 		/// </summary>
 		public static Human SeekClerkFromId(int id)
 		{
+			Human human = FindClerk(id);
+			if (human != null)
+			{
+				return human;
+			}
+			noClerk_.exist_ = false;
+			noClerk_.role_ = 0;
+			return noClerk_;
+		}
+
+		private static Human FindClerk(int id)
+		{
 			for (int i = 0; i < clerk_.Size(); i++)
 			{
 				Human human = (Human)clerk_.ElementAt(i);
@@ -953,9 +965,7 @@ namespace form
 					return human;
 				}
 			}
-			noClerk_.exist_ = false;
-			noClerk_.role_ = 0;
-			return noClerk_;
+			return null;
 		}
 
 		/// <summary>SeekClerkFromId が見つからないときに返す人物</summary>
@@ -995,7 +1005,7 @@ namespace form
 			return amount;
 		}
 
-		/// <summary>店員 id を枠 slot に雇う。店員は店に出る</summary>
+		/// <summary>店員 id を枠 slot に雇う。店員はドアから入って持ち場へ向かう</summary>
 		public static void EmployeeClerk(int slot, int id)
 		{
 			if (slot < 0 || slot >= clerkManage_.Length)
@@ -1003,12 +1013,23 @@ namespace form
 				return;
 			}
 			clerkManage_[slot] = id;
-			Human human = SeekClerkFromId(id);
-			if (human != null)
+			Human human = FindClerk(id);
+			if (human == null)
 			{
-				human.exist_ = true;
-				human.flagClerk_ = true;
+				// a clerk who once left the shop is no longer in clerk_
+				human = new Human();
+				if (id < charas_.Size())
+				{
+					human.SetCharacter(charas_.ElementAt(id));
+				}
+				human.id_ = id;
+				clerk_.AddElement(human);
 			}
+			human.flagClerk_ = true;
+			human.exist_ = true;
+			human.x_ = DOOR_X;
+			human.y_ = SHOP_ENTRANCE_Y;
+			human.ChangeMove();
 			CulcAndSetExistRegiClerk();
 		}
 
