@@ -4,6 +4,9 @@
  * static lists of shelves, people, recipes and materials, the flag and progress arrays, the
  * touch and menu state of the main screen, the board-game and mobile-sale state), the constants
  * the parts name, the constructor, and the helper methods the parts call but no part declares.
+ * CreateAllGameData builds the data containers (shelves, materials, recipe slots, characters,
+ * customers, clerks): the constructor calls it, and a new game has to call it again after
+ * AppData.InitializeData, which empties the lists.
  */
 namespace form
 {
@@ -614,7 +617,8 @@ namespace form
 		public static bool selectChelfRealTime_ = true;
 		public static int selectShelf_ = 0;
 		public static bool setSweetsNow_ = false;
-		public static Vector shelf_ = new Vector();
+		/// <summary>店の棚 7 か所 (data.Shelf)</summary>
+		public static Vector<Shelf> shelf_ = new Vector<Shelf>();
 		public static int[] shelfInterest_ = new int[7];
 		public static int shelfMax_ = 7;
 		public static bool shelfOverWrite_;
@@ -783,6 +787,9 @@ namespace form
 		/// <summary>お店の画面 (フォーム id 2: 保存の対象になる画面)</summary>
 		public GameForm() : base(2)
 		{
+			// the game's data containers exist from the start, so that a saved game can be read
+			// into them
+			CreateAllGameData();
 		}
 
 		#region 表の初期化
@@ -871,6 +878,62 @@ namespace form
 				human.flagClerk_ = true;
 				human.exist_ = false;
 				clerk_.AddElement(human);
+			}
+		}
+
+		/// <summary>棚 7 か所の位置 (左上): 上の段に 4 つ、下の段に 3 つ (棚選択の当たり判定と同じ並び)</summary>
+		public static readonly int[] SHELF_X = { 20, 60, 140, 180, 20, 60, 100 };
+		public static readonly int[] SHELF_Y = { FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA, FLAG_FIRST_RARE_GATYA,
+			FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE, FLAG_USE_ITEM_AVAILABLE };
+
+		/// <summary>レシピの枠の数 (AddNewRecipe が 0..101 をずらす)</summary>
+		public const int RECIPE_SLOT_MAX = FLAG_ACHIEVE_RESIDENTIAL_2 + 1;
+
+		/// <summary>
+		/// 空のリストに、ゲームのデータの入れ物を作る: 棚 7 つ、素材 162 種、レシピの枠、キャラクター、客、店員。
+		/// ロード (AppData._loadGame) は作られた入れ物に読み込むので、その前に要る。
+		/// 新しいゲーム (AppData.InitializeData がリストを空にした後) にも要る
+		/// </summary>
+		public static void CreateAllGameData()
+		{
+			if (shelf_.Size() == 0)
+			{
+				for (int i = 0; i < Shelf.AMOUNT_SHELF_MAX; i++)
+				{
+					Shelf shelf = new Shelf();
+					shelf.x_ = SHELF_X[i];
+					shelf.y_ = SHELF_Y[i];
+					shelf.available_ = false;
+					shelf_.AddElement(shelf);
+				}
+			}
+			if (materialAll_.Size() == 0)
+			{
+				for (int i = 0; i < FLAG_YOBI_17; i++)
+				{
+					materialAll_.AddElement(new Material(i));
+				}
+			}
+			if (allRecipe_.Size() == 0)
+			{
+				for (int i = 0; i < RECIPE_SLOT_MAX; i++)
+				{
+					Sweets sweets = new Sweets();
+					sweets.recipeAvailable_ = false;
+					allRecipe_.AddElement(sweets);
+				}
+			}
+			if (charas_.Size() == 0)
+			{
+				Character.InitCharacter();
+			}
+			if (humans_.Size() == 0)
+			{
+				CreateAllCharaData();
+			}
+			if (clerk_.Size() == 0)
+			{
+				CreateAllClerkData();
 			}
 		}
 
@@ -1223,19 +1286,20 @@ namespace form
 			Push(SubForm.MakeTalkForm(LT("経営計画「<0>」が完了しました!!", LT(Invest.GetName(id)))));
 		}
 
-		/// <summary>経営計画の進み具合 (下のボタンの上に描く)</summary>
+		/// <summary>実行中の経営計画の進み具合 (下のボタンの経営計画のタブのすぐ上に描く)</summary>
 		public void DrawInvestProgress(Graphics g)
 		{
 			if (investDevelop_ == null)
 			{
 				return;
 			}
-			int my = view_.GetGameHeight() - 53;
+			// drawn in the menu's coordinates: the bottom bar starts menu_h below the origin, and the
+			// plans' tab is the second button (x 48)
 			int w = 48 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
 			g.SetColor(0, 0, 0);
-			g.FillRect(48, my - 4, 48, 3);
+			g.FillRect(48, menu_h - 4, 48, 3);
 			g.SetColor(255, 200, 0);
-			g.FillRect(48, my - 4, w, 3);
+			g.FillRect(48, menu_h - 4, w, 3);
 		}
 
 		/// <summary>経営計画のボタン (幅 48) に進み具合のゲージを描く。frame 4 は通常、5 は選択中</summary>
@@ -1370,7 +1434,7 @@ namespace form
 			}
 		}
 
-		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がる (続けて人気を集めないと客足が落ちる)</summary>
+		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がり (続けて人気を集めないと客足が落ちる)、月の知らせが流れる</summary>
 		public void CustomerTrendMonth()
 		{
 			int month = apdat_.save_.ints[2];
@@ -1383,6 +1447,7 @@ namespace form
 				return;
 			}
 			trendMonth_ = month;
+			monthNewsFrame_ = MONTHLY_NEWS_FRAME;
 			shopPopChild_man_ -= shopPopChild_man_ / 10;
 			shopPopChild_woman_ -= shopPopChild_woman_ / 10;
 			shopPopYoung_man_ -= shopPopYoung_man_ / 10;
@@ -1599,7 +1664,7 @@ namespace form
 			Shelf shelf = (Shelf)shelf_.ElementAt(shelfId);
 			human.AddScript(Human.SCRIPT_MOVE, DOOR_X, STREET_Y);
 			human.AddScript(Human.SCRIPT_DOOR, DOOR_X, SHOP_ENTRANCE_Y);
-			human.AddScript(Human.SCRIPT_MOVE, shelf.x_, shelf.y_ + 20);
+			human.AddScript(Human.SCRIPT_MOVE, shelf.x_ + 20, shelf.y_ + 42);
 			human.AddScript(Human.SCRIPT_PICK, shelfId, 30, 1 + AppData.Random(2));
 			human.AddScript(Human.SCRIPT_MOVE, REGI_X, REGI_Y + 16);
 			human.AddScript(Human.SCRIPT_REGI);
@@ -1664,16 +1729,15 @@ namespace form
 			return null;
 		}
 
-		/// <summary>触った人物の時間を数える (応援のため)。離れたら 0</summary>
+		/// <summary>
+		/// 人物を選んでからの受付時間 (OnTouchCamera が 12 にする) を 1 ずつ減らす。0 になると、
+		/// 指を動かしても選んだ人物の操作とは見なされない
+		/// </summary>
 		public void UpdateTouchHumanCount()
 		{
-			if (touchHuman_ != null && touchHuman_.exist_)
+			if (touchHumanTime > 0)
 			{
-				touchHumanTime++;
-			}
-			else
-			{
-				touchHumanTime = 0;
+				touchHumanTime--;
 			}
 		}
 
@@ -1781,22 +1845,28 @@ namespace form
 				- apdat_.GetThisYearShopCost();
 		}
 
-		/// <summary>15 時 (奇数月): パンプキン商会が棚の追加セットを入荷する</summary>
+		/// <summary>
+		/// 15 時 (奇数月): パンプキン商会がセット (食材のｾｯﾄ: 商品 41..65, 収穫の 102..108) を入荷し直す。
+		/// 一度手に入れたことがあり、品切れになっているセットが 1 つずつ入る
+		/// </summary>
 		public void ArriveShopNewSet()
 		{
-			if (GetAvailableShelfAmount() >= availShelfKind_.Length)
+			int count = 0;
+			for (int id = 41; id <= 108; id++)
 			{
-				return;
-			}
-			for (int kind = 0; kind < availShelfKind_.Length; kind++)
-			{
-				if (!availShelfKind_[kind])
+				if (id > 65 && id < 102)
 				{
-					AddAvailShelfKind(kind);
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>今日は新しい棚のお知らせにやってきました。"));
-					Push(SubForm.MakeTalkForm(FLAG_MAKE_C, StringUtil.Replace(LT("<co=0066cc><0></co>を入荷しました。<br>ぜひ買いにいらしてください。では、失礼します。"), "<0>", LT(Shelf.GetName(kind)))));
-					return;
+					continue;
 				}
+				if (shop_item_stock[id] == 0 && GetKindItem(id) > 0)
+				{
+					AddItemStock(id, 1);
+					count++;
+				}
+			}
+			if (count > 0)
+			{
+				Push(SubForm.MakeTalkForm(FLAG_MAKE_C, "どうもこんにちは。<br>品切れになっていたｾｯﾄを入荷しました。\tぜひパンプキン商会へお越しください。では失礼します。"));
 			}
 		}
 
@@ -1826,12 +1896,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (12 時まで) は上げ、夜は下ろす
+		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (7 時から 12 時まで) は上げ、夜は下ろす
 		/// </summary>
 		public static void UpdateShutter()
 		{
 			int hour = apdat_.GetTime() / 3600;
-			if (hour >= 5 && hour < 12)
+			if (hour >= 7 && hour < 12)
 			{
 				apdat_.save_.ints[31] -= 2;
 			}
@@ -1911,10 +1981,10 @@ namespace form
 			g.DrawString(LT("満足ﾒﾀﾞﾙ <0>枚", (long)CulcReformCost()), 234, 26, 4);
 		}
 
-		/// <summary>モード (棚選択など) を変えてよいか: 閉店演出中・改装中・メニュー表示中は変えない</summary>
+		/// <summary>棚選択のモードに入ってよいか: 改装中とメニューを開いている間は入らない</summary>
 		public static bool ModeChangeEnable()
 		{
-			return !nowReformMode_ && !mainMenuOn_ && !sugorokuNow_;
+			return !nowReformMode_ && !mainMenuOn_;
 		}
 		#endregion
 
@@ -1976,22 +2046,25 @@ namespace form
 			return now_mail_order != -1;
 		}
 
-		/// <summary>通販の注文の進み具合 (画面の下、高さ h の上)</summary>
+		/// <summary>通販の注文の進み具合 (now_mail_order: 0..100) を下のボタンのすぐ上に描く</summary>
 		public void DrawMailOrderProgress(Graphics g, int h)
 		{
 			if (!CheckMailOrderNow())
 			{
 				return;
 			}
-			mailDrawFrame++;
-			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(LT("通販の注文中") + ((mailDrawFrame / 10 % 4 == 0) ? "" : "..."), 4, h - 53 - 14);
+			int y = h - 53 - 8;
+			int w = System.Math.Min(100, now_mail_order) * 100 / 100;
+			g.SetColor(0, 0, 0);
+			g.FillRect(4, y, 102, 6);
+			g.SetColor(255, 180, 0);
+			g.FillRect(5, y + 1, w, 4);
 		}
 		#endregion
 
 		#region メダルの飛び出し
-		/// <summary>飛び出したメダルが落ちきる y</summary>
-		public const int BURST_MEDAL_LAND_Y = 230;
+		/// <summary>飛び出したメダルが落ちきる y (メダルは画面の下 y 260 から飛び出す)</summary>
+		public const int BURST_MEDAL_LAND_Y = LIMIT_RIGHT;
 
 		/// <summary>飛び出したメダルを描く</summary>
 		public static void DrawBurstMedal(Graphics g, int offsetY)
@@ -2005,7 +2078,7 @@ namespace form
 			g.SetOrigin(g.GetOriginX(), oy);
 		}
 
-		/// <summary>飛び出したメダルを動かし、落ちたものを消してメダルにする</summary>
+		/// <summary>飛び出したメダル (メダルはもう足してある) を動かし、落ちきったものを消す</summary>
 		public static void UpdateBurstMedal()
 		{
 			for (int i = 0; i < effectBurstMedal_.Size(); i++)
@@ -2014,7 +2087,8 @@ namespace form
 			}
 			for (int i = effectBurstMedal_.Size() - 1; i >= 0; i--)
 			{
-				if (((Effect)effectBurstMedal_.ElementAt(i)).y_ >= BURST_MEDAL_LAND_Y)
+				Effect e = (Effect)effectBurstMedal_.ElementAt(i);
+				if (e.IsEnd() || (e.vy_ > 0 && e.y_ >= BURST_MEDAL_LAND_Y))
 				{
 					effectBurstMedal_.RemoveElementAt(i);
 				}
@@ -2135,18 +2209,20 @@ namespace form
 			}
 		}
 
-		/// <summary>機種ごとの縦のずれ: 画面が 240 より高い分の半分を下げ、上限 0</summary>
+		/// <summary>
+		/// 機種ごとの縦のずれ: 画面の高さ 320 以上では -10 (AppData.InitializeData の値)、それより低い画面では
+		/// 足りない分の半分だけ下げて、上の帯に店が隠れないようにする
+		/// </summary>
 		public void CulcAndSetAndroidYAdjust()
 		{
 			int h = view_.GetGameHeight();
-			int adjust = -10 - (h - 320) / 2;
-			ANDROID_Y_ADJUST = (adjust > 0) ? 0 : adjust;
+			ANDROID_Y_ADJUST = (h < 320) ? -10 + (320 - h) / 2 : -10;
 		}
 
-		/// <summary>行商に出られるか (トラックがあり、行商中でない)</summary>
+		/// <summary>行商に出られるか (行商中でない)。行商のタブはトラック (商品 67) があるときだけ出る</summary>
 		public static bool CheckMoveSaleAvail()
 		{
-			return CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && !CheckMoveSalesNow();
+			return !CheckMoveSalesNow();
 		}
 		#endregion
 

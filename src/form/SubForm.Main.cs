@@ -402,25 +402,19 @@ namespace form
 			type_ = type;
 		}
 
-		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from */
+		/** a menu at x, y; pushed by a menu it is a sub menu that follows the row it came from (the command menu 3 is the root) */
 		public SubForm(int type, int x, int y) : this(type)
 		{
 			x_ = x;
 			y_ = y;
 			SubForm parent = FormManager.GetInstance().GetProcessingForm() as SubForm;
-			if (parent != null && parent.IsMenu())
+			if (type != 3 && parent != null && parent.IsMenu())
 			{
 				submenuParent_ = parent;
 				submenuIndex_ = parent.select_;
 			}
 		}
 		#endregion
-
-		/** shows a message dialog over this form */
-		public bool Push(string text)
-		{
-			return Push(MakeDialog(text));
-		}
 
 		/** the command button of AppData, for this form */
 		public int[] DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, int margin, bool cursor)

@@ -68,15 +68,17 @@ namespace form
 					}
 					break;
 				case 15:
-					DrawMedalInfo(g, 0, 0);
 					DrawShopWindow(g);
 					break;
 				case 16:
-					DrawMenu(g, 1);
+					// the old equipment menu: Init gives it no rows
+					if (menus_ != null)
+					{
+						DrawMenu(g, 1);
+					}
 					break;
 				case 17:
-					DrawMedalInfo(g, 0, 0);
-					DrawRecipeListWindow(g, LT("商品ﾚｼﾋﾟ"), GetRecipeListPages());
+					DrawRecipeListWindow(g, LT("商品ﾚｼﾋﾟ") + "(" + GameForm.GetHaveRecipeAmount() + "/" + GameForm.GetNowStockRecipeLimit() + ")", pageMaxNow_ + 1);
 					break;
 				case 18:
 					DrawExamWindow(g);
@@ -94,11 +96,9 @@ namespace form
 					DrawRecipeListWindow(g, LT("陳列する商品ﾚｼﾋﾟ"), pageMaxNow_ + 1);
 					break;
 				case 46:
-					DrawMedalInfo(g, 0, 0);
 					DrawInvestWindow(g);
 					break;
 				case 49:
-					DrawMedalInfo(g, 0, 0);
 					DrawShopInfoWindow(g);
 					break;
 				default:
@@ -141,7 +141,7 @@ namespace form
 					DrawGatya(g);
 					break;
 				case TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS:
-					DrawRecipeListWindow(g, LT("当店のｵｽｽﾒ"), GetRecipeListPages());
+					DrawRecipeListWindow(g, LT("当店のｵｽｽﾒ"), pageMaxNow_ + 1);
 					break;
 				case TYPE_GET_SERVER_TIME:
 					DrawGetServerTime(g);
@@ -184,13 +184,6 @@ namespace form
 				return title;
 			}
 			return title + " " + (page + 1) + "/" + pages;
-		}
-
-		/** the pages of the recipe BOX: every slot up to the stock limit */
-		private int GetRecipeListPages()
-		{
-			int slots = System.Math.Max(GameForm.GetNowStockRecipeLimit(), GameForm.GetHaveRecipeAmount());
-			return System.Math.Max(1, (slots + LIST_ROWS - 1) / LIST_ROWS);
 		}
 		#endregion
 
@@ -554,31 +547,23 @@ namespace form
 		#endregion
 
 		#region お菓子情報の部品
-		/** the materials a sweets is made of, as icons in a row from x, y (in the order they went in) */
+		/**
+		 * the orders (勲章) a sweets wears, at x, y: a sweets with orders has lost its novelty (the contest
+		 * cuts its originality, the sale gains charm), so the info window marks them
+		 */
 		public void DrawOrder(Graphics g, Sweets sweets, int x, int y)
 		{
-			for (int i = 0; i < sweets.haveMaterial_.Size() && i < 8; i++)
+			if (sweets.haveOrder_ <= 0)
 			{
-				Material material = (Material)sweets.haveMaterial_.ElementAt(i);
-				int mx = x + i * 22;
-				if (material.genre_ == 1)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 1);
-				}
-				else if (material.genre_ == 2)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 2);
-				}
-				else if (material.genre_ == 4)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 1, 0);
-				}
-				else if (material.genre_ == 3)
-				{
-					AppData.resBox_.DrawSeb(g, mx, y, 4, 0);
-					AppData.resBox_.DrawSeb(g, mx, y, 0, Shelf.GetShelfMaterialDrawID(material.id_));
-				}
+				return;
 			}
+			int w = 46;
+			g.SetColor(255, 236, 150);
+			g.FillRect(x, y, w, 14);
+			g.SetColor(190, 140, 20);
+			g.DrawRect(x, y, w, 14);
+			g.SetColor(120, 80, 0);
+			g.DrawString(LT("勲章×<0>", string.Empty + sweets.haveOrder_), x + w / 2, y + 1, 2);
 		}
 
 		/** the third page of the shop information: the place won in each award (1 = the award) */
