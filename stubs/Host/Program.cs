@@ -153,6 +153,7 @@ namespace Host
 			{
 				Console.WriteLine(line);
 			}
+			Console.WriteLine("end of screen");
 		}
 	}
 }
