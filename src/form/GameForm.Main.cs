@@ -915,6 +915,9 @@ namespace form
 				{
 					materialAll_.AddElement(new Material(i));
 				}
+				// a new game has a small dish (id 123: 5 creation points of the 10 it starts with)
+				// to make sweets on; a load reads every mark of availList_ over this
+				availList_[123] = true;
 			}
 			if (allRecipe_.Size() == 0)
 			{
