@@ -5,8 +5,8 @@
  * system save says a game was saved (sys_.ints[5] == 1), to continue it (AppData.LoadGame),
  * showing the saved shop's name (sys_.strs[2]), money (sys_.strs[3]) and date (sys_.ints[11]:
  * year * 10000 + month * 100 + week). Then the main screen (frmGame_) takes over.
- * Both ways first set up what the game data is read into: the people (from every character, as
- * the load does) and the shop's shelves.
+ * Both ways first set up what the game data is read into (GameForm.CreateAllGameData), and a game
+ * without the server time yet (a new one) fetches it before the shop runs.
  * Loading marks each stage with SetErrorId; when a load fails, the title stays and shows the
  * stage it failed at.
  */
@@ -137,12 +137,8 @@ namespace form
 			}
 			apdat_.NewSaveData();
 			apdat_.InitializeData();
-			// 人物はロードと同じく全キャラクターから作る
-			GameForm.charas_.RemoveAllElements();
-			data.Character.InitCharacter();
-			GameForm.CreateAllCharaData();
-			GameForm.CreateAllClerkData();
-			CreateShelves();
+			// InitializeData は入れ物 (棚、素材、レシピ、人物) を空にするので作り直す
+			GameForm.CreateAllGameData();
 			return StartGame();
 		}
 
@@ -155,8 +151,8 @@ namespace form
 			errorId_ = 0;
 			try
 			{
-				// ロードは棚の数だけ棚を読み込む
-				CreateShelves();
+				// ロードは作られた入れ物 (棚、素材、レシピ) に読み込む
+				GameForm.CreateAllGameData();
 				apdat_.LoadGame(0);
 			}
 			catch (Exception e)
@@ -179,17 +175,6 @@ namespace form
 			return StartGame();
 		}
 
-		/// <summary>
-		/// 店の棚 (Shelf.AMOUNT_SHELF_MAX 本) を用意する
-		/// </summary>
-		private static void CreateShelves()
-		{
-			while (GameForm.shelf_.Size() < data.Shelf.AMOUNT_SHELF_MAX)
-			{
-				GameForm.shelf_.AddElement(new data.Shelf());
-			}
-		}
-
 		private bool StartGame()
 		{
 			if (resTitle_ != null)
@@ -197,7 +182,13 @@ namespace form
 				resTitle_.Dispose();
 			}
 			resTitle_ = null;
-			return formMan_.ChangeCurrentForm(apdat_.frmGame_);
+			formMan_.ChangeCurrentForm(apdat_.frmGame_);
+			// 新しいゲームはサーバー時刻をまだ持たない (ロードは読み込みで取得する)
+			if (!apdat_.CheckGetServerTimeIs())
+			{
+				return formMan_.Push(new SubForm(SubForm.TYPE_GET_SERVER_TIME));
+			}
+			return true;
 		}
 
 		public override bool OnTouchEvent(TouchEvent e)
