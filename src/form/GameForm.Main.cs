@@ -916,8 +916,10 @@ namespace form
 					materialAll_.AddElement(new Material(i));
 				}
 				// a new game has a small dish (id 123: 5 creation points of the 10 it starts with)
-				// to make sweets on; a load reads every mark of availList_ over this
+				// to make sweets on, and the first production site (save_.ints[38] = 0) open; a
+				// load reads both over this
 				availList_[123] = true;
+				prouctionAvailable_[0] = true;
 			}
 			if (allRecipe_.Size() == 0)
 			{
