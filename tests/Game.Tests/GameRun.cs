@@ -29,12 +29,13 @@ namespace Game.Tests
 			return dir;
 		}
 
-		public static GameRun Start(string dataDir = null)
+		/// <summary>settings: more environment settings for the host, "NAME=value".</summary>
+		public static GameRun Start(string dataDir = null, params string[] settings)
 		{
-			return new GameRun(dataDir ?? NewDataDir());
+			return new GameRun(dataDir ?? NewDataDir(), settings);
 		}
 
-		private GameRun(string dataDir)
+		private GameRun(string dataDir, string[] settings)
 		{
 			DataDir = dataDir;
 			ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Host.dll") + "\"");
@@ -49,6 +50,11 @@ namespace Game.Tests
 			info.Environment["OSS_ENDPOINT"] = "http://127.0.0.1:0";
 			info.Environment["GAME_OPTIONS_URL"] = "http://127.0.0.1:0/GetGameOptions.php";
 			info.Environment["LANG"] = "ja_JP.UTF-8";
+			foreach (string setting in settings)
+			{
+				int eq = setting.IndexOf('=');
+				info.Environment[setting.Substring(0, eq)] = setting.Substring(eq + 1);
+			}
 			process_ = Process.Start(info);
 			process_.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (output_) output_.Add(e.Data); };
 			process_.ErrorDataReceived += (sender, e) => { if (e.Data != null) lock (log_) log_.AppendLine(e.Data); };

@@ -13,6 +13,14 @@
 //   OSS_ENDPOINT       cloud-save endpoint handed out with the keys (default http://127.0.0.1:8081)
 //   OSS_BUCKET         cloud-save bucket name (default sweets-save)
 //   REDEEM_CODES       redeem codes, "CODE=goodsId:amount[+goodsId:amount];CODE2=..." (default none)
+//   GAME_SERVER_MAIL   a mail put in every player's box at the start, "title|text|itemId:amount[+...]"
+//                      (item 100 is tickets; default none)
+//   GAME_SERVER_CLOCK  the server's time at the start, UNIX seconds; its clock runs on from there
+//                      (default: this machine's clock)
+//   GAME_SERVER_FAULT  what the server does once it has answered N heartbeats (counted over all
+//                      connections): "kick@N" kicks the player out (instead of the next answer),
+//                      "mute@N" answers no more heartbeats, "down@N" closes every connection and
+//                      stops listening, so the port has nothing behind it (default none)
 //
 // Start it with GameServer.Start(); Address ("127.0.0.1:port") is what the game options must give
 // as java_s_addr (ThirdPartyPlatform.LoginAdress / Port).
@@ -45,6 +53,11 @@ namespace Host.Servers
 		private readonly Dictionary<string, List<KeyValuePair<int, int>>> redeemCodes_ = new Dictionary<string, List<KeyValuePair<int, int>>>();
 		private long nextMailId_ = 1;
 		private int nextOperateId_ = 1;
+		private string faultKind_;
+		private int faultAfter_;
+		private int heartbeats_;
+		/// <summary>The server clock minus this machine's clock (ms), from GAME_SERVER_CLOCK.</summary>
+		private static long clockOffset_;
 
 		public int Port { get; private set; }
 
@@ -80,6 +93,12 @@ namespace Host.Servers
 			server.OssEndpoint = GetSetting("OSS_ENDPOINT", "http://127.0.0.1:8081");
 			server.OssBucket = GetSetting("OSS_BUCKET", "sweets-save");
 			server.ReadRedeemCodes(GetSetting("REDEEM_CODES", string.Empty));
+			server.ReadFault(GetSetting("GAME_SERVER_FAULT", string.Empty));
+			string clock = GetSetting("GAME_SERVER_CLOCK", string.Empty);
+			if (clock.Length > 0)
+			{
+				clockOffset_ = long.Parse(clock) * 1000L - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			}
 			server.listener_ = new TcpListener(IPAddress.Loopback, port);
 			server.listener_.Start();
 			server.Port = ((IPEndPoint)server.listener_.LocalEndpoint).Port;
@@ -89,6 +108,16 @@ namespace Host.Servers
 			server.acceptThread_.Name = "game server";
 			server.acceptThread_.Start();
 			Log("listening on " + server.Address);
+			string mail = GetSetting("GAME_SERVER_MAIL", string.Empty);
+			if (mail.Length > 0)
+			{
+				string[] parts = mail.Split('|');
+				if (parts.Length != 3)
+				{
+					throw new ArgumentException("GAME_SERVER_MAIL: not title|text|items: " + mail);
+				}
+				server.PostMail(0, parts[0], parts[1], ReadGoods(parts[2]).ToArray());
+			}
 			return server;
 		}
 
@@ -202,6 +231,21 @@ namespace Host.Servers
 			return goods;
 		}
 
+		/// <summary>
+		/// Counts a heartbeat of a player in the game; answers what to do instead of the plain answer
+		/// once GAME_SERVER_FAULT's count of answered heartbeats is reached: "kick", "mute" or
+		/// "down" (null: answer it).
+		/// </summary>
+		internal string CountHeartbeat()
+		{
+			if (faultKind_ == null || heartbeats_ < faultAfter_)
+			{
+				heartbeats_++;
+				return null;
+			}
+			return faultKind_;
+		}
+
 		internal int NextOperateId()
 		{
 			return nextOperateId_++;
@@ -247,7 +291,7 @@ namespace Host.Servers
 
 		internal static long NowMillis()
 		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + clockOffset_;
 		}
 
 		internal static void Log(string message)
@@ -276,14 +320,35 @@ namespace Host.Servers
 				{
 					throw new ArgumentException("REDEEM_CODES: bad entry " + entry);
 				}
-				List<KeyValuePair<int, int>> goods = new List<KeyValuePair<int, int>>();
-				foreach (string item in pair[1].Split('+'))
-				{
-					string[] idAmount = item.Split(':');
-					goods.Add(new KeyValuePair<int, int>(int.Parse(idAmount[0]), int.Parse(idAmount[1])));
-				}
-				redeemCodes_[pair[0].Trim()] = goods;
+				redeemCodes_[pair[0].Trim()] = ReadGoods(pair[1]);
 			}
+		}
+
+		/// <summary>"goodsId:amount[+goodsId:amount]"</summary>
+		private static List<KeyValuePair<int, int>> ReadGoods(string setting)
+		{
+			List<KeyValuePair<int, int>> goods = new List<KeyValuePair<int, int>>();
+			foreach (string item in setting.Split('+', StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] idAmount = item.Split(':');
+				goods.Add(new KeyValuePair<int, int>(int.Parse(idAmount[0]), int.Parse(idAmount[1])));
+			}
+			return goods;
+		}
+
+		private void ReadFault(string setting)
+		{
+			if (setting.Length == 0)
+			{
+				return;
+			}
+			string[] kindCount = setting.Split('@');
+			if (kindCount.Length != 2 || (kindCount[0] != "kick" && kindCount[0] != "mute" && kindCount[0] != "down"))
+			{
+				throw new ArgumentException("GAME_SERVER_FAULT: not kick@N, mute@N or down@N: " + setting);
+			}
+			faultKind_ = kindCount[0];
+			faultAfter_ = int.Parse(kindCount[1]);
 		}
 
 		private void AcceptLoop()

@@ -454,6 +454,29 @@ namespace Host.Servers
 			{
 				return;
 			}
+			string fault;
+			lock (server_.Lock)
+			{
+				fault = server_.CountHeartbeat();
+			}
+			if (fault == "kick")
+			{
+				GameServer.Log("player " + Account.id + " kicked out");
+				GS2C_Manager_Kick_Out_Res kick = new GS2C_Manager_Kick_Out_Res();
+				kick.errorCode = OK;
+				Send(PacketOpcode.GS2C_MANAGER_KICK_OUT, kick);
+				return;
+			}
+			if (fault == "mute")
+			{
+				return;
+			}
+			if (fault == "down")
+			{
+				GameServer.Log("going down");
+				server_.Stop();
+				return;
+			}
 			GS2C_Heartbeat_Res res = new GS2C_Heartbeat_Res();
 			res.errorCode = OK;
 			res.curSerTime = GameServer.NowMillis();
