@@ -7,7 +7,6 @@ using java.util;
 using java.io;
 
 using UnityEngine;
-using menu = game.MenuList;
 using main;
 using data;
 using form;
