@@ -4,7 +4,8 @@
  * framework objects every form works with (application data, canvas, form manager, game view),
  * the text helpers (LT translates, LF gives the layout correction of other languages), the soft
  * key labels, the window frame (DrawWindow and the WND* indexes of the rectangle it returns)
- * and, as a TouchValueAccessor, the values the touch components read and write (FormBase keeps them).
+ * and, as a TouchValueAccessor, the values the touch components read and write (FormBase keeps them;
+ * the settings' values are the save's).
  */
 namespace form
 {
@@ -66,6 +67,52 @@ namespace form
 			apdat_ = AppData.GetInstance();
 			return base.Init();
 		}
+
+		#region 設定のタッチの値
+		/// <summary>設定画面 (SubForm 種類 5) の値の種類: 画面 (save_.ints[90])、BGM (sys_.ints[2])、効果音 (sys_.ints[3])</summary>
+		private const int TOUCH_CONFIG_SCREEN = 0x60000;
+		private const int TOUCH_CONFIG_BGM = 0x80000;
+		private const int TOUCH_CONFIG_SE = 0x90000;
+
+		/// <summary>設定の値はフォームではなくセーブが持つ</summary>
+		public override int GetTouchValue(int type, int index)
+		{
+			switch (type & ~0xFFFF)
+			{
+				case TOUCH_CONFIG_SCREEN:
+					return apdat_.save_.ints[90];
+				case TOUCH_CONFIG_BGM:
+					return apdat_.sys_.ints[2];
+				case TOUCH_CONFIG_SE:
+					return apdat_.sys_.ints[3];
+			}
+			return base.GetTouchValue(type, index);
+		}
+
+		/// <summary>設定の値をタッチで変える (キーで変えたときと同じく音量も変える)</summary>
+		public override void SetTouchValue(int type, int value)
+		{
+			SoundPlayer player = SoundPlayer.GetInstance();
+			switch (type & ~0xFFFF)
+			{
+				case TOUCH_CONFIG_SCREEN:
+					apdat_.save_.ints[90] = value;
+					return;
+				case TOUCH_CONFIG_BGM:
+					apdat_.sys_.ints[2] = value;
+					player.SetVolume(0, value * 51);
+					player.SetMute(0, value == 0);
+					return;
+				case TOUCH_CONFIG_SE:
+					apdat_.sys_.ints[3] = value;
+					player.SetVolume(1, value * 51);
+					player.SetMute(1, value == 0);
+					player.Play(apdat_.resSound_.sound[11]);
+					return;
+			}
+			base.SetTouchValue(type, value);
+		}
+		#endregion
 
 		/// <summary>メッセージのダイアログを出す</summary>
 		public bool Push(string text)

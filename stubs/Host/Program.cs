@@ -1,7 +1,7 @@
 // Stand-in for the Unity host: it builds the scene, runs the frame loop that the engine would run
 // (UnityEngine.Internal.PlayerLoop) and reads the player's input lines from standard input:
 //   tap X Y    touch at game coordinates
-//   key N      key code as the framework's Canvas sees it
+//   key N      key code as the framework's Canvas sees it (24: the back key, which asks to end)
 //   frames N   run N frames (at the game's frame rate when a person types at a terminal, as fast as
 //              possible when the input comes from a file or pipe)
 //   screen     print what is on the screen
@@ -126,7 +126,8 @@ namespace Host
 
 		/// <summary>
 		/// Hands the key to the Canvas for the next frame. Below 32 it is a key code (the Canvas' bit
-		/// 1 &lt;&lt; code: 16 left, 17 up, 18 right, 19 down, 20 OK); from 32 on it is the bit itself, as the
+		/// 1 &lt;&lt; code: 16 left, 17 up, 18 right, 19 down, 20 OK, 21/22 left/right soft key, 23 menu,
+		/// 24 back); from 32 on it is the bit itself, as the
 		/// game tests it (65536 left ... 1048576 OK).
 		/// </summary>
 		private static void Key(int code)

@@ -19,6 +19,8 @@ public class Canvas {
 	public const int KEY_SOFT1 = 1 << 21;
 	public const int KEY_SOFT2 = 1 << 22;
 	public const int KEY_MENU = 1 << 23;
+	/// <summary>戻るキー (Android の back): フォームには届かず、アプリケーションの終了の確認になる</summary>
+	public const int KEY_BACK = 1 << 24;
 
 	/// <summary>キーリピートが始まるまでのフレーム数と、その後の間隔</summary>
 	private const int REPEAT_DELAY = 8;

@@ -87,6 +87,14 @@ public abstract class IApplication : MonoBehaviour {
 		}
 		Canvas canvas = Canvas.GetInstance();
 		canvas.ProcessInput();
+		if (canvas.CheckKeyPulse(Canvas.KEY_BACK)) {
+			// 戻るキー: 終了してよければ終える
+			FormManagerBase fm = GetFormManager();
+			if (fm == null || fm.ConfirmTermination()) {
+				Terminate();
+				return;
+			}
+		}
 		bririlin.unity.surface.SurfaceBase.UpdateTouch(canvas);
 		OnUpdate();
 		RunUiTasks();
