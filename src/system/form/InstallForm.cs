@@ -98,8 +98,9 @@ namespace system.form
 				{
 					system.install.MyInstall.GetInstance().PushBonusForm();
 				}
-				else
+				else if (!(formMan_.GetTopForm() is InstallForm))
 				{
+					// 結果が失われたときは、インストールマネージャが 1 の画面で知らせている
 					Dialog dialog = new Dialog(Dialog.DIALOG_OK, LT("確認"));
 					dialog.SetText(LT("ボーナスを受け取れませんでした。"));
 					dialog.Show();
