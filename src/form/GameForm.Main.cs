@@ -4,6 +4,9 @@
  * static lists of shelves, people, recipes and materials, the flag and progress arrays, the
  * touch and menu state of the main screen, the board-game and mobile-sale state), the constants
  * the parts name, the constructor, and the helper methods the parts call but no part declares.
+ * CreateAllGameData builds the data containers (shelves, materials, recipe slots, characters,
+ * customers, clerks): the constructor calls it, and a new game has to call it again after
+ * AppData.InitializeData, which empties the lists.
  */
 namespace form
 {
@@ -30,6 +33,8 @@ namespace form
 		// - save_.ints indexes: the Get/Set pairs of the mobile-sale parameters (120-124);
 		// - flag_list indexes: jobs.md (77 hall of fame, 83 recipe labo), the level checks they follow;
 		// - coordinates and like tables: the neighbouring literals (x 20/60/100/140/180, 100..150).
+		// - RARE_ADJUST_*: the treasure timer minus the adjustment indexes tresure_off_x and
+		//   jump_tresure_item_y while the timer is above 0, so an adjustment can't be above 0.
 		// Values with nothing to pin them (the board, z orders, colours, some flags) are chosen to
 		// fit their uses and stay distinct from the other indexes.
 		public const int CONCOUR_REGIST = 51;
@@ -177,9 +182,9 @@ namespace form
 		public const int PRODUCTION_7_NEED_EXP = 60000;
 		public const int PRODUCTION_8_NEED_EXP = 120000;
 		public const int PRODUCTION_9_NEED_EXP = 1000000;
-		public const int RARE_ADJUST_1 = 5;
-		public const int RARE_ADJUST_2 = 10;
-		public const int RARE_ADJUST_3 = 15;
+		public const int RARE_ADJUST_1 = 0;
+		public const int RARE_ADJUST_2 = -5;
+		public const int RARE_ADJUST_3 = -10;
 		public const int SHOP_ADD_RECIPE = 57;
 		public const int TEMP_ZURE_Y = 0;
 		#endregion
@@ -614,7 +619,8 @@ namespace form
 		public static bool selectChelfRealTime_ = true;
 		public static int selectShelf_ = 0;
 		public static bool setSweetsNow_ = false;
-		public static Vector shelf_ = new Vector();
+		/// <summary>店の棚 7 か所 (data.Shelf)</summary>
+		public static Vector<Shelf> shelf_ = new Vector<Shelf>();
 		public static int[] shelfInterest_ = new int[7];
 		public static int shelfMax_ = 7;
 		public static bool shelfOverWrite_;
@@ -689,8 +695,8 @@ namespace form
 		public static int sugorokuRewardPoint_ = 0;
 		public static bool sugorokuStartRealtime_ = true;
 		public static int sugorokuTimeEla_ = -1;
-		/// <summary>殿堂チャレンジで求められる 14 の要素</summary>
-		public static int[] survivalSeekNow_ = new int[14];
+		/// <summary>殿堂チャレンジで求められる 15 の要素 (den*Need_)</summary>
+		public static int[] survivalSeekNow_ = new int[15];
 		public static int[] suzume_ = new int[20];
 		public static int[] suzumeAct_ = new int[20];
 		public static int[] suzumeBirthX_ = new int[20];
@@ -933,8 +939,23 @@ namespace form
 			}
 		}
 
-		/// <summary>店員 id の人物 (いなければ null)</summary>
+		/// <summary>
+		/// 店員 id の人物。clerk_ は店を出た店員が抜けるので id で探す。いなければ (空き枠の -1 など)
+		/// 店にいない誰でもない人物を返す (呼ぶ側は空き枠も含めて 6 枠を回して役割を読む)
+		/// </summary>
 		public static Human SeekClerkFromId(int id)
+		{
+			Human human = FindClerk(id);
+			if (human != null)
+			{
+				return human;
+			}
+			noClerk_.exist_ = false;
+			noClerk_.role_ = 0;
+			return noClerk_;
+		}
+
+		private static Human FindClerk(int id)
 		{
 			for (int i = 0; i < clerk_.Size(); i++)
 			{
@@ -946,6 +967,9 @@ namespace form
 			}
 			return null;
 		}
+
+		/// <summary>SeekClerkFromId が見つからないときに返す人物</summary>
+		private static Human noClerk_ = new Human();
 
 		/// <summary>雇っている店員の数 (clerkManage_ の埋まっている枠)</summary>
 		public static int GetEmployeeClerkAmount()
@@ -981,7 +1005,7 @@ namespace form
 			return amount;
 		}
 
-		/// <summary>店員 id を枠 slot に雇う。店員は店に出る</summary>
+		/// <summary>店員 id を枠 slot に雇う。店員はドアから入って持ち場へ向かう</summary>
 		public static void EmployeeClerk(int slot, int id)
 		{
 			if (slot < 0 || slot >= clerkManage_.Length)
@@ -989,12 +1013,23 @@ namespace form
 				return;
 			}
 			clerkManage_[slot] = id;
-			Human human = SeekClerkFromId(id);
-			if (human != null)
+			Human human = FindClerk(id);
+			if (human == null)
 			{
-				human.exist_ = true;
-				human.flagClerk_ = true;
+				// a clerk who once left the shop is no longer in clerk_
+				human = new Human();
+				if (id < charas_.Size())
+				{
+					human.SetCharacter(charas_.ElementAt(id));
+				}
+				human.id_ = id;
+				clerk_.AddElement(human);
 			}
+			human.flagClerk_ = true;
+			human.exist_ = true;
+			human.x_ = DOOR_X;
+			human.y_ = SHOP_ENTRANCE_Y;
+			human.ChangeMove();
 			CulcAndSetExistRegiClerk();
 		}
 
@@ -1282,19 +1317,20 @@ namespace form
 			Push(SubForm.MakeTalkForm(LT("経営計画「<0>」が完了しました!!", LT(Invest.GetName(id)))));
 		}
 
-		/// <summary>経営計画の進み具合 (下のボタンの上に描く)</summary>
+		/// <summary>実行中の経営計画の進み具合 (下のボタンの経営計画のタブのすぐ上に描く)</summary>
 		public void DrawInvestProgress(Graphics g)
 		{
 			if (investDevelop_ == null)
 			{
 				return;
 			}
-			int my = view_.GetGameHeight() - 53;
+			// drawn in the menu's coordinates: the bottom bar starts menu_h below the origin, and the
+			// plans' tab is the second button (x 48)
 			int w = 48 * investDevelop_.timeNow_ / System.Math.Max(1, investDevelop_.timeEnd_);
 			g.SetColor(0, 0, 0);
-			g.FillRect(48, my - 4, 48, 3);
+			g.FillRect(48, menu_h - 4, 48, 3);
 			g.SetColor(255, 200, 0);
-			g.FillRect(48, my - 4, w, 3);
+			g.FillRect(48, menu_h - 4, w, 3);
 		}
 
 		/// <summary>経営計画のボタン (幅 48) に進み具合のゲージを描く。frame 4 は通常、5 は選択中</summary>
@@ -1429,7 +1465,7 @@ namespace form
 			}
 		}
 
-		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がる (続けて人気を集めないと客足が落ちる)</summary>
+		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がり (続けて人気を集めないと客足が落ちる)、月の知らせが流れる</summary>
 		public void CustomerTrendMonth()
 		{
 			int month = apdat_.save_.ints[2];
@@ -1442,6 +1478,7 @@ namespace form
 				return;
 			}
 			trendMonth_ = month;
+			monthNewsFrame_ = MONTHLY_NEWS_FRAME;
 			shopPopChild_man_ -= shopPopChild_man_ / 10;
 			shopPopChild_woman_ -= shopPopChild_woman_ / 10;
 			shopPopYoung_man_ -= shopPopYoung_man_ / 10;
@@ -1723,16 +1760,15 @@ namespace form
 			return null;
 		}
 
-		/// <summary>触った人物の時間を数える (応援のため)。離れたら 0</summary>
+		/// <summary>
+		/// 人物を選んでからの受付時間 (OnTouchCamera が 12 にする) を 1 ずつ減らす。0 になると、
+		/// 指を動かしても選んだ人物の操作とは見なされない
+		/// </summary>
 		public void UpdateTouchHumanCount()
 		{
-			if (touchHuman_ != null && touchHuman_.exist_)
+			if (touchHumanTime > 0)
 			{
-				touchHumanTime++;
-			}
-			else
-			{
-				touchHumanTime = 0;
+				touchHumanTime--;
 			}
 		}
 
@@ -1891,12 +1927,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (12 時まで) は上げ、夜は下ろす
+		/// シャッター (save_.ints[31]: 下りている割合 0..100) を動かす。朝 (7 時から 12 時まで) は上げ、夜は下ろす
 		/// </summary>
 		public static void UpdateShutter()
 		{
 			int hour = apdat_.GetTime() / 3600;
-			if (hour >= 5 && hour < 12)
+			if (hour >= 7 && hour < 12)
 			{
 				apdat_.save_.ints[31] -= 2;
 			}
@@ -1976,10 +2012,10 @@ namespace form
 			g.DrawString(LT("満足ﾒﾀﾞﾙ <0>枚", (long)CulcReformCost()), 234, 26, 4);
 		}
 
-		/// <summary>モード (棚選択など) を変えてよいか: 閉店演出中・改装中・メニュー表示中は変えない</summary>
+		/// <summary>棚選択のモードに入ってよいか: 改装中とメニューを開いている間は入らない</summary>
 		public static bool ModeChangeEnable()
 		{
-			return !nowReformMode_ && !mainMenuOn_ && !sugorokuNow_;
+			return !nowReformMode_ && !mainMenuOn_;
 		}
 		#endregion
 
@@ -2041,22 +2077,25 @@ namespace form
 			return now_mail_order != -1;
 		}
 
-		/// <summary>通販の注文の進み具合 (画面の下、高さ h の上)</summary>
+		/// <summary>通販の注文の進み具合 (now_mail_order: 0..100) を下のボタンのすぐ上に描く</summary>
 		public void DrawMailOrderProgress(Graphics g, int h)
 		{
 			if (!CheckMailOrderNow())
 			{
 				return;
 			}
-			mailDrawFrame++;
-			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(LT("通販の注文中") + ((mailDrawFrame / 10 % 4 == 0) ? "" : "..."), 4, h - 53 - 14);
+			int y = h - 53 - 8;
+			int w = System.Math.Min(100, now_mail_order) * 100 / 100;
+			g.SetColor(0, 0, 0);
+			g.FillRect(4, y, 102, 6);
+			g.SetColor(255, 180, 0);
+			g.FillRect(5, y + 1, w, 4);
 		}
 		#endregion
 
 		#region メダルの飛び出し
-		/// <summary>飛び出したメダルが落ちきる y</summary>
-		public const int BURST_MEDAL_LAND_Y = 230;
+		/// <summary>飛び出したメダルが落ちきる y (メダルは画面の下 y 260 から飛び出す)</summary>
+		public const int BURST_MEDAL_LAND_Y = LIMIT_RIGHT;
 
 		/// <summary>飛び出したメダルを描く</summary>
 		public static void DrawBurstMedal(Graphics g, int offsetY)
@@ -2070,7 +2109,7 @@ namespace form
 			g.SetOrigin(g.GetOriginX(), oy);
 		}
 
-		/// <summary>飛び出したメダルを動かし、落ちたものを消してメダルにする</summary>
+		/// <summary>飛び出したメダル (メダルはもう足してある) を動かし、落ちきったものを消す</summary>
 		public static void UpdateBurstMedal()
 		{
 			for (int i = 0; i < effectBurstMedal_.Size(); i++)
@@ -2079,7 +2118,8 @@ namespace form
 			}
 			for (int i = effectBurstMedal_.Size() - 1; i >= 0; i--)
 			{
-				if (((Effect)effectBurstMedal_.ElementAt(i)).y_ >= BURST_MEDAL_LAND_Y)
+				Effect e = (Effect)effectBurstMedal_.ElementAt(i);
+				if (e.IsEnd() || (e.vy_ > 0 && e.y_ >= BURST_MEDAL_LAND_Y))
 				{
 					effectBurstMedal_.RemoveElementAt(i);
 				}
@@ -2200,18 +2240,20 @@ namespace form
 			}
 		}
 
-		/// <summary>機種ごとの縦のずれ: 画面が 240 より高い分の半分を下げ、上限 0</summary>
+		/// <summary>
+		/// 機種ごとの縦のずれ: 画面の高さ 320 以上では -10 (AppData.InitializeData の値)、それより低い画面では
+		/// 足りない分の半分だけ下げて、上の帯に店が隠れないようにする
+		/// </summary>
 		public void CulcAndSetAndroidYAdjust()
 		{
 			int h = view_.GetGameHeight();
-			int adjust = -10 - (h - 320) / 2;
-			ANDROID_Y_ADJUST = (adjust > 0) ? 0 : adjust;
+			ANDROID_Y_ADJUST = (h < 320) ? -10 + (320 - h) / 2 : -10;
 		}
 
-		/// <summary>行商に出られるか (トラックがあり、行商中でない)</summary>
+		/// <summary>行商に出られるか (行商中でない)。行商のタブはトラック (商品 67) があるときだけ出る</summary>
 		public static bool CheckMoveSaleAvail()
 		{
-			return CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && !CheckMoveSalesNow();
+			return !CheckMoveSalesNow();
 		}
 		#endregion
 
