@@ -97,6 +97,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SaveAndQuitFromTheSystemWindowEndsTheHost()
+		{
+			using (GameRun game = GameRun.Start())
+			{
+				NewGame(game);
+				ToShop(game);
+				SystemRow(game, 170, 223);
+				game.Until("ゲームを終了します");
+				// いいえ is chosen first: choose はい and decide
+				game.Tap(88, 242);
+				game.Tap(88, 242);
+				Assert.True(game.HasExited(20000));
+			}
+		}
+
+		[Fact]
 		public void BackKeyAsksBeforeEndingTheGame()
 		{
 			using (GameRun game = GameRun.Start())

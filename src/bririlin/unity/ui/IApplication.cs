@@ -4,6 +4,8 @@
  * drive it: Start creates it (OnCreate), each Update runs one frame (the player's input and the
  * touches it makes on the surfaces, OnUpdate, then OnDraw and the surfaces into a new frame of the
  * canvas' Graphics), OnApplicationPause suspends and resumes it. Work handed over from other threads (RunOnUiThread) runs on the engine's thread.
+ * When a frame leaves no form, the application ends; the back key (Canvas.KEY_BACK) asks the form
+ * manager whether it may end.
  */
 namespace bririlin.unity.ui {
 using System;
@@ -98,6 +100,12 @@ public abstract class IApplication : MonoBehaviour {
 		bririlin.unity.surface.SurfaceBase.UpdateTouch(canvas);
 		OnUpdate();
 		RunUiTasks();
+		// フォームが一つも無くなればアプリケーションは終わる (RemoveAllForms で終える画面がある)
+		FormManagerBase forms = GetFormManager();
+		if (forms != null && forms.GetFormsNum() == 0) {
+			Terminate();
+			return;
+		}
 		Graphics g = canvas.GetGraphics();
 		g.BeginFrame();
 		try {
