@@ -137,6 +137,9 @@ namespace form
 			}
 			apdat_.NewSaveData();
 			apdat_.InitializeData();
+			// サーバー時刻 (ロードと同じく、取れていなければ -1)
+			apdat_.serverUnixTime_ = apdat_.GetNowTime();
+			apdat_.SetTodayWeek();
 			// 人物はロードと同じく全キャラクターから作る
 			GameForm.charas_.RemoveAllElements();
 			data.Character.InitCharacter();
