@@ -1,5 +1,8 @@
+using System;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -30,6 +33,124 @@ namespace Game.Tests
 			printed.Append(g.Output());
 			Assert.True(printed.ToString().Contains(text), "\"" + text + "\" never printed:\n" + printed + "\nhost log:\n" + g.Log());
 			return printed.ToString();
+		}
+
+		/// <summary>New game, through the intro talks, to the shop; then the system window (soft key ｼｽﾃﾑ).</summary>
+		private static void OpenSystemWindow(GameRun g)
+		{
+			g.Until("はじめから");
+			g.Tap(120, 162);
+			string screen = g.Until("GameForm");
+			for (int i = 0; i < 40 && !screen.Contains("ｼｽﾃﾑ"); i++)
+			{
+				g.Key(1048576);
+				screen = g.Screen();
+			}
+			g.Tap(180, 420);
+			g.Until("SubForm:90");
+		}
+
+		/// <summary>Waits, sending nothing, until the host has printed the text (a dialog or the text panel waits for its line).</summary>
+		private static bool WaitPrinted(GameRun g, string text, int ms = 3000)
+		{
+			StringBuilder printed = new StringBuilder();
+			Stopwatch clock = Stopwatch.StartNew();
+			while (clock.ElapsedMilliseconds < ms)
+			{
+				printed.Append(g.Output());
+				if (printed.ToString().Contains(text))
+				{
+					return true;
+				}
+				Thread.Sleep(50);
+			}
+			return false;
+		}
+
+		/// <summary>Taps until the text-input panel asks for its line (the next line sent is the text).</summary>
+		private static void TapToInput(GameRun g, int x, int y)
+		{
+			for (int tries = 0; tries < 4; tries++)
+			{
+				g.Tap(x, y);
+				if (WaitPrinted(g, "[input]"))
+				{
+					return;
+				}
+			}
+			Assert.Fail("no text input:\n" + g.Screen());
+		}
+
+		/// <summary>
+		/// A mail in the box (the stand-in puts it there at the start) gives its tickets once; the
+		/// game saves, and the save goes to the cloud: compressed, stored by the OSS stand-in and
+		/// recorded by the game server with the MD5 of the stored object.
+		/// </summary>
+		[Fact]
+		public void MailAttachmentGivesTicketsOnceAndTheSaveGoesToTheCloud()
+		{
+			using (GameRun g = GameRun.Start(null, "GAME_SERVER_MAIL=お詫び|チケットをどうぞ|100:5"))
+			{
+				OpenSystemWindow(g);
+				g.Tap(70, 251);
+				g.Tap(70, 251);
+				string box = g.Until("SubForm:122");
+				Assert.Contains("お詫び", box);
+				Assert.Contains("票券:5", box);
+				g.Tap(70, 144);
+				g.Until(" 票券 5张");
+				g.Tap(70, 144);
+				g.Until("领取附件失败");
+
+				// Each save is uploaded in turn; once every stored object is recorded, the last
+				// record is that of the object in the store.
+				MatchCollection recorded = null;
+				for (int i = 0; i < 100; i++)
+				{
+					g.Frames(10);
+					Thread.Sleep(50);
+					recorded = Regex.Matches(g.Log(), @"save (\S+) recorded, md5 (\S+)");
+					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
+					{
+						break;
+					}
+				}
+				Assert.True(recorded.Count > 0, g.Log());
+				Match last = recorded[recorded.Count - 1];
+				string stored = Path.Combine(g.DataDir, "oss", "sweets-save", last.Groups[1].Value.Replace('/', Path.DirectorySeparatorChar));
+				byte[] object_ = File.ReadAllBytes(stored);
+				Assert.Equal(DataHelper.GetMD5HashFromByteArry(object_), last.Groups[2].Value);
+				byte[] save = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(object_);
+				Assert.True(save.Length > object_.Length);
+			}
+		}
+
+		/// <summary>
+		/// A code the server knows gives its tickets once; used again the server refuses it. An
+		/// empty code is not sent: the panel asks for one.
+		/// </summary>
+		[Fact]
+		public void RedeemCodeGivesTicketsOnce()
+		{
+			using (GameRun g = GameRun.Start(null, "REDEEM_CODES=GIFT1=100:3"))
+			{
+				OpenSystemWindow(g);
+				TapToInput(g, 170, 167);
+				g.Line("GIFT1");
+				g.Until(" 票劵 3枚");
+				g.Tap(120, 240);
+				TapToInput(g, 170, 167);
+				g.Line("");
+				Assert.True(WaitPrinted(g, "入力して下さい"), g.Log());
+				g.Line("1");
+				Assert.True(WaitPrinted(g, "[input]"), g.Log());
+				g.Line("GIFT1");
+				g.Until("无效兑换码");
+				MatchCollection asked = Regex.Matches(g.Log(), @"\[game server\] redeem code ""(.*)"": (\d+)");
+				Assert.Equal(2, asked.Count);
+				Assert.Equal("GIFT1", asked[1].Groups[1].Value);
+				Assert.Equal("30031", asked[1].Groups[2].Value);
+			}
 		}
 
 		[Fact]

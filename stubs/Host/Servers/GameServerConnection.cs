@@ -627,6 +627,7 @@ namespace Host.Servers
 					}
 				}
 			}
+			GameServer.Log("redeem code \"" + code + "\": " + res.errorCode);
 			Send(PacketOpcode.C2GS_Redeem_CODE_Exchange_REQ, res);
 		}
 
@@ -755,6 +756,7 @@ namespace Host.Servers
 				{
 					record.md5 = string.IsNullOrEmpty(req.md5) ? "-" : req.md5;
 					record.updateTime = GameServer.NowMillis();
+					GameServer.Log("save " + record.objKey + " recorded, md5 " + record.md5);
 					Account.saves.RemoveAll(r => r != record && r.type == record.type && r.fname == record.fname && r.md5.Length > 0);
 					res.errorCode = OK;
 				}
