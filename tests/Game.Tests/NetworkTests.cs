@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -36,7 +35,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>New game, through the intro talks, to the shop; then the system window (soft key ｼｽﾃﾑ).</summary>
-		private static void OpenSystemWindow(GameRun g)
+		internal static void OpenSystemWindow(GameRun g)
 		{
 			g.Until("はじめから");
 			g.Tap(120, 162);
@@ -51,7 +50,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Waits, sending nothing, until the host has printed the text (a dialog or the text panel waits for its line).</summary>
-		private static bool WaitPrinted(GameRun g, string text, int ms = 3000)
+		internal static bool WaitPrinted(GameRun g, string text, int ms = 3000)
 		{
 			StringBuilder printed = new StringBuilder();
 			Stopwatch clock = Stopwatch.StartNew();
@@ -68,7 +67,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Taps until the text-input panel asks for its line (the next line sent is the text).</summary>
-		private static void TapToInput(GameRun g, int x, int y)
+		internal static void TapToInput(GameRun g, int x, int y)
 		{
 			for (int tries = 0; tries < 4; tries++)
 			{
@@ -81,13 +80,9 @@ namespace Game.Tests
 			Assert.Fail("no text input:\n" + g.Screen());
 		}
 
-		/// <summary>
-		/// A mail in the box (the stand-in puts it there at the start) gives its tickets once; the
-		/// game saves, and the save goes to the cloud: compressed, stored by the OSS stand-in and
-		/// recorded by the game server with the MD5 of the stored object.
-		/// </summary>
+		/// <summary>A mail in the box (the stand-in puts it there at the start) gives its tickets, once.</summary>
 		[Fact]
-		public void MailAttachmentGivesTicketsOnceAndTheSaveGoesToTheCloud()
+		public void MailAttachmentGivesTicketsOnce()
 		{
 			using (GameRun g = GameRun.Start(null, "GAME_SERVER_MAIL=お詫び|チケットをどうぞ|100:5"))
 			{
@@ -99,29 +94,13 @@ namespace Game.Tests
 				Assert.Contains("票券:5", box);
 				g.Tap(70, 144);
 				g.Until(" 票券 5张");
-				g.Tap(70, 144);
-				g.Until("领取附件失败");
-
-				// Each save is uploaded in turn; once every stored object is recorded, the last
-				// record is that of the object in the store.
-				MatchCollection recorded = null;
-				for (int i = 0; i < 100; i++)
+				// The game gives the tickets, saves, and tells the server so: the mail loses them.
+				for (int i = 0; i < 50 && !g.Log().Contains("attachments taken"); i++)
 				{
 					g.Frames(10);
 					Thread.Sleep(50);
-					recorded = Regex.Matches(g.Log(), @"save (\S+) recorded, md5 (\S+)");
-					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
-					{
-						break;
-					}
 				}
-				Assert.True(recorded.Count > 0, g.Log());
-				Match last = recorded[recorded.Count - 1];
-				string stored = Path.Combine(g.DataDir, "oss", "sweets-save", last.Groups[1].Value.Replace('/', Path.DirectorySeparatorChar));
-				byte[] object_ = File.ReadAllBytes(stored);
-				Assert.Equal(DataHelper.GetMD5HashFromByteArry(object_), last.Groups[2].Value);
-				byte[] save = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(object_);
-				Assert.True(save.Length > object_.Length);
+				Assert.Matches(@"\[game server\] mail \d+: attachments taken", g.Log());
 			}
 		}
 

@@ -6,7 +6,9 @@
 // sends: channel/version, SDK session, SRP-6 challenge and proof, server choice, entering and
 // reconnecting, heartbeat with the current time, mail list/read/attachments/delete from an
 // in-memory mail box, redeem codes, save records and cloud-save keys. Pay requests answer that
-// nothing is paid. Everything is kept in memory for the run.
+// nothing is paid. The save records of each player are kept in the data folder
+// (game-server/saves-{player id}.json, beside the cloud-save objects), so a later run finds the
+// saves a player uploaded; everything else is kept in memory for the run.
 //
 // Settings (environment variables):
 //   GAME_SERVER_PORT   port to listen on (default 8000)
@@ -29,7 +31,9 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.IO;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 
 namespace Host.Servers
@@ -208,6 +212,7 @@ namespace Host.Servers
 				}
 				accountsByName_[name] = account;
 				accountsById_[account.id] = account;
+				LoadSaves(account);
 				Log("new account " + name + " = player " + account.id);
 			}
 			foreach (ServerMail mail in broadcasts_)
@@ -215,6 +220,35 @@ namespace Host.Servers
 				DeliverBroadcast(account, mail);
 			}
 			return account;
+		}
+
+		/// <summary>Writes the player's finished save records to the data folder.</summary>
+		internal void StoreSaves(ServerAccount account)
+		{
+			List<ServerSaveRecord> done = account.saves.FindAll(r => r.md5.Length > 0);
+			Directory.CreateDirectory(Path.GetDirectoryName(SavesFile(account)));
+			File.WriteAllText(SavesFile(account), JsonSerializer.Serialize(done, JsonFields));
+		}
+
+		private void LoadSaves(ServerAccount account)
+		{
+			if (!File.Exists(SavesFile(account)))
+			{
+				return;
+			}
+			List<ServerSaveRecord> saves = JsonSerializer.Deserialize<List<ServerSaveRecord>>(File.ReadAllText(SavesFile(account)), JsonFields);
+			foreach (ServerSaveRecord record in saves)
+			{
+				account.saves.Add(record);
+				nextOperateId_ = Math.Max(nextOperateId_, record.operateId + 1);
+			}
+		}
+
+		private static readonly JsonSerializerOptions JsonFields = new JsonSerializerOptions { IncludeFields = true };
+
+		private static string SavesFile(ServerAccount account)
+		{
+			return Path.Combine(UnityEngine.Application.persistentDataPath, "game-server", "saves-" + account.id + ".json");
 		}
 
 		internal ServerAccount FindAccount(long id)

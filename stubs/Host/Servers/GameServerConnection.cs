@@ -562,6 +562,7 @@ namespace Host.Servers
 					res.errorCode = OK;
 					res.mailId = 0;
 					mail.items.Clear();
+					GameServer.Log("mail " + mail.mailId + ": attachments taken");
 				}
 			}
 			Send(PacketOpcode.C2GS_Mail_Get_Item_Req, res);
@@ -758,6 +759,7 @@ namespace Host.Servers
 					record.updateTime = GameServer.NowMillis();
 					GameServer.Log("save " + record.objKey + " recorded, md5 " + record.md5);
 					Account.saves.RemoveAll(r => r != record && r.type == record.type && r.fname == record.fname && r.md5.Length > 0);
+					server_.StoreSaves(Account);
 					res.errorCode = OK;
 				}
 			}

@@ -1,5 +1,5 @@
 // Stands in for the game's login/game server: one account as the stand-in server keeps it in
-// memory (lost when the host ends).
+// memory (lost when the host ends, but for its save records, which GameServer keeps on disk).
 using System.Collections.Generic;
 
 namespace Host.Servers
