@@ -65,8 +65,15 @@ namespace Game.Tests
 		/// <summary>Sends one input line (a command, or the answer to a dialog or the text panel).</summary>
 		public void Line(string line)
 		{
-			process_.StandardInput.WriteLine(line);
-			process_.StandardInput.Flush();
+			try
+			{
+				process_.StandardInput.WriteLine(line);
+				process_.StandardInput.Flush();
+			}
+			catch (IOException) when (process_.HasExited)
+			{
+				// the game has ended: what it printed before is all there is
+			}
 		}
 
 		public void Frames(int n) { Line("frames " + n); }
