@@ -6,13 +6,23 @@
 // sends: channel/version, SDK session, SRP-6 challenge and proof, server choice, entering and
 // reconnecting, heartbeat with the current time, mail list/read/attachments/delete from an
 // in-memory mail box, redeem codes, save records and cloud-save keys. Pay requests answer that
-// nothing is paid. Everything is kept in memory for the run.
+// nothing is paid. The save records of each player are kept in the data folder
+// (game-server/saves-{player id}.json, beside the cloud-save objects), so a later run finds the
+// saves a player uploaded; everything else is kept in memory for the run.
 //
 // Settings (environment variables):
 //   GAME_SERVER_PORT   port to listen on (default 8000)
 //   OSS_ENDPOINT       cloud-save endpoint handed out with the keys (default http://127.0.0.1:8081)
 //   OSS_BUCKET         cloud-save bucket name (default sweets-save)
 //   REDEEM_CODES       redeem codes, "CODE=goodsId:amount[+goodsId:amount];CODE2=..." (default none)
+//   GAME_SERVER_MAIL   a mail put in every player's box at the start, "title|text|itemId:amount[+...]"
+//                      (item 100 is tickets; default none)
+//   GAME_SERVER_CLOCK  the server's time at the start, UNIX seconds; its clock runs on from there
+//                      (default: this machine's clock)
+//   GAME_SERVER_FAULT  what the server does once it has answered N heartbeats (counted over all
+//                      connections): "kick@N" kicks the player out (instead of the next answer),
+//                      "mute@N" answers no more heartbeats, "down@N" closes every connection and
+//                      stops listening, so the port has nothing behind it (default none)
 //
 // Start it with GameServer.Start(); Address ("127.0.0.1:port") is what the game options must give
 // as java_s_addr (ThirdPartyPlatform.LoginAdress / Port).
@@ -21,7 +31,9 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.IO;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 
 namespace Host.Servers
@@ -45,6 +57,11 @@ namespace Host.Servers
 		private readonly Dictionary<string, List<KeyValuePair<int, int>>> redeemCodes_ = new Dictionary<string, List<KeyValuePair<int, int>>>();
 		private long nextMailId_ = 1;
 		private int nextOperateId_ = 1;
+		private string faultKind_;
+		private int faultAfter_;
+		private int heartbeats_;
+		/// <summary>The server clock minus this machine's clock (ms), from GAME_SERVER_CLOCK.</summary>
+		private static long clockOffset_;
 
 		public int Port { get; private set; }
 
@@ -80,6 +97,12 @@ namespace Host.Servers
 			server.OssEndpoint = GetSetting("OSS_ENDPOINT", "http://127.0.0.1:8081");
 			server.OssBucket = GetSetting("OSS_BUCKET", "sweets-save");
 			server.ReadRedeemCodes(GetSetting("REDEEM_CODES", string.Empty));
+			server.ReadFault(GetSetting("GAME_SERVER_FAULT", string.Empty));
+			string clock = GetSetting("GAME_SERVER_CLOCK", string.Empty);
+			if (clock.Length > 0)
+			{
+				clockOffset_ = long.Parse(clock) * 1000L - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			}
 			server.listener_ = new TcpListener(IPAddress.Loopback, port);
 			server.listener_.Start();
 			server.Port = ((IPEndPoint)server.listener_.LocalEndpoint).Port;
@@ -89,6 +112,16 @@ namespace Host.Servers
 			server.acceptThread_.Name = "game server";
 			server.acceptThread_.Start();
 			Log("listening on " + server.Address);
+			string mail = GetSetting("GAME_SERVER_MAIL", string.Empty);
+			if (mail.Length > 0)
+			{
+				string[] parts = mail.Split('|');
+				if (parts.Length != 3)
+				{
+					throw new ArgumentException("GAME_SERVER_MAIL: not title|text|items: " + mail);
+				}
+				server.PostMail(0, parts[0], parts[1], ReadGoods(parts[2]).ToArray());
+			}
 			return server;
 		}
 
@@ -179,6 +212,7 @@ namespace Host.Servers
 				}
 				accountsByName_[name] = account;
 				accountsById_[account.id] = account;
+				LoadSaves(account);
 				Log("new account " + name + " = player " + account.id);
 			}
 			foreach (ServerMail mail in broadcasts_)
@@ -186,6 +220,35 @@ namespace Host.Servers
 				DeliverBroadcast(account, mail);
 			}
 			return account;
+		}
+
+		/// <summary>Writes the player's finished save records to the data folder.</summary>
+		internal void StoreSaves(ServerAccount account)
+		{
+			List<ServerSaveRecord> done = account.saves.FindAll(r => r.md5.Length > 0);
+			Directory.CreateDirectory(Path.GetDirectoryName(SavesFile(account)));
+			File.WriteAllText(SavesFile(account), JsonSerializer.Serialize(done, JsonFields));
+		}
+
+		private void LoadSaves(ServerAccount account)
+		{
+			if (!File.Exists(SavesFile(account)))
+			{
+				return;
+			}
+			List<ServerSaveRecord> saves = JsonSerializer.Deserialize<List<ServerSaveRecord>>(File.ReadAllText(SavesFile(account)), JsonFields);
+			foreach (ServerSaveRecord record in saves)
+			{
+				account.saves.Add(record);
+				nextOperateId_ = Math.Max(nextOperateId_, record.operateId + 1);
+			}
+		}
+
+		private static readonly JsonSerializerOptions JsonFields = new JsonSerializerOptions { IncludeFields = true };
+
+		private static string SavesFile(ServerAccount account)
+		{
+			return Path.Combine(UnityEngine.Application.persistentDataPath, "game-server", "saves-" + account.id + ".json");
 		}
 
 		internal ServerAccount FindAccount(long id)
@@ -200,6 +263,21 @@ namespace Host.Servers
 			List<KeyValuePair<int, int>> goods;
 			redeemCodes_.TryGetValue(code, out goods);
 			return goods;
+		}
+
+		/// <summary>
+		/// Counts a heartbeat of a player in the game; answers what to do instead of the plain answer
+		/// once GAME_SERVER_FAULT's count of answered heartbeats is reached: "kick", "mute" or
+		/// "down" (null: answer it).
+		/// </summary>
+		internal string CountHeartbeat()
+		{
+			if (faultKind_ == null || heartbeats_ < faultAfter_)
+			{
+				heartbeats_++;
+				return null;
+			}
+			return faultKind_;
 		}
 
 		internal int NextOperateId()
@@ -247,7 +325,7 @@ namespace Host.Servers
 
 		internal static long NowMillis()
 		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + clockOffset_;
 		}
 
 		internal static void Log(string message)
@@ -276,14 +354,35 @@ namespace Host.Servers
 				{
 					throw new ArgumentException("REDEEM_CODES: bad entry " + entry);
 				}
-				List<KeyValuePair<int, int>> goods = new List<KeyValuePair<int, int>>();
-				foreach (string item in pair[1].Split('+'))
-				{
-					string[] idAmount = item.Split(':');
-					goods.Add(new KeyValuePair<int, int>(int.Parse(idAmount[0]), int.Parse(idAmount[1])));
-				}
-				redeemCodes_[pair[0].Trim()] = goods;
+				redeemCodes_[pair[0].Trim()] = ReadGoods(pair[1]);
 			}
+		}
+
+		/// <summary>"goodsId:amount[+goodsId:amount]"</summary>
+		private static List<KeyValuePair<int, int>> ReadGoods(string setting)
+		{
+			List<KeyValuePair<int, int>> goods = new List<KeyValuePair<int, int>>();
+			foreach (string item in setting.Split('+', StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] idAmount = item.Split(':');
+				goods.Add(new KeyValuePair<int, int>(int.Parse(idAmount[0]), int.Parse(idAmount[1])));
+			}
+			return goods;
+		}
+
+		private void ReadFault(string setting)
+		{
+			if (setting.Length == 0)
+			{
+				return;
+			}
+			string[] kindCount = setting.Split('@');
+			if (kindCount.Length != 2 || (kindCount[0] != "kick" && kindCount[0] != "mute" && kindCount[0] != "down"))
+			{
+				throw new ArgumentException("GAME_SERVER_FAULT: not kick@N, mute@N or down@N: " + setting);
+			}
+			faultKind_ = kindCount[0];
+			faultAfter_ = int.Parse(kindCount[1]);
 		}
 
 		private void AcceptLoop()
