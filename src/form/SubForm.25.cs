@@ -52,7 +52,7 @@ namespace form
 
         private int scrollValue_;
 
-        internal data.Sweets tempDetSweets;
+        internal data.Sweets tempDetSweets = new data.Sweets();
 
         public const int TIME_CHECK_MY_ORG = 190;
 

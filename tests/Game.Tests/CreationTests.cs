@@ -19,9 +19,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>A new game on the shop screen, the intro talk read.</summary>
-		private static GameRun NewGame()
+		private static GameRun NewGame(string dir = null, params string[] settings)
 		{
-			GameRun g = GameRun.Start();
+			GameRun g = GameRun.Start(dir, settings);
 			g.Until("はじめから", 120);
 			g.Tap(120, 160);
 			g.Until("GameForm", 60);
@@ -176,6 +176,31 @@ namespace Game.Tests
 				// one recipe of 12 places; of the six rows shown, five are empty
 				Assert.Contains("商品ﾚｼﾋﾟ(1/12)", s);
 				Assert.Equal(5, s.Split('\n').Count(l => l.EndsWith("\"－－－－\"")));
+			}
+		}
+
+		[Fact]
+		public void ALoginOnTheNextDayBringsTheLoginBonus()
+		{
+			string dir = GameRun.NewDataDir();
+			long today = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			using (GameRun g = NewGame(dir, "GAME_SERVER_CLOCK=" + today))
+			{
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(2097152);
+				g.Until("ゲームセーブ完了");
+			}
+			using (GameRun g = GameRun.Start(dir, "GAME_SERVER_CLOCK=" + (today + 86400)))
+			{
+				g.Until("つづきから", 120);
+				g.Key(OK);
+				// the talks are stacked: the gift on top of the greeting for the second login day
+				g.Until("今回はﾌﾟﾚﾐｱﾁｹｯﾄ10枚です!!");
+				g.Key(OK);
+				g.Frames(10);
+				g.Until("通算");
+				Assert.Contains("2日目", g.Until("ですね。"));
 			}
 		}
 	}
