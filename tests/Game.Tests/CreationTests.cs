@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
@@ -10,13 +9,6 @@ namespace Game.Tests
 	{
 		private const int OK = 1048576;
 		private const int SOFT_R = 4194304;
-
-		private readonly ITestOutputHelper out_;
-
-		public CreationTests(ITestOutputHelper output)
-		{
-			out_ = output;
-		}
 
 		/// <summary>A new game on the shop screen, the intro talk read.</summary>
 		private static GameRun NewGame(string dir = null, params string[] settings)
@@ -74,11 +66,6 @@ namespace Game.Tests
 			}
 			Found(text, s);
 			return s;
-		}
-
-		private void Dump(string s)
-		{
-			out_.WriteLine(string.Join("\n", s.Split('\n').Where(l => !l.StartsWith("image") && !l.StartsWith("line") && !l.StartsWith("fill") && !l.StartsWith("rect") && !l.StartsWith(" "))));
 		}
 
 		private static void Found(string text, string s)
@@ -179,6 +166,16 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>The game continued from the title on a later server day.</summary>
+		private static GameRun Continue(string dir, long clock)
+		{
+			GameRun g = GameRun.Start(dir, "GAME_SERVER_CLOCK=" + clock);
+			g.Until("つづきから", 120);
+			g.Key(OK);
+			g.Until("GameForm", 60);
+			return g;
+		}
+
 		[Fact]
 		public void ALoginOnTheNextDayBringsTheLoginBonus()
 		{
@@ -191,16 +188,13 @@ namespace Game.Tests
 				g.Key(2097152);
 				g.Until("ゲームセーブ完了");
 			}
-			using (GameRun g = GameRun.Start(dir, "GAME_SERVER_CLOCK=" + (today + 86400)))
+			// the second login day: a greeting and 10 tickets (the talks are stacked, the gift on top)
+			using (GameRun g = Continue(dir, today + 86400))
 			{
-				g.Until("つづきから", 120);
-				g.Key(OK);
-				// the talks are stacked: the gift on top of the greeting for the second login day
 				g.Until("今回はﾌﾟﾚﾐｱﾁｹｯﾄ10枚です!!");
 				g.Key(OK);
 				g.Frames(10);
-				g.Until("通算");
-				Assert.Contains("2日目", g.Until("ですね。"));
+				Assert.Contains("通算2日目", g.Until("通算"));
 			}
 		}
 	}
