@@ -75,24 +75,61 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Runs frames until every save the game stored in the cloud is recorded by the game server.</summary>
+		private static void WaitForTheUpload(GameRun game)
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				game.Frames(10);
+				System.Threading.Thread.Sleep(50);
+				int recorded = Regex.Matches(game.Log(), @"save \S+ recorded").Count;
+				if (recorded > 0 && recorded == Regex.Matches(game.Log(), @"\[oss\] stored ").Count)
+				{
+					return;
+				}
+			}
+			Assert.Fail("no upload recorded; host log:\n" + game.Log());
+		}
+
 		[Fact]
-		public void SavedShopIsOfferedOnTheTitleAfterARestart()
+		public void SavedShopContinuesAfterARestart()
 		{
 			string dir = GameRun.NewDataDir();
 			using (GameRun game = GameRun.Start(dir))
 			{
 				NewGame(game);
 				ToShop(game);
+				// the shop's name, from the shop information
+				SystemRow(game, 70, 139);
+				game.Until("SubForm:49");
+				game.Key(SOFT_LEFT);
+				game.Line("ちよ子堂");
+				game.Until("\"ちよ子堂");
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
 				// the bottom menu gives the save soft key (label 7)
 				game.Tap(24, 370);
 				game.Until("soft keys: ｾｰﾌﾞ");
 				game.Key(SOFT_LEFT);
 				game.Until("ゲームセーブ完了");
+				WaitForTheUpload(game);
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
 				string title = game.Until("つづきから");
+				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
+				// the login downloads the save that the load reads
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				ToShop(game);
+				SystemRow(game, 70, 139);
+				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
 			}
 		}
 
