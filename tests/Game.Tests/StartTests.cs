@@ -133,6 +133,70 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Saves from the shop's bottom menu and answers the game data the game server recorded last.</summary>
+		private static bririlin.unity.util.Property SaveFromTheShop(GameRun game, string dir)
+		{
+			game.Tap(24, 370);
+			game.Until("soft keys: ｾｰﾌﾞ");
+			game.Key(SOFT_LEFT);
+			game.Until("ゲームセーブ完了");
+			WaitForTheUpload(game);
+			MatchCollection recorded = Regex.Matches(game.Log(), @"save (\S+) recorded");
+			string stored = System.IO.Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
+			byte[] data = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(System.IO.File.ReadAllBytes(stored));
+			bririlin.unity.util.Property save = new bririlin.unity.util.Property();
+			save.Load(data);
+			return save;
+		}
+
+		/// <summary>AppData.Save: the bins that play changes between a load and the next save</summary>
+		private const int DOUGH_STOCK = 14;
+		private const int AVAIL_DENDOU_LIST = 95;
+
+		[Fact]
+		public void NewGameSavedAndLoadedBackKeepsEveryBin()
+		{
+			string dir = GameRun.NewDataDir();
+			bririlin.unity.util.Property saved;
+			using (GameRun game = GameRun.Start(dir))
+			{
+				NewGame(game);
+				ToShop(game);
+				saved = SaveFromTheShop(game, dir);
+			}
+			using (GameRun game = GameRun.Start(dir))
+			{
+				game.Until("つづきから");
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				ToShop(game);
+				bririlin.unity.util.Property again = SaveFromTheShop(game, dir);
+				Assert.Equal(saved.bins.Length, again.bins.Length);
+				System.Collections.Generic.List<int> changed = new System.Collections.Generic.List<int>();
+				for (int b = 0; b < saved.bins.Length; b++)
+				{
+					// the dough on the conveyor (DOUGH_STOCK) moves on with every frame played
+					if (b != DOUGH_STOCK && b != AVAIL_DENDOU_LIST
+						&& !System.Linq.Enumerable.SequenceEqual(saved.bins[b] ?? new byte[0], again.bins[b] ?? new byte[0]))
+					{
+						changed.Add(b);
+					}
+				}
+				Assert.True(changed.Count == 0, "bins changed: " + string.Join(", ", changed));
+				// the hall-of-fame challenges (AVAIL_DENDOU_LIST: a count, then the entries) only
+				// grow with play: the saved ones come back first
+				byte[] before = saved.bins[AVAIL_DENDOU_LIST];
+				byte[] after = again.bins[AVAIL_DENDOU_LIST];
+				Assert.True(after.Length >= before.Length);
+				Assert.Equal(System.Linq.Enumerable.Skip(before, 4), System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(after, 4), before.Length - 4));
+			}
+		}
+
 		[Fact]
 		public void SaveAndQuitFromTheSystemWindowEndsTheHost()
 		{
