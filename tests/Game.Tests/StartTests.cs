@@ -72,6 +72,9 @@ namespace Game.Tests
 				// the intro is shown once: the flag was set when it was pushed
 				game.Frames(20);
 				Assert.DoesNotContain("SubForm", game.Screen());
+				// the creation points start full (10 of 10): the meter's touch (key 11) says so
+				game.Key(11);
+				game.Until("創作ﾎﾟｲﾝﾄは満タンです。");
 			}
 		}
 
@@ -152,6 +155,7 @@ namespace Game.Tests
 		/// <summary>AppData.Save: the bins that play changes between a load and the next save</summary>
 		private const int DOUGH_STOCK = 14;
 		private const int AVAIL_DENDOU_LIST = 95;
+		private const int SMALL_SAVE = 97;
 
 		[Fact]
 		public void NewGameSavedAndLoadedBackKeepsEveryBin()
@@ -164,6 +168,13 @@ namespace Game.Tests
 				ToShop(game);
 				saved = SaveFromTheShop(game, dir);
 			}
+			// a new game's purse (SMALL_SAVE: money, medals, tickets, creation points now and limit)
+			java.io.ByteArrayInputStream purse = new java.io.ByteArrayInputStream(saved.bins[SMALL_SAVE]);
+			Assert.Equal(30000L, bririlin.unity.util.StreamUtil.ReadLong(purse));
+			Assert.Equal(5, bririlin.unity.util.StreamUtil.ReadInt(purse));
+			bririlin.unity.util.StreamUtil.ReadInt(purse);
+			Assert.Equal(10, bririlin.unity.util.StreamUtil.ReadInt(purse));
+			Assert.Equal(10, bririlin.unity.util.StreamUtil.ReadInt(purse));
 			using (GameRun game = GameRun.Start(dir))
 			{
 				game.Until("つづきから");
