@@ -110,6 +110,12 @@ namespace Game.Tests
 				game.Until("\"ちよ子堂");
 				game.Key(SOFT_RIGHT);
 				game.Until("soft keys:  | ｼｽﾃﾑ");
+				// the loudest BGM, kept in the system save when the settings close
+				SystemRow(game, 70, 223);
+				game.Until("SubForm:5");
+				game.Tap(176, 196);
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
 				// the bottom menu gives the save soft key (label 7)
 				game.Tap(24, 370);
 				game.Until("soft keys: ｾｰﾌﾞ");
@@ -133,6 +139,10 @@ namespace Game.Tests
 				ToShop(game);
 				SystemRow(game, 70, 139);
 				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
+				SystemRow(game, 70, 223);
+				Assert.Contains("string 76,196 6x12 #1E1E1E \"5\"", game.Until("SubForm:5"));
 			}
 		}
 
@@ -258,12 +268,10 @@ namespace Game.Tests
 				Assert.Contains("fill 151,161 54x14 #9FBDFF", screen);
 				game.Tap(121, 168);
 				Assert.Contains("fill 94,161 54x14 #9FBDFF", game.Screen());
-				// BGM: the right end of the slider is the loudest
-				game.Tap(176, 196);
-				Assert.Contains("string 76,196 6x12 #1E1E1E \"5\"", game.Screen());
-				// back saves the system settings
-				game.Key(SOFT_RIGHT);
-				game.Until("soft keys:  | ｼｽﾃﾑ");
+				// BGM by key: down to its row, right one step
+				game.Key(19);
+				game.Key(18);
+				Assert.Contains("string 76,196 6x12 #1E1E1E \"4\"", game.Screen());
 			}
 		}
 	}
