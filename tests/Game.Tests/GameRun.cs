@@ -154,6 +154,9 @@ namespace Game.Tests
 			return process_.WaitForExit(waitMs);
 		}
 
+		/// <summary>The host's exit code (after HasExited).</summary>
+		public int ExitCode { get { return process_.ExitCode; } }
+
 		public void Dispose()
 		{
 			try

@@ -57,6 +57,11 @@ namespace Game.Tests
 				string title = game.Until("TitleForm");
 				Assert.Contains("はじめから", title);
 				Assert.Contains("Success In ReceiveEnterGameServer", game.Log());
+				// the title keeps being updated and drawn
+				Assert.Contains("はじめから", game.Until("TitleForm"));
+				game.Line("quit");
+				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
@@ -231,6 +236,7 @@ namespace Game.Tests
 				game.Tap(88, 242);
 				game.Tap(88, 242);
 				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
@@ -251,6 +257,7 @@ namespace Game.Tests
 				game.Line("1");
 				game.Frames(5);
 				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
