@@ -141,6 +141,9 @@ namespace Game.Tests
 				}
 				game.Key(KEY_OK);
 				game.Until("GameForm");
+				// the intro's flag came back with the save: no intro this time
+				game.Frames(20);
+				Assert.DoesNotContain("まずはメニュー", game.Screen());
 				ToShop(game);
 				SystemRow(game, 70, 139);
 				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
