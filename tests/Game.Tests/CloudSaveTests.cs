@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -27,9 +28,9 @@ namespace Game.Tests
 		/// A new game saved (a redeem code's tickets make the game save) and uploaded; answers the
 		/// stored object's file and the MD5 the game server recorded for it.
 		/// </summary>
-		private static string[] SaveToTheCloud(string dataDir)
+		internal static string[] SaveToTheCloud(string dataDir, params string[] settings)
 		{
-			using (GameRun g = GameRun.Start(dataDir, "REDEEM_CODES=GIFT1=100:3"))
+			using (GameRun g = GameRun.Start(dataDir, new List<string>(settings) { "REDEEM_CODES=GIFT1=100:3" }.ToArray()))
 			{
 				NetworkTests.OpenSystemWindow(g);
 				NetworkTests.TapToInput(g, 170, 167);
@@ -56,9 +57,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>Starts the game again on the data folder and waits for the download of the save.</summary>
-		private static GameRun StartAndDownload(string dataDir, string stored)
+		internal static GameRun StartAndDownload(string dataDir, string stored, params string[] settings)
 		{
-			GameRun g = GameRun.Start(dataDir);
+			GameRun g = GameRun.Start(dataDir, settings);
 			g.Until("つづきから");
 			string local = Path.Combine(dataDir, Path.GetFileName(stored));
 			Stopwatch clock = Stopwatch.StartNew();

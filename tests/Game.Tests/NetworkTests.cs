@@ -80,6 +80,45 @@ namespace Game.Tests
 			Assert.Fail("no text input:\n" + g.Screen());
 		}
 
+		/// <summary>
+		/// The shop's days are the server's: a game saved on one server day and continued on the
+		/// next (this machine's clock the same) gets the login bonus of its second day.
+		/// </summary>
+		[Fact]
+		public void ServerClockDecidesTheLoginDay()
+		{
+			const long day1 = 1893844800L; // 2030-01-05 12:00 UTC
+			string dir = GameRun.NewDataDir();
+			string[] saved = CloudSaveTests.SaveToTheCloud(dir, "GAME_SERVER_CLOCK=" + day1);
+			using (GameRun g = CloudSaveTests.StartAndDownload(dir, saved[0], "GAME_SERVER_CLOCK=" + (day1 + 86400L)))
+			{
+				g.Tap(120, 192);
+				string screen = g.Until("GameForm");
+				for (int i = 0; i < 30 && !screen.Contains("通算"); i++)
+				{
+					g.Key(1048576);
+					screen = g.Screen();
+				}
+				Assert.Contains("通算2日目", screen);
+			}
+		}
+
+		/// <summary>
+		/// ClockTime takes the server time of each heartbeat, but re-bases only when the running
+		/// clock is off by more than the allowance, so heartbeats do not make it jump back.
+		/// </summary>
+		[Fact]
+		public void ClockFollowsTheServerBeyondTheAllowance()
+		{
+			const long t = 1893844800000L;
+			bririlin.unity.util.ClockTime.SetTime(t, 10);
+			Assert.InRange(bririlin.unity.util.ClockTime.GetTime(), t, t + 5000);
+			bririlin.unity.util.ClockTime.SetTime(t - 8000, 10);
+			Assert.InRange(bririlin.unity.util.ClockTime.GetTime(), t, t + 5000);
+			bririlin.unity.util.ClockTime.SetTime(t + 60000, 10);
+			Assert.InRange(bririlin.unity.util.ClockTime.GetTime(), t + 60000, t + 65000);
+		}
+
 		/// <summary>A mail in the box (the stand-in puts it there at the start) gives its tickets, once.</summary>
 		[Fact]
 		public void MailAttachmentGivesTicketsOnce()
