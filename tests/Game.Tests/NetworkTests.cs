@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -8,9 +7,10 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The connection to the game server, played at the title (the login and the heartbeats run
-	/// under every form): the stand-in server misbehaves after the heartbeats its GAME_SERVER_FAULT
-	/// setting names, and the game answers with its own dialogs.
+	/// The game server: its clock is the shop's; its mail box and redeem codes, from the shop's
+	/// system window; and the connection, at the title (the heartbeats run under every form), where
+	/// the stand-in misbehaves after the heartbeats its GAME_SERVER_FAULT setting names and the game
+	/// answers with its own dialogs.
 	/// </summary>
 	public class NetworkTests
 	{
