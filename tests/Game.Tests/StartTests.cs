@@ -75,24 +75,125 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Runs frames until every save the game stored in the cloud is recorded by the game server.</summary>
+		private static void WaitForTheUpload(GameRun game)
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				game.Frames(10);
+				System.Threading.Thread.Sleep(50);
+				int recorded = Regex.Matches(game.Log(), @"save \S+ recorded").Count;
+				if (recorded > 0 && recorded == Regex.Matches(game.Log(), @"\[oss\] stored ").Count)
+				{
+					return;
+				}
+			}
+			Assert.Fail("no upload recorded; host log:\n" + game.Log());
+		}
+
 		[Fact]
-		public void SavedShopIsOfferedOnTheTitleAfterARestart()
+		public void SavedShopContinuesAfterARestart()
 		{
 			string dir = GameRun.NewDataDir();
 			using (GameRun game = GameRun.Start(dir))
 			{
 				NewGame(game);
 				ToShop(game);
+				// the shop's name, from the shop information
+				SystemRow(game, 70, 139);
+				game.Until("SubForm:49");
+				game.Key(SOFT_LEFT);
+				game.Line("ちよ子堂");
+				game.Until("\"ちよ子堂");
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
 				// the bottom menu gives the save soft key (label 7)
 				game.Tap(24, 370);
 				game.Until("soft keys: ｾｰﾌﾞ");
 				game.Key(SOFT_LEFT);
 				game.Until("ゲームセーブ完了");
+				WaitForTheUpload(game);
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
 				string title = game.Until("つづきから");
+				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
+				// the login downloads the save that the load reads
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				ToShop(game);
+				SystemRow(game, 70, 139);
+				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
+			}
+		}
+
+		/// <summary>Saves from the shop's bottom menu and answers the game data the game server recorded last.</summary>
+		private static bririlin.unity.util.Property SaveFromTheShop(GameRun game, string dir)
+		{
+			game.Tap(24, 370);
+			game.Until("soft keys: ｾｰﾌﾞ");
+			game.Key(SOFT_LEFT);
+			game.Until("ゲームセーブ完了");
+			WaitForTheUpload(game);
+			MatchCollection recorded = Regex.Matches(game.Log(), @"save (\S+) recorded");
+			string stored = System.IO.Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
+			byte[] data = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(System.IO.File.ReadAllBytes(stored));
+			bririlin.unity.util.Property save = new bririlin.unity.util.Property();
+			save.Load(data);
+			return save;
+		}
+
+		/// <summary>AppData.Save: the bins that play changes between a load and the next save</summary>
+		private const int DOUGH_STOCK = 14;
+		private const int AVAIL_DENDOU_LIST = 95;
+
+		[Fact]
+		public void NewGameSavedAndLoadedBackKeepsEveryBin()
+		{
+			string dir = GameRun.NewDataDir();
+			bririlin.unity.util.Property saved;
+			using (GameRun game = GameRun.Start(dir))
+			{
+				NewGame(game);
+				ToShop(game);
+				saved = SaveFromTheShop(game, dir);
+			}
+			using (GameRun game = GameRun.Start(dir))
+			{
+				game.Until("つづきから");
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				ToShop(game);
+				bririlin.unity.util.Property again = SaveFromTheShop(game, dir);
+				Assert.Equal(saved.bins.Length, again.bins.Length);
+				System.Collections.Generic.List<int> changed = new System.Collections.Generic.List<int>();
+				for (int b = 0; b < saved.bins.Length; b++)
+				{
+					// the dough on the conveyor (DOUGH_STOCK) moves on with every frame played
+					if (b != DOUGH_STOCK && b != AVAIL_DENDOU_LIST
+						&& !System.Linq.Enumerable.SequenceEqual(saved.bins[b] ?? new byte[0], again.bins[b] ?? new byte[0]))
+					{
+						changed.Add(b);
+					}
+				}
+				Assert.True(changed.Count == 0, "bins changed: " + string.Join(", ", changed));
+				// the hall-of-fame challenges (AVAIL_DENDOU_LIST: a count, then the entries) only
+				// grow with play: the saved ones come back first
+				byte[] before = saved.bins[AVAIL_DENDOU_LIST];
+				byte[] after = again.bins[AVAIL_DENDOU_LIST];
+				Assert.True(after.Length >= before.Length);
+				Assert.Equal(System.Linq.Enumerable.Skip(before, 4), System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(after, 4), before.Length - 4));
 			}
 		}
 
