@@ -36,15 +36,18 @@ namespace Game.Tests
 				NetworkTests.TapToInput(g, 170, 167);
 				g.Line("GIFT1");
 				g.Until(" 票劵 3枚");
-				// Each save is uploaded in turn; once every stored object is recorded, the last
-				// record is that of the object in the store.
+				// Each save the game queues (MonkeyData.SaveData logs its slot) is uploaded in turn;
+				// once every queued save is stored and recorded, the last record is that of the
+				// object in the store.
 				MatchCollection recorded = null;
-				for (int i = 0; i < 100; i++)
+				for (int i = 0; i < 200; i++)
 				{
 					g.Frames(10);
 					Thread.Sleep(50);
-					recorded = Regex.Matches(g.Log(), @"save (\S+) recorded, md5 (\S+)");
-					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
+					string log = g.Log();
+					recorded = Regex.Matches(log, @"save (\S+) recorded, md5 (\S+)");
+					int queued = Regex.Matches(log, "【槽位】").Count;
+					if (recorded.Count > 0 && recorded.Count == queued && Regex.Matches(log, @"\[oss\] stored ").Count == queued)
 					{
 						break;
 					}
@@ -56,19 +59,23 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>Starts the game again on the data folder and waits for the download of the save.</summary>
+		/// <summary>
+		/// Starts the game again on the data folder and waits until the save is downloaded: the
+		/// local copy has the stored object's bytes.
+		/// </summary>
 		internal static GameRun StartAndDownload(string dataDir, string stored, params string[] settings)
 		{
+			string want = DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(stored));
 			GameRun g = GameRun.Start(dataDir, settings);
 			g.Until("つづきから");
 			string local = Path.Combine(dataDir, Path.GetFileName(stored));
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!File.Exists(local) && clock.ElapsedMilliseconds < 20000)
+			while (!(File.Exists(local) && DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(local)) == want) && clock.ElapsedMilliseconds < 20000)
 			{
 				g.Frames(5);
 				Thread.Sleep(100);
 			}
-			Assert.True(File.Exists(local), "no download; host log:\n" + g.Log());
+			Assert.True(File.Exists(local) && DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(local)) == want, "no download; host log:\n" + g.Log());
 			return g;
 		}
 
@@ -83,7 +90,6 @@ namespace Game.Tests
 
 			using (GameRun g = StartAndDownload(dir, saved[0]))
 			{
-				Assert.Equal(saved[1], DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(Path.Combine(dir, Path.GetFileName(saved[0])))));
 				g.Tap(120, 192);
 				g.Until("GameForm");
 				Assert.DoesNotContain("存档加载出现错误", g.Log());
