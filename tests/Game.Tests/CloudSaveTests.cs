@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -27,23 +28,26 @@ namespace Game.Tests
 		/// A new game saved (a redeem code's tickets make the game save) and uploaded; answers the
 		/// stored object's file and the MD5 the game server recorded for it.
 		/// </summary>
-		private static string[] SaveToTheCloud(string dataDir)
+		internal static string[] SaveToTheCloud(string dataDir, params string[] settings)
 		{
-			using (GameRun g = GameRun.Start(dataDir, "REDEEM_CODES=GIFT1=100:3"))
+			using (GameRun g = GameRun.Start(dataDir, new List<string>(settings) { "REDEEM_CODES=GIFT1=100:3" }.ToArray()))
 			{
 				NetworkTests.OpenSystemWindow(g);
 				NetworkTests.TapToInput(g, 170, 167);
 				g.Line("GIFT1");
 				g.Until(" 票劵 3枚");
-				// Each save is uploaded in turn; once every stored object is recorded, the last
-				// record is that of the object in the store.
+				// Each save the game queues (MonkeyData.SaveData logs its slot) is uploaded in turn;
+				// once every queued save is stored and recorded, the last record is that of the
+				// object in the store.
 				MatchCollection recorded = null;
-				for (int i = 0; i < 100; i++)
+				for (int i = 0; i < 200; i++)
 				{
 					g.Frames(10);
 					Thread.Sleep(50);
-					recorded = Regex.Matches(g.Log(), @"save (\S+) recorded, md5 (\S+)");
-					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
+					string log = g.Log();
+					recorded = Regex.Matches(log, @"save (\S+) recorded, md5 (\S+)");
+					int queued = Regex.Matches(log, "【槽位】").Count;
+					if (recorded.Count > 0 && recorded.Count == queued && Regex.Matches(log, @"\[oss\] stored ").Count == queued)
 					{
 						break;
 					}
@@ -55,19 +59,23 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>Starts the game again on the data folder and waits for the download of the save.</summary>
-		private static GameRun StartAndDownload(string dataDir, string stored)
+		/// <summary>
+		/// Starts the game again on the data folder and waits until the save is downloaded: the
+		/// local copy has the stored object's bytes.
+		/// </summary>
+		internal static GameRun StartAndDownload(string dataDir, string stored, params string[] settings)
 		{
-			GameRun g = GameRun.Start(dataDir);
+			string want = DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(stored));
+			GameRun g = GameRun.Start(dataDir, settings);
 			g.Until("つづきから");
 			string local = Path.Combine(dataDir, Path.GetFileName(stored));
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!File.Exists(local) && clock.ElapsedMilliseconds < 20000)
+			while (!(File.Exists(local) && DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(local)) == want) && clock.ElapsedMilliseconds < 20000)
 			{
 				g.Frames(5);
 				Thread.Sleep(100);
 			}
-			Assert.True(File.Exists(local), "no download; host log:\n" + g.Log());
+			Assert.True(File.Exists(local) && DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(local)) == want, "no download; host log:\n" + g.Log());
 			return g;
 		}
 
@@ -82,7 +90,6 @@ namespace Game.Tests
 
 			using (GameRun g = StartAndDownload(dir, saved[0]))
 			{
-				Assert.Equal(saved[1], DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(Path.Combine(dir, Path.GetFileName(saved[0])))));
 				g.Tap(120, 192);
 				g.Until("GameForm");
 				Assert.DoesNotContain("存档加载出现错误", g.Log());
