@@ -273,6 +273,14 @@ public class Graphics {
 			text += " blend " + renderSrc_ + "/" + renderDst_;
 		}
 		Record("image", x, y, w, h, text);
+		// what the image holds, when the program drew it (an offscreen), in the image's own
+		// coordinates, indented under it
+		IList<string> drawn = image.GetDrawnFrame();
+		if (drawn != null && drawn != frame_) {
+			foreach (string line in drawn) {
+				frame_.Add("  " + line);
+			}
+		}
 	}
 
 	public void DrawString(string str, float x, float y) {

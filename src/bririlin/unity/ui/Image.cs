@@ -109,6 +109,13 @@ public class Image {
 		return graphics_;
 	}
 
+	/// <summary>
+	/// What was last drawn into this image (an offscreen), or null when nothing draws into it.
+	/// </summary>
+	public System.Collections.Generic.IList<string> GetDrawnFrame() {
+		return graphics_ == null ? null : graphics_.GetLastFrame();
+	}
+
 	public void Dispose() {
 		disposed_ = true;
 		texture_ = null;
