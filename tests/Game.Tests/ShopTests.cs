@@ -1,0 +1,220 @@
+using System;
+using System.Buffers.Binary;
+using System.IO;
+using System.Text.RegularExpressions;
+using bririlin.unity.util;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The shop's jobs, played from the title: the running shop (clock, days, months, costs), the
+	/// customers, the ingredients.
+	/// </summary>
+	public class ShopTests
+	{
+		private const int OK = 1048576;
+		private const int SOFT_LEFT = 2097152;
+		private const int SOFT_RIGHT = 4194304;
+		private const int DOWN = 524288;
+
+		[Fact]
+		public void TheClockRunsDaysIntoMonthsAndTheUpkeepIsPaidEachMorning()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				// a touch in the small hours opens the shop at 16:44 (the game's own rule)
+				Saved start = Save(g);
+				Assert.InRange(start.Ints[4], 60290, 61000);
+				Assert.Equal(0, start.Ints[3]);
+				Assert.Equal(30000, start.Money);
+
+				// 6:00: the month's business ends (state 4), then at 8:00 the upkeep goes
+				RunUntil(g, "今月の営業が無事に終わり", 100);
+				string upkeep = RunUntil(g, "維持費", 10);
+				int cost = int.Parse(Regex.Match(upkeep, "維持費 ([0-9,]+)Ｇ").Groups[1].Value.Replace(",", ""));
+				Assert.True(cost > 0);
+				Saved morning = Save(g);
+				Assert.Equal(1, morning.Ints[3]);
+				Assert.InRange(morning.Ints[4], 8 * 3600, 9 * 3600);
+				Assert.Equal(30000 - cost, morning.Money);
+
+				// four days make a month
+				for (int i = 0; i < 60; i++)
+				{
+					g.Frames(300);
+					Clear(g);
+				}
+				Saved later = Save(g);
+				Assert.True(later.Ints[2] * 4 + later.Ints[3] >= 5, "day " + later.Ints[3] + " of month " + later.Ints[2]);
+				Assert.True(later.Money < morning.Money);
+			}
+		}
+
+		[Fact]
+		public void TouchingAPasserByShowsTheCustomersData()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				StartDay(g);
+				for (int i = 0; i < 100; i++)
+				{
+					g.Frames(10);
+					string s = Clear(g);
+					Match person = Regex.Match(s, @"\n  image (-?\d+),(\d+) \S+ resHead:");
+					if (!person.Success)
+					{
+						continue;
+					}
+					int x = int.Parse(person.Groups[1].Value);
+					int y = int.Parse(person.Groups[2].Value);
+					if (x < 30 || x > 210)
+					{
+						continue;
+					}
+					g.Tap(x, y - 29);
+					s = g.Screen();
+					if (s.Contains("お客情報"))
+					{
+						Assert.Contains("SubForm:32", s);
+						Assert.Contains("所持金", s);
+						g.Key(SOFT_RIGHT);
+						Assert.DoesNotContain("form 1:", g.Screen());
+						return;
+					}
+				}
+				Assert.Fail("no customer could be touched:\n" + g.Screen());
+			}
+		}
+
+		[Fact]
+		public void AnIngredientLevelsUpForMedalsUntilTheyRunShort()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				// tab 0, row 食材強化 (a first touch picks the row, a second opens it)
+				g.Tap(20, 370);
+				g.Tap(40, 334);
+				g.Tap(40, 334);
+				Assert.Contains("ｽﾎﾟﾝｼﾞｹｰｷ", g.Until("SubForm:27"));
+				// the second row: the sponge cake (a dish, the first row, has no levels to buy)
+				g.Key(DOWN);
+				g.Key(OK);
+				string s = g.Until("食材の詳細情報");
+				Assert.Contains("ｽﾎﾟﾝｼﾞｹｰｷ", s);
+				Assert.Contains("Lv.1", s);
+				// 5 medals: Lv.1 → 2 costs 1 + 20 exp / 20 = 2, Lv.2 → 3 costs 1 + 30 / 20 = 2,
+				// Lv.3 → 4 would cost 3
+				g.Key(OK);
+				g.Until("Lv.2");
+				g.Key(OK);
+				g.Until("Lv.3");
+				g.Key(OK);
+				g.Frames(100);
+				s = g.Screen();
+				Assert.Contains("Lv.3", s);
+				g.Key(SOFT_RIGHT);
+				g.Key(SOFT_RIGHT);
+				Saved saved = Save(g);
+				Assert.Equal(1, saved.Medals);
+			}
+		}
+
+		/// <summary>Title → new game → the shop, the opening talk answered.</summary>
+		private static void NewShop(GameRun g)
+		{
+			g.Until("はじめから");
+			g.Tap(120, 160);
+			g.Until("会話ウィンドウ");
+			Clear(g);
+		}
+
+		/// <summary>Opens and closes a bottom tab: the touch starts the day when the clock is in the small hours.</summary>
+		private static void StartDay(GameRun g)
+		{
+			g.Tap(20, 370);
+			g.Key(SOFT_RIGHT);
+			Clear(g);
+		}
+
+		/// <summary>Answers talks and notices with OK until the shop screen is alone; returns that screen.</summary>
+		private static string Clear(GameRun g)
+		{
+			string s = "";
+			for (int i = 0; i < 80; i++)
+			{
+				s = g.Screen();
+				if (s.Contains("form 0: GameForm") && !s.Contains("form 1:"))
+				{
+					return s;
+				}
+				g.Key(OK);
+			}
+			throw new Xunit.Sdk.XunitException("the shop screen did not come back:\n" + s);
+		}
+
+		/// <summary>Runs the game (answering whatever it says) until the screen shows the text.</summary>
+		private static string RunUntil(GameRun g, string text, int step)
+		{
+			string s = "";
+			for (int i = 0; i < 3000; i++)
+			{
+				g.Frames(step);
+				s = g.Screen();
+				if (s.Contains(text))
+				{
+					return s;
+				}
+				if (s.Contains("form 1:"))
+				{
+					g.Key(OK);
+				}
+			}
+			throw new Xunit.Sdk.XunitException("\"" + text + "\" never shown:\n" + s);
+		}
+
+		/// <summary>Saves through the menu (a bottom tab's soft key セーブ) and reads the saved game.</summary>
+		private static Saved Save(GameRun g)
+		{
+			Clear(g);
+			g.Tap(20, 370);
+			g.Key(SOFT_LEFT);
+			g.Until("ゲームセーブ完了");
+			Saved saved = Saved.Read(g.DataDir);
+			g.Key(SOFT_RIGHT);
+			Clear(g);
+			return saved;
+		}
+
+		/// <summary>The game's save (record store 0, record 1), read with the game's own Property.</summary>
+		private sealed class Saved
+		{
+			public int[] Ints;
+			public long Money;
+			public int Medals;
+			public int Tickets;
+			public int MakePoint;
+			public int MakePointLimit;
+
+			public static Saved Read(string dataDir)
+			{
+				Property p = new Property();
+				p.Load(File.ReadAllBytes(Path.Combine(dataDir, "RecordStore", "0", "1.rec")));
+				// bins[97]: money (long), medals, tickets, creation points now and limit, ...
+				ReadOnlySpan<byte> b = p.bins[97];
+				return new Saved
+				{
+					Ints = p.ints,
+					Money = BinaryPrimitives.ReadInt64BigEndian(b),
+					Medals = BinaryPrimitives.ReadInt32BigEndian(b.Slice(8)),
+					Tickets = BinaryPrimitives.ReadInt32BigEndian(b.Slice(12)),
+					MakePoint = BinaryPrimitives.ReadInt32BigEndian(b.Slice(16)),
+					MakePointLimit = BinaryPrimitives.ReadInt32BigEndian(b.Slice(20)),
+				};
+			}
+		}
+	}
+}
