@@ -53,39 +53,61 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TouchingAPasserByShowsTheCustomersData()
+		public void TouchingACustomerOrAClerkShowsTheirData()
 		{
 			using (GameRun g = GameRun.Start())
 			{
 				NewShop(g);
-				StartDay(g);
-				for (int i = 0; i < 100; i++)
+				HireClerk(g);
+				bool customer = false;
+				string clerkHead = null;
+				bool clerk = false;
+				for (int i = 0; i < 200 && !(customer && clerk); i++)
 				{
 					g.Frames(10);
 					string s = Clear(g);
-					Match person = Regex.Match(s, @"\n  image (-?\d+),(\d+) \S+ resHead:");
-					if (!person.Success)
+					if (s.Contains("soft keys:  | 戻る"))
 					{
+						// a touch that found nobody picked the shelves
+						g.Key(SOFT_RIGHT);
 						continue;
 					}
-					int x = int.Parse(person.Groups[1].Value);
-					int y = int.Parse(person.Groups[2].Value);
-					if (x < 30 || x > 210)
+					foreach (Match person in Regex.Matches(s, @"\n  image (-?\d+),(\d+) \S+ (resHead:\d+)"))
 					{
-						continue;
-					}
-					g.Tap(x, y - 29);
-					s = g.Screen();
-					if (s.Contains("お客情報"))
-					{
-						Assert.Contains("SubForm:32", s);
-						Assert.Contains("所持金", s);
+						int x = int.Parse(person.Groups[1].Value);
+						int y = int.Parse(person.Groups[2].Value);
+						if (x < 30 || x > 210 || person.Groups[3].Value == clerkHead)
+						{
+							continue;
+						}
+						// a person stands at the drawn point; the touch looks 29 above the shop's top
+						g.Tap(x, y - 29);
+						s = g.Screen();
+						if (s.Contains("お客情報"))
+						{
+							Assert.Contains("SubForm:32", s);
+							Assert.Contains("所持金", s);
+							customer = true;
+						}
+						else if (s.Contains("店員情報"))
+						{
+							Assert.Contains("SubForm:14", s);
+							Assert.Contains("山芋けんじ", s);
+							Assert.Contains("月給", s);
+							clerk = true;
+							clerkHead = person.Groups[3].Value;
+						}
+						else
+						{
+							continue;
+						}
 						g.Key(SOFT_RIGHT);
 						Assert.DoesNotContain("form 1:", g.Screen());
-						return;
+						break;
 					}
 				}
-				Assert.Fail("no customer could be touched:\n" + g.Screen());
+				Assert.True(customer, "no customer could be touched");
+				Assert.True(clerk, "the clerk could not be touched");
 			}
 		}
 
@@ -132,12 +154,38 @@ namespace Game.Tests
 			Clear(g);
 		}
 
-		/// <summary>Opens and closes a bottom tab: the touch starts the day when the clock is in the small hours.</summary>
-		private static void StartDay(GameRun g)
+		/// <summary>Tab 1 → 店員情報 → the first 募集する row → the first applicant → 雇用する → はい.</summary>
+		private static void HireClerk(GameRun g)
 		{
-			g.Tap(20, 370);
-			g.Key(SOFT_RIGHT);
+			g.Tap(72, 375);
+			g.Tap(76, 288);
+			g.Tap(76, 288);
+			Talk(g);
+			g.Tap(120, 174);
+			g.Tap(120, 174);
+			Talk(g);
+			Assert.Contains("雇用する", g.Screen());
+			g.Tap(120, 289);
+			g.Until("雇用しますか");
+			g.Tap(88, 241);
+			Talk(g);
+			for (int i = 0; i < 5 && g.Screen().Contains("form 1:"); i++)
+			{
+				g.Key(SOFT_RIGHT);
+				Talk(g);
+			}
 			Clear(g);
+		}
+
+		/// <summary>Reads through the talk windows on top.</summary>
+		private static void Talk(GameRun g)
+		{
+			g.Frames(8);
+			for (int i = 0; i < 40 && Regex.IsMatch(g.Screen(), @"form \d: SubForm:0\s*\nsoft"); i++)
+			{
+				g.Key(OK);
+				g.Frames(5);
+			}
 		}
 
 		/// <summary>Answers talks and notices with OK until the shop screen is alone; returns that screen.</summary>
