@@ -145,6 +145,58 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void TheRecipeBoxGrowsBySixForTwoTicketsAndNotWithout()
+		{
+			using (GameRun g = GameRun.Start(null, "GAME_SERVER_MAIL=お詫び|チケットをどうぞ|100:3"))
+			{
+				NewShop(g);
+				OpenSystemRow(g, 70, 193);
+				g.Until("商品ﾚｼﾋﾟ(0/12)");
+				// no ticket yet
+				g.Key(2048);
+				g.Until("ﾚｼﾋﾟ最大数を６個増やします");
+				g.Tap(88, 241);
+				g.Until("ﾁｹｯﾄが足りない");
+				Talk(g);
+				Assert.Contains("商品ﾚｼﾋﾟ(0/12)", g.Screen());
+				g.Key(SOFT_RIGHT);
+				Clear(g);
+
+				// three tickets from the mail box
+				OpenSystemRow(g, 70, 251);
+				g.Until("SubForm:122");
+				g.Tap(70, 144);
+				g.Until("票券 3");
+				Close(g);
+				int tickets = Save(g).Tickets;
+				Assert.True(tickets >= 2, tickets + " tickets");
+
+				OpenSystemRow(g, 70, 193);
+				g.Until("商品ﾚｼﾋﾟ(0/12)");
+				g.Key(2048);
+				g.Until("ﾚｼﾋﾟ最大数を６個増やします");
+				g.Tap(88, 241);
+				g.Until("所持レシピ最大数");
+				// the notice: a first OK ends its show, a second closes it
+				g.Key(OK);
+				g.Key(OK);
+				Assert.Contains("商品ﾚｼﾋﾟ(0/18)", g.Until("商品ﾚｼﾋﾟ("));
+				g.Key(SOFT_RIGHT);
+				Assert.Equal(tickets - 2, Save(g).Tickets);
+			}
+		}
+
+		/// <summary>The system window (soft key ｼｽﾃﾑ), then one of its rows (a first touch picks it, a second opens it).</summary>
+		private static void OpenSystemRow(GameRun g, int x, int y)
+		{
+			Clear(g);
+			g.Key(SOFT_RIGHT);
+			g.Until("SubForm:90");
+			g.Tap(x, y);
+			g.Tap(x, y);
+		}
+
 		/// <summary>Title → new game → the shop, the opening talk answered.</summary>
 		private static void NewShop(GameRun g)
 		{
@@ -202,6 +254,17 @@ namespace Game.Tests
 				g.Key(OK);
 			}
 			throw new Xunit.Sdk.XunitException("the shop screen did not come back:\n" + s);
+		}
+
+		/// <summary>Backs out of the windows on top (talks are read) to the shop screen.</summary>
+		private static void Close(GameRun g)
+		{
+			for (int i = 0; i < 10 && g.Screen().Contains("form 1:"); i++)
+			{
+				Talk(g);
+				g.Key(SOFT_RIGHT);
+			}
+			Clear(g);
 		}
 
 		/// <summary>Runs the game (answering whatever it says) until the screen shows the text.</summary>
