@@ -234,7 +234,7 @@ namespace form
 		public long touchInvalidTime_;
 		internal bool untilActiveHide_;
 		/** the answer of a dialog (the index of the button, -1 when cancelled) */
-		public int result_;
+		public int result_ = -1;
 		/** what the form that opened this dialog asked it for */
 		public int dialogId_;
 		internal string text_;
