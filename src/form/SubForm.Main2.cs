@@ -362,7 +362,7 @@ namespace form
 		{
 			apdat_.DrawWindow(g, 200, 110, 0, LT("担当の変更"));
 			apdat_.DrawBox(g, 26, 90, 213, 148);
-			string[] names = { LT("ﾎｰﾙ"), LT("ｷｯﾁﾝ") };
+			string[] names = { LT("ｷｯﾁﾝ"), LT("ﾎｰﾙ") };
 			for (int i = 0; i < names.Length; i++)
 			{
 				int x = 70 + i * 100;
