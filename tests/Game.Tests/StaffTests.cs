@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The staff jobs (issue 20), played from the title of a new game.</summary>
+	public class StaffTests
+	{
+		/// <summary>A new game on the shop screen, the intro talk read.</summary>
+		private static GameRun NewGame()
+		{
+			GameRun g = GameRun.Start();
+			g.Until("はじめから", 120);
+			g.Tap(120, 160);
+			g.Until("GameForm", 60);
+			SkipTalk(g);
+			return g;
+		}
+
+		private static string Top(string screen)
+		{
+			return screen.Split('\n').Where(l => l.StartsWith("form ")).LastOrDefault() ?? "";
+		}
+
+		/// <summary>Taps through the talk windows on top; returns the screen under them.</summary>
+		private static string SkipTalk(GameRun g)
+		{
+			string s = g.Screen();
+			for (int i = 0; i < 40 && Top(s).EndsWith("SubForm:0"); i++)
+			{
+				Do(g, 120, 200);
+				s = g.Screen();
+			}
+			return s;
+		}
+
+		/// <summary>A tap and the frames the game needs to take it.</summary>
+		private static string Do(GameRun g, int x, int y)
+		{
+			g.Tap(x, y);
+			g.Frames(12);
+			return g.Screen();
+		}
+
+		/// <summary>Taps twice: the first selects, the second decides.</summary>
+		private static string Pick(GameRun g, int x, int y)
+		{
+			Do(g, x, y);
+			return Do(g, x, y);
+		}
+
+		/// <summary>Tab 1 (店員) → 店員情報: the clerk list (14).</summary>
+		private static string OpenClerkList(GameRun g)
+		{
+			Do(g, 72, 375);
+			Pick(g, 76, 288);
+			return SkipTalk(g);
+		}
+
+		/// <summary>Hires the first clerk offered into list row <paramref name="row"/>.</summary>
+		private static string Hire(GameRun g, int row)
+		{
+			Pick(g, 120, 174 + row * 18);
+			string s = SkipTalk(g);
+			Assert.Contains("店員の雇用", s);
+			s = Do(g, 120, 289);
+			Assert.Contains("雇用しますか？", s);
+			Do(g, 88, 241);
+			return SkipTalk(g);
+		}
+
+		[Fact]
+		public void ClerksAreHiredGivenTheHallAndFired()
+		{
+			using (GameRun g = NewGame())
+			{
+				string s = OpenClerkList(g);
+				Assert.Contains("店員教育 1/2", s);
+				s = Hire(g, 0);
+				Assert.Contains("\"山芋けんじ\"", s);
+				s = Hire(g, 1);
+				Assert.Contains("\"川上次郎\"", s);
+				s = Hire(g, 2);
+				Assert.DoesNotContain("募集する", s);
+
+				// 川上次郎 to the hall (21)
+				s = Pick(g, 80, 192);
+				Assert.Contains("店員情報 2/3", s);
+				s = Pick(g, 168, 246);
+				Assert.EndsWith("SubForm:21", Top(s));
+				Assert.Contains("担当の変更", s);
+				Pick(g, 170, 196);
+				s = SkipTalk(g);
+				Assert.Contains("店員情報 2/3", s);
+				Assert.Contains("\"ﾎｰﾙ\"", s);
+
+				// the third clerk fired
+				s = Do(g, 180, 420);
+				Assert.Contains("店員教育 1/2", s);
+				Pick(g, 80, 210);
+				s = Do(g, 48, 420);
+				Assert.Contains("解雇しますか？", s);
+				Do(g, 88, 241);
+				s = SkipTalk(g);
+				Assert.Contains("募集する", s);
+				Assert.Contains("\"山芋けんじ\"", s);
+				Assert.Contains("\"川上次郎\"", s);
+			}
+		}
+
+		[Fact]
+		public void AClerkIsTrainedForMedalsAndRefusedWithoutThem()
+		{
+			using (GameRun g = NewGame())
+			{
+				OpenClerkList(g);
+				Hire(g, 0);
+				Pick(g, 80, 174);
+				string s = Pick(g, 168, 219);
+				Assert.EndsWith("SubForm:52", Top(s));
+				Assert.Contains("どの教育にしましょう", s);
+				s = Pick(g, 150, 194);
+				Assert.Contains("教育中", s);
+				g.Until("教育中", 30);
+				g.Frames(200);
+				// OK closes the result and asks for the same training again: the medals a new
+				// shop has (5) paid for the first one only
+				g.Key(1048576);
+				s = g.Until("満足ﾒﾀﾞﾙが足りません", 20);
+				Assert.EndsWith("SubForm:1", Top(s));
+			}
+		}
+	}
+}
