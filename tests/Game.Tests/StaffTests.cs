@@ -131,5 +131,93 @@ namespace Game.Tests
 				Assert.EndsWith("SubForm:1", Top(s));
 			}
 		}
+			/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
+		private static string OpenSystemRow(GameRun g, int x, int y)
+		{
+			string s = Do(g, 180, 420);
+			Assert.EndsWith("SubForm:90", Top(s));
+			return Pick(g, x, y);
+		}
+
+		[Fact]
+		public void TheShopIsRenamedAndBannedOrEmptyNamesAreRefused()
+		{
+			using (GameRun g = NewGame())
+			{
+				string s = OpenSystemRow(g, 70, 138);
+				Assert.EndsWith("SubForm:49", Top(s));
+				Assert.Contains("店舗情報", s);
+
+				// 名前変更: the text panel takes the line after the frames that open it
+				g.Line("tap 60 420");
+				g.Frames(10);
+				g.Line("スイーツ堂");
+				g.Frames(10);
+				s = g.Screen();
+				Assert.Contains("\"スイーツ堂\"", s);
+
+				g.Line("tap 60 420");
+				g.Frames(10);
+				g.Line("Shitty店");
+				s = g.Until("不可使用禁用词", 20);
+				Assert.EndsWith("SubForm:1", Top(s));
+				s = Do(g, 120, 241);
+				Assert.Contains("\"スイーツ堂\"", s);
+
+				// an empty name: the panel says so and asks again
+				g.Output();
+				g.Line("tap 60 420");
+				g.Frames(10);
+				g.Line("");
+				WaitOutput(g, "名前を入力して下さい");
+				g.Line("1");
+				g.Line("ﾊﾟﾃｨｽﾘｰ");
+				g.Until("\"ﾊﾟﾃｨｽﾘｰ", 20);
+			}
+		}
+
+		[Fact]
+		public void TheCustomerListShowsACustomerWhoHasCome()
+		{
+			using (GameRun g = NewGame())
+			{
+				string s = OpenSystemRow(g, 170, 138);
+				Assert.EndsWith("SubForm:32", Top(s));
+				Assert.Contains("お客情報 1/0", s);
+				Do(g, 180, 420);
+				// the shop runs until the first customer has come
+				g.Frames(1500);
+				g.Until("新しいお客さんが来るようになり", 30);
+				SkipWindows(g);
+				s = OpenSystemRow(g, 170, 138);
+				Assert.EndsWith("SubForm:32", Top(s));
+				Assert.Contains("所持金", s);
+				Assert.Contains("満足Lv.", s);
+			}
+		}
+
+		/// <summary>Waits for the host to print the text (a dialog, the text panel).</summary>
+		private static void WaitOutput(GameRun g, string text)
+		{
+			string seen = "";
+			for (int i = 0; i < 200 && !seen.Contains(text); i++)
+			{
+				System.Threading.Thread.Sleep(50);
+				seen += g.Output();
+			}
+			Assert.Contains(text, seen);
+		}
+
+		/// <summary>Closes the windows the shop opens by itself (talks, news, new customers).</summary>
+		private static string SkipWindows(GameRun g)
+		{
+			string s = g.Screen();
+			for (int i = 0; i < 40 && Top(s).Contains("SubForm"); i++)
+			{
+				Do(g, 120, 200);
+				s = g.Screen();
+			}
+			return s;
+		}
 	}
 }
