@@ -1,6 +1,6 @@
 // Stand-in for the Unity host: it builds the scene, runs the frame loop that the engine would run
 // (UnityEngine.Internal.PlayerLoop) and reads the player's input lines from standard input:
-//   tap X Y    touch at game coordinates
+//   tap X Y    touch at game coordinates (while the WeChat picture is shown: its close button)
 //   key N      key code as the framework's Canvas sees it
 //   frames N   run N frames (at the game's frame rate when a person types at a terminal, as fast as
 //              possible when the input comes from a file or pipe)
@@ -19,6 +19,10 @@ namespace Host
 {
 	public static class Program
 	{
+		/// <summary>The scene's WeChat picture and the application object (set by CreateScene).</summary>
+		private static GameObject weiXinBg_;
+		private static main.Main main_;
+
 		public static int Main(string[] args)
 		{
 			// SERVERS: the stand-in servers (issue 13) start here, before the scene.
@@ -89,12 +93,14 @@ namespace Host
 			// The WeChat panel, hidden until the game shows it (main.Main.WeiXinBg).
 			GameObject weiXinBg = new GameObject("WeiXinBg");
 			weiXinBg.SetActive(false);
+			weiXinBg_ = weiXinBg;
 
 			// The application object. Its fields are filled in while it is inactive, so that they are
 			// set before Awake, as the scene file sets them.
 			GameObject application = new GameObject("Main");
 			application.SetActive(false);
-			application.AddComponent<main.Main>().WeiXinBg = weiXinBg;
+			main_ = application.AddComponent<main.Main>();
+			main_.WeiXinBg = weiXinBg;
 			application.SetActive(true);
 		}
 
@@ -118,9 +124,18 @@ namespace Host
 			}
 		}
 
-		/// <summary>Hands the touch to the framework's Canvas: down next frame, up the frame after.</summary>
+		/// <summary>
+		/// Hands the touch to the framework's Canvas: down next frame, up the frame after. While the
+		/// WeChat picture is shown it covers the screen, and its close button (in the scene, wired to
+		/// Main.CloseWeiXin) takes the touch.
+		/// </summary>
 		private static void Tap(int x, int y)
 		{
+			if (weiXinBg_.activeSelf)
+			{
+				main_.CloseWeiXin();
+				return;
+			}
 			bririlin.unity.ui.Canvas.GetInstance().Tap(x, y);
 		}
 
@@ -148,6 +163,10 @@ namespace Host
 				}
 			}
 			bririlin.unity.ui.Canvas canvas = bririlin.unity.ui.Canvas.GetInstance();
+			if (weiXinBg_.activeSelf)
+			{
+				Console.WriteLine("shown: WeiXinBg");
+			}
 			Console.WriteLine("soft keys: " + string.Join(" | ", new string[] { canvas.GetSoftLabel(0), canvas.GetSoftLabel(1), canvas.GetSoftLabel(2), canvas.GetSoftLabel(3) }));
 			foreach (string line in canvas.GetGraphics().GetLastFrame())
 			{
