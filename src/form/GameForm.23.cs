@@ -273,6 +273,7 @@ public partial class GameForm : MyFormBase {
 			detail = "<co=ccffcc>創作経験値1.5倍<co=0000ff><br></co>" +
 				"産地を育てるチャンス！";
 		}
+		Push(SubForm.MakeSpecialMiniWeeklyBonusForm(title, detail));
 	}
 
 	public void DrawInnerRealTime(Graphics g){

@@ -2,7 +2,8 @@
  * InstallForm.cs
  * The install-bonus screens: 0 runs the bonus flow (MyInstall.LaunchBonusFlow, on a thread,
  * showing the connection while it runs) and then shows the bonus, or says it could not be had;
- * 1 says the bonus's result was lost because the line was cut while the partner app ran;
+ * 1 says the partner app was not found (the install manager shows it when the bonus intent finds
+ * no activity, IbHelper.IBHELPER_ACTIVITY_NOT_FOUND_EXCEPTION);
  * 2 says the partner app is being opened (the install manager shows it, sets close_ and takes
  * it away just before the line stops; once close_ is set it draws nothing more).
  */
@@ -19,7 +20,7 @@ namespace system.form
 		public const int FORMID_INSTALL = 903;
 
 		public const int TYPE_BONUS = 0;
-		public const int TYPE_LOST = 1;
+		public const int TYPE_NOT_FOUND = 1;
 		public const int TYPE_LEAVE = 2;
 
 		private const int THSTATE_NONE = 0;
@@ -128,12 +129,12 @@ namespace system.form
 			g.SetOrigin((view_.GetGameWidth() - 240) / 2, (view_.GetGameHeight() - 240) / 2 + 13);
 			try
 			{
-				string text = type_ == TYPE_LOST
-					? "通信が切れたため、ボーナスの結果を受け取れませんでした。"
+				string text = type_ == TYPE_NOT_FOUND
+					? "ボーナスのアプリが見つかりませんでした。"
 					: "ボーナスのアプリを開きます。";
 				int[] w = DrawWindow(g, 214, 90, LT("ﾎﾞｰﾅｽ"), 6, 4, 7, WNDFLAG_BOX);
 				TextLayout.Draw(g, LT(text), w[WNDRET_BOX_LEFT] + 6, w[WNDRET_BOX_TOP] + 6, w[WNDRET_BOX_RIGHT] - w[WNDRET_BOX_LEFT] - 12, w[WNDRET_BOX_BOTTOM] - w[WNDRET_BOX_TOP] - 12, Graphics.GetColorOfRGB(77, 62, 56));
-				if (type_ == TYPE_LOST)
+				if (type_ == TYPE_NOT_FOUND)
 				{
 					global::surface.GameView.AddTouch(2);
 				}
