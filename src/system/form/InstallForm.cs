@@ -101,7 +101,7 @@ namespace system.form
 				}
 				else if (!(formMan_.GetTopForm() is InstallForm))
 				{
-					// 結果が失われたときは、インストールマネージャが 1 の画面で知らせている
+					// アプリが見つからないときは、インストールマネージャが 1 の画面で知らせている
 					Dialog dialog = new Dialog(Dialog.DIALOG_OK, LT("確認"));
 					dialog.SetText(LT("ボーナスを受け取れませんでした。"));
 					dialog.Show();
