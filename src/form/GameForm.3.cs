@@ -328,7 +328,7 @@ private bool _update(int frameCount) {
 	else
 	{
 		// In shelf select mode the labels follow the selected shelf; otherwise the left label is
-		// 35 only when item 38 is held.
+		// 35 (receipt) when item 38 is held, else 47 (the rewarded video for a ticket).
 		if (selectChelfFlag_)
 		{
 			CheckAndChangeSoftShelf(selectShelf_);
@@ -341,7 +341,7 @@ private bool _update(int frameCount) {
 			}
 			else
 			{
-				SetSoftLabel(main.AppData.softLabels_[0], main.AppData.softLabels_[36]);
+				SetSoftLabel(main.AppData.softLabels_[FLAG_FIRST_EVOLVED], main.AppData.softLabels_[36]);
 			}
 		}
     }
