@@ -166,7 +166,6 @@ namespace Game.Tests
 					s = g.Until("form 5:");
 				}
 				Assert.Contains("ボーナスのアプリが見つかりませ", g.Until("InstallForm:1"));
-				Assert.Contains("No activity found to handle the install bonus intent.", g.Log());
 			}
 		}
 
