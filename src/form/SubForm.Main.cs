@@ -24,8 +24,9 @@ namespace form
 	public partial class SubForm : MyFormBase, java.lang.JRunnable
 	{
 		#region フォームタイプ
-		/** 店舗情報 → 設定(TYPE_OPTION): the only screen with settings logic is type 5 */
-		public const int TYPE_OPTION = 5;
+		/** システム → オプション(TYPE_OPTION): the system menu (type 4: フレンド, 他の店舗, セーブ, 設定変更, 遊び方, ハイスコア, ｹﾞｰﾑ終了);
+		 *  the window's own 設定変更 row already opens type 5, and type 4 has no other way in */
+		public const int TYPE_OPTION = 4;
 		/** the system window's soft key 7 pushes a save (type 7), as the main screen's soft key 7 does */
 		public const int TYPE_SHELF_DECO = 7;
 		/** 役割変更 (MakeChangeRoleForm makes type 0x15) */
