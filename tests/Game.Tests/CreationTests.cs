@@ -17,6 +17,10 @@ namespace Game.Tests
 			g.Until("はじめから", 120);
 			g.Tap(120, 160);
 			g.Until("GameForm", 60);
+			// after the intro the day's weekly bonus window (107) opens once; 戻る closes it
+			Wait(g, "soft keys: ﾎﾞｰﾅｽ | 戻る");
+			g.Key(SOFT_R);
+			g.Frames(10);
 			SkipTalk(g);
 			return g;
 		}
