@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -170,11 +171,34 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Runs frames until every save the game queued is stored in the cloud and recorded.</summary>
+		private static void WaitForTheUpload(GameRun g)
+		{
+			for (int i = 0; i < 200; i++)
+			{
+				g.Frames(10);
+				System.Threading.Thread.Sleep(50);
+				string log = g.Log();
+				int queued = Regex.Matches(log, "【槽位】").Count;
+				if (queued > 0 && Regex.Matches(log, @"save \S+ recorded").Count == queued && Regex.Matches(log, @"\[oss\] stored ").Count == queued)
+				{
+					return;
+				}
+			}
+			Assert.Fail("no upload recorded; host log:\n" + g.Log());
+		}
+
 		/// <summary>The game continued from the title on a later server day.</summary>
 		private static GameRun Continue(string dir, long clock)
 		{
 			GameRun g = GameRun.Start(dir, "GAME_SERVER_CLOCK=" + clock);
 			g.Until("つづきから", 120);
+			// the login downloads the save that the load reads
+			for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+			{
+				g.Frames(5);
+				System.Threading.Thread.Sleep(100);
+			}
 			g.Key(OK);
 			g.Until("GameForm", 60);
 			return g;
@@ -191,6 +215,7 @@ namespace Game.Tests
 				g.Until("soft keys: ｾｰﾌﾞ");
 				g.Key(2097152);
 				g.Until("ゲームセーブ完了");
+				WaitForTheUpload(g);
 			}
 			// the second login day: a greeting and 10 tickets (the talks are stacked, the gift on top)
 			using (GameRun g = Continue(dir, today + 86400))
