@@ -18,12 +18,26 @@ namespace Game.Tests
 			return game.Until("まずはメニュー");
 		}
 
-		/// <summary>Reads the talks away until the shop's own soft key shows.</summary>
+		/// <summary>Reads the talks away (a talk on top takes OK) until the shop's own soft key shows.</summary>
 		private static void ToShop(GameRun game)
 		{
-			for (int i = 0; i < 10 && game.Screen().Contains("SubForm"); i++)
+			for (int i = 0; i < 200; i++)
 			{
-				game.Key(KEY_OK);
+				string screen = game.Screen();
+				MatchCollection forms = Regex.Matches(screen, @"form \d+: (\S+)");
+				string top = forms.Count == 0 ? "" : forms[forms.Count - 1].Groups[1].Value;
+				if (top.StartsWith("GameForm") && screen.Contains("soft keys:  | ｼｽﾃﾑ"))
+				{
+					return;
+				}
+				if (top == "SubForm:0")
+				{
+					game.Key(KEY_OK);
+				}
+				else
+				{
+					game.Frames(5);
+				}
 			}
 			game.Until("soft keys:  | ｼｽﾃﾑ");
 		}
@@ -83,26 +97,49 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>Runs frames until every save the game stored in the cloud is recorded by the game server.</summary>
-		private static void WaitForTheUpload(GameRun game)
+		/// <summary>
+		/// Runs frames until every save the game stored in the cloud is recorded by the game server;
+		/// answers the file of the last one in the cloud-save stand-in.
+		/// </summary>
+		private static string WaitForTheUpload(GameRun game, string dir)
 		{
 			for (int i = 0; i < 100; i++)
 			{
 				game.Frames(10);
 				System.Threading.Thread.Sleep(50);
-				int recorded = Regex.Matches(game.Log(), @"save \S+ recorded").Count;
-				if (recorded > 0 && recorded == Regex.Matches(game.Log(), @"\[oss\] stored ").Count)
+				MatchCollection recorded = Regex.Matches(game.Log(), @"save (\S+) recorded");
+				if (recorded.Count > 0 && recorded.Count == Regex.Matches(game.Log(), @"\[oss\] stored ").Count)
 				{
-					return;
+					return System.IO.Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
 				}
 			}
 			Assert.Fail("no upload recorded; host log:\n" + game.Log());
+			return null;
+		}
+
+		/// <summary>
+		/// On the title of a restarted game, waits until the login has downloaded the stored save
+		/// (the file the load reads) and continues.
+		/// </summary>
+		private static void ContinueAfterTheDownload(GameRun game, string dir, string stored)
+		{
+			string local = System.IO.Path.Combine(dir, System.IO.Path.GetFileName(stored));
+			byte[] expected = System.IO.File.ReadAllBytes(stored);
+			for (int i = 0; i < 300 && !(System.IO.File.Exists(local) && System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(local), expected)); i++)
+			{
+				game.Frames(5);
+				System.Threading.Thread.Sleep(100);
+			}
+			Assert.True(System.IO.File.Exists(local), "no download; host log:\n" + game.Log());
+			game.Key(KEY_OK);
+			game.Until("GameForm");
 		}
 
 		[Fact]
 		public void SavedShopContinuesAfterARestart()
 		{
 			string dir = GameRun.NewDataDir();
+			string stored;
 			using (GameRun game = GameRun.Start(dir))
 			{
 				NewGame(game);
@@ -126,7 +163,7 @@ namespace Game.Tests
 				game.Until("soft keys: ｾｰﾌﾞ");
 				game.Key(SOFT_LEFT);
 				game.Until("ゲームセーブ完了");
-				WaitForTheUpload(game);
+				stored = WaitForTheUpload(game, dir);
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
@@ -134,13 +171,7 @@ namespace Game.Tests
 				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
 				// the login downloads the save that the load reads
-				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
-				{
-					game.Frames(5);
-					System.Threading.Thread.Sleep(100);
-				}
-				game.Key(KEY_OK);
-				game.Until("GameForm");
+				ContinueAfterTheDownload(game, dir, stored);
 				// the intro's flag came back with the save: no intro this time
 				game.Frames(20);
 				Assert.DoesNotContain("まずはメニュー", game.Screen());
@@ -155,15 +186,13 @@ namespace Game.Tests
 		}
 
 		/// <summary>Saves from the shop's bottom menu and answers the game data the game server recorded last.</summary>
-		private static bririlin.unity.util.Property SaveFromTheShop(GameRun game, string dir)
+		private static bririlin.unity.util.Property SaveFromTheShop(GameRun game, string dir, out string stored)
 		{
 			game.Tap(24, 370);
 			game.Until("soft keys: ｾｰﾌﾞ");
 			game.Key(SOFT_LEFT);
 			game.Until("ゲームセーブ完了");
-			WaitForTheUpload(game);
-			MatchCollection recorded = Regex.Matches(game.Log(), @"save (\S+) recorded");
-			string stored = System.IO.Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
+			stored = WaitForTheUpload(game, dir);
 			byte[] data = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(System.IO.File.ReadAllBytes(stored));
 			bririlin.unity.util.Property save = new bririlin.unity.util.Property();
 			save.Load(data);
@@ -179,12 +208,13 @@ namespace Game.Tests
 		public void NewGameSavedAndLoadedBackKeepsEveryBin()
 		{
 			string dir = GameRun.NewDataDir();
+			string stored;
 			bririlin.unity.util.Property saved;
 			using (GameRun game = GameRun.Start(dir))
 			{
 				NewGame(game);
 				ToShop(game);
-				saved = SaveFromTheShop(game, dir);
+				saved = SaveFromTheShop(game, dir, out stored);
 			}
 			// a new game's purse (SMALL_SAVE: money, medals, tickets, creation points now and limit)
 			java.io.ByteArrayInputStream purse = new java.io.ByteArrayInputStream(saved.bins[SMALL_SAVE]);
@@ -196,15 +226,9 @@ namespace Game.Tests
 			using (GameRun game = GameRun.Start(dir))
 			{
 				game.Until("つづきから");
-				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
-				{
-					game.Frames(5);
-					System.Threading.Thread.Sleep(100);
-				}
-				game.Key(KEY_OK);
-				game.Until("GameForm");
+				ContinueAfterTheDownload(game, dir, stored);
 				ToShop(game);
-				bririlin.unity.util.Property again = SaveFromTheShop(game, dir);
+				bririlin.unity.util.Property again = SaveFromTheShop(game, dir, out stored);
 				Assert.Equal(saved.bins.Length, again.bins.Length);
 				System.Collections.Generic.List<int> changed = new System.Collections.Generic.List<int>();
 				for (int b = 0; b < saved.bins.Length; b++)
