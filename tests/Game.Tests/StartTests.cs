@@ -18,7 +18,10 @@ namespace Game.Tests
 			return game.Until("まずはメニュー");
 		}
 
-		/// <summary>Reads the talks away (a talk on top takes OK) until the shop's own soft key shows.</summary>
+		/// <summary>
+		/// Reads the talks away (a talk on top takes OK) and closes the day's bonus until the shop's
+		/// own soft key shows.
+		/// </summary>
 		private static void ToShop(GameRun game)
 		{
 			for (int i = 0; i < 200; i++)
@@ -26,20 +29,21 @@ namespace Game.Tests
 				string screen = game.Screen();
 				MatchCollection forms = Regex.Matches(screen, @"form \d+: (\S+)");
 				string top = forms.Count == 0 ? "" : forms[forms.Count - 1].Groups[1].Value;
-				if (top.StartsWith("GameForm") && screen.Contains("soft keys:  | ｼｽﾃﾑ"))
+				if (top.StartsWith("GameForm") && screen.Contains("| ｼｽﾃﾑ |"))
 				{
 					return;
 				}
-				if (top == "SubForm:0")
+				if (top.StartsWith("SubForm"))
 				{
-					game.Key(KEY_OK);
+					// a talk reads on with OK; a window with a back soft key (the day's bonus) closes with it
+					game.Key(Regex.IsMatch(screen, @"soft keys: [^|\n]*\| 戻る") ? SOFT_RIGHT : KEY_OK);
 				}
 				else
 				{
 					game.Frames(5);
 				}
 			}
-			game.Until("soft keys:  | ｼｽﾃﾑ");
+			game.Until("| ｼｽﾃﾑ |");
 		}
 
 		/// <summary>The shop's system window, then one of its rows (the first tap chooses, the second opens).</summary>
@@ -90,7 +94,7 @@ namespace Game.Tests
 				ToShop(game);
 				// the intro is shown once: the flag was set when it was pushed
 				game.Frames(20);
-				Assert.DoesNotContain("SubForm", game.Screen());
+				Assert.DoesNotContain("まずはメニュー", game.Screen());
 				// the creation points start full (10 of 10): the meter's touch (key 11) says so
 				game.Key(11);
 				game.Until("創作ﾎﾟｲﾝﾄは満タンです。");
@@ -151,13 +155,13 @@ namespace Game.Tests
 				game.Line("ちよ子堂");
 				game.Until("\"ちよ子堂");
 				game.Key(SOFT_RIGHT);
-				game.Until("soft keys:  | ｼｽﾃﾑ");
+				ToShop(game);
 				// the loudest BGM, kept in the system save when the settings close
 				SystemRow(game, 70, 223);
 				game.Until("SubForm:5");
 				game.Tap(176, 196);
 				game.Key(SOFT_RIGHT);
-				game.Until("soft keys:  | ｼｽﾃﾑ");
+				ToShop(game);
 				// the bottom menu gives the save soft key (label 7)
 				game.Tap(24, 370);
 				game.Until("soft keys: ｾｰﾌﾞ");
@@ -179,7 +183,7 @@ namespace Game.Tests
 				SystemRow(game, 70, 139);
 				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
 				game.Key(SOFT_RIGHT);
-				game.Until("soft keys:  | ｼｽﾃﾑ");
+				ToShop(game);
 				SystemRow(game, 70, 223);
 				Assert.Contains("string 76,196 6x12 #1E1E1E \"5\"", game.Until("SubForm:5"));
 			}
