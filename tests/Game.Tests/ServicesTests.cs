@@ -1,4 +1,5 @@
 using System;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -49,13 +50,13 @@ namespace Game.Tests
 				{
 					return;
 				}
-				if (s.Contains("form 1:") && !s.Contains("SubForm:107"))
+				if (s.Contains("| 戻る |"))
 				{
-					g.Tap(120, 200);
+					g.Tap(SOFT_RIGHT_X, SOFT_Y);
 				}
 				else
 				{
-					g.Tap(SOFT_RIGHT_X, SOFT_Y);
+					g.Tap(120, 200);
 				}
 			}
 			throw new Xunit.Sdk.XunitException("the shop screen never came back; host log:\n" + g.Log());
@@ -77,6 +78,54 @@ namespace Game.Tests
 				}
 			}
 			throw new Xunit.Sdk.XunitException("\"" + expect + "\" never shown; last screen:\n" + s + "\nhost log:\n" + g.Log());
+		}
+
+		private const int KEY_DOWN = 19;
+		private const int KEY_OK = 20;
+
+		/// <summary>From the shop screen: system window (soft ｼｽﾃﾑ) → オプション (a first touch picks the row) → the system menu (type 4), settled (it takes no key while it slides in).</summary>
+		private static void SystemMenu(GameRun g)
+		{
+			FromShop(g, () => g.Tap(SOFT_RIGHT_X, SOFT_Y), "SubForm:90");
+			for (int i = 0; i < 5; i++)
+			{
+				g.Tap(70, 165);
+				g.Frames(5);
+				if (g.Screen().Contains("SubForm:4"))
+				{
+					g.Frames(30);
+					return;
+				}
+			}
+			g.Until("SubForm:4", 1);
+		}
+
+		/// <summary>
+		/// Runs frames until the host prints a dialog with the text (one shown after a thread's work,
+		/// so no other input line may come first) and answers it with its first button.
+		/// </summary>
+		private static void AnswerDialog(GameRun g, string text)
+		{
+			string printed = string.Empty;
+			for (int i = 0; i < 300 && !printed.Contains(text); i++)
+			{
+				g.Frames(5);
+				Thread.Sleep(100);
+				printed += g.Output();
+			}
+			Assert.True(printed.Contains(text), "\"" + text + "\" never printed:\n" + printed + "\nhost log:\n" + g.Log());
+			g.Line("1");
+		}
+
+		/// <summary>A request to the friend stand-in server, as another player would send it.</summary>
+		private static string Friend(GameRun g, string cgi)
+		{
+			Match m = Regex.Match(g.Log(), @"\[friend server\] listening on (\S+)");
+			Assert.True(m.Success, "no friend server in the log");
+			using (HttpClient client = new HttpClient())
+			{
+				return client.GetStringAsync(m.Groups[1].Value + "friend/" + cgi).Result;
+			}
 		}
 
 		/// <summary>Opens the bottom tab (0-4) and taps a point of it.</summary>
@@ -182,6 +231,57 @@ namespace Game.Tests
 				string s = g.Screen();
 				Assert.DoesNotContain("shown: WeiXinBg", s);
 				Assert.Contains("form 0: GameForm", s);
+			}
+		}
+		/// <summary>
+		/// Friends (system menu → フレンド): the player registers a friend name and sees its ID; a
+		/// player asking to be friends is approved; a player searched by ID is asked; an unknown ID
+		/// is not found. The other players act through the friend server, as their games would.
+		/// </summary>
+		[Fact]
+		public void FriendsRegisterApproveSearchAndApply()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewGame(g);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Line("ちよ子");
+				string s = g.Until("FriendForm:2");
+				string me = Regex.Match(s, @"あなたのID: (\d+)").Groups[1].Value;
+				Assert.NotEqual(string.Empty, me);
+				Friend(g, "regist_friend.php?uid=700001&name=%E3%81%BF%E3%82%8B%E3%81%8F&m=30");
+				Friend(g, "friend_apply.php?uid=700001&friendid=" + me + "&max=30");
+				Friend(g, "regist_friend.php?uid=700002&name=%E3%81%93%E3%81%93%E3%81%82&m=10");
+
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				s = g.Until("申請中");
+				Assert.Contains("みるく", s);
+				g.Key(KEY_OK);
+				Assert.Contains("フレンド申請が来ています", g.Until("FriendForm:4"));
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンドになりました。");
+				Assert.StartsWith(me + "|" + Uri.EscapeDataString("ちよ子") + "|3|", Friend(g, "friend_get.php?uid=700001"));
+
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("FriendForm:2");
+				g.Key(KEY_DOWN);
+				g.Key(KEY_OK);
+				g.Line("700002");
+				Assert.Contains("ここあ", g.Until("OK:フレンド申請"));
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンド申請をしました。");
+				g.Until("承認を待っています。");
+				Assert.StartsWith(me + "|" + Uri.EscapeDataString("ちよ子") + "|1|", Friend(g, "friend_get.php?uid=700002"));
+
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("FriendForm:2");
+				g.Key(KEY_OK);
+				g.Line("799999");
+				AnswerDialog(g, "見つかりませんでした。");
+				g.Until("FriendForm:2");
 			}
 		}
 	}

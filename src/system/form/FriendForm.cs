@@ -174,6 +174,11 @@ namespace system.form
 			dalviren.panel.MainPanel panel = new dalviren.panel.MainPanel(LT("フレンドID"), string.Empty, 16);
 			string id = panel.Show(canvas_);
 			canvas_.UpdateSoftLabel();
+			if (id != null)
+			{
+				// 入力の終わりの印 (\b) を除く
+				id = id.Replace("\b", string.Empty);
+			}
 			if (id == null || id.Trim().Length == 0)
 			{
 				return;
