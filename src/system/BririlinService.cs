@@ -116,13 +116,13 @@ namespace system
 		}
 
 		/// <summary>
-		/// アプリが最新の版かどうか
+		/// このアプリより新しい版があるかどうか (バージョン確認の画面は true で再起動を求める)
 		/// </summary>
 		public bool CheckAppliVersion()
 		{
 			byte[] res = Connect("service/version.php");
 			int newest = StrParser.ParseDecInt(java.lang.JString.New(res).Trim(), 0);
-			return newest <= GameDefines.GameShowVersion;
+			return newest > GameDefines.GameShowVersion;
 		}
 		#endregion
 

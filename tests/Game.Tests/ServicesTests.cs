@@ -100,11 +100,23 @@ namespace Game.Tests
 			g.Until("SubForm:4", 1);
 		}
 
+		/// <summary>In the settled system menu, moves down n rows and chooses the row.</summary>
+		private static void SystemMenuRow(GameRun g, int n)
+		{
+			for (int i = 0; i < n; i++)
+			{
+				g.Key(KEY_DOWN);
+				g.Frames(10);
+			}
+			g.Key(KEY_OK);
+		}
+
 		/// <summary>
-		/// Runs frames until the host prints a dialog with the text (one shown after a thread's work,
-		/// so no other input line may come first) and answers it with its first button.
+		/// Runs frames until the host prints a dialog or text panel with the text (one shown after a
+		/// thread's work, so no other input line may come first) and answers it (a dialog's first
+		/// button by default).
 		/// </summary>
-		private static void AnswerDialog(GameRun g, string text)
+		private static void AnswerDialog(GameRun g, string text, string answer = "1")
 		{
 			string printed = string.Empty;
 			for (int i = 0; i < 300 && !printed.Contains(text); i++)
@@ -114,7 +126,7 @@ namespace Game.Tests
 				printed += g.Output();
 			}
 			Assert.True(printed.Contains(text), "\"" + text + "\" never printed:\n" + printed + "\nhost log:\n" + g.Log());
-			g.Line("1");
+			g.Line(answer);
 		}
 
 		/// <summary>A request to the friend stand-in server, as another player would send it.</summary>
@@ -282,6 +294,59 @@ namespace Game.Tests
 				g.Line("799999");
 				AnswerDialog(g, "見つかりませんでした。");
 				g.Until("FriendForm:2");
+			}
+		}
+		/// <summary>
+		/// Other shops (system menu → 他の店舗, MatchForm 0) uploads the player's shop and lists the
+		/// friends' shops (none yet); the high-score ranking (system menu → ハイスコア, RankForm) then
+		/// ranks the uploaded shop first.
+		/// </summary>
+		[Fact]
+		public void OtherShopsUploadTheShopAndTheRankingRanksIt()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewGame(g);
+				SystemMenu(g);
+				SystemMenuRow(g, 1);
+				Assert.Contains("ここにレシピが表示されるよ", g.Until("ﾌﾚﾝﾄﾞのお店情報"));
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				SystemMenu(g);
+				SystemMenuRow(g, 5);
+				string s = g.Until("位");
+				Assert.Contains("RankForm", s);
+				Assert.Contains("\"1位\"", s);
+				Assert.DoesNotContain("まだ記録がありません", s);
+			}
+		}
+
+		/// <summary>
+		/// The version check (type 121) before the friend list of the system window: with the
+		/// service's newest version the list opens; with a newer one the game asks to restart, and
+		/// "later" stays in the game.
+		/// </summary>
+		[Fact]
+		public void VersionCheckOpensTheFriendListOrAsksToRestart()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewGame(g);
+				FromShop(g, () => g.Tap(SOFT_RIGHT_X, SOFT_Y), "SubForm:90");
+				g.Tap(170, 192);
+				g.Tap(170, 192);
+				AnswerDialog(g, "[input] フレンド名", "ちよ子");
+				g.Until("FriendForm:2");
+			}
+			using (GameRun g = GameRun.Start(null, "SERVICE_NEWEST_VERSION=99999"))
+			{
+				NewGame(g);
+				FromShop(g, () => g.Tap(SOFT_RIGHT_X, SOFT_Y), "SubForm:90");
+				g.Tap(170, 192);
+				g.Tap(170, 192);
+				Assert.Contains("最新版があります", g.Until("アプリ終了"));
+				g.Key(KEY_OK);
+				ToShop(g);
+				Assert.False(g.HasExited(0));
 			}
 		}
 	}
