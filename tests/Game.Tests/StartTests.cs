@@ -57,6 +57,11 @@ namespace Game.Tests
 				string title = game.Until("TitleForm");
 				Assert.Contains("はじめから", title);
 				Assert.Contains("Success In ReceiveEnterGameServer", game.Log());
+				// the title keeps being updated and drawn
+				Assert.Contains("はじめから", game.Until("TitleForm"));
+				game.Line("quit");
+				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
@@ -72,27 +77,152 @@ namespace Game.Tests
 				// the intro is shown once: the flag was set when it was pushed
 				game.Frames(20);
 				Assert.DoesNotContain("SubForm", game.Screen());
+				// the creation points start full (10 of 10): the meter's touch (key 11) says so
+				game.Key(11);
+				game.Until("創作ﾎﾟｲﾝﾄは満タンです。");
 			}
 		}
 
+		/// <summary>Runs frames until every save the game stored in the cloud is recorded by the game server.</summary>
+		private static void WaitForTheUpload(GameRun game)
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				game.Frames(10);
+				System.Threading.Thread.Sleep(50);
+				int recorded = Regex.Matches(game.Log(), @"save \S+ recorded").Count;
+				if (recorded > 0 && recorded == Regex.Matches(game.Log(), @"\[oss\] stored ").Count)
+				{
+					return;
+				}
+			}
+			Assert.Fail("no upload recorded; host log:\n" + game.Log());
+		}
+
 		[Fact]
-		public void SavedShopIsOfferedOnTheTitleAfterARestart()
+		public void SavedShopContinuesAfterARestart()
 		{
 			string dir = GameRun.NewDataDir();
 			using (GameRun game = GameRun.Start(dir))
 			{
 				NewGame(game);
 				ToShop(game);
+				// the shop's name, from the shop information
+				SystemRow(game, 70, 139);
+				game.Until("SubForm:49");
+				game.Key(SOFT_LEFT);
+				game.Line("ちよ子堂");
+				game.Until("\"ちよ子堂");
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
+				// the loudest BGM, kept in the system save when the settings close
+				SystemRow(game, 70, 223);
+				game.Until("SubForm:5");
+				game.Tap(176, 196);
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
 				// the bottom menu gives the save soft key (label 7)
 				game.Tap(24, 370);
 				game.Until("soft keys: ｾｰﾌﾞ");
 				game.Key(SOFT_LEFT);
 				game.Until("ゲームセーブ完了");
+				WaitForTheUpload(game);
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
 				string title = game.Until("つづきから");
+				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
+				// the login downloads the save that the load reads
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				// the intro's flag came back with the save: no intro this time
+				game.Frames(20);
+				Assert.DoesNotContain("まずはメニュー", game.Screen());
+				ToShop(game);
+				SystemRow(game, 70, 139);
+				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
+				game.Key(SOFT_RIGHT);
+				game.Until("soft keys:  | ｼｽﾃﾑ");
+				SystemRow(game, 70, 223);
+				Assert.Contains("string 76,196 6x12 #1E1E1E \"5\"", game.Until("SubForm:5"));
+			}
+		}
+
+		/// <summary>Saves from the shop's bottom menu and answers the game data the game server recorded last.</summary>
+		private static bririlin.unity.util.Property SaveFromTheShop(GameRun game, string dir)
+		{
+			game.Tap(24, 370);
+			game.Until("soft keys: ｾｰﾌﾞ");
+			game.Key(SOFT_LEFT);
+			game.Until("ゲームセーブ完了");
+			WaitForTheUpload(game);
+			MatchCollection recorded = Regex.Matches(game.Log(), @"save (\S+) recorded");
+			string stored = System.IO.Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
+			byte[] data = Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(System.IO.File.ReadAllBytes(stored));
+			bririlin.unity.util.Property save = new bririlin.unity.util.Property();
+			save.Load(data);
+			return save;
+		}
+
+		/// <summary>AppData.Save: the bins that play changes between a load and the next save</summary>
+		private const int DOUGH_STOCK = 14;
+		private const int AVAIL_DENDOU_LIST = 95;
+		private const int SMALL_SAVE = 97;
+
+		[Fact]
+		public void NewGameSavedAndLoadedBackKeepsEveryBin()
+		{
+			string dir = GameRun.NewDataDir();
+			bririlin.unity.util.Property saved;
+			using (GameRun game = GameRun.Start(dir))
+			{
+				NewGame(game);
+				ToShop(game);
+				saved = SaveFromTheShop(game, dir);
+			}
+			// a new game's purse (SMALL_SAVE: money, medals, tickets, creation points now and limit)
+			java.io.ByteArrayInputStream purse = new java.io.ByteArrayInputStream(saved.bins[SMALL_SAVE]);
+			Assert.Equal(30000L, bririlin.unity.util.StreamUtil.ReadLong(purse));
+			Assert.Equal(5, bririlin.unity.util.StreamUtil.ReadInt(purse));
+			bririlin.unity.util.StreamUtil.ReadInt(purse);
+			Assert.Equal(10, bririlin.unity.util.StreamUtil.ReadInt(purse));
+			Assert.Equal(10, bririlin.unity.util.StreamUtil.ReadInt(purse));
+			using (GameRun game = GameRun.Start(dir))
+			{
+				game.Until("つづきから");
+				for (int i = 0; i < 100 && System.IO.Directory.GetFiles(dir, "91_*_slotNum1").Length == 0; i++)
+				{
+					game.Frames(5);
+					System.Threading.Thread.Sleep(100);
+				}
+				game.Key(KEY_OK);
+				game.Until("GameForm");
+				ToShop(game);
+				bririlin.unity.util.Property again = SaveFromTheShop(game, dir);
+				Assert.Equal(saved.bins.Length, again.bins.Length);
+				System.Collections.Generic.List<int> changed = new System.Collections.Generic.List<int>();
+				for (int b = 0; b < saved.bins.Length; b++)
+				{
+					// the dough on the conveyor (DOUGH_STOCK) moves on with every frame played
+					if (b != DOUGH_STOCK && b != AVAIL_DENDOU_LIST
+						&& !System.Linq.Enumerable.SequenceEqual(saved.bins[b] ?? new byte[0], again.bins[b] ?? new byte[0]))
+					{
+						changed.Add(b);
+					}
+				}
+				Assert.True(changed.Count == 0, "bins changed: " + string.Join(", ", changed));
+				// the hall-of-fame challenges (AVAIL_DENDOU_LIST: a count, then the entries) only
+				// grow with play: the saved ones come back first
+				byte[] before = saved.bins[AVAIL_DENDOU_LIST];
+				byte[] after = again.bins[AVAIL_DENDOU_LIST];
+				Assert.True(after.Length >= before.Length);
+				Assert.Equal(System.Linq.Enumerable.Skip(before, 4), System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(after, 4), before.Length - 4));
 			}
 		}
 
@@ -109,6 +239,7 @@ namespace Game.Tests
 				game.Tap(88, 242);
 				game.Tap(88, 242);
 				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
@@ -129,6 +260,7 @@ namespace Game.Tests
 				game.Line("1");
 				game.Frames(5);
 				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
 			}
 		}
 
@@ -146,12 +278,10 @@ namespace Game.Tests
 				Assert.Contains("fill 151,161 54x14 #9FBDFF", screen);
 				game.Tap(121, 168);
 				Assert.Contains("fill 94,161 54x14 #9FBDFF", game.Screen());
-				// BGM: the right end of the slider is the loudest
-				game.Tap(176, 196);
-				Assert.Contains("string 76,196 6x12 #1E1E1E \"5\"", game.Screen());
-				// back saves the system settings
-				game.Key(SOFT_RIGHT);
-				game.Until("soft keys:  | ｼｽﾃﾑ");
+				// BGM by key: down to its row, right one step
+				game.Key(19);
+				game.Key(18);
+				Assert.Contains("string 76,196 6x12 #1E1E1E \"4\"", game.Screen());
 			}
 		}
 	}
