@@ -194,7 +194,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The rewarded video for a ticket (the shop screen's left soft key): the SDK reports the view
-		/// finished, the ticket is granted, and a second view is refused with the cool-down left.
+		/// finished, the ticket is granted, and a second view is refused with the cool-down left. The
+		/// video for creation points is refused while they are full (a new game's are).
 		/// </summary>
 		[Fact]
 		public void RewardedVideoForATicketGrantsItAndStartsItsCoolDown()
@@ -205,6 +206,8 @@ namespace Game.Tests
 				FromShop(g, () => g.Tap(SOFT_LEFT_X, SOFT_Y), "获得奖励 票券 + 1 ！");
 				string again = FromShop(g, () => g.Tap(SOFT_LEFT_X, SOFT_Y), "剩余刷新时间");
 				Assert.Matches("剩余刷新时间(9分5\\d|10分0)秒", again);
+				// The video for creation points (touch 39 over an open tab) is refused while they are full.
+				FromShop(g, () => TabTap(g, 0, 95, 36), "当前创作力已满");
 			}
 		}
 
