@@ -197,6 +197,136 @@ namespace Game.Tests
 			g.Tap(x, y);
 		}
 
+		[Fact]
+		public void AShelfIsAddedWithARecipeAndRemoved()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				NextMorning(g);
+				Saved before = Save(g);
+				TouchShelf(g);
+				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal
+				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				g.Key(OK);
+				// the recipes to show (37), then the recipe's card (42) sets it on the shelf
+				g.Until("陳列する商品ﾚｼﾋﾟ");
+				g.Key(OK);
+				g.Until("SubForm:42");
+				g.Key(OK);
+				Close(g);
+
+				// the shelf now shows its sweets' card (36); its left soft key opens the shelf's
+				// information (31), whose left soft key removes the shelf
+				TouchShelf(g);
+				g.Until("SubForm:36");
+				g.Key(SOFT_LEFT);
+				string info = g.Until("棚の情報");
+				Assert.Contains("陳列棚1", info);
+				Assert.Contains("1,000Ｇ", info);
+				g.Key(SOFT_LEFT);
+				g.Until("この棚を撤去しますか");
+				g.Tap(88, 241);
+				// the only shelf stays: without one no customer comes
+				g.Until("棚に商品を置かない", 20);
+				Talk(g);
+				Assert.Contains("利益", g.Screen());
+				Close(g);
+				TouchShelf(g);
+				Assert.Contains("SubForm:36", g.Screen());
+				Close(g);
+				Assert.Equal(before.Medals, Save(g).Medals);
+			}
+		}
+
+		/// <summary>
+		/// Runs to the first month's end (6:00) and on to 9:00 of the next day: the shutter opens
+		/// from 7:00, and the shop's keys wait for it.
+		/// </summary>
+		private static void NextMorning(GameRun g)
+		{
+			RunUntil(g, "今月の営業が無事に終わり", 100);
+			Clear(g);
+			g.Frames(250);
+			Clear(g);
+		}
+
+		/// <summary>
+		/// Touches shelf 0 twice (the first touch starts the shelf selection, the second picks
+		/// the shelf) until a window opens over the shop.
+		/// </summary>
+		private static void TouchShelf(GameRun g)
+		{
+			for (int i = 0; i < 60; i++)
+			{
+				Clear(g);
+				g.Tap(40, 175);
+				g.Tap(40, 175);
+				g.Frames(3);
+				string s = g.Screen();
+				if (s.Contains("form 1:"))
+				{
+					return;
+				}
+				if (s.Contains("soft keys:  | 戻る"))
+				{
+					g.Key(SOFT_RIGHT);
+				}
+				g.Frames(60);
+			}
+			throw new Xunit.Sdk.XunitException("the shelf gave no answer:\n" + g.Screen());
+		}
+
+		/// <summary>Tab 0 → お菓子創作: the small dish, the sponge cake on it, served and finished by the clerk.</summary>
+		private static void CreateRecipe(GameRun g)
+		{
+			g.Tap(24, 375);
+			g.Tap(40, 310);
+			g.Tap(40, 310);
+			Talk(g);
+			g.Until("お皿を選びましょう");
+			g.Key(OK);
+			Talk(g);
+			g.Until("創作開始");
+			g.Key(OK);
+			Talk(g);
+			g.Until("ﾍﾞｰｽ菓子を選択");
+			Press(g, OK, "提供");
+			g.Key(SOFT_RIGHT);
+			Press(g, OK, "このお菓子でよろしいですか");
+			g.Key(OK);
+			Press(g, OK, "仕上げる店員選択");
+			g.Key(OK);
+			foreach (string step in new string[] { "試食会", "産地のﾊﾟﾜｰｱｯﾌﾟ", "ﾚｼﾋﾟに追加" })
+			{
+				RunUntil(g, step, 15);
+			}
+			for (int i = 0; i < 40 && !g.Screen().Contains("form 0: GameForm"); i++)
+			{
+				g.Key(OK);
+				g.Frames(10);
+			}
+			Clear(g);
+		}
+
+		/// <summary>Presses a key (talks read between) until the screen shows the text.</summary>
+		private static void Press(GameRun g, int key, string text)
+		{
+			for (int i = 0; i < 40; i++)
+			{
+				Talk(g);
+				if (g.Screen().Contains(text))
+				{
+					return;
+				}
+				g.Key(key);
+				g.Frames(10);
+			}
+			throw new Xunit.Sdk.XunitException("\"" + text + "\" never shown:\n" + g.Screen());
+		}
+
 		/// <summary>Title → new game → the shop, the opening talk answered.</summary>
 		private static void NewShop(GameRun g)
 		{
@@ -290,7 +420,11 @@ namespace Game.Tests
 		/// <summary>Saves through the menu (a bottom tab's soft key セーブ) and reads the saved game.</summary>
 		private static Saved Save(GameRun g)
 		{
-			Clear(g);
+			if (Clear(g).Contains("| 戻る |"))
+			{
+				// the shelf selection is left first
+				g.Key(SOFT_RIGHT);
+			}
 			g.Tap(20, 370);
 			g.Key(SOFT_LEFT);
 			g.Until("ゲームセーブ完了");
