@@ -197,6 +197,7 @@ namespace main
 			GameForm.rainOn_ = 0;
 			GameForm.developAvailableList_ = new bool[25];
 			GameForm.concour_sweets = new Sweets ();
+			SubForm.InitConcourSweets ();
 			GameForm.shopCustomerLimit_ = 2;
 			GameForm.investAvailable_ = new int[52];
 			GameForm.shopPopChild_man_ = 0;

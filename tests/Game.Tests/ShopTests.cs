@@ -187,6 +187,81 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void APremiumTicketHealsTheCreationPointsAndNoTicketOffersTheShop()
+		{
+			using (GameRun g = GameRun.Start(null, "GAME_SERVER_MAIL=お詫び|チケットをどうぞ|100:3"))
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				Saved made = Save(g);
+				Assert.True(made.MakePoint < made.MakePointLimit, made.MakePoint + "/" + made.MakePointLimit);
+				Assert.Equal(0, made.Tickets);
+
+				// no ticket: the game offers the ticket shop instead; no
+				g.Key(2048);
+				g.Until("創作ﾎﾟｲﾝﾄを全回復しますか");
+				TapText(g, "はい");
+				g.Until("ﾌﾟﾚﾐｱﾁｹｯﾄを持っていません");
+				TapText(g, "いいえ");
+				Clear(g);
+				Assert.Equal(made.MakePoint, Save(g).MakePoint);
+
+				OpenSystemRow(g, 70, 251);
+				g.Until("SubForm:122");
+				g.Tap(70, 144);
+				g.Until("票券 3");
+				Close(g);
+				int tickets = Save(g).Tickets;
+
+				g.Key(2048);
+				g.Until("創作ﾎﾟｲﾝﾄを全回復しますか");
+				TapText(g, "はい");
+				g.Until("全回復しました");
+				g.Key(OK);
+				g.Key(OK);
+				Saved healed = Save(g);
+				Assert.Equal(healed.MakePointLimit, healed.MakePoint);
+				Assert.Equal(tickets - 1, healed.Tickets);
+			}
+		}
+
+		[Fact]
+		public void ARecipeInTheBoxIsSoldForSugarPoints()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				Assert.Equal(0, Save(g).Ints[167]);
+				OpenSystemRow(g, 70, 193);
+				g.Until("商品ﾚｼﾋﾟ(1/12)");
+				// the first row is selected: the left soft key sells it
+				g.Key(SOFT_LEFT);
+				string ask = g.Until("売却すると");
+				int sp = int.Parse(Regex.Match(ask, @"(\d+)SP").Groups[1].Value);
+				TapText(g, "はい");
+				// a first sale tells what the sugar points are for
+				g.Until("ｼｭｶﾞｰﾎﾟｲﾝﾄ");
+				Talk(g);
+				g.Until("商品ﾚｼﾋﾟ(0/12)");
+				Close(g);
+				Assert.Equal(sp, Save(g).Ints[167]);
+			}
+		}
+
+		/// <summary>Taps the middle of a string drawn on the screen (a dialog's button).</summary>
+		private static void TapText(GameRun g, string text)
+		{
+			Match m = Regex.Match(g.Screen(), @"string ([\d.]+),([\d.]+) (\d+)x(\d+) \S+ """ + Regex.Escape(text) + @"""");
+			Assert.True(m.Success, "no \"" + text + "\" on the screen");
+			int x = (int)double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) + int.Parse(m.Groups[3].Value) / 2;
+			int y = (int)double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) + int.Parse(m.Groups[4].Value) / 2;
+			g.Tap(x, y);
+		}
+
 		/// <summary>The system window (soft key ｼｽﾃﾑ), then one of its rows (a first touch picks it, a second opens it).</summary>
 		private static void OpenSystemRow(GameRun g, int x, int y)
 		{
