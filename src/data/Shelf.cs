@@ -63,6 +63,9 @@ namespace data
 		public Shelf()
 		{
 			SetShelfStatusFromKind();
+			// no recipe on it yet: the id a removed shelf's goods get (SubForm.TYPE_GATYA), which the
+			// recipe picker (37) reads as a shelf just put up
+			goods_.recipeId_ = SubForm.TYPE_GATYA;
 		}
 
 		/// <summary>

@@ -283,7 +283,14 @@ namespace Game.Tests
 				NextMorning(g);
 				Saved before = Save(g);
 				TouchShelf(g);
-				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal
+				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal.
+				// Backing out of the recipes takes the new shelf back (with its medals)
+				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				g.Key(OK);
+				g.Until("陳列する商品ﾚｼﾋﾟ");
+				g.Key(SOFT_RIGHT);
+				Close(g);
+				TouchShelf(g);
 				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
 				g.Key(OK);
 				// the recipes to show (37), then the recipe's card (42) sets it on the shelf
