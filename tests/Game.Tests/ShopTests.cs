@@ -228,7 +228,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARecipeInTheBoxIsSoldForSugarPoints()
+		public void ARecipeInTheBoxIsRenamedAndSoldForSugarPoints()
 		{
 			using (GameRun g = GameRun.Start())
 			{
@@ -238,9 +238,19 @@ namespace Game.Tests
 				Assert.Equal(0, Save(g).Ints[167]);
 				OpenSystemRow(g, 70, 193);
 				g.Until("商品ﾚｼﾋﾟ(1/12)");
+				// the recipe's card (23) renames it through the text panel
+				g.Key(OK);
+				string card = g.Until("名前を変える");
+				Match button = Regex.Match(card, @"string (\d+),(\d+) \S+ \S+ ""名前を変える""");
+				NetworkTests.TapToInput(g, int.Parse(button.Groups[1].Value) + 20, int.Parse(button.Groups[2].Value) + 6);
+				g.Line("ﾓﾝﾌﾞﾗﾝ");
+				g.Frames(10);
+				g.Key(SOFT_RIGHT);
+				Assert.Contains("ﾓﾝﾌﾞﾗﾝ", g.Until("商品ﾚｼﾋﾟ(1/12)"));
 				// the first row is selected: the left soft key sells it
 				g.Key(SOFT_LEFT);
 				string ask = g.Until("売却すると");
+				Assert.Contains("ﾓﾝﾌﾞﾗﾝを", ask);
 				int sp = int.Parse(Regex.Match(ask, @"(\d+)SP").Groups[1].Value);
 				TapText(g, "はい");
 				// a first sale tells what the sugar points are for
