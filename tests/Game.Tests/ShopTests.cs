@@ -187,6 +187,91 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void APremiumTicketHealsTheCreationPointsAndNoTicketOffersTheShop()
+		{
+			using (GameRun g = GameRun.Start(null, "GAME_SERVER_MAIL=お詫び|チケットをどうぞ|100:3"))
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				Saved made = Save(g);
+				Assert.True(made.MakePoint < made.MakePointLimit, made.MakePoint + "/" + made.MakePointLimit);
+				Assert.Equal(0, made.Tickets);
+
+				// no ticket: the game offers the ticket shop instead; no
+				g.Key(2048);
+				g.Until("創作ﾎﾟｲﾝﾄを全回復しますか");
+				TapText(g, "はい");
+				g.Until("ﾌﾟﾚﾐｱﾁｹｯﾄを持っていません");
+				TapText(g, "いいえ");
+				Clear(g);
+				Assert.Equal(made.MakePoint, Save(g).MakePoint);
+
+				OpenSystemRow(g, 70, 251);
+				g.Until("SubForm:122");
+				g.Tap(70, 144);
+				g.Until("票券 3");
+				Close(g);
+				int tickets = Save(g).Tickets;
+
+				g.Key(2048);
+				g.Until("創作ﾎﾟｲﾝﾄを全回復しますか");
+				TapText(g, "はい");
+				g.Until("全回復しました");
+				g.Key(OK);
+				g.Key(OK);
+				Saved healed = Save(g);
+				Assert.Equal(healed.MakePointLimit, healed.MakePoint);
+				Assert.Equal(tickets - 1, healed.Tickets);
+			}
+		}
+
+		[Fact]
+		public void ARecipeInTheBoxIsRenamedAndSoldForSugarPoints()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				Assert.Equal(0, Save(g).Ints[167]);
+				OpenSystemRow(g, 70, 193);
+				g.Until("商品ﾚｼﾋﾟ(1/12)");
+				// the recipe's card (23) renames it through the text panel
+				g.Key(OK);
+				string card = g.Until("名前を変える");
+				Match button = Regex.Match(card, @"string (\d+),(\d+) \S+ \S+ ""名前を変える""");
+				NetworkTests.TapToInput(g, int.Parse(button.Groups[1].Value) + 20, int.Parse(button.Groups[2].Value) + 6);
+				g.Line("ﾓﾝﾌﾞﾗﾝ");
+				g.Frames(10);
+				g.Key(SOFT_RIGHT);
+				Assert.Contains("ﾓﾝﾌﾞﾗﾝ", g.Until("商品ﾚｼﾋﾟ(1/12)"));
+				// the first row is selected: the left soft key sells it
+				g.Key(SOFT_LEFT);
+				string ask = g.Until("売却すると");
+				Assert.Contains("ﾓﾝﾌﾞﾗﾝを", ask);
+				int sp = int.Parse(Regex.Match(ask, @"(\d+)SP").Groups[1].Value);
+				TapText(g, "はい");
+				// a first sale tells what the sugar points are for
+				g.Until("ｼｭｶﾞｰﾎﾟｲﾝﾄ");
+				Talk(g);
+				g.Until("商品ﾚｼﾋﾟ(0/12)");
+				Close(g);
+				Assert.Equal(sp, Save(g).Ints[167]);
+			}
+		}
+
+		/// <summary>Taps the middle of a string drawn on the screen (a dialog's button).</summary>
+		private static void TapText(GameRun g, string text)
+		{
+			Match m = Regex.Match(g.Screen(), @"string ([\d.]+),([\d.]+) (\d+)x(\d+) \S+ """ + Regex.Escape(text) + @"""");
+			Assert.True(m.Success, "no \"" + text + "\" on the screen");
+			int x = (int)double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) + int.Parse(m.Groups[3].Value) / 2;
+			int y = (int)double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) + int.Parse(m.Groups[4].Value) / 2;
+			g.Tap(x, y);
+		}
+
 		/// <summary>The system window (soft key ｼｽﾃﾑ), then one of its rows (a first touch picks it, a second opens it).</summary>
 		private static void OpenSystemRow(GameRun g, int x, int y)
 		{
@@ -195,6 +280,143 @@ namespace Game.Tests
 			g.Until("SubForm:90");
 			g.Tap(x, y);
 			g.Tap(x, y);
+		}
+
+		[Fact]
+		public void AShelfIsAddedWithARecipeAndRemoved()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				NextMorning(g);
+				Saved before = Save(g);
+				TouchShelf(g);
+				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal.
+				// Backing out of the recipes takes the new shelf back (with its medals)
+				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				g.Key(OK);
+				g.Until("陳列する商品ﾚｼﾋﾟ");
+				g.Key(SOFT_RIGHT);
+				Close(g);
+				TouchShelf(g);
+				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				g.Key(OK);
+				// the recipes to show (37), then the recipe's card (42) sets it on the shelf
+				g.Until("陳列する商品ﾚｼﾋﾟ");
+				g.Key(OK);
+				g.Until("SubForm:42");
+				g.Key(OK);
+				Close(g);
+
+				// the shelf now shows its sweets' card (36); its left soft key opens the shelf's
+				// information (31), whose left soft key removes the shelf
+				TouchShelf(g);
+				g.Until("SubForm:36");
+				g.Key(SOFT_LEFT);
+				string info = g.Until("棚の情報");
+				Assert.Contains("陳列棚1", info);
+				Assert.Contains("1,000Ｇ", info);
+				g.Key(SOFT_LEFT);
+				g.Until("この棚を撤去しますか");
+				g.Tap(88, 241);
+				// the only shelf stays: without one no customer comes
+				g.Until("棚に商品を置かない", 20);
+				Talk(g);
+				Assert.Contains("利益", g.Screen());
+				Close(g);
+				TouchShelf(g);
+				Assert.Contains("SubForm:36", g.Screen());
+				Close(g);
+				Assert.Equal(before.Medals, Save(g).Medals);
+			}
+		}
+
+		/// <summary>
+		/// Runs to the first month's end (6:00) and on to 9:00 of the next day: the shutter opens
+		/// from 7:00, and the shop's keys wait for it.
+		/// </summary>
+		private static void NextMorning(GameRun g)
+		{
+			RunUntil(g, "今月の営業が無事に終わり", 100);
+			Clear(g);
+			g.Frames(250);
+			Clear(g);
+		}
+
+		/// <summary>
+		/// Touches shelf 0 twice (the first touch starts the shelf selection, the second picks
+		/// the shelf) until a window opens over the shop.
+		/// </summary>
+		private static void TouchShelf(GameRun g)
+		{
+			for (int i = 0; i < 60; i++)
+			{
+				Clear(g);
+				g.Tap(40, 175);
+				g.Tap(40, 175);
+				g.Frames(3);
+				string s = g.Screen();
+				if (s.Contains("form 1:"))
+				{
+					return;
+				}
+				if (s.Contains("soft keys:  | 戻る"))
+				{
+					g.Key(SOFT_RIGHT);
+				}
+				g.Frames(60);
+			}
+			throw new Xunit.Sdk.XunitException("the shelf gave no answer:\n" + g.Screen());
+		}
+
+		/// <summary>Tab 0 → お菓子創作: the small dish, the sponge cake on it, served and finished by the clerk.</summary>
+		private static void CreateRecipe(GameRun g)
+		{
+			g.Tap(24, 375);
+			g.Tap(40, 310);
+			g.Tap(40, 310);
+			Talk(g);
+			g.Until("お皿を選びましょう");
+			g.Key(OK);
+			Talk(g);
+			g.Until("創作開始");
+			g.Key(OK);
+			Talk(g);
+			g.Until("ﾍﾞｰｽ菓子を選択");
+			Press(g, OK, "提供");
+			g.Key(SOFT_RIGHT);
+			Press(g, OK, "このお菓子でよろしいですか");
+			g.Key(OK);
+			Press(g, OK, "仕上げる店員選択");
+			g.Key(OK);
+			foreach (string step in new string[] { "試食会", "産地のﾊﾟﾜｰｱｯﾌﾟ", "ﾚｼﾋﾟに追加" })
+			{
+				RunUntil(g, step, 15);
+			}
+			for (int i = 0; i < 40 && !g.Screen().Contains("form 0: GameForm"); i++)
+			{
+				g.Key(OK);
+				g.Frames(10);
+			}
+			Clear(g);
+		}
+
+		/// <summary>Presses a key (talks read between) until the screen shows the text.</summary>
+		private static void Press(GameRun g, int key, string text)
+		{
+			for (int i = 0; i < 40; i++)
+			{
+				Talk(g);
+				if (g.Screen().Contains(text))
+				{
+					return;
+				}
+				g.Key(key);
+				g.Frames(10);
+			}
+			throw new Xunit.Sdk.XunitException("\"" + text + "\" never shown:\n" + g.Screen());
 		}
 
 		/// <summary>Title → new game → the shop, the opening talk answered.</summary>
@@ -290,7 +512,11 @@ namespace Game.Tests
 		/// <summary>Saves through the menu (a bottom tab's soft key セーブ) and reads the saved game.</summary>
 		private static Saved Save(GameRun g)
 		{
-			Clear(g);
+			if (Clear(g).Contains("| 戻る |"))
+			{
+				// the shelf selection is left first
+				g.Key(SOFT_RIGHT);
+			}
 			g.Tap(20, 370);
 			g.Key(SOFT_LEFT);
 			g.Until("ゲームセーブ完了");
