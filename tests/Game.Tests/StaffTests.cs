@@ -14,7 +14,14 @@ namespace Game.Tests
 			g.Until("はじめから", 120);
 			g.Tap(120, 160);
 			g.Until("GameForm", 60);
-			SkipTalk(g);
+			// the intro talk, then the day's bonus window (on some days of the week)
+			string s = SkipTalk(g);
+			for (int i = 0; i < 10 && Top(s).Contains("SubForm"); i++)
+			{
+				Do(g, 180, 420);
+				s = SkipTalk(g);
+			}
+			Assert.EndsWith("GameForm:0", Top(s));
 			return g;
 		}
 
