@@ -25,7 +25,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Text;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -51,8 +50,6 @@ namespace Host.Servers
 		private readonly Dictionary<string, Dictionary<string, int>> ties_ = new Dictionary<string, Dictionary<string, int>>();
 		private readonly Random random_ = new Random();
 		private HttpListener listener_;
-		private Thread thread_;
-		private volatile bool running_;
 
 		public int Port { get; private set; }
 
@@ -79,59 +76,30 @@ namespace Host.Servers
 			int boundPort;
 			server.listener_ = LoopbackHttp.Listen(port, "/", out boundPort);
 			server.Port = boundPort;
-			server.running_ = true;
-			server.thread_ = new Thread(server.Loop);
-			server.thread_.IsBackground = true;
-			server.thread_.Name = "friend server";
-			server.thread_.Start();
+			LoopbackHttp.Serve(server.listener_, "friend server", server.Reply, Log);
 			Log("listening on " + server.Url);
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		private void Reply(HttpListenerContext context)
 		{
-			while (running_)
+			int status = 200;
+			string body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener_.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				try
-				{
-					int status = 200;
-					string body;
-					try
-					{
-						body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
-					}
-					catch (FriendException e)
-					{
-						status = e.status;
-						body = e.Message;
-					}
-					byte[] data = Encoding.UTF8.GetBytes(body);
-					context.Response.StatusCode = status;
-					context.Response.ContentType = "text/plain; charset=utf-8";
-					context.Response.ContentLength64 = data.Length;
-					context.Response.OutputStream.Write(data, 0, data.Length);
-					context.Response.Close();
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-				}
+				body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
 			}
+			catch (FriendException e)
+			{
+				status = e.status;
+				body = e.Message;
+			}
+			LoopbackHttp.Reply(context.Response, status, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(body));
 		}
 
 		private class FriendException : Exception

@@ -25,7 +25,6 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -39,7 +38,6 @@ namespace Host.Servers
 		private static readonly Regex CGI = new Regex("^/android/gm[0-9]+/cgi/([A-Za-z_]+\\.php)$");
 
 		private HttpListener listener_;
-		private volatile bool running_;
 		private string path_;
 		private string loginAddress_;
 		private string siteRoot_;
@@ -74,55 +72,26 @@ namespace Host.Servers
 			int port;
 			server.listener_ = LoopbackHttp.Listen(url.Port, "/", out port);
 			server.Port = port;
-			server.running_ = true;
-			Thread thread = new Thread(server.Loop);
-			thread.IsBackground = true;
-			thread.Name = "game options server";
-			thread.Start();
+			LoopbackHttp.Serve(server.listener_, "game options server", server.Reply, Log);
 			Log("listening on " + server.Url);
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		private void Reply(HttpListenerContext context)
 		{
-			while (running_)
+			int status = 200;
+			string body = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString.Get("chid"), context.Request.QueryString.Get("gid"));
+			if (body == null)
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener_.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				try
-				{
-					int status = 200;
-					string body = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString.Get("chid"), context.Request.QueryString.Get("gid"));
-					if (body == null)
-					{
-						status = 404;
-						body = "not found";
-					}
-					byte[] data = Encoding.UTF8.GetBytes(body);
-					context.Response.StatusCode = status;
-					context.Response.ContentType = "text/plain; charset=utf-8";
-					context.Response.ContentLength64 = data.Length;
-					context.Response.OutputStream.Write(data, 0, data.Length);
-					context.Response.Close();
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-				}
+				status = 404;
+				body = "not found";
 			}
+			LoopbackHttp.Reply(context.Response, status, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(body));
 		}
 
 		/// <summary>The answer to a GET of path, or null for an unknown path.</summary>

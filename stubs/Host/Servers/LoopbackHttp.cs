@@ -1,10 +1,12 @@
 // Helper of the stand-in HTTP servers (it stands in for nothing itself): opens an HttpListener on
 // 127.0.0.1 under a path, on the given port or, for port 0, on a free one (HttpListener cannot be
 // given port 0, so a free port is asked of the system first; if another program takes it in the
-// meantime, another one is tried).
+// meantime, another one is tried), and answers its requests one after another on a background
+// thread until the listener is closed.
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace Host.Servers
 {
@@ -37,6 +39,49 @@ namespace Host.Servers
 					{
 						throw;
 					}
+				}
+			}
+		}
+
+		/// <summary>Answers the listener's requests with answer on a background thread named name until the listener is closed; an answer that throws is logged and the next request taken.</summary>
+		public static void Serve(HttpListener listener, string name, Action<HttpListenerContext> answer, Action<string> log)
+		{
+			Thread thread = new Thread(() => Loop(listener, answer, log));
+			thread.IsBackground = true;
+			thread.Name = name;
+			thread.Start();
+		}
+
+		/// <summary>Sends body with the status and content type and closes the response.</summary>
+		public static void Reply(HttpListenerResponse response, int status, string contentType, byte[] body)
+		{
+			response.StatusCode = status;
+			response.ContentType = contentType;
+			response.ContentLength64 = body.Length;
+			response.OutputStream.Write(body, 0, body.Length);
+			response.Close();
+		}
+
+		private static void Loop(HttpListener listener, Action<HttpListenerContext> answer, Action<string> log)
+		{
+			while (listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = listener.GetContext();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				try
+				{
+					answer(context);
+				}
+				catch (Exception e)
+				{
+					log("answer failed: " + e.Message);
 				}
 			}
 		}

@@ -14,7 +14,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -24,7 +23,6 @@ namespace Host.Servers
 
 		private readonly object lock_ = new object();
 		private HttpListener listener_;
-		private volatile bool running_;
 		private string root_;
 
 		public int Port { get; private set; }
@@ -49,49 +47,33 @@ namespace Host.Servers
 			int port;
 			server.listener_ = LoopbackHttp.Listen(url.Port, "/", out port);
 			server.Port = port;
-			server.running_ = true;
-			Thread thread = new Thread(server.Loop);
-			thread.IsBackground = true;
-			thread.Name = "oss server";
-			thread.Start();
+			LoopbackHttp.Serve(server.listener_, "oss server", server.Answer, Log);
 			Log("listening on " + server.Endpoint + ", objects in " + server.root_);
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		/// <summary>Answers one request; a request that fails is cut off.</summary>
+		private void Answer(HttpListenerContext context)
 		{
-			while (running_)
+			try
 			{
-				HttpListenerContext context;
+				Answer(context.Request, context.Response);
+			}
+			catch (Exception)
+			{
 				try
 				{
-					context = listener_.GetContext();
+					context.Response.Abort();
 				}
 				catch (Exception)
 				{
-					return;
 				}
-				try
-				{
-					Answer(context.Request, context.Response);
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-					try
-					{
-						context.Response.Abort();
-					}
-					catch (Exception)
-					{
-					}
-				}
+				throw;
 			}
 		}
 
@@ -163,11 +145,7 @@ namespace Host.Servers
 
 		private static void Reply(HttpListenerResponse response, int status, byte[] body)
 		{
-			response.StatusCode = status;
-			response.ContentType = "application/octet-stream";
-			response.ContentLength64 = body.Length;
-			response.OutputStream.Write(body, 0, body.Length);
-			response.Close();
+			LoopbackHttp.Reply(response, status, "application/octet-stream", body);
 		}
 
 		private static void Log(string message)

@@ -27,7 +27,6 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -64,7 +63,6 @@ namespace Host.Servers
 		private string siteRoot_;
 		private string newestVersion_;
 		private HttpListener listener_;
-		private volatile bool running_;
 
 		/// <summary>Starts the server under siteRoot + "service/" (siteRoot ends with "/").</summary>
 		public static ServiceServer Start(string siteRoot)
@@ -76,63 +74,35 @@ namespace Host.Servers
 			server.listener_ = new HttpListener();
 			server.listener_.Prefixes.Add(server.siteRoot_ + "service/");
 			server.listener_.Start();
-			server.running_ = true;
-			Thread thread = new Thread(server.Loop);
-			thread.IsBackground = true;
-			thread.Name = "service server";
-			thread.Start();
+			LoopbackHttp.Serve(server.listener_, "service server", server.Reply, Log);
 			Log("listening on " + server.siteRoot_ + "service/");
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		private void Reply(HttpListenerContext context)
 		{
-			while (running_)
+			int status = 200;
+			byte[] body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener_.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				try
-				{
-					int status = 200;
-					byte[] body;
-					try
-					{
-						body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
-					}
-					catch (ServiceException e)
-					{
-						status = e.status;
-						body = Encoding.UTF8.GetBytes(e.Message);
-					}
-					catch (Exception e)
-					{
-						status = 400;
-						body = Encoding.UTF8.GetBytes(e.Message);
-					}
-					context.Response.StatusCode = status;
-					context.Response.ContentType = "application/octet-stream";
-					context.Response.ContentLength64 = body.Length;
-					context.Response.OutputStream.Write(body, 0, body.Length);
-					context.Response.Close();
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-				}
+				body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
 			}
+			catch (ServiceException e)
+			{
+				status = e.status;
+				body = Encoding.UTF8.GetBytes(e.Message);
+			}
+			catch (Exception e)
+			{
+				status = 400;
+				body = Encoding.UTF8.GetBytes(e.Message);
+			}
+			LoopbackHttp.Reply(context.Response, status, "application/octet-stream", body);
 		}
 
 		private class ServiceException : Exception
