@@ -214,8 +214,8 @@ namespace system
 			{
 				ByteArrayInputStream @is = new ByteArrayInputStream(data);
 				StreamUtil.ReadInt(@is);
-				friend = ReadData(@is);
-				install = ReadData(@is);
+				friend = StreamUtil.ReadData(@is);
+				install = StreamUtil.ReadData(@is);
 			}
 			system.friend.ui.FriendData.GetInstance().LoadGame(friend);
 			system.install.ui.InstallManager.GetInstance().LoadGame(install);
@@ -259,8 +259,8 @@ namespace system
 				StreamUtil.ReadInt(@is);
 				string friendId = StreamUtil.ReadString(@is);
 				friendId_ = friendId == null ? string.Empty : friendId;
-				byte[] friend = ReadData(@is);
-				byte[] install = ReadData(@is);
+				byte[] friend = StreamUtil.ReadData(@is);
+				byte[] install = StreamUtil.ReadData(@is);
 				flags_ = StreamUtil.ReadInt(@is);
 				if (friend != null)
 				{
@@ -277,27 +277,6 @@ namespace system
 			}
 		}
 
-		/// <summary>長さ付きのバイト列を読む (長さ -1 は null)</summary>
-		private static byte[] ReadData(InputStream @is)
-		{
-			int length = StreamUtil.ReadInt(@is);
-			if (length < 0)
-			{
-				return null;
-			}
-			byte[] data = new byte[length];
-			int off = 0;
-			while (off < length)
-			{
-				int n = @is.Read(data, off, length - off);
-				if (n < 0)
-				{
-					throw new System.IO.IOException("service data ends early");
-				}
-				off += n;
-			}
-			return data;
-		}
 		#endregion
 	}
 }

@@ -179,7 +179,7 @@ namespace bririlin.unity.util
 				}
 				else if (kind == KIND_DATA)
 				{
-					record.Put(key, kind, ReadData(@is));
+					record.Put(key, kind, StreamUtil.ReadData(@is));
 				}
 				else
 				{
@@ -187,28 +187,6 @@ namespace bririlin.unity.util
 				}
 			}
 			return record;
-		}
-
-		/// <summary>長さ付きのバイト列を読む</summary>
-		private static byte[] ReadData(InputStream @is)
-		{
-			int length = StreamUtil.ReadInt(@is);
-			if (length < 0)
-			{
-				return null;
-			}
-			byte[] data = new byte[length];
-			int off = 0;
-			while (off < length)
-			{
-				int n = @is.Read(data, off, length - off);
-				if (n < 0)
-				{
-					throw new System.IO.EndOfStreamException();
-				}
-				off += n;
-			}
-			return data;
 		}
 	}
 }

@@ -152,6 +152,19 @@ namespace bririlin.unity.util
 		}
 
 		/// <summary>
+		/// Write(os, data, true) で書き込んだバイト配列を読み込む (長さ -1 は null)
+		/// </summary>
+		public static byte[] ReadData(InputStream @is)
+		{
+			int length = ReadInt(@is);
+			if (length < 0)
+			{
+				return null;
+			}
+			return ReadFully(@is, length);
+		}
+
+		/// <summary>
 		/// ストリームの残りを全て読み込む
 		/// </summary>
 		public static byte[] Read(InputStream @is)
