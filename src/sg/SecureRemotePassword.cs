@@ -107,15 +107,59 @@ namespace sg
 			{
 				throw new InvalidOperationException("SRP: the server sent B = 0 mod N");
 			}
-			NBig x = ToNumber(Hash(Bytes(salt_), Hash(Encoding.UTF8.GetBytes(userName_ + ":" + password_))));
-			NBig u = ToNumber(Hash(Bytes(A_), Bytes(B_)));
+			NBig x = PrivateKey(salt_, userName_, password_);
+			NBig u = Scrambler(A_, B_);
 			NBig baseValue = (B_ - k_ * NBig.ModPow(g_, x, N_)) % N_;
 			if (baseValue.Sign < 0)
 			{
 				baseValue += N_;
 			}
 			NBig S = NBig.ModPow(baseValue, a_ + u * x, N_);
-			K_ = ToNumber(Hash(Bytes(S)));
+			K_ = SessionKey(S);
+			M_ = ClientProof(userName_, salt_, A_, B_, K_);
+			computed_ = true;
+		}
+
+		#region The computation both sides share (the login server stand-in uses it too)
+		/// <summary>The group's prime N.</summary>
+		public static NBig Prime
+		{
+			get { return N_; }
+		}
+
+		/// <summary>The group's generator g.</summary>
+		public static NBig Generator
+		{
+			get { return g_; }
+		}
+
+		/// <summary>The multiplier k.</summary>
+		public static NBig Multiplier
+		{
+			get { return k_; }
+		}
+
+		/// <summary>x = H(s | H(I ":" P)).</summary>
+		public static NBig PrivateKey(NBig salt, string userName, string password)
+		{
+			return ToNumber(Hash(Bytes(salt), Hash(Encoding.UTF8.GetBytes(userName + ":" + password))));
+		}
+
+		/// <summary>u = H(A | B).</summary>
+		public static NBig Scrambler(NBig A, NBig B)
+		{
+			return ToNumber(Hash(Bytes(A), Bytes(B)));
+		}
+
+		/// <summary>K = H(S).</summary>
+		public static NBig SessionKey(NBig S)
+		{
+			return ToNumber(Hash(Bytes(S)));
+		}
+
+		/// <summary>M = H(H(N) xor H(g) | H(I) | s | A | B | K).</summary>
+		public static NBig ClientProof(string userName, NBig salt, NBig A, NBig B, NBig K)
+		{
 			byte[] hN = Hash(Bytes(N_));
 			byte[] hg = Hash(Bytes(g_));
 			byte[] ngXor = new byte[hN.Length];
@@ -123,19 +167,27 @@ namespace sg
 			{
 				ngXor[i] = (byte)(hN[i] ^ hg[i]);
 			}
-			M_ = ToNumber(Hash(ngXor, Hash(Encoding.UTF8.GetBytes(userName_)), Bytes(salt_), Bytes(A_), Bytes(B_), Bytes(K_)));
-			computed_ = true;
+			return ToNumber(Hash(ngXor, Hash(Encoding.UTF8.GetBytes(userName)), Bytes(salt), Bytes(A), Bytes(B), Bytes(K)));
 		}
 
-		private static byte[] Bytes(NBig n)
+		/// <summary>The server's proof M2 = H(A | M | K).</summary>
+		public static byte[] ServerProofOf(NBig A, NBig M, NBig K)
+		{
+			return Hash(Bytes(A), Bytes(M), Bytes(K));
+		}
+
+		/// <summary>A number as big-endian bytes without leading zeros.</summary>
+		public static byte[] Bytes(NBig n)
 		{
 			return n.ToByteArray(true, true);
 		}
 
-		private static NBig ToNumber(byte[] bigEndian)
+		/// <summary>The number of big-endian bytes.</summary>
+		public static NBig ToNumber(byte[] bigEndian)
 		{
 			return new NBig(bigEndian, true, true);
 		}
+		#endregion
 
 		private static byte[] Hash(params byte[][] parts)
 		{

@@ -1,21 +1,14 @@
 // Stands in for the game's login server: its side of the SRP-6 login (RFC 5054 1024-bit group,
 // g = 2, k = 3, SHA-1), matching the client's sg.SecureRemotePassword. Numbers travel and are
-// hashed as big-endian bytes without leading zeros.
-using System;
+// hashed as big-endian bytes without leading zeros; the computation both sides share is the client's.
 using System.Security.Cryptography;
-using System.Text;
 using NBig = System.Numerics.BigInteger;
+using Srp = sg.SecureRemotePassword;
 
 namespace Host.Servers
 {
 	public class SrpServer
 	{
-		private static readonly NBig N_ = NBig.Parse(
-			"00EEAF0AB9ADB38DD69C33F80AFA8FC5E86072618775FF3C0B9EA2314C9C256576D674DF7496EA81D3383B4813D692C6E0E0D5D8E250B98BE48E495C1D6089DAD15DC7D7B46154D6B6CE8EF4AD69B15D4982559B297BCF1885C529F566660E57EC68EDBC3C05726CC02FD4CBF4976EAA9AFD5138FE8376435B9FC61D2FC0EB06E3",
-			System.Globalization.NumberStyles.HexNumber);
-		private static readonly NBig g_ = new NBig(2);
-		private static readonly NBig k_ = new NBig(3);
-
 		private readonly string userName_;
 		private readonly NBig salt_;
 		private readonly NBig v_;
@@ -27,20 +20,20 @@ namespace Host.Servers
 		{
 			userName_ = userName;
 			salt_ = new NBig(RandomNumberGenerator.GetBytes(32), true, true);
-			NBig x = ToNumber(Hash(Bytes(salt_), Hash(Encoding.UTF8.GetBytes(userName + ":" + password))));
-			v_ = NBig.ModPow(g_, x, N_);
+			NBig x = Srp.PrivateKey(salt_, userName, password);
+			v_ = NBig.ModPow(Srp.Generator, x, Srp.Prime);
 			b_ = new NBig(RandomNumberGenerator.GetBytes(32), true, true);
-			B_ = (k_ * v_ + NBig.ModPow(g_, b_, N_)) % N_;
+			B_ = (Srp.Multiplier * v_ + NBig.ModPow(Srp.Generator, b_, Srp.Prime)) % Srp.Prime;
 		}
 
 		public byte[] SaltBytes
 		{
-			get { return Bytes(salt_); }
+			get { return Srp.Bytes(salt_); }
 		}
 
 		public byte[] BBytes
 		{
-			get { return Bytes(B_); }
+			get { return Srp.Bytes(B_); }
 		}
 
 		/// <summary>
@@ -55,51 +48,22 @@ namespace Host.Servers
 			{
 				return false;
 			}
-			NBig A = ToNumber(aBytes);
-			if ((A % N_).IsZero)
+			NBig A = Srp.ToNumber(aBytes);
+			if ((A % Srp.Prime).IsZero)
 			{
 				return false;
 			}
-			NBig u = ToNumber(Hash(Bytes(A), Bytes(B_)));
-			NBig S = NBig.ModPow(A * NBig.ModPow(v_, u, N_) % N_, b_, N_);
-			NBig K = ToNumber(Hash(Bytes(S)));
-			byte[] hN = Hash(Bytes(N_));
-			byte[] hg = Hash(Bytes(g_));
-			byte[] ngXor = new byte[hN.Length];
-			for (int i = 0; i < hN.Length; i++)
-			{
-				ngXor[i] = (byte)(hN[i] ^ hg[i]);
-			}
-			NBig M = ToNumber(Hash(ngXor, Hash(Encoding.UTF8.GetBytes(userName_)), Bytes(salt_), Bytes(A), Bytes(B_), Bytes(K)));
-			if (M != ToNumber(mBytes))
+			NBig u = Srp.Scrambler(A, B_);
+			NBig S = NBig.ModPow(A * NBig.ModPow(v_, u, Srp.Prime) % Srp.Prime, b_, Srp.Prime);
+			NBig K = Srp.SessionKey(S);
+			NBig M = Srp.ClientProof(userName_, salt_, A, B_, K);
+			if (M != Srp.ToNumber(mBytes))
 			{
 				return false;
 			}
-			sessionKey = Bytes(K);
-			serverProof = Hash(Bytes(A), Bytes(M), Bytes(K));
+			sessionKey = Srp.Bytes(K);
+			serverProof = Srp.ServerProofOf(A, M, K);
 			return true;
-		}
-
-		private static byte[] Bytes(NBig n)
-		{
-			return n.ToByteArray(true, true);
-		}
-
-		private static NBig ToNumber(byte[] bigEndian)
-		{
-			return new NBig(bigEndian, true, true);
-		}
-
-		private static byte[] Hash(params byte[][] parts)
-		{
-			using (IncrementalHash h = IncrementalHash.CreateHash(HashAlgorithmName.SHA1))
-			{
-				for (int i = 0; i < parts.Length; i++)
-				{
-					h.AppendData(parts[i]);
-				}
-				return h.GetHashAndReset();
-			}
 		}
 	}
 }
