@@ -115,8 +115,8 @@ namespace Host.Servers
 		/// <summary>The answer to one request: the path below the root and the query ("?a=b&amp;c=d").</summary>
 		private string Answer(string path, string query)
 		{
-			Dictionary<string, string> args = ParseQuery(query);
-			string uid = Arg(args, "uid");
+			Dictionary<string, string> args = LoopbackHttp.ParseQuery(query);
+			string uid = LoopbackHttp.Arg(args, "uid");
 			if (uid.Length == 0)
 			{
 				throw new FriendException(400, "no uid");
@@ -159,7 +159,7 @@ namespace Host.Servers
 			{
 				player.name = name;
 			}
-			string minute = Arg(args, "m");
+			string minute = LoopbackHttp.Arg(args, "m");
 			if (minute.Length > 0)
 			{
 				int value;
@@ -307,28 +307,9 @@ namespace Host.Servers
 			return player.id + "|" + Uri.EscapeDataString(player.name) + "|" + state + "|" + player.minute + "|" + player.updated;
 		}
 
-		private static Dictionary<string, string> ParseQuery(string query)
-		{
-			Dictionary<string, string> args = new Dictionary<string, string>();
-			foreach (string pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
-			{
-				int eq = pair.IndexOf('=');
-				string key = eq < 0 ? pair : pair.Substring(0, eq);
-				string value = eq < 0 ? string.Empty : pair.Substring(eq + 1);
-				args[WebUtility.UrlDecode(key)] = WebUtility.UrlDecode(value);
-			}
-			return args;
-		}
-
-		private static string Arg(Dictionary<string, string> args, string key)
-		{
-			string value;
-			return args.TryGetValue(key, out value) ? value : string.Empty;
-		}
-
 		private static string FriendId(Dictionary<string, string> args)
 		{
-			string id = Arg(args, "friendid").TrimStart('=');
+			string id = LoopbackHttp.Arg(args, "friendid").TrimStart('=');
 			if (id.Length == 0)
 			{
 				throw new FriendException(400, "no friendid");
@@ -339,7 +320,7 @@ namespace Host.Servers
 		private static int Max(Dictionary<string, string> args)
 		{
 			int max;
-			if (!int.TryParse(Arg(args, "max"), out max))
+			if (!int.TryParse(LoopbackHttp.Arg(args, "max"), out max))
 			{
 				throw new FriendException(400, "max is not a number");
 			}

@@ -4,6 +4,7 @@
 // meantime, another one is tried), and answers its requests one after another on a background
 // thread until the listener is closed.
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -60,6 +61,27 @@ namespace Host.Servers
 			response.ContentLength64 = body.Length;
 			response.OutputStream.Write(body, 0, body.Length);
 			response.Close();
+		}
+
+		/// <summary>The arguments of a query ("?a=b&amp;c=d"), URL-decoded.</summary>
+		public static Dictionary<string, string> ParseQuery(string query)
+		{
+			Dictionary<string, string> args = new Dictionary<string, string>();
+			foreach (string pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
+			{
+				int eq = pair.IndexOf('=');
+				string key = eq < 0 ? pair : pair.Substring(0, eq);
+				string value = eq < 0 ? string.Empty : pair.Substring(eq + 1);
+				args[WebUtility.UrlDecode(key)] = WebUtility.UrlDecode(value);
+			}
+			return args;
+		}
+
+		/// <summary>An argument, or empty when the query has none.</summary>
+		public static string Arg(Dictionary<string, string> args, string key)
+		{
+			string value;
+			return args.TryGetValue(key, out value) ? value : string.Empty;
 		}
 
 		private static void Loop(HttpListener listener, Action<HttpListenerContext> answer, Action<string> log)

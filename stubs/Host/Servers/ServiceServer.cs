@@ -117,19 +117,19 @@ namespace Host.Servers
 
 		private byte[] Answer(string path, string query)
 		{
-			Dictionary<string, string> args = ParseQuery(query);
+			Dictionary<string, string> args = LoopbackHttp.ParseQuery(query);
 			string cgi = path.Substring(path.LastIndexOf('/') + 1);
 			if (cgi == "version.php")
 			{
 				return Encoding.UTF8.GetBytes(newestVersion_);
 			}
 			int uid;
-			bool known = int.TryParse(Arg(args, "uid"), out uid);
+			bool known = int.TryParse(LoopbackHttp.Arg(args, "uid"), out uid);
 			if (cgi == "login.php")
 			{
 				lock (lock_)
 				{
-					return Encoding.UTF8.GetBytes(Login(known ? uid : -1, Arg(args, "regist") == "1"));
+					return Encoding.UTF8.GetBytes(Login(known ? uid : -1, LoopbackHttp.Arg(args, "regist") == "1"));
 				}
 			}
 			lock (lock_)
@@ -145,12 +145,12 @@ namespace Host.Servers
 				List<List<string>> columns = new List<List<string>>();
 				lock (lock_)
 				{
-					BinaryReader r = new BinaryReader(new MemoryStream(Convert.FromBase64String(Arg(args, "data"))));
+					BinaryReader r = new BinaryReader(new MemoryStream(Convert.FromBase64String(LoopbackHttp.Arg(args, "data"))));
 					int count = ReadInt(r);
 					for (int i = 0; i < count; i++)
 					{
 						List<string> get = new List<string>();
-						asked.Add(Apply(r, Arg(args, "gm"), get));
+						asked.Add(Apply(r, LoopbackHttp.Arg(args, "gm"), get));
 						columns.Add(get);
 					}
 				}
@@ -267,15 +267,15 @@ namespace Host.Servers
 
 		private byte[] Ranking(int uid, Dictionary<string, string> args)
 		{
-			string order = Arg(args, "order").Trim();
-			bool desc = Arg(args, "desc") == "1";
+			string order = LoopbackHttp.Arg(args, "order").Trim();
+			bool desc = LoopbackHttp.Arg(args, "desc") == "1";
 			int limit;
-			if (!int.TryParse(Arg(args, "limit"), out limit) || limit <= 0)
+			if (!int.TryParse(LoopbackHttp.Arg(args, "limit"), out limit) || limit <= 0)
 			{
 				limit = 10;
 			}
 			List<string> columns = new List<string>();
-			foreach (string c in Arg(args, "col").Split(','))
+			foreach (string c in LoopbackHttp.Arg(args, "col").Split(','))
 			{
 				if (c.Trim().Length > 0)
 				{
@@ -283,7 +283,7 @@ namespace Host.Servers
 				}
 			}
 			int around;
-			if (!int.TryParse(Arg(args, "around"), out around))
+			if (!int.TryParse(LoopbackHttp.Arg(args, "around"), out around))
 			{
 				around = uid;
 			}
@@ -291,8 +291,8 @@ namespace Host.Servers
 			List<Record> aroundAll;
 			lock (lock_)
 			{
-				all = Select(Arg(args, "cond"), order, desc);
-				aroundAll = Select(Arg(args, "around_cond").Length > 0 ? Arg(args, "around_cond") : Arg(args, "cond"), order, desc);
+				all = Select(LoopbackHttp.Arg(args, "cond"), order, desc);
+				aroundAll = Select(LoopbackHttp.Arg(args, "around_cond").Length > 0 ? LoopbackHttp.Arg(args, "around_cond") : LoopbackHttp.Arg(args, "cond"), order, desc);
 			}
 			List<Record> top = all.GetRange(0, Math.Min(limit, all.Count));
 			int me = aroundAll.FindIndex(delegate(Record x) { return x.friendId == around; });
@@ -516,25 +516,6 @@ namespace Host.Servers
 			byte[] b = Encoding.UTF8.GetBytes(value);
 			WriteInt(s, b.Length);
 			s.Write(b, 0, b.Length);
-		}
-
-		private static Dictionary<string, string> ParseQuery(string query)
-		{
-			Dictionary<string, string> args = new Dictionary<string, string>();
-			foreach (string pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
-			{
-				int eq = pair.IndexOf('=');
-				string key = eq < 0 ? pair : pair.Substring(0, eq);
-				string value = eq < 0 ? string.Empty : pair.Substring(eq + 1);
-				args[WebUtility.UrlDecode(key)] = WebUtility.UrlDecode(value);
-			}
-			return args;
-		}
-
-		private static string Arg(Dictionary<string, string> args, string key)
-		{
-			string value;
-			return args.TryGetValue(key, out value) ? value : string.Empty;
 		}
 
 		private static void Log(string message)
