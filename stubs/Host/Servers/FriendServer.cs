@@ -25,7 +25,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Text;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -51,8 +50,6 @@ namespace Host.Servers
 		private readonly Dictionary<string, Dictionary<string, int>> ties_ = new Dictionary<string, Dictionary<string, int>>();
 		private readonly Random random_ = new Random();
 		private HttpListener listener_;
-		private Thread thread_;
-		private volatile bool running_;
 
 		public int Port { get; private set; }
 
@@ -79,59 +76,30 @@ namespace Host.Servers
 			int boundPort;
 			server.listener_ = LoopbackHttp.Listen(port, "/", out boundPort);
 			server.Port = boundPort;
-			server.running_ = true;
-			server.thread_ = new Thread(server.Loop);
-			server.thread_.IsBackground = true;
-			server.thread_.Name = "friend server";
-			server.thread_.Start();
+			LoopbackHttp.Serve(server.listener_, "friend server", server.Reply, Log);
 			Log("listening on " + server.Url);
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		private void Reply(HttpListenerContext context)
 		{
-			while (running_)
+			int status = 200;
+			string body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener_.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				try
-				{
-					int status = 200;
-					string body;
-					try
-					{
-						body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
-					}
-					catch (FriendException e)
-					{
-						status = e.status;
-						body = e.Message;
-					}
-					byte[] data = Encoding.UTF8.GetBytes(body);
-					context.Response.StatusCode = status;
-					context.Response.ContentType = "text/plain; charset=utf-8";
-					context.Response.ContentLength64 = data.Length;
-					context.Response.OutputStream.Write(data, 0, data.Length);
-					context.Response.Close();
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-				}
+				body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
 			}
+			catch (FriendException e)
+			{
+				status = e.status;
+				body = e.Message;
+			}
+			LoopbackHttp.Reply(context.Response, status, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(body));
 		}
 
 		private class FriendException : Exception
@@ -147,8 +115,8 @@ namespace Host.Servers
 		/// <summary>The answer to one request: the path below the root and the query ("?a=b&amp;c=d").</summary>
 		private string Answer(string path, string query)
 		{
-			Dictionary<string, string> args = ParseQuery(query);
-			string uid = Arg(args, "uid");
+			Dictionary<string, string> args = LoopbackHttp.ParseQuery(query);
+			string uid = LoopbackHttp.Arg(args, "uid");
 			if (uid.Length == 0)
 			{
 				throw new FriendException(400, "no uid");
@@ -191,7 +159,7 @@ namespace Host.Servers
 			{
 				player.name = name;
 			}
-			string minute = Arg(args, "m");
+			string minute = LoopbackHttp.Arg(args, "m");
 			if (minute.Length > 0)
 			{
 				int value;
@@ -339,28 +307,9 @@ namespace Host.Servers
 			return player.id + "|" + Uri.EscapeDataString(player.name) + "|" + state + "|" + player.minute + "|" + player.updated;
 		}
 
-		private static Dictionary<string, string> ParseQuery(string query)
-		{
-			Dictionary<string, string> args = new Dictionary<string, string>();
-			foreach (string pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
-			{
-				int eq = pair.IndexOf('=');
-				string key = eq < 0 ? pair : pair.Substring(0, eq);
-				string value = eq < 0 ? string.Empty : pair.Substring(eq + 1);
-				args[WebUtility.UrlDecode(key)] = WebUtility.UrlDecode(value);
-			}
-			return args;
-		}
-
-		private static string Arg(Dictionary<string, string> args, string key)
-		{
-			string value;
-			return args.TryGetValue(key, out value) ? value : string.Empty;
-		}
-
 		private static string FriendId(Dictionary<string, string> args)
 		{
-			string id = Arg(args, "friendid").TrimStart('=');
+			string id = LoopbackHttp.Arg(args, "friendid").TrimStart('=');
 			if (id.Length == 0)
 			{
 				throw new FriendException(400, "no friendid");
@@ -371,7 +320,7 @@ namespace Host.Servers
 		private static int Max(Dictionary<string, string> args)
 		{
 			int max;
-			if (!int.TryParse(Arg(args, "max"), out max))
+			if (!int.TryParse(LoopbackHttp.Arg(args, "max"), out max))
 			{
 				throw new FriendException(400, "max is not a number");
 			}

@@ -27,7 +27,6 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 
 namespace Host.Servers
 {
@@ -64,7 +63,6 @@ namespace Host.Servers
 		private string siteRoot_;
 		private string newestVersion_;
 		private HttpListener listener_;
-		private volatile bool running_;
 
 		/// <summary>Starts the server under siteRoot + "service/" (siteRoot ends with "/").</summary>
 		public static ServiceServer Start(string siteRoot)
@@ -76,63 +74,35 @@ namespace Host.Servers
 			server.listener_ = new HttpListener();
 			server.listener_.Prefixes.Add(server.siteRoot_ + "service/");
 			server.listener_.Start();
-			server.running_ = true;
-			Thread thread = new Thread(server.Loop);
-			thread.IsBackground = true;
-			thread.Name = "service server";
-			thread.Start();
+			LoopbackHttp.Serve(server.listener_, "service server", server.Reply, Log);
 			Log("listening on " + server.siteRoot_ + "service/");
 			return server;
 		}
 
 		public void Stop()
 		{
-			running_ = false;
 			listener_.Close();
 		}
 
-		private void Loop()
+		private void Reply(HttpListenerContext context)
 		{
-			while (running_)
+			int status = 200;
+			byte[] body;
+			try
 			{
-				HttpListenerContext context;
-				try
-				{
-					context = listener_.GetContext();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				try
-				{
-					int status = 200;
-					byte[] body;
-					try
-					{
-						body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
-					}
-					catch (ServiceException e)
-					{
-						status = e.status;
-						body = Encoding.UTF8.GetBytes(e.Message);
-					}
-					catch (Exception e)
-					{
-						status = 400;
-						body = Encoding.UTF8.GetBytes(e.Message);
-					}
-					context.Response.StatusCode = status;
-					context.Response.ContentType = "application/octet-stream";
-					context.Response.ContentLength64 = body.Length;
-					context.Response.OutputStream.Write(body, 0, body.Length);
-					context.Response.Close();
-				}
-				catch (Exception e)
-				{
-					Log("answer failed: " + e.Message);
-				}
+				body = Answer(context.Request.Url.AbsolutePath, context.Request.Url.Query);
 			}
+			catch (ServiceException e)
+			{
+				status = e.status;
+				body = Encoding.UTF8.GetBytes(e.Message);
+			}
+			catch (Exception e)
+			{
+				status = 400;
+				body = Encoding.UTF8.GetBytes(e.Message);
+			}
+			LoopbackHttp.Reply(context.Response, status, "application/octet-stream", body);
 		}
 
 		private class ServiceException : Exception
@@ -147,19 +117,19 @@ namespace Host.Servers
 
 		private byte[] Answer(string path, string query)
 		{
-			Dictionary<string, string> args = ParseQuery(query);
+			Dictionary<string, string> args = LoopbackHttp.ParseQuery(query);
 			string cgi = path.Substring(path.LastIndexOf('/') + 1);
 			if (cgi == "version.php")
 			{
 				return Encoding.UTF8.GetBytes(newestVersion_);
 			}
 			int uid;
-			bool known = int.TryParse(Arg(args, "uid"), out uid);
+			bool known = int.TryParse(LoopbackHttp.Arg(args, "uid"), out uid);
 			if (cgi == "login.php")
 			{
 				lock (lock_)
 				{
-					return Encoding.UTF8.GetBytes(Login(known ? uid : -1, Arg(args, "regist") == "1"));
+					return Encoding.UTF8.GetBytes(Login(known ? uid : -1, LoopbackHttp.Arg(args, "regist") == "1"));
 				}
 			}
 			lock (lock_)
@@ -175,12 +145,12 @@ namespace Host.Servers
 				List<List<string>> columns = new List<List<string>>();
 				lock (lock_)
 				{
-					BinaryReader r = new BinaryReader(new MemoryStream(Convert.FromBase64String(Arg(args, "data"))));
+					BinaryReader r = new BinaryReader(new MemoryStream(Convert.FromBase64String(LoopbackHttp.Arg(args, "data"))));
 					int count = ReadInt(r);
 					for (int i = 0; i < count; i++)
 					{
 						List<string> get = new List<string>();
-						asked.Add(Apply(r, Arg(args, "gm"), get));
+						asked.Add(Apply(r, LoopbackHttp.Arg(args, "gm"), get));
 						columns.Add(get);
 					}
 				}
@@ -297,15 +267,15 @@ namespace Host.Servers
 
 		private byte[] Ranking(int uid, Dictionary<string, string> args)
 		{
-			string order = Arg(args, "order").Trim();
-			bool desc = Arg(args, "desc") == "1";
+			string order = LoopbackHttp.Arg(args, "order").Trim();
+			bool desc = LoopbackHttp.Arg(args, "desc") == "1";
 			int limit;
-			if (!int.TryParse(Arg(args, "limit"), out limit) || limit <= 0)
+			if (!int.TryParse(LoopbackHttp.Arg(args, "limit"), out limit) || limit <= 0)
 			{
 				limit = 10;
 			}
 			List<string> columns = new List<string>();
-			foreach (string c in Arg(args, "col").Split(','))
+			foreach (string c in LoopbackHttp.Arg(args, "col").Split(','))
 			{
 				if (c.Trim().Length > 0)
 				{
@@ -313,7 +283,7 @@ namespace Host.Servers
 				}
 			}
 			int around;
-			if (!int.TryParse(Arg(args, "around"), out around))
+			if (!int.TryParse(LoopbackHttp.Arg(args, "around"), out around))
 			{
 				around = uid;
 			}
@@ -321,8 +291,8 @@ namespace Host.Servers
 			List<Record> aroundAll;
 			lock (lock_)
 			{
-				all = Select(Arg(args, "cond"), order, desc);
-				aroundAll = Select(Arg(args, "around_cond").Length > 0 ? Arg(args, "around_cond") : Arg(args, "cond"), order, desc);
+				all = Select(LoopbackHttp.Arg(args, "cond"), order, desc);
+				aroundAll = Select(LoopbackHttp.Arg(args, "around_cond").Length > 0 ? LoopbackHttp.Arg(args, "around_cond") : LoopbackHttp.Arg(args, "cond"), order, desc);
 			}
 			List<Record> top = all.GetRange(0, Math.Min(limit, all.Count));
 			int me = aroundAll.FindIndex(delegate(Record x) { return x.friendId == around; });
@@ -546,25 +516,6 @@ namespace Host.Servers
 			byte[] b = Encoding.UTF8.GetBytes(value);
 			WriteInt(s, b.Length);
 			s.Write(b, 0, b.Length);
-		}
-
-		private static Dictionary<string, string> ParseQuery(string query)
-		{
-			Dictionary<string, string> args = new Dictionary<string, string>();
-			foreach (string pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
-			{
-				int eq = pair.IndexOf('=');
-				string key = eq < 0 ? pair : pair.Substring(0, eq);
-				string value = eq < 0 ? string.Empty : pair.Substring(eq + 1);
-				args[WebUtility.UrlDecode(key)] = WebUtility.UrlDecode(value);
-			}
-			return args;
-		}
-
-		private static string Arg(Dictionary<string, string> args, string key)
-		{
-			string value;
-			return args.TryGetValue(key, out value) ? value : string.Empty;
 		}
 
 		private static void Log(string message)
