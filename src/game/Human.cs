@@ -58,6 +58,8 @@ namespace game
 		public const int SCRIPT_POST = 9;
 		/// <summary>(x, y[, speed]) a clerk walks there</summary>
 		public const int SCRIPT_CLERK_MOVE = 25;
+		/// <summary>(shelfId) a clerk fills the shelf it is charging</summary>
+		public const int SCRIPT_CHARGE = 26;
 		/// <summary>(frames) a clerk shows its skill</summary>
 		public const int SCRIPT_SKILL = 29;
 		/// <summary>(materialId) a taster tells one thing it likes</summary>
@@ -424,6 +426,11 @@ namespace game
 			int[] s = script_[0];
 			switch (s[0]) {
 				case SCRIPT_NONE:
+					if (flagClerk_ && state_ == 5 && role_ != FEMALE_STAFF) StartCharge();
+					return;
+				case SCRIPT_CHARGE:
+					ChargeShelf(s[1]);
+					NextScript();
 					return;
 				case SCRIPT_WAIT:
 					if (scriptFrame_ == 0 && s[2] >= 0 && s[2] <= 3) {
@@ -466,7 +473,8 @@ namespace game
 				case SCRIPT_POST:
 					state_ = 5;
 					direction_ = 2;
-					iamRegiNow_ = role_ == FEMALE_STAFF ? 1 : 0;
+					// a clerk at its post serves the register; one out charging a shelf does not
+					iamRegiNow_ = 1;
 					NextScript();
 					return;
 				case SCRIPT_SKILL:
@@ -526,6 +534,46 @@ namespace game
 		}
 
 		/// <summary>
+		/// 厨房の店員が、減った棚 (補充できる棚) へお菓子を運びに行って持ち場へ戻る
+		/// </summary>
+		private void StartCharge()
+		{
+			for (int i = 0; i < GameForm.shelf_.Size(); i++) {
+				Shelf shelf = (Shelf)GameForm.shelf_.ElementAt(i);
+				if (shelf.available_ && GameForm.chargeAvailableShelf_[i] && shelf.amountsOfGoods_ < shelf.maxAmountsOfGoods_) {
+					GameForm.chargeAvailableShelf_[i] = false;
+					nowCharging_ = true;
+					nowChargingId_ = i;
+					iamRegiNow_ = 0;
+					state_ = 0;
+					AddScript(SCRIPT_CLERK_MOVE, shelf.x_ + 20, shelf.y_ + 42, speed_);
+					AddScript(SCRIPT_CHARGE, i);
+					AddScript(SCRIPT_CLERK_MOVE, KITCHEN_X, KITCHEN_Y, speed_);
+					AddScript(SCRIPT_POST);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 棚を満たす。1 個ごとに食材費を払う (GameForm.UpdateCommandCharge と同じ)
+		/// </summary>
+		private void ChargeShelf(int shelfId)
+		{
+			nowCharging_ = false;
+			nowChargingId_ = -1;
+			Shelf shelf = (Shelf)GameForm.shelf_.ElementAt(shelfId);
+			while (shelf.available_ && shelf.amountsOfGoods_ < shelf.maxAmountsOfGoods_) {
+				shelf.amountsOfGoods_++;
+				GameForm.shelfReserve_[shelfId]++;
+				int cost = shelf.goods_.foodCost_;
+				GameForm.ShelfAddTotalSumMoney(shelfId, -1 * cost);
+				App().SubMoney(cost);
+				App().AddThisMonthMaterialCost(cost);
+			}
+		}
+
+		/// <summary>
 		/// レジでお金を払う。満足がたまると満足Lvが上がる
 		/// </summary>
 		private void PayAtRegi()
@@ -534,6 +582,7 @@ namespace game
 				return;
 			}
 			App().AddMoney(purchaseAmount_);
+			App().AddThisMonthSales(purchaseAmount_);
 			satisfaction_ += nowLookOkashiUpSatisfaction * haveAmount_;
 			while (satisfaction_ >= 1000) {
 				satisfaction_ -= 1000;

@@ -300,15 +300,7 @@ namespace Game.Tests
 				g.Until("陳列する商品ﾚｼﾋﾟ");
 				g.Key(SOFT_RIGHT);
 				Close(g);
-				TouchShelf(g);
-				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
-				g.Key(OK);
-				// the recipes to show (37), then the recipe's card (42) sets it on the shelf
-				g.Until("陳列する商品ﾚｼﾋﾟ");
-				g.Key(OK);
-				g.Until("SubForm:42");
-				g.Key(OK);
-				Close(g);
+				AddShelfWithRecipe(g);
 
 				// the shelf now shows its sweets' card (36); its left soft key opens the shelf's
 				// information (31), whose left soft key removes the shelf
@@ -331,6 +323,45 @@ namespace Game.Tests
 				Close(g);
 				Assert.Equal(before.Medals, Save(g).Medals);
 			}
+		}
+
+		[Fact]
+		public void AClerkFillsTheShelfAndCustomersPayForTheSweets()
+		{
+			using (GameRun g = GameRun.Start())
+			{
+				NewShop(g);
+				HireClerk(g);
+				CreateRecipe(g);
+				NextMorning(g);
+				AddShelfWithRecipe(g);
+				Saved before = Save(g);
+				Saved after = before;
+				// a clerk carries the sweets to the shelf (paying their food cost); customers take
+				// them and pay at the register: this month's sales (ints[66]) and the money grow
+				for (int i = 0; i < 30 && after.Money <= before.Money; i++)
+				{
+					g.Frames(300);
+					after = Save(g);
+				}
+				Assert.True(after.Ints[66] > before.Ints[66], "sales " + after.Ints[66] + " money " + before.Money + " -> " + after.Money);
+				Assert.True(after.Money > before.Money, "money " + before.Money + " -> " + after.Money);
+				Assert.Equal(after.Money - before.Money, (long)(after.Ints[66] - before.Ints[66]) - (after.Ints[67] - before.Ints[67]));
+			}
+		}
+
+		/// <summary>Touches shelf 0, takes the first shelf kind (43) and sets the first recipe (37, 42) on it.</summary>
+		private static void AddShelfWithRecipe(GameRun g)
+		{
+			TouchShelf(g);
+			Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+			g.Key(OK);
+			// the recipes to show (37), then the recipe's card (42) sets it on the shelf
+			g.Until("陳列する商品ﾚｼﾋﾟ");
+			g.Key(OK);
+			g.Until("SubForm:42");
+			g.Key(OK);
+			Close(g);
 		}
 
 		/// <summary>
