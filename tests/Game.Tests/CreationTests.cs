@@ -26,37 +26,17 @@ namespace Game.Tests
 			return g;
 		}
 
-		private static string Top(string screen)
-		{
-			return screen.Split('\n').Where(l => l.StartsWith("form ")).LastOrDefault() ?? "";
-		}
-
 		/// <summary>Reads through the talk windows on top; returns the screen under them.</summary>
 		private static string SkipTalk(GameRun g)
 		{
 			string s = g.Screen();
-			for (int i = 0; i < 40 && Top(s).EndsWith("SubForm:0"); i++)
+			for (int i = 0; i < 40 && GameRun.Top(s).EndsWith("SubForm:0"); i++)
 			{
 				g.Key(OK);
 				g.Frames(8);
 				s = g.Screen();
 			}
 			return s;
-		}
-
-		/// <summary>A tap and the frames the game needs to take it.</summary>
-		private static string Do(GameRun g, int x, int y)
-		{
-			g.Tap(x, y);
-			g.Frames(12);
-			return g.Screen();
-		}
-
-		/// <summary>Taps twice: the first selects, the second decides.</summary>
-		private static string Pick(GameRun g, int x, int y)
-		{
-			Do(g, x, y);
-			return Do(g, x, y);
 		}
 
 		/// <summary>Presses a key (talks read first) until the screen shows the text.</summary>
@@ -87,7 +67,7 @@ namespace Game.Tests
 			string s = g.Screen();
 			for (int i = 0; i < tries && !s.Contains(text); i++)
 			{
-				if (Top(s).Contains("SubForm"))
+				if (GameRun.Top(s).Contains("SubForm"))
 				{
 					g.Key(OK);
 				}
@@ -114,28 +94,28 @@ namespace Game.Tests
 		/// <summary>Tab 1 (店員) → 店員情報 → hires the first clerk offered (the making needs one).</summary>
 		private static void HireClerk(GameRun g)
 		{
-			Do(g, 72, 375);
-			Pick(g, 76, 288);
+			g.Do(72, 375);
+			g.Pick(76, 288);
 			SkipTalk(g);
-			Pick(g, 120, 174);
+			g.Pick(120, 174);
 			SkipTalk(g);
-			Do(g, 120, 289);
-			Do(g, 88, 241);
+			g.Do(120, 289);
+			g.Do(88, 241);
 			string s = SkipTalk(g);
-			for (int i = 0; i < 5 && !Top(s).EndsWith("GameForm:0"); i++)
+			for (int i = 0; i < 5 && !GameRun.Top(s).EndsWith("GameForm:0"); i++)
 			{
 				g.Key(SOFT_R);
 				g.Frames(8);
 				s = SkipTalk(g);
 			}
-			Assert.EndsWith("GameForm:0", Top(s));
+			Assert.EndsWith("GameForm:0", GameRun.Top(s));
 		}
 
 		/// <summary>Tab 0 → お菓子創作: the small dish, the sponge cake on it, served and finished by the clerk.</summary>
 		private static void CreateRecipe(GameRun g)
 		{
-			Do(g, 24, 375);
-			Pick(g, 40, 310);
+			g.Do(24, 375);
+			g.Pick(40, 310);
 			Wait(g, "お皿を選びましょう");
 			g.Key(OK);
 			Wait(g, "創作開始");
@@ -163,8 +143,8 @@ namespace Game.Tests
 				// system window → 商品一覧 (17)
 				g.Key(SOFT_R);
 				g.Frames(10);
-				string s = Pick(g, 70, 195);
-				Assert.EndsWith("SubForm:17", Top(s));
+				string s = g.Pick(70, 195);
+				Assert.EndsWith("SubForm:17", GameRun.Top(s));
 				// one recipe of 12 places; of the six rows shown, five are empty
 				Assert.Contains("商品ﾚｼﾋﾟ(1/12)", s);
 				Assert.Equal(5, s.Split('\n').Count(l => l.EndsWith("\"－－－－\"")));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -81,6 +82,27 @@ namespace Game.Tests
 		public void Tap(int x, int y) { Line("tap " + x + " " + y); Frames(3); }
 
 		public void Key(int key) { Line("key " + key); Frames(3); }
+
+		/// <summary>A tap and the frames the game needs to take it; returns the screen after it.</summary>
+		public string Do(int x, int y)
+		{
+			Tap(x, y);
+			Frames(12);
+			return Screen();
+		}
+
+		/// <summary>Taps twice: the first selects, the second decides.</summary>
+		public string Pick(int x, int y)
+		{
+			Do(x, y);
+			return Do(x, y);
+		}
+
+		/// <summary>The line of a screen that names the form on top.</summary>
+		public static string Top(string screen)
+		{
+			return screen.Split('\n').Where(l => l.StartsWith("form ")).LastOrDefault() ?? "";
+		}
 
 		/// <summary>What the host printed since the last call (dialogs and screens).</summary>
 		public string Output()

@@ -16,64 +16,44 @@ namespace Game.Tests
 			g.Until("GameForm", 60);
 			// the intro talk, then the day's bonus window (on some days of the week)
 			string s = SkipTalk(g);
-			for (int i = 0; i < 10 && Top(s).Contains("SubForm"); i++)
+			for (int i = 0; i < 10 && GameRun.Top(s).Contains("SubForm"); i++)
 			{
-				Do(g, 180, 420);
+				g.Do(180, 420);
 				s = SkipTalk(g);
 			}
-			Assert.EndsWith("GameForm:0", Top(s));
+			Assert.EndsWith("GameForm:0", GameRun.Top(s));
 			return g;
-		}
-
-		private static string Top(string screen)
-		{
-			return screen.Split('\n').Where(l => l.StartsWith("form ")).LastOrDefault() ?? "";
 		}
 
 		/// <summary>Taps through the talk windows on top; returns the screen under them.</summary>
 		private static string SkipTalk(GameRun g)
 		{
 			string s = g.Screen();
-			for (int i = 0; i < 40 && Top(s).EndsWith("SubForm:0"); i++)
+			for (int i = 0; i < 40 && GameRun.Top(s).EndsWith("SubForm:0"); i++)
 			{
-				Do(g, 120, 200);
+				g.Do(120, 200);
 				s = g.Screen();
 			}
 			return s;
 		}
 
-		/// <summary>A tap and the frames the game needs to take it.</summary>
-		private static string Do(GameRun g, int x, int y)
-		{
-			g.Tap(x, y);
-			g.Frames(12);
-			return g.Screen();
-		}
-
-		/// <summary>Taps twice: the first selects, the second decides.</summary>
-		private static string Pick(GameRun g, int x, int y)
-		{
-			Do(g, x, y);
-			return Do(g, x, y);
-		}
-
 		/// <summary>Tab 1 (店員) → 店員情報: the clerk list (14).</summary>
 		private static string OpenClerkList(GameRun g)
 		{
-			Do(g, 72, 375);
-			Pick(g, 76, 288);
+			g.Do(72, 375);
+			g.Pick(76, 288);
 			return SkipTalk(g);
 		}
 
 		/// <summary>Hires the first clerk offered into list row <paramref name="row"/>.</summary>
 		private static string Hire(GameRun g, int row)
 		{
-			Pick(g, 120, 174 + row * 18);
+			g.Pick(120, 174 + row * 18);
 			string s = SkipTalk(g);
 			Assert.Contains("店員の雇用", s);
-			s = Do(g, 120, 289);
+			s = g.Do(120, 289);
 			Assert.Contains("雇用しますか？", s);
-			Do(g, 88, 241);
+			g.Do(88, 241);
 			return SkipTalk(g);
 		}
 
@@ -92,23 +72,23 @@ namespace Game.Tests
 				Assert.DoesNotContain("募集する", s);
 
 				// 川上次郎 to the hall (21)
-				s = Pick(g, 80, 192);
+				s = g.Pick(80, 192);
 				Assert.Contains("店員情報 2/3", s);
-				s = Pick(g, 168, 246);
-				Assert.EndsWith("SubForm:21", Top(s));
+				s = g.Pick(168, 246);
+				Assert.EndsWith("SubForm:21", GameRun.Top(s));
 				Assert.Contains("担当の変更", s);
-				Pick(g, 170, 196);
+				g.Pick(170, 196);
 				s = SkipTalk(g);
 				Assert.Contains("店員情報 2/3", s);
 				Assert.Contains("\"ﾎｰﾙ\"", s);
 
 				// the third clerk fired
-				s = Do(g, 180, 420);
+				s = g.Do(180, 420);
 				Assert.Contains("店員教育 1/2", s);
-				Pick(g, 80, 210);
-				s = Do(g, 48, 420);
+				g.Pick(80, 210);
+				s = g.Do(48, 420);
 				Assert.Contains("解雇しますか？", s);
-				Do(g, 88, 241);
+				g.Do(88, 241);
 				s = SkipTalk(g);
 				Assert.Contains("募集する", s);
 				Assert.Contains("\"山芋けんじ\"", s);
@@ -123,11 +103,11 @@ namespace Game.Tests
 			{
 				OpenClerkList(g);
 				Hire(g, 0);
-				Pick(g, 80, 174);
-				string s = Pick(g, 168, 219);
-				Assert.EndsWith("SubForm:52", Top(s));
+				g.Pick(80, 174);
+				string s = g.Pick(168, 219);
+				Assert.EndsWith("SubForm:52", GameRun.Top(s));
 				Assert.Contains("どの教育にしましょう", s);
-				s = Pick(g, 150, 194);
+				s = g.Pick(150, 194);
 				Assert.Contains("教育中", s);
 				g.Until("教育中", 30);
 				g.Frames(200);
@@ -135,15 +115,15 @@ namespace Game.Tests
 				// shop has (5) paid for the first one only
 				g.Key(1048576);
 				s = g.Until("満足ﾒﾀﾞﾙが足りません", 20);
-				Assert.EndsWith("SubForm:1", Top(s));
+				Assert.EndsWith("SubForm:1", GameRun.Top(s));
 			}
 		}
 			/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
 		private static string OpenSystemRow(GameRun g, int x, int y)
 		{
-			string s = Do(g, 180, 420);
-			Assert.EndsWith("SubForm:90", Top(s));
-			return Pick(g, x, y);
+			string s = g.Do(180, 420);
+			Assert.EndsWith("SubForm:90", GameRun.Top(s));
+			return g.Pick(x, y);
 		}
 
 		[Fact]
@@ -152,7 +132,7 @@ namespace Game.Tests
 			using (GameRun g = NewGame())
 			{
 				string s = OpenSystemRow(g, 70, 138);
-				Assert.EndsWith("SubForm:49", Top(s));
+				Assert.EndsWith("SubForm:49", GameRun.Top(s));
 				Assert.Contains("店舗情報", s);
 
 				// 名前変更: the text panel takes the line after the frames that open it
@@ -167,8 +147,8 @@ namespace Game.Tests
 				g.Frames(10);
 				g.Line("Shitty店");
 				s = g.Until("不可使用禁用词", 20);
-				Assert.EndsWith("SubForm:1", Top(s));
-				s = Do(g, 120, 241);
+				Assert.EndsWith("SubForm:1", GameRun.Top(s));
+				s = g.Do(120, 241);
 				Assert.Contains("\"スイーツ堂\"", s);
 
 				// an empty name: the panel says so and asks again
@@ -189,15 +169,15 @@ namespace Game.Tests
 			using (GameRun g = NewGame())
 			{
 				string s = OpenSystemRow(g, 170, 138);
-				Assert.EndsWith("SubForm:32", Top(s));
+				Assert.EndsWith("SubForm:32", GameRun.Top(s));
 				Assert.Contains("お客情報 1/0", s);
-				Do(g, 180, 420);
+				g.Do(180, 420);
 				// the shop runs until the first customer has come
 				g.Frames(1500);
 				g.Until("新しいお客さんが来るようになり", 30);
 				SkipWindows(g);
 				s = OpenSystemRow(g, 170, 138);
-				Assert.EndsWith("SubForm:32", Top(s));
+				Assert.EndsWith("SubForm:32", GameRun.Top(s));
 				Assert.Contains("所持金", s);
 				Assert.Contains("満足Lv.", s);
 			}
@@ -219,9 +199,9 @@ namespace Game.Tests
 		private static string SkipWindows(GameRun g)
 		{
 			string s = g.Screen();
-			for (int i = 0; i < 40 && Top(s).Contains("SubForm"); i++)
+			for (int i = 0; i < 40 && GameRun.Top(s).Contains("SubForm"); i++)
 			{
-				Do(g, 120, 200);
+				g.Do(120, 200);
 				s = g.Screen();
 			}
 			return s;
