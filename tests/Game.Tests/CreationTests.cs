@@ -151,6 +151,29 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// After a creation has spent creation points, the video for them (touch 39 over an open tab)
+		/// grants one back, and a second try is refused while its cool-down runs.
+		/// </summary>
+		[Fact]
+		public void TheVideoForCreationPointsGrantsOneAndStartsItsCoolDown()
+		{
+			using (GameRun g = NewGame())
+			{
+				HireClerk(g);
+				CreateRecipe(g);
+				// with tab 0 open the meter's bar is 1 + 28 * now / 10 px long: the creation spent 5 of the 10 points
+				g.Tap(24, 370);
+				Assert.Contains("line 32,43 15x1 #FFF1C6", Wait(g, "#FFF1C6"));
+				g.Tap(95, 36);
+				Wait(g, "获得奖励 创作力 + 1 ！");
+				g.Key(OK);
+				Assert.Contains("line 32,43 17x1 #FFF1C6", Wait(g, "#FFF1C6"));
+				g.Tap(95, 36);
+				Assert.Matches("剩余刷新时间(9分5\\d|10分0)秒", Wait(g, "剩余刷新时间"));
+			}
+		}
+
 		/// <summary>Runs frames until every save the game queued is stored in the cloud and recorded.</summary>
 		private static void WaitForTheUpload(GameRun g)
 		{
