@@ -45,7 +45,7 @@ namespace form
 				g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 				g.DrawString(array[i], (float)(num + num3 * i + 15), (float)(num2 + 2));
 				surface.GameView.AddTouch(g, 11, 65 + num3 * i, 182, 45, 20, touchTag);
-				if (canvas_.CheckKeyPulse(1048576))
+				if (i == select_ && canvas_.CheckKeyPulse(1048576))
 				{
 					if (select_ == this.mail_LeftBtn)
 					{

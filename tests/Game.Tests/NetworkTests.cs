@@ -131,6 +131,7 @@ namespace Game.Tests
 				string box = g.Until("SubForm:122");
 				Assert.Contains("お詫び", box);
 				Assert.Contains("票券:5", box);
+				int tickets = ShopTests.Saved.Read(g.DataDir).Tickets;
 				g.Tap(70, 144);
 				g.Until(" 票券 5张");
 				// The game gives the tickets, saves, and tells the server so: the mail loses them.
@@ -140,6 +141,8 @@ namespace Game.Tests
 					Thread.Sleep(50);
 				}
 				Assert.Matches(@"\[game server\] mail \d+: attachments taken", g.Log());
+				g.Frames(20);
+				Assert.Equal(tickets + 5, ShopTests.Saved.Read(g.DataDir).Tickets);
 			}
 		}
 

@@ -527,7 +527,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>The game's save (record store 0, record 1), read with the game's own Property.</summary>
-		private sealed class Saved
+		internal sealed class Saved
 		{
 			public int[] Ints;
 			public long Money;
