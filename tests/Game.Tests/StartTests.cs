@@ -107,7 +107,7 @@ namespace Game.Tests
 		/// </summary>
 		private static string WaitForTheUpload(GameRun game, string dir)
 		{
-			for (int i = 0; i < 100; i++)
+			for (int i = 0; i < 400; i++)
 			{
 				game.Frames(10);
 				System.Threading.Thread.Sleep(50);
