@@ -173,7 +173,12 @@ namespace Game.Tests
 
 		public bool HasExited(int waitMs)
 		{
-			return process_.WaitForExit(waitMs);
+			if (!process_.WaitForExit(waitMs))
+			{
+				return false;
+			}
+			process_.WaitForExit(); // and what it printed last has been read
+			return true;
 		}
 
 		/// <summary>The host's exit code (after HasExited).</summary>
