@@ -1,6 +1,7 @@
 using System;
 using System.Buffers.Binary;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using bririlin.unity.util;
 using Xunit;
@@ -350,6 +351,97 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// The sales commands (item 38) come to the shop in year 3, month 4 at 12:00 (CheckActEvent):
+		/// the save is set to 11:40 that day with the shop's menu open (save int 77) and 8 medals.
+		/// The item is bought in the shop; the left soft key then switches the bottom info to the
+		/// commands, each paid in medals: coffee 5, mochi 1, calling 1, restocking 1 (one shelf);
+		/// a coffee with too few medals does nothing.
+		/// </summary>
+		[Fact]
+		public void TheSalesCommandsBoughtInYearThreeEachPayMedals()
+		{
+			int coffee = 0;
+			using (GameRun g = ContinueChanged(g0 => { HireClerk(g0); CreateRecipe(g0); NextMorning(g0); AddShelfWithRecipe(g0); }, save =>
+			{
+				save.ints[77] = 1;
+				save.ints[1] = 2;
+				save.ints[2] = 3;
+				save.ints[3] = 0;
+				save.ints[4] = 11 * 3600 + 40 * 60;
+				coffee = save.ints[68];
+				SetMedals(save, 8);
+			}))
+			{
+				// the shop's talk, then the shop (tab 4, row ショップ): the second row
+				RunUntil(g, "営業コマンド", 10);
+				Clear(g);
+				Assert.DoesNotContain("ﾚｼｰﾄ", g.Screen());
+				Saved before = Save(g);
+				g.Tap(216, 375);
+				g.Tap(207, 310);
+				g.Tap(207, 310);
+				g.Until("営業ｺﾏﾝﾄﾞ追加");
+				g.Key(DOWN);
+				g.Key(OK);
+				// the notice of the item, then out of the shop
+				bool notice = false;
+				for (int i = 0; i < 30; i++)
+				{
+					g.Frames(5);
+					string s = g.Screen();
+					notice |= s.Contains("使用可能になりました");
+					if (!s.Contains("form 1:"))
+					{
+						break;
+					}
+					g.Key(GameRun.Top(s).Contains("SubForm:15") ? SOFT_RIGHT : OK);
+				}
+				Assert.True(notice, "no notice of the commands");
+				Assert.Contains("soft keys: ﾚｼｰﾄ", Clear(g));
+				Saved bought = Save(g);
+				// this month's shop spending (ints[83]) grows by the price
+				Assert.Equal(3000, bought.Ints[83] - before.Ints[83]);
+
+				g.Key(SOFT_LEFT);
+				g.Until("ｻｰﾋﾞｽ");
+				Command(g, 3, "ｺｰﾋｰを入れました");
+				Command(g, 0, "生地を作りました");
+				Command(g, 1, "呼び込みました");
+				Command(g, 2, "補充しました");
+				// no medal left: the coffee is refused
+				g.Tap(210, 365);
+				g.Frames(25);
+				g.Tap(210, 365);
+				Assert.DoesNotContain("ｺｰﾋｰを入れました", g.Screen());
+				g.Key(SOFT_LEFT);
+				Saved after = Save(g);
+				Assert.Equal(0, after.Medals);
+				Assert.InRange(after.Ints[68], coffee + 1, coffee + 2);
+			}
+		}
+
+		/// <summary>
+		/// Selects a command of the bottom bar (slot 0-3, 60 wide) and touches it again until it
+		/// runs (restocking needs a shelf with room, calling a customer who can come).
+		/// </summary>
+		private static void Command(GameRun g, int slot, string done)
+		{
+			int x = slot * 60 + 30;
+			g.Tap(x, 365);
+			for (int i = 0; i < 40; i++)
+			{
+				g.Frames(25);
+				g.Tap(x, 365);
+				if (g.Screen().Contains(done))
+				{
+					return;
+				}
+				Clear(g);
+			}
+			throw new Xunit.Sdk.XunitException("\"" + done + "\" never shown:\n" + g.Screen());
+		}
+
 		/// <summary>Touches shelf 0, takes the first shelf kind (43) and sets the first recipe (37, 42) on it.</summary>
 		private static void AddShelfWithRecipe(GameRun g)
 		{
@@ -555,6 +647,50 @@ namespace Game.Tests
 			g.Key(SOFT_RIGHT);
 			Clear(g);
 			return saved;
+		}
+
+		/// <summary>
+		/// A game saved after the play given (from a new shop) and continued with the save changed:
+		/// the game is saved and uploaded, started again, and when the login has downloaded the
+		/// save (the file the load reads) the change is written into that file before "continue".
+		/// </summary>
+		private static GameRun ContinueChanged(Action<GameRun> play, Action<Property> change)
+		{
+			string dir = GameRun.NewDataDir();
+			string stored;
+			using (GameRun g = GameRun.Start(dir))
+			{
+				NewShop(g);
+				play(g);
+				Save(g);
+				stored = null;
+				for (int i = 0; i < 400 && stored == null; i++)
+				{
+					g.Frames(10);
+					System.Threading.Thread.Sleep(50);
+					MatchCollection recorded = Regex.Matches(g.Log(), @"save (\S+) recorded");
+					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
+					{
+						stored = Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
+					}
+				}
+				Assert.True(stored != null, "no upload recorded; host log:\n" + g.Log());
+			}
+			GameRun run = CloudSaveTests.StartAndDownload(dir, stored);
+			string local = Path.Combine(dir, Path.GetFileName(stored));
+			Property save = new Property();
+			save.Load(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(File.ReadAllBytes(local)));
+			change(save);
+			File.WriteAllBytes(local, Assets.MonkeyScript.CompressioManager.Instance.CompressionMemoryData(save.ToByteArray()));
+			run.Tap(120, 192);
+			run.Until("GameForm");
+			return run;
+		}
+
+		/// <summary>Sets the medals in the saved purse (bins[97]: money, then medals).</summary>
+		private static void SetMedals(Property save, int medals)
+		{
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[97].AsSpan(8), medals);
 		}
 
 		/// <summary>The game's save (record store 0, record 1), read with the game's own Property.</summary>
