@@ -422,6 +422,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A second production site (saved as available: bins[19], a count then one flag a site)
+		/// is chosen in the production window (34); the contract changes at 6:00 (ints[38]).
+		/// </summary>
+		[Fact]
+		public void AChangedProductionSiteIsContractedAtSixInTheMorning()
+		{
+			using (GameRun g = ContinueChanged(g0 => { }, save => save.bins[19][4 + 1] = 1))
+			{
+				Clear(g);
+				Assert.Equal(0, Save(g).Ints[38]);
+				g.Tap(72, 375);
+				g.Tap(76, 334);
+				g.Tap(76, 334);
+				g.Until("SubForm:34");
+				g.Key(262144);
+				g.Key(OK);
+				g.Until("はい");
+				TapText(g, "はい");
+				Close(g);
+				Assert.Equal(0, Save(g).Ints[38]);
+				RunUntil(g, "産地変更の手続きができました", 10);
+				Assert.Equal(1, Save(g).Ints[38]);
+			}
+		}
+
+		/// <summary>
 		/// Selects a command of the bottom bar (slot 0-3, 60 wide) and touches it again until it
 		/// runs (restocking needs a shelf with room, calling a customer who can come).
 		/// </summary>
