@@ -448,6 +448,34 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A second shelf kind (saved as available: bins[11], a count then one flag a kind) costs
+		/// 10 medals: with 5 the shelf is not set and the medals stay.
+		/// </summary>
+		[Fact]
+		public void AShelfDearerThanTheMedalsIsNotSet()
+		{
+			using (GameRun g = ContinueChanged(g0 => { HireClerk(g0); CreateRecipe(g0); }, save =>
+			{
+				save.bins[11][4 + 1] = 1;
+				SetMedals(save, 5);
+			}))
+			{
+				NextMorning(g);
+				TouchShelf(g);
+				g.Until("SubForm:43");
+				g.Key(DOWN);
+				g.Key(OK);
+				g.Until("満足ﾒﾀﾞﾙが足りません");
+				Close(g);
+				// the shelf is still empty: a touch offers the kinds again
+				TouchShelf(g);
+				Assert.Contains("SubForm:43", g.Screen());
+				Close(g);
+				Assert.Equal(5, Save(g).Medals);
+			}
+		}
+
+		/// <summary>
 		/// Selects a command of the bottom bar (slot 0-3, 60 wide) and touches it again until it
 		/// runs (restocking needs a shelf with room, calling a customer who can come).
 		/// </summary>
