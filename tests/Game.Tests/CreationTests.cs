@@ -1,6 +1,12 @@
 using System;
+using System.Buffers.Binary;
+using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
+using Assets.MonkeyScript;
+using bririlin.unity.util;
+using form;
 using Xunit;
 
 namespace Game.Tests
@@ -228,6 +234,104 @@ namespace Game.Tests
 				g.Frames(10);
 				Assert.Contains("通算2日目", g.Until("通算"));
 			}
+		}
+
+		/// <summary>Shop tab → くじ (menu 108) → the lottery at a tap on its button; its talks read.</summary>
+		private static string OpenLottery(GameRun g, int buttonY)
+		{
+			g.Frames(30);
+			if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
+			{
+				g.Key(SOFT_R);
+				g.Frames(10);
+			}
+			g.Tap(216, 375);
+			g.Frames(10);
+			Assert.EndsWith("SubForm:108", GameRun.Top(g.Pick(205, 334)));
+			g.Pick(120, buttonY);
+			return Press(g, OK, "スロットを回す");
+		}
+
+		/// <summary>The slot started at OK runs and stops at OK on a prize; answers the screen when it is ready again.</summary>
+		private static string Spin(GameRun g)
+		{
+			g.Key(OK);
+			Wait(g, "ＳＴＯＰ");
+			g.Key(OK);
+			Wait(g, "獲得!!");
+			return Press(g, OK, "スロットを回す");
+		}
+
+		[Fact]
+		public void TheSugarPointLotterySpinsFor200PointsAndNotWithFewer()
+		{
+			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_GATYA_AVAILABLE); p.ints[167] = 200; }))
+			{
+				string s = OpenLottery(g, 240);
+				Assert.Contains("\"SPパティくじ\"", s);
+				Assert.DoesNotContain("fill 75,288 92x27 #A0A0A0", s);
+				s = Spin(g);
+				Assert.Equal(0, ShopTests.Saved.Read(g.DataDir).Ints[167]);
+				// with no points left the button is grey and OK starts nothing
+				Assert.Contains("fill 75,288 92x27 #A0A0A0", s);
+				g.Key(OK);
+				g.Frames(20);
+				Assert.DoesNotContain("ＳＴＯＰ", g.Screen());
+			}
+		}
+
+		[Fact]
+		public void TheRareLotteryIsFreeOnceThenCostsThreeTickets()
+		{
+			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_GATYA_AVAILABLE); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(12), 3); }))
+			{
+				Assert.Contains("\"レアパティくじ\"", OpenLottery(g, 150));
+				Spin(g);
+				Assert.Equal(3, ShopTests.Saved.Read(g.DataDir).Tickets);
+				Spin(g);
+				Assert.Equal(0, ShopTests.Saved.Read(g.DataDir).Tickets);
+				g.Key(OK);
+				g.Frames(20);
+				Assert.DoesNotContain("ＳＴＯＰ", g.Screen());
+			}
+		}
+
+		/// <summary>
+		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
+		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
+		/// game server's record given its MD5) and continued from the title after the download.
+		/// </summary>
+		internal static GameRun Prepared(Action<Property> change)
+		{
+			string dir = GameRun.NewDataDir();
+			using (GameRun g = NewGame(dir))
+			{
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(2097152);
+				g.Until("ゲームセーブ完了");
+				WaitForTheUpload(g);
+			}
+			string records = Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json")[0];
+			JsonArray list = JsonNode.Parse(File.ReadAllText(records)).AsArray();
+			JsonNode record = list.Last(r => ((string)r["objKey"]).EndsWith("_slotNum1"));
+			string stored = Path.Combine(dir, "oss", (string)record["bucket"], (string)record["objKey"]);
+			Property save = new Property();
+			save.Load(CompressioManager.Instance.DecompressionMemoryData(File.ReadAllBytes(stored)));
+			change(save);
+			File.WriteAllBytes(stored, CompressioManager.Instance.CompressionMemoryData(save.ToByteArray()));
+			record["md5"] = DataHelper.GetMD5HashFromByteArry(File.ReadAllBytes(stored));
+			File.WriteAllText(records, list.ToJsonString());
+			GameRun run = CloudSaveTests.StartAndDownload(dir, stored);
+			run.Key(OK);
+			run.Until("GameForm", 60);
+			return run;
+		}
+
+		/// <summary>Sets one of the game's one-time flags (GameForm.flag_list, save bins[22]: count, then a byte a flag).</summary>
+		internal static void SetFlag(Property save, int flag)
+		{
+			save.bins[22][4 + flag] = 1;
 		}
 	}
 }
