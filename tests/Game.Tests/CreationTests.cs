@@ -98,7 +98,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Tab 1 (店員) → 店員情報 → hires the first clerk offered (the making needs one).</summary>
-		private static void HireClerk(GameRun g)
+		internal static void HireClerk(GameRun g)
 		{
 			g.Do(72, 375);
 			g.Pick(76, 288);
@@ -118,7 +118,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Tab 0 → お菓子創作: the small dish, the sponge cake on it, served and finished by the clerk.</summary>
-		private static void CreateRecipe(GameRun g)
+		internal static void CreateRecipe(GameRun g)
 		{
 			g.Do(24, 375);
 			g.Pick(40, 310);
@@ -296,16 +296,107 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Answers every window on top with OK until the shop screen is on top; answers all the screens shown.</summary>
+		private static string ToShop(GameRun g)
+		{
+			string s = g.Screen();
+			string all = s;
+			for (int i = 0; i < 40 && !GameRun.Top(s).EndsWith("GameForm:0"); i++)
+			{
+				g.Key(OK);
+				g.Frames(15);
+				s = g.Screen();
+				all += s;
+			}
+			Assert.EndsWith("GameForm:0", GameRun.Top(s));
+			return all;
+		}
+
+		/// <summary>Saves from the bottom menu and reads the game's save (the shop screen after).</summary>
+		private static ShopTests.Saved SaveNow(GameRun g)
+		{
+			g.Tap(24, 370);
+			g.Until("soft keys: ｾｰﾌﾞ");
+			g.Key(2097152);
+			g.Until("ゲームセーブ完了");
+			ShopTests.Saved saved = ShopTests.Saved.Read(g.DataDir);
+			g.Key(SOFT_R);
+			g.Frames(10);
+			return saved;
+		}
+
+		/// <summary>Sets the money (long) and the medals (int) at the head of the save's bins[97].</summary>
+		private static void SetMoneyAndMedals(Property save, long money, int medals)
+		{
+			BinaryPrimitives.WriteInt64BigEndian(save.bins[97], money);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[97].AsSpan(8), medals);
+		}
+
+		/// <summary>
+		/// With the contests open (flag 17) and contest 2 at level 1, the recipe of the BOX enters it
+		/// for its fee; at the next 14:00 the judging runs while the screen is held, and the sponge
+		/// cake, short of the rivals' points, takes the entry prize of 2 medals.
+		/// </summary>
+		[Fact]
+		public void AContestTakesItsFeeAndJudgesTheEntryAtTwoOClock()
+		{
+			using (GameRun g = Prepared(p => { SetFlag(p, 17); p.bins[16][4 + 1] = 1; SetMoneyAndMedals(p, 30000, 0); }, g => { HireClerk(g); CreateRecipe(g); }))
+			{
+				g.Frames(30);
+				if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
+				{
+					g.Key(SOFT_R);
+				}
+				g.Tap(24, 375);
+				g.Frames(10);
+				Assert.Contains("form 1: SubForm:13", g.Pick(40, 334));
+				Assert.Contains("参加費 2000", Press(g, OK, "2,000Ｇで応募する"));
+				g.Key(OK);
+				Wait(g, "出品するお菓子");
+				g.Key(OK);
+				Wait(g, "この商品ﾚｼﾋﾟで挑戦する");
+				g.Key(OK);
+				Wait(g, "この商品ﾚｼﾋﾟで挑戦しますか？");
+				g.Key(OK);
+				g.Until("来月の14:00まで待ち");
+				ToShop(g);
+				Assert.Equal(28000, SaveNow(g).Money);
+				string s = g.Screen();
+				for (int i = 0; i < 100 && !GameRun.Top(s).EndsWith("SubForm:44"); i++)
+				{
+					if (GameRun.Top(s).Contains("SubForm"))
+					{
+						g.Key(OK);
+					}
+					g.Frames(100);
+					s = g.Screen();
+				}
+				Found("お菓子コンクール2", s);
+				// the judges' turns end with the award; the result comes while the screen is touched
+				for (int i = 0; i < 100 && s.Contains("SubForm:44"); i++)
+				{
+					g.Tap(120, 200);
+					g.Frames(20);
+					s = g.Screen();
+				}
+				s = ToShop(g);
+				Found("加賞として満足ﾒﾀﾞﾙを2枚", s);
+				Found("惜しくも敗退しました", s);
+				Assert.Equal(2, SaveNow(g).Medals);
+			}
+		}
+
 		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
 		/// game server's record given its MD5) and continued from the title after the download.
 		/// </summary>
-		internal static GameRun Prepared(Action<Property> change)
+		internal static GameRun Prepared(Action<Property> change, Action<GameRun> play = null)
 		{
 			string dir = GameRun.NewDataDir();
 			using (GameRun g = NewGame(dir))
 			{
+				play?.Invoke(g);
 				g.Tap(24, 370);
 				g.Until("soft keys: ｾｰﾌﾞ");
 				g.Key(2097152);
