@@ -265,14 +265,14 @@ namespace Game.Tests
 		[Fact]
 		public void TheSugarPointLotterySpinsFor200PointsAndNotWithFewer()
 		{
-			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_GATYA_AVAILABLE); p.ints[167] = 200; }))
+			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_GATYA_AVAILABLE); p.ints[167] = 300; }))
 			{
 				string s = OpenLottery(g, 240);
 				Assert.Contains("\"SPパティくじ\"", s);
 				Assert.DoesNotContain("fill 75,288 92x27 #A0A0A0", s);
 				s = Spin(g);
-				Assert.Equal(0, ShopTests.Saved.Read(g.DataDir).Ints[167]);
-				// with no points left the button is grey and OK starts nothing
+				Assert.Equal(100, ShopTests.Saved.Read(g.DataDir).Ints[167]);
+				// with 100 points left the button is grey and OK starts nothing
 				Assert.Contains("fill 75,288 92x27 #A0A0A0", s);
 				g.Key(OK);
 				g.Frames(20);
@@ -294,6 +294,14 @@ namespace Game.Tests
 				g.Frames(20);
 				Assert.DoesNotContain("ＳＴＯＰ", g.Screen());
 			}
+		}
+
+		/// <summary>Taps the middle of a string drawn on the screen (a dialog's button).</summary>
+		private static void TapText(GameRun g, string text)
+		{
+			Match m = Regex.Match(g.Screen(), @"string ([\d.]+),([\d.]+) (\d+)x(\d+) \S+ """ + Regex.Escape(text) + @"""");
+			Assert.True(m.Success, "no \"" + text + "\" on the screen");
+			g.Tap((int)double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) + int.Parse(m.Groups[3].Value) / 2, int.Parse(m.Groups[2].Value) + int.Parse(m.Groups[4].Value) / 2);
 		}
 
 		/// <summary>Answers every window on top with OK until the shop screen is on top; answers all the screens shown.</summary>
@@ -383,6 +391,38 @@ namespace Game.Tests
 				Found("加賞として満足ﾒﾀﾞﾙを2枚", s);
 				Found("惜しくも敗退しました", s);
 				Assert.Equal(2, SaveNow(g).Medals);
+			}
+		}
+
+		/// <summary>
+		/// With 4 creation points the small dish (5 points) asks to heal them for a premium ticket:
+		/// 戻る leaves them; はい spends the ticket, fills the points, and the
+		/// creation goes on.
+		/// </summary>
+		[Fact]
+		public void ACreationWithTooFewPointsOffersTheTicketHeal()
+		{
+			using (GameRun g = Prepared(p => { BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(12), 2); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(16), 4); }, HireClerk))
+			{
+				ToShop(g);
+				g.Do(24, 375);
+				g.Pick(40, 310);
+				Wait(g, "お皿を選びましょう");
+				g.Key(OK);
+				g.Until("創作ﾎﾟｲﾝﾄが足りません。");
+				g.Key(SOFT_R);
+				g.Frames(10);
+				string s = g.Screen();
+				Assert.True(GameRun.Top(s).EndsWith("SubForm:22"), s);
+				g.Key(OK);
+				g.Until("創作ﾎﾟｲﾝﾄが足りません。");
+				g.Key(OK);
+				g.Until("創作ﾎﾟｲﾝﾄが全回復しました!!");
+				ShopTests.Saved healed = ShopTests.Saved.Read(g.DataDir);
+				Assert.Equal(1, healed.Tickets);
+				Assert.Equal(healed.MakePointLimit, healed.MakePoint);
+				g.Key(OK);
+				Press(g, OK, "創作開始");
 			}
 		}
 
