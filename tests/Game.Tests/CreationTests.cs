@@ -426,6 +426,62 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Tab 1 → レシピラボ: the BOX's recipe on the 1-point course, confirmed; answers the screen of the robot's start (104).</summary>
+		private static string StartLabo(GameRun g)
+		{
+			ToShop(g);
+			g.Tap(72, 375);
+			g.Frames(10);
+			g.Pick(76, 334);
+			Press(g, OK, "この商品ﾚｼﾋﾟを強化する");
+			g.Key(OK);
+			Wait(g, "強化コース一覧");
+			g.Pick(120, 270);
+			g.Until("創作Pが4ﾎﾟｲﾝﾄ必要です。");
+			g.Key(OK);
+			return Press(g, OK, "レシピロボが稼働しました");
+		}
+
+		/// <summary>Runs the shop (talks and news read) until the screen shows the text.</summary>
+		private static string RunUntil(GameRun g, string text)
+		{
+			string s = g.Screen();
+			for (int i = 0; i < 300 && !s.Contains(text); i++)
+			{
+				if (GameRun.Top(s).Contains("SubForm:") && !GameRun.Top(s).EndsWith("SubForm:1"))
+				{
+					g.Key(OK);
+				}
+				g.Frames(100);
+				s = g.Screen();
+			}
+			Found(text, s);
+			return s;
+		}
+
+		/// <summary>
+		/// Recipe Labo (flag 83 opens the menu): the robot starts on the recipe for 4 creation points
+		/// (104); with no sales it digs nothing, and at the month's end giving up blows it up (102)
+		/// and deletes the recipe from the BOX.
+		/// </summary>
+		[Fact]
+		public void RecipeLaboChallengeGivenUpDeletesTheRecipe()
+		{
+			using (GameRun g = Prepared(p => SetFlag(p, 83), g => { HireClerk(g); CreateRecipe(g); }))
+			{
+				Assert.Contains("SubForm:104", StartLabo(g));
+				RunUntil(g, "来月もチャレンジしますか？");
+				g.Key(SOFT_R);
+				g.Until("本当にあきらめますか？");
+				g.Key(OK);
+				Assert.Contains("SubForm:102", g.Until("また挑戦してね!!"));
+				ToShop(g);
+				g.Key(SOFT_R);
+				g.Frames(10);
+				Assert.Contains("商品ﾚｼﾋﾟ(0/12)", g.Pick(70, 195));
+			}
+		}
+
 		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
