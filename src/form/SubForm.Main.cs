@@ -101,10 +101,11 @@ namespace form
 		 */
 		/** 産地経験値: row 95 has no soft keys, like the other result windows */
 		public const int TYPE_PRODUCTION_GET_EXP = 95;
-		/** コンクールの宝箱: row 97 is the only row with soft label 40 */
-		public const int TYPE_GET_CONCOUR_TRESURE_RESULT = 97;
-		/** レシピ強化 (just before the recipe labo 99) */
-		public const int TYPE_KYOUKA_RECIPE = 98;
+		/** コンクールの宝箱: row 98 has the soft label 3 its update reads */
+		public const int TYPE_GET_CONCOUR_TRESURE_RESULT = 98;
+		/** レシピ強化: row 97 is the only row with soft label 40 (強化), which its update reads; the
+		 *  contest reward sets save_.ints[97] that the making reads as ints[TYPE_KYOUKA_RECIPE] */
+		public const int TYPE_KYOUKA_RECIPE = 97;
 		/** レシピラボ: the item use is capped at this number, so 99 */
 		public const int TYPE_RECIPE_LABO = 99;
 		/** 強化コース: the contest flash runs from 100 to this, so 101 */

@@ -236,8 +236,8 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>Shop tab → くじ (menu 108) → the lottery at a tap on its button; its talks read.</summary>
-		private static string OpenLottery(GameRun g, int buttonY)
+		/// <summary>Closes the day's bonus window (107) that a continued game may open.</summary>
+		private static void CloseBonus(GameRun g)
 		{
 			g.Frames(30);
 			if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
@@ -245,6 +245,12 @@ namespace Game.Tests
 				g.Key(SOFT_R);
 				g.Frames(10);
 			}
+		}
+
+		/// <summary>Shop tab → くじ (menu 108) → the lottery at a tap on its button; its talks read.</summary>
+		private static string OpenLottery(GameRun g, int buttonY)
+		{
+			CloseBonus(g);
 			g.Tap(216, 375);
 			g.Frames(10);
 			Assert.EndsWith("SubForm:108", GameRun.Top(g.Pick(205, 334)));
@@ -483,6 +489,39 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A running Recipe Labo robot whose save holds the rare metal it needs: the dig succeeds,
+		/// the course's point goes on the recipe, and the success window (103) opens.
+		/// </summary>
+		[Fact]
+		public void RecipeLaboWithTheMetalItNeedsStrengthensTheRecipe()
+		{
+			string dir;
+			using (GameRun g = Prepared(p => SetFlag(p, 83), g => { HireClerk(g); CreateRecipe(g); }))
+			{
+				StartLabo(g);
+				ToShop(g);
+				dir = g.DataDir;
+				SaveToTheCloud(g);
+			}
+			// bins[94]: count, running, cleared, frame, the metal needed (10), the metal held (14), ...
+			using (GameRun g = Rewritten(dir, p => BinaryPrimitives.WriteInt32BigEndian(p.bins[94].AsSpan(14), BinaryPrimitives.ReadInt32BigEndian(p.bins[94].AsSpan(10)))))
+			{
+				CloseBonus(g);
+				// the success talks are stacked under the strengthening window (97): its point on appearance
+				Assert.Contains("soft keys:  | 強化", RunUntil(g, "SubForm:97"));
+				Assert.DoesNotContain("resCom:313", g.Screen());
+				g.Key(262144);
+				// a pip on the appearance gauge
+				g.Until("image 148,156 16x16 resCom:313");
+				g.Key(SOFT_R);
+				g.Until("この設定で強化しますか？");
+				g.Key(OK);
+				Assert.Contains("SubForm:103", g.Until("ﾚｼﾋﾟ強化に成功しました"));
+				Found("採掘に成功しました", ToShop(g));
+			}
+		}
+
+		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
 		/// game server's record given its MD5) and continued from the title after the download.
@@ -493,12 +532,24 @@ namespace Game.Tests
 			using (GameRun g = NewGame(dir))
 			{
 				play?.Invoke(g);
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(2097152);
-				g.Until("ゲームセーブ完了");
-				WaitForTheUpload(g);
+				SaveToTheCloud(g);
 			}
+			return Rewritten(dir, change);
+		}
+
+		/// <summary>Saves from the bottom menu and waits until the save is stored in the cloud and recorded.</summary>
+		private static void SaveToTheCloud(GameRun g)
+		{
+			g.Tap(24, 370);
+			g.Until("soft keys: ｾｰﾌﾞ");
+			g.Key(2097152);
+			g.Until("ゲームセーブ完了");
+			WaitForTheUpload(g);
+		}
+
+		/// <summary>The game of the data folder continued after its cloud save was changed (and its MD5 recorded).</summary>
+		private static GameRun Rewritten(string dir, Action<Property> change)
+		{
 			string records = Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json")[0];
 			JsonArray list = JsonNode.Parse(File.ReadAllText(records)).AsArray();
 			JsonNode record = list.Last(r => ((string)r["objKey"]).EndsWith("_slotNum1"));
