@@ -7,6 +7,8 @@ namespace Game.Tests
 	{
 		private const int KEY_OK = 20;
 		private const int KEY_BACK = 24;
+		private const int KEY_LEFT = 16;
+		private const int KEY_DOWN = 19;
 		private const int SOFT_LEFT = 2097152;
 		private const int SOFT_RIGHT = 4194304;
 
@@ -53,6 +55,21 @@ namespace Game.Tests
 			game.Until("SubForm:90");
 			game.Tap(x, y);
 			game.Tap(x, y);
+		}
+
+		/// <summary>
+		/// The system window's オプション row opens the system menu (SubForm type 4: フレンド, 他の店舗,
+		/// セーブ, 設定変更, 遊び方, ハイスコア, ｹﾞｰﾑ終了); the down key moves to a row, OK decides.
+		/// </summary>
+		private static void OptionRow(GameRun game, int row)
+		{
+			SystemRow(game, 70, 167);
+			game.Until("SubForm:4");
+			for (int i = 0; i < row; i++)
+			{
+				game.Key(KEY_DOWN);
+			}
+			game.Key(KEY_OK);
 		}
 
 		/// <summary>Waits for a dialog's text (while a dialog waits, the next input line is its answer).</summary>
@@ -287,6 +304,47 @@ namespace Game.Tests
 				Dialog(game, "ゲームを終了します");
 				game.Line("1");
 				game.Frames(5);
+				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
+			}
+		}
+
+		[Fact]
+		public void HowToPlayFromTheOptionMenuPagesThroughAndCloses()
+		{
+			using (GameRun game = GameRun.Start())
+			{
+				NewGame(game);
+				ToShop(game);
+				OptionRow(game, 4);
+				// the pages of manual.txt (record 0 of the resource store); the last is the about page
+				string screen = game.Until("遊び方 1/6");
+				Assert.Contains("\"【お店の経営】\"", screen);
+				// the right arrow turns the page
+				game.Tap(190, 125);
+				Assert.Contains("\"【画面下のメニュー】\"", game.Until("遊び方 2/6"));
+				// left from the first page goes round to the last
+				game.Key(KEY_LEFT);
+				game.Key(KEY_LEFT);
+				Assert.Contains("\"このゲームについて\"", game.Until("遊び方 6/6"));
+				game.Key(SOFT_RIGHT);
+				game.Frames(5);
+				Assert.EndsWith("SubForm:90", GameRun.Top(game.Screen()));
+			}
+		}
+
+		[Fact]
+		public void EndGameFromTheOptionMenuEndsTheHost()
+		{
+			using (GameRun game = GameRun.Start())
+			{
+				NewGame(game);
+				ToShop(game);
+				OptionRow(game, 6);
+				game.Until("\"ゲームを終了します\"");
+				// いいえ is chosen first: choose はい and decide
+				game.Tap(88, 242);
+				game.Tap(88, 242);
 				Assert.True(game.HasExited(20000));
 				Assert.Equal(0, game.ExitCode);
 			}
