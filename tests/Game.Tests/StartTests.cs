@@ -8,7 +8,6 @@ namespace Game.Tests
 		private const int KEY_OK = 20;
 		private const int KEY_BACK = 24;
 		private const int KEY_LEFT = 16;
-		private const int KEY_DOWN = 19;
 		private const int SOFT_LEFT = 2097152;
 		private const int SOFT_RIGHT = 4194304;
 
@@ -59,17 +58,15 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The system window's オプション row opens the system menu (SubForm type 4: フレンド, 他の店舗,
-		/// セーブ, 設定変更, 遊び方, ハイスコア, ｹﾞｰﾑ終了); the down key moves to a row, OK decides.
+		/// セーブ, 設定変更, 遊び方, ハイスコア, ｹﾞｰﾑ終了, drawn 25 apart at the screen's left); a row is
+		/// chosen by touch (the first tap selects, the second decides).
 		/// </summary>
 		private static void OptionRow(GameRun game, int row)
 		{
 			SystemRow(game, 70, 167);
 			game.Until("SubForm:4");
-			for (int i = 0; i < row; i++)
-			{
-				game.Key(KEY_DOWN);
-			}
-			game.Key(KEY_OK);
+			game.Tap(25, 183 + 25 * row);
+			game.Tap(25, 183 + 25 * row);
 		}
 
 		/// <summary>Waits for a dialog's text (while a dialog waits, the next input line is its answer).</summary>

@@ -129,13 +129,21 @@ public abstract class SurfaceBase {
 
 	/// <summary>
 	/// (px, py) にある部品。上(後に登録されたもの)から探す。描いた範囲に入る部品を余白に入る部品より
-	/// 優先するが、手前の部品の余白は、それより大きな後ろの部品(背景)には優先する
+	/// 優先するが、手前の部品の余白は、それより大きな後ろの部品(背景)には優先する。
+	/// 画面全体の部品 (メニューの外のタッチで閉じるなど) は、登録の順によらず背景になる
 	/// </summary>
 	private TouchComponent HitTest(int px, int py) {
 		TouchComponent margin = null;
+		TouchComponent whole = null;
 		for (int i = components_.Count - 1; i >= windowBase_; i--) {
 			TouchComponent c = components_[i];
 			if (!IsTouchable(c)) {
+				continue;
+			}
+			if (c.x <= 0 && c.y <= 0 && c.x + c.width >= width_ && c.y + c.height >= height_) {
+				if (whole == null) {
+					whole = c;
+				}
 				continue;
 			}
 			if (c.Contains(px, py, false)) {
@@ -148,7 +156,7 @@ public abstract class SurfaceBase {
 				margin = c;
 			}
 		}
-		return margin;
+		return margin ?? whole;
 	}
 
 	/// <summary>前のフレームで登録された部品の、今のフレームでの登録(無ければ元のもの)</summary>
