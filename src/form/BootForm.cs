@@ -13,7 +13,8 @@
  *     login started after it, and when the login server is known but no login has begun
  *     LOGIN_GRACE_MILLIS later (the notice check failed), it is started here;
  *   - the server time (set when the game server is entered), waited for at most
- *     SERVER_WAIT_MILLIS (the main screen copes without it);
+ *     SERVER_WAIT_MILLIS (the main screen copes without it), and within the same time the end of
+ *     the login's save download (or its word that there is no save), so that continue finds it;
  * then it makes the other forms where they are missing and opens the title.
  * kiaroService_init is set once this is done: a later entry to the game server (a reconnect)
  * does not ask for the mail list again.
@@ -202,7 +203,9 @@ namespace form
 					StartLogin();
 				}
 			}
-			if (ClockTime.GetTime() == -1 && JavaTime() - waitBegin_ <= SERVER_WAIT_MILLIS)
+			// サーバー時刻と、ログインがセーブのダウンロードを終える (またはセーブがないと知らせる) のを待つ
+			if ((ClockTime.GetTime() == -1 || !GameDefines.loginFinish && !Singleton<Globals>.Instance.MOssManager.isDownLoadDataPrepared)
+				&& JavaTime() - waitBegin_ <= SERVER_WAIT_MILLIS)
 			{
 				return true;
 			}

@@ -136,21 +136,15 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// On the title of a restarted game, waits until the login has downloaded the stored save
-		/// (the file the load reads) and continues.
+		/// Continues as soon as the title of a restarted game shows: the title waits for the login to
+		/// download the stored save (the file the load reads).
 		/// </summary>
 		private static void ContinueAfterTheDownload(GameRun game, string dir, string stored)
 		{
-			string local = System.IO.Path.Combine(dir, System.IO.Path.GetFileName(stored));
-			byte[] expected = System.IO.File.ReadAllBytes(stored);
-			for (int i = 0; i < 300 && !(System.IO.File.Exists(local) && System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(local), expected)); i++)
-			{
-				game.Frames(5);
-				System.Threading.Thread.Sleep(100);
-			}
-			Assert.True(System.IO.File.Exists(local), "no download; host log:\n" + game.Log());
 			game.Key(KEY_OK);
 			game.Until("GameForm");
+			string local = System.IO.Path.Combine(dir, System.IO.Path.GetFileName(stored));
+			Assert.Equal(System.IO.File.ReadAllBytes(stored), System.IO.File.ReadAllBytes(local));
 		}
 
 		[Fact]
@@ -185,10 +179,15 @@ namespace Game.Tests
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
-				string title = game.Until("つづきから");
+				string title = "";
+				for (int i = 0; i < 2000 && !title.Contains("つづきから"); i++)
+				{
+					game.Frames(1);
+					title = game.Screen();
+				}
 				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
-				// the login downloads the save that the load reads
+				// continued on the title's first frame: the login has downloaded the save that the load reads
 				ContinueAfterTheDownload(game, dir, stored);
 				// the intro's flag came back with the save: no intro this time
 				game.Frames(20);
