@@ -1,7 +1,11 @@
 using System;
+using System.IO;
 using System.Net.Http;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Assets.MonkeyScript;
+using bririlin.unity.util;
 using Xunit;
 
 namespace Game.Tests
@@ -16,6 +20,38 @@ namespace Game.Tests
 		private const int SOFT_LEFT_X = 60;
 		private const int SOFT_RIGHT_X = 180;
 		private const int SOFT_Y = 420;
+
+		/// <summary>
+		/// A game prepared for a job that takes long play: a new game saved to the cloud (as
+		/// CloudSaveTests does), its save changed by change (only the values the job needs), the
+		/// stored object and the game server's record of its MD5 rewritten, then continued in a
+		/// new run on the same data folder (the login downloads the changed save).
+		/// </summary>
+		internal static GameRun Prepared(Action<Property> change, params string[] settings)
+		{
+			string dir = GameRun.NewDataDir();
+			string[] saved = CloudSaveTests.SaveToTheCloud(dir);
+			CompressioManager zip = CompressioManager.Instance;
+			Property save = new Property();
+			save.Load(zip.DecompressionMemoryData(File.ReadAllBytes(saved[0])));
+			change(save);
+			byte[] stored = zip.CompressionMemoryData(save.ToByteArray());
+			File.WriteAllBytes(saved[0], stored);
+			string records = Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json")[0];
+			JsonArray list = JsonNode.Parse(File.ReadAllText(records)).AsArray();
+			foreach (JsonNode record in list)
+			{
+				if ((string)record["md5"] == saved[1])
+				{
+					record["md5"] = DataHelper.GetMD5HashFromByteArry(stored);
+				}
+			}
+			File.WriteAllText(records, list.ToJsonString());
+			GameRun g = CloudSaveTests.StartAndDownload(dir, saved[0], settings);
+			g.Tap(120, 192);
+			g.Until("GameForm");
+			return g;
+		}
 
 		/// <summary>Title → new game; taps through the intro talks up to the weekly-bonus window.</summary>
 		private static string NewGame(GameRun g)
@@ -350,6 +386,59 @@ namespace Game.Tests
 				g.Key(KEY_OK);
 				ToShop(g);
 				Assert.False(g.HasExited(0));
+			}
+		}
+
+		/// <summary>
+		/// The decoration-star video: on a renovation part's picker (the dendou's shop row opens
+		/// the shop, whose renovation item starts the renovation) the star banner plays a rewarded
+		/// video. The third star delivers that part's decoration and the banner goes; another
+		/// part's first star is granted and its next video waits for the cool-down. The save is
+		/// prepared: the shop row shown (ints[77], set in year 1 month 8), the renovation item in
+		/// stock (bins[21]) and two roof stars (ints[195]).
+		/// </summary>
+		[Fact]
+		public void DecorationStarVideoGrantsStarsAndTheThirdDeliversTheDecoration()
+		{
+			using (GameRun g = Prepared(p => { p.ints[77] = 1; p.bins[21][4 + 1] = 1; p.ints[195] = 2; }))
+			{
+				ToShop(g);
+				TabTap(g, 4, 200, 310);
+				g.Tap(200, 310);
+				g.Until("SubForm:15");
+				g.Tap(100, 167);
+				g.Tap(100, 167);
+				for (int i = 0; i < 20 && !g.Screen().Contains("soft keys: 改装"); i++)
+				{
+					g.Tap(120, 200);
+					g.Frames(10);
+				}
+				// the roof: the third star delivers the second roof; no banner after it
+				g.Tap(30, 345);
+				g.Tap(30, 345);
+				Assert.Contains("resCom:400", g.Until("SubForm:78"));
+				g.Tap(120, 88);
+				g.Until("观看3次视频，装扮收集累计3颗星,");
+				g.Tap(120, 240);
+				g.Frames(10);
+				g.Tap(30, 345);
+				g.Tap(30, 345);
+				Assert.DoesNotContain("resCom:400", g.Until("屋根 1/2"));
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				g.Frames(10);
+				// the eaves: a first star, then the cool-down
+				g.Tap(85, 345);
+				g.Tap(85, 345);
+				g.Until("SubForm:79");
+				g.Tap(120, 88);
+				g.Until("观看1次视频，装扮收集累计1颗星");
+				g.Tap(120, 240);
+				g.Frames(10);
+				g.Tap(85, 345);
+				g.Tap(85, 345);
+				g.Until("SubForm:79");
+				g.Tap(120, 88);
+				Assert.Matches("剩余刷新时间(9分5\\d|10分0)秒", g.Until("剩余刷新时间"));
 			}
 		}
 	}
