@@ -1,4 +1,5 @@
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using System.Net.Http;
 using System.Text.Json.Nodes;
@@ -6,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Assets.MonkeyScript;
 using bririlin.unity.util;
+using data;
 using Xunit;
 
 namespace Game.Tests
@@ -118,6 +120,8 @@ namespace Game.Tests
 
 		private const int KEY_DOWN = 19;
 		private const int KEY_OK = 20;
+		private const int KEY_LEFT = 16;
+		private const int KEY_RIGHT = 18;
 
 		/// <summary>From the shop screen: system window (soft ｼｽﾃﾑ) → オプション (a first touch picks the row) → the system menu (type 4), settled (it takes no key while it slides in).</summary>
 		private static void SystemMenu(GameRun g)
@@ -168,12 +172,50 @@ namespace Game.Tests
 		/// <summary>A request to the friend stand-in server, as another player would send it.</summary>
 		private static string Friend(GameRun g, string cgi)
 		{
+			return Site(g, "friend/" + cgi);
+		}
+
+		/// <summary>A request to a CGI under the site root of the friend and game-data stand-ins.</summary>
+		private static string Site(GameRun g, string cgi)
+		{
 			Match m = Regex.Match(g.Log(), @"\[friend server\] listening on (\S+)");
 			Assert.True(m.Success, "no friend server in the log");
 			using (HttpClient client = new HttpClient())
 			{
-				return client.GetStringAsync(m.Groups[1].Value + "friend/" + cgi).Result;
+				return client.GetStringAsync(m.Groups[1].Value + cgi).Result;
 			}
+		}
+
+		/// <summary>
+		/// Another player, as its game would act: logs in to the game-data service (a new friend
+		/// id), registers its name with the friend service and uploads its shop (record 0 as
+		/// MatchForm.Run writes it: its look, its hall-of-fame points, its recommended recipe and its
+		/// interior, written with the game's own classes); answers its friend id.
+		/// </summary>
+		private static string FriendWithAShop(GameRun g, string name, string shop, Sweets recipe)
+		{
+			string id = Site(g, "service/login.php?gm=91&uid=&regist=1").Split(',')[0];
+			Friend(g, "regist_friend.php?uid=" + id + "&name=" + Uri.EscapeDataString(name) + "&m=300");
+			java.io.ByteArrayOutputStream look = new java.io.ByteArrayOutputStream();
+			StreamUtil.WriteShort(look, 1);
+			StreamUtil.WriteShort(look, 1);
+			StreamUtil.WriteShort(look, 1);
+			StreamUtil.WriteInt(look, 0);
+			recipe.Serialize(look);
+			for (int i = 0; i < 8; i++)
+			{
+				StreamUtil.WriteByte(look, 0);
+			}
+			GameDataRecord record = new GameDataRecord(int.Parse(id), 0, true);
+			record.Add("v0", 0L);
+			record.Add("s0", shop);
+			record.Add("d1", look.ToByteArray());
+			record.Add("is_alive", 1L);
+			java.io.ByteArrayOutputStream data = new java.io.ByteArrayOutputStream();
+			StreamUtil.WriteInt(data, 1);
+			record.Write(data, int.Parse(id));
+			Site(g, "service/gamedata.php?gm=91&uid=" + id + "&data=" + Uri.EscapeDataString(Convert.ToBase64String(data.ToByteArray())));
+			return id;
 		}
 
 		/// <summary>Opens the bottom tab (0-4) and taps a point of it.</summary>
@@ -348,7 +390,7 @@ namespace Game.Tests
 				NewGame(g);
 				SystemMenu(g);
 				SystemMenuRow(g, 1);
-				Assert.Contains("ここにレシピが表示されるよ", g.Until("ﾌﾚﾝﾄﾞのお店情報"));
+				Assert.Contains("ﾌﾚﾝﾄﾞ募集中", g.Until("ﾌﾚﾝﾄﾞのお店情報"));
 				g.Tap(SOFT_RIGHT_X, SOFT_Y);
 				SystemMenu(g);
 				SystemMenuRow(g, 5);
@@ -439,6 +481,105 @@ namespace Game.Tests
 				g.Until("SubForm:79");
 				g.Tap(120, 88);
 				Assert.Matches("剩余刷新时间(9分5\\d|10分0)秒", g.Until("剩余刷新时间"));
+			}
+		}
+
+		/// <summary>
+		/// A friend's recipe bought for medals in other shops (MatchForm 0): a player with a shop
+		/// (its recommended recipe a jumbo parfait) and one with none yet ask to be friends and are
+		/// approved; other shops shows the first's shop, the second's place waiting for its shop
+		/// and then an empty place. The first's recipe is bought: 70 medals paid (10 for the lowest
+		/// popularity rank, 60 for the parfait as its main material) of the 100 the prepared save
+		/// holds, the recipe in the box with the friend's name. A second purchase, with 30 medals
+		/// left, is refused.
+		/// </summary>
+		[Fact]
+		public void FriendsRecipeIsBoughtForMedalsAndRefusedWhenTheyRunShort()
+		{
+			using (GameRun g = Prepared(p => BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(8), 100)))
+			{
+				ToShop(g);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Line("ちよ子");
+				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+				Sweets recipe = new Sweets();
+				recipe.name_ = "みるくのジャンボパフェ";
+				recipe.haveMaterial_.AddElement(new Material(123));
+				recipe.haveMaterial_.AddElement(new Material(53));
+				recipe.recipeAvailable_ = true;
+				string friend = FriendWithAShop(g, "みるく", "みるく堂", recipe);
+				Friend(g, "friend_apply.php?uid=" + friend + "&friendid=" + me + "&max=30");
+				// a second friend has no shop yet
+				string second = Site(g, "service/login.php?gm=91&uid=&regist=1").Split(',')[0];
+				Friend(g, "regist_friend.php?uid=" + second + "&name=" + Uri.EscapeDataString("ここあ") + "&m=10");
+				Friend(g, "friend_apply.php?uid=" + second + "&friendid=" + me + "&max=30");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("申請中");
+				g.Key(KEY_OK);
+				g.Until("FriendForm:4");
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンドになりました。");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("FriendForm:2");
+				g.Key(KEY_DOWN);
+				g.Key(KEY_OK);
+				g.Until("FriendForm:4");
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンドになりました。");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("FriendForm:2");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				// the friend list is read again when it opens
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("みるく");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				SystemMenuRow(g, 1);
+				string shop = g.Until("みるくのジャンボパフェ");
+				// the next page: the friend with no shop yet; then an empty place
+				g.Key(KEY_RIGHT);
+				string next = g.Until("2/10");
+				Assert.Contains("ここあさんのお店", next);
+				Assert.Contains("ここにレシピが表示されるよ", next);
+				g.Key(KEY_RIGHT);
+				Assert.Contains("ﾌﾚﾝﾄﾞ募集中", g.Until("3/10"));
+				g.Key(KEY_LEFT);
+				g.Key(KEY_LEFT);
+				g.Until("1/10");
+				Assert.Contains("\"みるく堂\"", shop);
+				Assert.Contains("24,308 84x12 #000000 \"　　　　で購入\"", shop);
+				g.Tap(60, 313);
+				g.Tap(60, 313);
+				g.Until("このﾚｼﾋﾟを購入しますか？");
+				g.Tap(88, 240);
+				g.Until("購入しました!!");
+				for (int i = 0; i < 10 && g.Screen().Contains("会話ウィンドウ"); i++)
+				{
+					g.Tap(120, 200);
+					g.Frames(10);
+				}
+				g.Tap(60, 313);
+				g.Tap(60, 313);
+				g.Until("満足ﾒﾀﾞﾙが足りません…");
+				g.Tap(120, 200);
+				g.Frames(10);
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				ToShop(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("ゲームセーブ完了");
+				Assert.Equal(30, ShopTests.Saved.Read(g.DataDir).Medals);
+				Property save = new Property();
+				save.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				// bins[10]: the recipe box, each recipe as Sweets.Serialize writes it
+				string box = System.Text.Encoding.UTF8.GetString(save.bins[10]);
+				Assert.Contains("みるくのジャンボパフェ", box);
+				Assert.Contains("みるく堂", box);
 			}
 		}
 	}

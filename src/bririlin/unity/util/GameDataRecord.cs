@@ -124,6 +124,17 @@ namespace bririlin.unity.util
 			return value as string;
 		}
 
+		/// <summary>バイト列の列の値 (無ければ null)</summary>
+		public byte[] GetData(string key)
+		{
+			object value;
+			if (!values_.TryGetValue(key, out value))
+			{
+				return null;
+			}
+			return value as byte[];
+		}
+
 		/// <summary>送る形に書く。自分の記録は friendId の記録として書く。</summary>
 		public void Write(OutputStream os, int myFriendId)
 		{
