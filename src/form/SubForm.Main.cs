@@ -120,8 +120,9 @@ namespace form
 		public const int TYPE_GATYA_MENU = 108;
 		/** オススメのメニュー (_draw3's case 0x6d) */
 		public const int TYPE_SELECT_OSUSUME_MENU = 109;
-		/** 当店のオススメの選択 (MakeSelectOsusumeMyShopForm makes type 110) */
-		public const int TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS = 110;
+		/** 当店のオススメに設定する詳細 (MakeSelectOsusumeMyshopDetailWindow makes type 111 from the list 110;
+		 *  the update of the detail windows sets the recommended sweets for this type on OK) */
+		public const int TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS = 111;
 		/** 自分の姿: 上半身 / 下半身 / 頭 / メニュー (the factories make 114 and 115) */
 		public const int TYPE_CHARA_MAKE_UPPER = 112;
 		public const int TYPE_CHARA_MAKE_LOWER = 113;

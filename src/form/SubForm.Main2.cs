@@ -140,7 +140,7 @@ namespace form
 				case TYPE_GATYA:
 					DrawGatya(g);
 					break;
-				case TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS:
+				case 110:
 					DrawRecipeListWindow(g, LT("当店のｵｽｽﾒ"), pageMaxNow_ + 1);
 					break;
 				case TYPE_GET_SERVER_TIME:

@@ -522,6 +522,42 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// With item 40 held (the character already made), tab 0 → 当店のｵｽｽﾒ (109) → 現在の設定 (117,
+		/// none yet) → the BOX (110) → the recipe (111) → set: the game sends it to the game-data
+		/// service and says so, and the current setting then shows the recipe.
+		/// </summary>
+		[Fact]
+		public void OurRecommendedSweetsIsSetAndSentToTheGameDataService()
+		{
+			using (GameRun g = Prepared(p => { AddItem(p, 40); SetFlag(p, GameForm.FLAG_CHARA_MAKE); SetFlag(p, GameForm.FLAG_ADD_SHOP_FRIEND_USE); }, g => { HireClerk(g); CreateRecipe(g); }))
+			{
+				CloseBonus(g);
+				g.Tap(24, 375);
+				g.Frames(10);
+				g.Pick(40, 334);
+				Press(g, OK, "現在の設定");
+				g.Pick(170, 210);
+				string s = Wait(g, "現在のオススメお菓子");
+				Assert.Contains("string 40,144 0x12 #000000 \"\"", s);
+				g.Key(OK);
+				string box = Wait(g, "SubForm:110");
+				string name = Regex.Match(box, "string 50,165 \\d+x12 #000000 \"([^\"]+)\"").Groups[1].Value;
+				Assert.NotEqual("", name);
+				g.Key(OK);
+				Wait(g, "ｵｽｽﾒお菓子に設定");
+				g.Key(OK);
+				g.Until("サーバーに登録しました。");
+				ToShop(g);
+				g.Tap(24, 375);
+				g.Frames(10);
+				g.Pick(40, 334);
+				Wait(g, "現在の設定");
+				g.Pick(170, 210);
+				Assert.Contains("\"" + name + "\"", Wait(g, "現在のオススメお菓子"));
+			}
+		}
+
+		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
 		/// game server's record given its MD5) and continued from the title after the download.
@@ -564,6 +600,16 @@ namespace Game.Tests
 			run.Key(OK);
 			run.Until("GameForm", 60);
 			return run;
+		}
+
+		/// <summary>Gives an item (save bins[17]: count, then id (byte) and price (short) an item).</summary>
+		internal static void AddItem(Property save, int id)
+		{
+			byte[] items = new byte[save.bins[17].Length + 3];
+			save.bins[17].CopyTo(items, 0);
+			BinaryPrimitives.WriteInt32BigEndian(items, BinaryPrimitives.ReadInt32BigEndian(items) + 1);
+			items[items.Length - 3] = (byte)id;
+			save.bins[17] = items;
 		}
 
 		/// <summary>Sets one of the game's one-time flags (GameForm.flag_list, save bins[22]: count, then a byte a flag).</summary>
