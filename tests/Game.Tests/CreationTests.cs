@@ -558,6 +558,45 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// With the hall of fame open (flag 77), its challenges appear at 13:00; one is taken for its
+		/// creation points (74), made in MakingForm's hall-of-fame mode and served to its guest. The
+		/// points are spent whatever the guest thinks (the one-time heal of low points already had);
+		/// an unsatisfied guest sends the shop back.
+		/// </summary>
+		[Fact]
+		public void AHallOfFameChallengeIsMadeForItsCreationPoints()
+		{
+			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_DENDOU_APPEAR); SetFlag(p, GameForm.FLAG_FIRST_HEAL_MAKEPOINT); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(16), 30); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(20), 30); }, HireClerk))
+			{
+				CloseBonus(g);
+				for (int i = 0; i < 50; i++)
+				{
+					g.Frames(100);
+					if (GameRun.Top(g.Screen()).Contains("SubForm"))
+					{
+						g.Key(OK);
+					}
+				}
+				ToShop(g);
+				g.Tap(24, 375);
+				g.Frames(10);
+				g.Pick(40, 334);
+				string s = Wait(g, "お菓子の殿堂ﾁｬﾚﾝｼﾞ");
+				Assert.Contains("form 1: SubForm:74", s);
+				int cost = int.Parse(Regex.Match(s, "創作ﾎﾟｲﾝﾄ (\\d+)Pで挑戦する").Groups[1].Value);
+				g.Key(OK);
+				g.Until("で挑戦しますか？");
+				g.Key(OK);
+				Assert.Contains("form 0: form.MakingForm", Press(g, OK, "提供"));
+				Assert.Equal(30 - cost, ShopTests.Saved.Read(g.DataDir).MakePoint);
+				g.Key(SOFT_R);
+				s = ToShop(g);
+				Assert.True(s.Contains("惜しかったですね") || s.Contains("SubForm:105"), s);
+				Assert.Equal(30 - cost, SaveNow(g).MakePoint);
+			}
+		}
+
+		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
 		/// game server's record given its MD5) and continued from the title after the download.
