@@ -597,6 +597,37 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// In October (save ints[2] 9) the shop award's invitation (62) comes at 12:00 and the shop
+		/// enters its first category; in December (ints[2] 11) the result comes at 18:00 (61).
+		/// </summary>
+		[Fact]
+		public void TheShopAwardInvitesInOctoberAndRanksInDecember()
+		{
+			string dir;
+			using (GameRun g = Prepared(p => p.ints[2] = 9, HireClerk))
+			{
+				CloseBonus(g);
+				RunUntil(g, "SubForm:62");
+				Assert.Contains("\"地方店員アワード\"", g.Screen());
+				g.Key(OK);
+				g.Until("このアワードに登録しますか？");
+				g.Key(OK);
+				g.Until("結果は12月の18:00に発表され");
+				ToShop(g);
+				dir = g.DataDir;
+				SaveToTheCloud(g);
+			}
+			using (GameRun g = Rewritten(dir, p => p.ints[2] = 11))
+			{
+				CloseBonus(g);
+				// the ranking of the category entered
+				string s = RunUntil(g, "SubForm:61");
+				Assert.Contains("form 2: SubForm:61", s);
+				Assert.Contains("\"地方店員ｱﾜｰﾄﾞ\"", s);
+			}
+		}
+
+		/// <summary>
 		/// A game further on, as its own save has it: a new game saved to the cloud, then its save
 		/// changed in only what the job needs (the object in the cloud-save stand-in rewritten, the
 		/// game server's record given its MD5) and continued from the title after the download.
