@@ -1,5 +1,9 @@
 using System;
+using System.Buffers.Binary;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using bririlin.unity.util;
 using Xunit;
 
 namespace Game.Tests
@@ -8,9 +12,9 @@ namespace Game.Tests
 	public class StaffTests
 	{
 		/// <summary>A new game on the shop screen, the intro talk read.</summary>
-		private static GameRun NewGame()
+		private static GameRun NewGame(string dir = null)
 		{
-			GameRun g = GameRun.Start();
+			GameRun g = GameRun.Start(dir);
 			g.Until("はじめから", 120);
 			g.Tap(120, 160);
 			g.Until("GameForm", 60);
@@ -35,6 +39,121 @@ namespace Game.Tests
 				s = g.Screen();
 			}
 			return s;
+		}
+
+		private const int OK = 1048576;
+		private const int SOFT_LEFT = 2097152;
+
+		/// <summary>save_.bins: the shop's stock per item id (a count, then one byte per id) and the purse</summary>
+		private const int SHOP_ITEM_STOCK = 21;
+		private const int SMALL_SAVE = 97;
+
+		/// <summary>
+		/// A new game saved from the shop's menu and uploaded; then the uploaded save is changed
+		/// (only the values a job needs), its record given the new digest, and the game continued
+		/// from the title once the login has downloaded it. Answers the continued game.
+		/// </summary>
+		private static GameRun Prepared(Action<Property> edit)
+		{
+			string dir = GameRun.NewDataDir();
+			Match last;
+			using (GameRun g = NewGame(dir))
+			{
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				MatchCollection recorded = null;
+				for (int i = 0; i < 200; i++)
+				{
+					g.Frames(10);
+					System.Threading.Thread.Sleep(50);
+					string log = g.Log();
+					recorded = Regex.Matches(log, @"save (\S+) recorded, md5 (\S+)");
+					int queued = Regex.Matches(log, "【槽位】").Count;
+					if (recorded.Count > 0 && recorded.Count == queued && Regex.Matches(log, @"\[oss\] stored ").Count == queued)
+					{
+						break;
+					}
+				}
+				Assert.True(recorded.Count > 0, g.Log());
+				last = recorded[recorded.Count - 1];
+			}
+			string stored = Path.Combine(dir, "oss", "sweets-save", last.Groups[1].Value.Replace('/', Path.DirectorySeparatorChar));
+			Property save = new Property();
+			save.Load(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(File.ReadAllBytes(stored)));
+			edit(save);
+			byte[] changed = Assets.MonkeyScript.CompressioManager.Instance.CompressionMemoryData(save.ToByteArray());
+			File.WriteAllBytes(stored, changed);
+			foreach (string record in Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json"))
+			{
+				File.WriteAllText(record, File.ReadAllText(record).Replace(last.Groups[2].Value, DataHelper.GetMD5HashFromByteArry(changed)));
+			}
+			GameRun c = CloudSaveTests.StartAndDownload(dir, stored);
+			c.Tap(120, 192);
+			c.Until("GameForm", 60);
+			string s = SkipWindows(c);
+			Assert.EndsWith("GameForm:0", GameRun.Top(s));
+			return c;
+		}
+
+		private static void SetMoney(Property save, long money)
+		{
+			BinaryPrimitives.WriteInt64BigEndian(save.bins[SMALL_SAVE], money);
+		}
+
+		/// <summary>Tab 4 (ｼｮｯﾌﾟ) → パンプキン商会: the greeting, then the shop (15).</summary>
+		private static string OpenItemShop(GameRun g)
+		{
+			g.Do(216, 375);
+			g.Pick(200, 312);
+			return g.Until("SubForm:15", 20);
+		}
+
+		[Fact]
+		public void TheItemShopSellsForMoneyAndRefusesWithTooLittleMoneyOrTickets()
+		{
+			// the shop has called (year 1, month 8) and customers' thanks have stocked it: the
+			// production-up item (7, 5000 G for the first), the sweets-stock-up item (2, 10000 G)
+			// and the staff-up item (4, 3 tickets)
+			using (GameRun g = Prepared(save =>
+			{
+				save.ints[77] = 1;
+				save.bins[SHOP_ITEM_STOCK][4 + 7] = 1;
+				save.bins[SHOP_ITEM_STOCK][4 + 2] = 1;
+				save.bins[SHOP_ITEM_STOCK][4 + 4] = 1;
+				SetMoney(save, 12000);
+			}))
+			{
+				string s = OpenItemShop(g);
+				Assert.Contains("\"5,000Ｇ\"", s);
+				// the production-up item for money: its effect is told, and the shop thanks
+				s = g.Pick(120, 209);
+				Assert.Contains("ありがとうございました。", s);
+				Assert.Contains("form 3: SubForm:10", s);
+				s = SkipWindows(g);
+				Assert.EndsWith("SubForm:15", GameRun.Top(s));
+				Assert.DoesNotContain("生産量ｱｯﾌﾟ", s);
+				// 7000 G left: the 10000 G item is refused (the first row is selected already)
+				s = g.Do(120, 171);
+				Assert.Contains("お金が足りません…", s);
+				g.Do(120, 241);
+				// no tickets: the ticket item is refused
+				s = g.Pick(120, 190);
+				Assert.Contains("ﾌﾟﾚﾐｱﾁｹｯﾄが足りません…", s);
+				g.Do(120, 241);
+				s = g.Screen();
+				Assert.Contains("\"お菓子ｽﾄｯｸ数ｱｯﾌﾟ\"", s);
+				Assert.Contains("\"雇用人数ｱｯﾌﾟ\"", s);
+				g.Key(4194304);
+				g.Frames(10);
+				SkipWindows(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				Assert.Equal(7000, ShopTests.Saved.Read(g.DataDir).Money);
+			}
 		}
 
 		/// <summary>Tab 1 (店員) → 店員情報: the clerk list (14).</summary>
