@@ -216,6 +216,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AClerkIsNotHiredWithTooLittleMoney()
+		{
+			using (GameRun g = Prepared(save => SetMoney(save, 500)))
+			{
+				OpenClerkList(g);
+				g.Pick(120, 174);
+				SkipTalk(g);
+				// the second clerk offered asks 600 G
+				g.Key(1 << 18);
+				Assert.Contains("契約金 600Ｇ で雇用する", g.Screen());
+				g.Do(120, 289);
+				string s = g.Do(88, 241);
+				Assert.Contains("お金が足りません", s);
+				s = SkipTalk(g);
+				Assert.Contains("店員の雇用 2/4", s);
+				g.Key(4194304);
+				g.Frames(10);
+				s = SkipTalk(g);
+				Assert.EndsWith("SubForm:14", GameRun.Top(s));
+				Assert.DoesNotContain("\"川上次郎\"", s);
+			}
+		}
+
+		[Fact]
 		public void AClerkIsTrainedForMedalsAndRefusedWithoutThem()
 		{
 			using (GameRun g = NewGame())
