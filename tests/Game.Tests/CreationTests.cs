@@ -643,14 +643,27 @@ namespace Game.Tests
 			return Rewritten(dir, change);
 		}
 
-		/// <summary>Saves from the bottom menu and waits until the save is stored in the cloud and recorded.</summary>
+		/// <summary>Saves from the bottom menu and waits until the save is stored in the cloud.</summary>
 		private static void SaveToTheCloud(GameRun g)
 		{
 			g.Tap(24, 370);
 			g.Until("soft keys: ｾｰﾌﾞ");
 			g.Key(2097152);
 			g.Until("ゲームセーブ完了");
-			WaitForTheUpload(g);
+			// every queued save stored; the game server has a record of the save's object (the
+			// object's MD5 is recorded anew when it is changed, so the last record may be any)
+			for (int i = 0; i < 200; i++)
+			{
+				g.Frames(10);
+				System.Threading.Thread.Sleep(50);
+				string log = g.Log();
+				int queued = Regex.Matches(log, "【槽位】").Count;
+				if (queued > 0 && Regex.Matches(log, @"\[oss\] stored ").Count == queued && Regex.IsMatch(log, @"save \S+_slotNum1 recorded"))
+				{
+					return;
+				}
+			}
+			Assert.Fail("no upload stored; host log:\n" + g.Log());
 		}
 
 		/// <summary>The game of the data folder continued after its cloud save was changed (and its MD5 recorded).</summary>
