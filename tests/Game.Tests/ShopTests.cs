@@ -1,7 +1,6 @@
 using System;
 using System.Buffers.Binary;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using bririlin.unity.util;
 using Xunit;
@@ -362,7 +361,7 @@ namespace Game.Tests
 		public void TheSalesCommandsBoughtInYearThreeEachPayMedals()
 		{
 			int coffee = 0;
-			using (GameRun g = ContinueChanged(g0 => { HireClerk(g0); CreateRecipe(g0); NextMorning(g0); AddShelfWithRecipe(g0); }, save =>
+			using (GameRun g = CreationTests.Prepared(save =>
 			{
 				save.ints[77] = 1;
 				save.ints[1] = 2;
@@ -371,7 +370,7 @@ namespace Game.Tests
 				save.ints[4] = 11 * 3600 + 40 * 60;
 				coffee = save.ints[68];
 				SetMedals(save, 8);
-			}))
+			}, g0 => { Clear(g0); HireClerk(g0); CreateRecipe(g0); NextMorning(g0); AddShelfWithRecipe(g0); }))
 			{
 				// the shop's talk, then the shop (tab 4, row ショップ): the second row
 				RunUntil(g, "営業コマンド", 10);
@@ -428,7 +427,7 @@ namespace Game.Tests
 		[Fact]
 		public void AChangedProductionSiteIsContractedAtSixInTheMorning()
 		{
-			using (GameRun g = ContinueChanged(g0 => { }, save => save.bins[19][4 + 1] = 1))
+			using (GameRun g = CreationTests.Prepared(save => save.bins[19][4 + 1] = 1))
 			{
 				Clear(g);
 				Assert.Equal(0, Save(g).Ints[38]);
@@ -454,11 +453,11 @@ namespace Game.Tests
 		[Fact]
 		public void AShelfDearerThanTheMedalsIsNotSet()
 		{
-			using (GameRun g = ContinueChanged(g0 => { HireClerk(g0); CreateRecipe(g0); }, save =>
+			using (GameRun g = CreationTests.Prepared(save =>
 			{
 				save.bins[11][4 + 1] = 1;
 				SetMedals(save, 5);
-			}))
+			}, g0 => { Clear(g0); HireClerk(g0); CreateRecipe(g0); }))
 			{
 				NextMorning(g);
 				TouchShelf(g);
@@ -701,44 +700,6 @@ namespace Game.Tests
 			g.Key(SOFT_RIGHT);
 			Clear(g);
 			return saved;
-		}
-
-		/// <summary>
-		/// A game saved after the play given (from a new shop) and continued with the save changed:
-		/// the game is saved and uploaded, started again, and when the login has downloaded the
-		/// save (the file the load reads) the change is written into that file before "continue".
-		/// </summary>
-		private static GameRun ContinueChanged(Action<GameRun> play, Action<Property> change)
-		{
-			string dir = GameRun.NewDataDir();
-			string stored;
-			using (GameRun g = GameRun.Start(dir))
-			{
-				NewShop(g);
-				play(g);
-				Save(g);
-				stored = null;
-				for (int i = 0; i < 400 && stored == null; i++)
-				{
-					g.Frames(10);
-					System.Threading.Thread.Sleep(50);
-					MatchCollection recorded = Regex.Matches(g.Log(), @"save (\S+) recorded");
-					if (recorded.Count > 0 && recorded.Count == Regex.Matches(g.Log(), @"\[oss\] stored ").Count)
-					{
-						stored = Path.Combine(dir, "oss", "sweets-save", recorded[recorded.Count - 1].Groups[1].Value);
-					}
-				}
-				Assert.True(stored != null, "no upload recorded; host log:\n" + g.Log());
-			}
-			GameRun run = CloudSaveTests.StartAndDownload(dir, stored);
-			string local = Path.Combine(dir, Path.GetFileName(stored));
-			Property save = new Property();
-			save.Load(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(File.ReadAllBytes(local)));
-			change(save);
-			File.WriteAllBytes(local, Assets.MonkeyScript.CompressioManager.Instance.CompressionMemoryData(save.ToByteArray()));
-			run.Tap(120, 192);
-			run.Until("GameForm");
-			return run;
 		}
 
 		/// <summary>Sets the medals in the saved purse (bins[97]: money, then medals).</summary>
