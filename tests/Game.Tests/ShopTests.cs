@@ -475,6 +475,38 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The item menu (flag 165) uses a held item (save bins[39]: a count a kind; kind 0, one
+		/// candy) on an ingredient (93 → 29): the sponge cake's experience still wanted falls
+		/// from 20 to 15 and the candy is used up.
+		/// </summary>
+		[Fact]
+		public void AnItemUsedOnAnIngredientGivesItExperienceOnce()
+		{
+			using (GameRun g = CreationTests.Prepared(save => { CreationTests.SetFlag(save, 165); save.bins[39][4] = 1; }))
+			{
+				Clear(g);
+				// tab 3, row 食材にｱｲﾃﾑ: the ingredients (93), the first one's items (29)
+				g.Tap(168, 375);
+				g.Tap(172, 310);
+				g.Tap(172, 310);
+				Assert.Contains("ｽﾎﾟﾝｼﾞｹｰｷ", g.Until("SubForm:93"));
+				g.Key(OK);
+				Assert.Contains("\"20個\"", g.Until("ｷｬﾝﾃﾞｨｰ"));
+				g.Key(OK);
+				Talk(g);
+				g.Until("使用する");
+				g.Key(OK);
+				string s = g.Until("パワーアップ完了");
+				Assert.Contains("\"15個\"", s);
+				// the use ends with OK: the only candy is gone
+				g.Frames(30);
+				g.Key(OK);
+				s = g.Until("何も持っていません");
+				Assert.Contains("\"15個\"", s);
+			}
+		}
+
+		/// <summary>
 		/// Selects a command of the bottom bar (slot 0-3, 60 wide) and touches it again until it
 		/// runs (restocking needs a shelf with room, calling a customer who can come).
 		/// </summary>
