@@ -2,10 +2,8 @@ using System;
 using System.Buffers.Binary;
 using System.IO;
 using System.Net.Http;
-using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Assets.MonkeyScript;
 using bririlin.unity.util;
 using data;
 using Xunit;
@@ -22,38 +20,6 @@ namespace Game.Tests
 		private const int SOFT_LEFT_X = 60;
 		private const int SOFT_RIGHT_X = 180;
 		private const int SOFT_Y = 420;
-
-		/// <summary>
-		/// A game prepared for a job that takes long play: a new game saved to the cloud (as
-		/// CloudSaveTests does), its save changed by change (only the values the job needs), the
-		/// stored object and the game server's record of its MD5 rewritten, then continued in a
-		/// new run on the same data folder (the login downloads the changed save).
-		/// </summary>
-		internal static GameRun Prepared(Action<Property> change, params string[] settings)
-		{
-			string dir = GameRun.NewDataDir();
-			string[] saved = CloudSaveTests.SaveToTheCloud(dir);
-			CompressioManager zip = CompressioManager.Instance;
-			Property save = new Property();
-			save.Load(zip.DecompressionMemoryData(File.ReadAllBytes(saved[0])));
-			change(save);
-			byte[] stored = zip.CompressionMemoryData(save.ToByteArray());
-			File.WriteAllBytes(saved[0], stored);
-			string records = Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json")[0];
-			JsonArray list = JsonNode.Parse(File.ReadAllText(records)).AsArray();
-			foreach (JsonNode record in list)
-			{
-				if ((string)record["md5"] == saved[1])
-				{
-					record["md5"] = DataHelper.GetMD5HashFromByteArry(stored);
-				}
-			}
-			File.WriteAllText(records, list.ToJsonString());
-			GameRun g = CloudSaveTests.StartAndDownload(dir, saved[0], settings);
-			g.Tap(120, 192);
-			g.Until("GameForm");
-			return g;
-		}
 
 		/// <summary>Title → new game; taps through the intro talks up to the weekly-bonus window.</summary>
 		private static string NewGame(GameRun g)
@@ -442,7 +408,7 @@ namespace Game.Tests
 		[Fact]
 		public void DecorationStarVideoGrantsStarsAndTheThirdDeliversTheDecoration()
 		{
-			using (GameRun g = Prepared(p => { p.ints[77] = 1; p.bins[21][4 + 1] = 1; p.ints[195] = 2; }))
+			using (GameRun g = CreationTests.Prepared(p => { p.ints[77] = 1; p.bins[21][4 + 1] = 1; p.ints[195] = 2; }))
 			{
 				ToShop(g);
 				TabTap(g, 4, 200, 310);
@@ -496,7 +462,7 @@ namespace Game.Tests
 		[Fact]
 		public void FriendsRecipeIsBoughtForMedalsAndRefusedWhenTheyRunShort()
 		{
-			using (GameRun g = Prepared(p => BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(8), 100)))
+			using (GameRun g = CreationTests.Prepared(p => BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(8), 100)))
 			{
 				ToShop(g);
 				SystemMenu(g);
