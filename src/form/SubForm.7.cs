@@ -224,6 +224,8 @@ namespace form {
 					VIEW_W = vw2;
 					VIEW_H = vh2;
 					g.SetOrigin(x2, y2);
+					if (moveMenuNow_)
+						DrawMoveSalesMenu(g);
 				}
 			}
 					

@@ -87,7 +87,7 @@ namespace form
 					DrawMailOrderResult(g);
 					break;
 				case 20:
-					DrawMoveSalesMenu(g);
+					DrawMoveOrderSelect(g, true);
 					break;
 				case TYPE_SELECT_CLERK_ROLE_CHANGE:
 					DrawRoleChangeWindow(g);

@@ -43,10 +43,14 @@ namespace Game.Tests
 
 		private const int OK = 1048576;
 		private const int SOFT_LEFT = 2097152;
+		private const int SOFT_RIGHT = 4194304;
+		private const int DOWN = 524288;
+		private const int RIGHT = 262144;
 
 		/// <summary>save_.bins: the shop's stock per item id (a count, then one byte per id) and the purse</summary>
 		private const int SHOP_ITEM_STOCK = 21;
 		private const int SMALL_SAVE = 97;
+		private const int HAVE_ITEM = 17;
 
 		/// <summary>
 		/// A new game saved from the shop's menu and uploaded; then the uploaded save is changed
@@ -236,6 +240,157 @@ namespace Game.Tests
 				s = SkipTalk(g);
 				Assert.EndsWith("SubForm:14", GameRun.Top(s));
 				Assert.DoesNotContain("\"川上次郎\"", s);
+			}
+		}
+
+		/// <summary>Presses a key (talks read first) until the screen shows the text.</summary>
+		private static string Press(GameRun g, int key, string text, int tries = 40)
+		{
+			string s = SkipTalk(g);
+			for (int i = 0; i < tries && !s.Contains(text); i++)
+			{
+				if (key != 0)
+				{
+					g.Key(key);
+				}
+				g.Frames(10);
+				s = SkipTalk(g);
+			}
+			Assert.True(s.Contains(text), "\"" + text + "\" not shown:\n" + s);
+			return s;
+		}
+
+		/// <summary>Runs frames, answering every window on top with OK, until the screen shows the text.</summary>
+		private static string Advance(GameRun g, string text)
+		{
+			string s = g.Screen();
+			for (int i = 0; i < 80 && !s.Contains(text); i++)
+			{
+				if (GameRun.Top(s).Contains("SubForm"))
+				{
+					g.Key(OK);
+				}
+				g.Frames(15);
+				s = g.Screen();
+			}
+			Assert.True(s.Contains(text), "\"" + text + "\" not shown:\n" + s);
+			return s;
+		}
+
+		/// <summary>Tab 0 → お菓子創作: the first dish, the first base sweets, served and finished by the clerk.</summary>
+		private static void CreateRecipe(GameRun g)
+		{
+			g.Do(24, 375);
+			g.Pick(40, 310);
+			Press(g, 0, "お皿を選びましょう");
+			g.Key(OK);
+			Press(g, 0, "創作開始");
+			g.Key(OK);
+			Press(g, 0, "ﾍﾞｰｽ菓子を選択");
+			Press(g, OK, "提供");
+			g.Key(4194304);
+			Press(g, OK, "このお菓子でよろしいですか");
+			g.Key(OK);
+			Press(g, OK, "仕上げる店員選択");
+			g.Key(OK);
+			Advance(g, "ﾚｼﾋﾟに追加");
+			SkipTalk(g);
+		}
+
+		/// <summary>Closes the windows the shop opens by itself until it stays clear for a while.</summary>
+		private static void Settle(GameRun g)
+		{
+			for (int i = 0; i < 3; i++)
+			{
+				SkipWindows(g);
+				g.Frames(30);
+			}
+			Assert.EndsWith("GameForm:0", GameRun.Top(SkipWindows(g)));
+		}
+
+		[Fact]
+		public void AMobileSaleIsPlannedStartedWatchedAndRecalledEarlyForItsResult()
+		{
+			// a year on: the truck (item 67) has come, and the purse has creation points for three
+			// recipes and a ticket for the early recall
+			using (GameRun g = Prepared(save =>
+			{
+				save.ints[1] = 1;
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(12), 5);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(16), 15);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(20), 15);
+				byte[] items = save.bins[HAVE_ITEM];
+				byte[] more = new byte[items.Length + 3];
+				Array.Copy(items, more, items.Length);
+				more[items.Length] = 67;
+				BinaryPrimitives.WriteInt32BigEndian(more, BinaryPrimitives.ReadInt32BigEndian(items) + 1);
+				save.bins[HAVE_ITEM] = more;
+			}))
+			{
+				OpenClerkList(g);
+				Hire(g, 0);
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				SkipTalk(g);
+				for (int r = 0; r < 3; r++)
+				{
+					CreateRecipe(g);
+					for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
+					{
+						g.Key(SOFT_RIGHT);
+						g.Frames(10);
+					}
+				}
+				// tab 2 (行商) → 移動販売: the plan sheet (20), a place, time and plan set already
+				g.Do(120, 375);
+				g.Pick(124, 312);
+				string s = SkipTalk(g);
+				Assert.EndsWith("SubForm:20", GameRun.Top(s));
+				Assert.Contains("\"ネット\"", s);
+				Assert.Contains("\"出発する\"", s);
+				// 商品: each of the three places takes a recipe (66 → 67 この商品ﾚｼﾋﾟを販売する)
+				for (int i = 0; i < 4; i++)
+				{
+					g.Key(DOWN);
+				}
+				for (int slot = 0; slot < 3; slot++)
+				{
+					g.Key(OK);
+					for (int i = 0; i < slot; i++)
+					{
+						g.Key(DOWN);
+					}
+					Assert.EndsWith("SubForm:66", GameRun.Top(g.Screen()));
+					g.Key(OK);
+					Assert.Contains("この商品ﾚｼﾋﾟを販売する", g.Screen());
+					g.Key(OK);
+					SkipTalk(g);
+					g.Key(RIGHT);
+				}
+				// 出発する
+				g.Key(DOWN);
+				s = g.Do(120, 200);
+				g.Key(OK);
+				g.Frames(5);
+				Assert.Contains("移動販売を開始しますか？", g.Screen());
+				g.Do(88, 241);
+				SkipTalk(g);
+				Settle(g);
+				// the live log (65), its menu: 途中帰還 for a ticket
+				g.Key(1024);
+				s = g.Until("SubForm:65", 10);
+				Assert.Contains("soft keys: 移動販売", s);
+				g.Key(SOFT_LEFT);
+				g.Frames(5);
+				s = g.Pick(120, 278);
+				Assert.Contains("すぐに帰還させますか？", s);
+				g.Do(88, 241);
+				SkipTalk(g);
+				// the truck comes back: the result (71) of the three sweets
+				s = g.Until("\"売上合計\"", 60);
+				Assert.EndsWith("SubForm:71", GameRun.Top(s));
+				Assert.Contains("\"営業結果\"", s);
+				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"1,200Ｇ\"")));
 			}
 		}
 
