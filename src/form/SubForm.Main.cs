@@ -101,10 +101,11 @@ namespace form
 		 */
 		/** 産地経験値: row 95 has no soft keys, like the other result windows */
 		public const int TYPE_PRODUCTION_GET_EXP = 95;
-		/** コンクールの宝箱: row 97 is the only row with soft label 40 */
-		public const int TYPE_GET_CONCOUR_TRESURE_RESULT = 97;
-		/** レシピ強化 (just before the recipe labo 99) */
-		public const int TYPE_KYOUKA_RECIPE = 98;
+		/** コンクールの宝箱: row 98 has the soft label 3 its update reads */
+		public const int TYPE_GET_CONCOUR_TRESURE_RESULT = 98;
+		/** レシピ強化: row 97 is the only row with soft label 40 (強化), which its update reads; the
+		 *  contest reward sets save_.ints[97] that the making reads as ints[TYPE_KYOUKA_RECIPE] */
+		public const int TYPE_KYOUKA_RECIPE = 97;
 		/** レシピラボ: the item use is capped at this number, so 99 */
 		public const int TYPE_RECIPE_LABO = 99;
 		/** 強化コース: the contest flash runs from 100 to this, so 101 */
@@ -119,8 +120,9 @@ namespace form
 		public const int TYPE_GATYA_MENU = 108;
 		/** オススメのメニュー (_draw3's case 0x6d) */
 		public const int TYPE_SELECT_OSUSUME_MENU = 109;
-		/** 当店のオススメの選択 (MakeSelectOsusumeMyShopForm makes type 110) */
-		public const int TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS = 110;
+		/** 当店のオススメに設定する詳細 (MakeSelectOsusumeMyshopDetailWindow makes type 111 from the list 110;
+		 *  the update of the detail windows sets the recommended sweets for this type on OK) */
+		public const int TYPE_SELECT_MY_SHOP_OSUSUME_SWEETS = 111;
 		/** 自分の姿: 上半身 / 下半身 / 頭 / メニュー (the factories make 114 and 115) */
 		public const int TYPE_CHARA_MAKE_UPPER = 112;
 		public const int TYPE_CHARA_MAKE_LOWER = 113;

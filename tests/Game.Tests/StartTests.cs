@@ -7,6 +7,7 @@ namespace Game.Tests
 	{
 		private const int KEY_OK = 20;
 		private const int KEY_BACK = 24;
+		private const int KEY_LEFT = 16;
 		private const int SOFT_LEFT = 2097152;
 		private const int SOFT_RIGHT = 4194304;
 
@@ -53,6 +54,19 @@ namespace Game.Tests
 			game.Until("SubForm:90");
 			game.Tap(x, y);
 			game.Tap(x, y);
+		}
+
+		/// <summary>
+		/// The system window's オプション row opens the system menu (SubForm type 4: フレンド, 他の店舗,
+		/// セーブ, 設定変更, 遊び方, ハイスコア, ｹﾞｰﾑ終了, drawn 25 apart at the screen's left); a row is
+		/// chosen by touch (the first tap selects, the second decides).
+		/// </summary>
+		private static void OptionRow(GameRun game, int row)
+		{
+			SystemRow(game, 70, 167);
+			game.Until("SubForm:4");
+			game.Tap(25, 183 + 25 * row);
+			game.Tap(25, 183 + 25 * row);
 		}
 
 		/// <summary>Waits for a dialog's text (while a dialog waits, the next input line is its answer).</summary>
@@ -122,21 +136,15 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// On the title of a restarted game, waits until the login has downloaded the stored save
-		/// (the file the load reads) and continues.
+		/// Continues as soon as the title of a restarted game shows: the title waits for the login to
+		/// download the stored save (the file the load reads).
 		/// </summary>
 		private static void ContinueAfterTheDownload(GameRun game, string dir, string stored)
 		{
-			string local = System.IO.Path.Combine(dir, System.IO.Path.GetFileName(stored));
-			byte[] expected = System.IO.File.ReadAllBytes(stored);
-			for (int i = 0; i < 300 && !(System.IO.File.Exists(local) && System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(local), expected)); i++)
-			{
-				game.Frames(5);
-				System.Threading.Thread.Sleep(100);
-			}
-			Assert.True(System.IO.File.Exists(local), "no download; host log:\n" + game.Log());
 			game.Key(KEY_OK);
 			game.Until("GameForm");
+			string local = System.IO.Path.Combine(dir, System.IO.Path.GetFileName(stored));
+			Assert.Equal(System.IO.File.ReadAllBytes(stored), System.IO.File.ReadAllBytes(local));
 		}
 
 		[Fact]
@@ -171,10 +179,15 @@ namespace Game.Tests
 			}
 			using (GameRun game = GameRun.Start(dir))
 			{
-				string title = game.Until("つづきから");
+				string title = "";
+				for (int i = 0; i < 2000 && !title.Contains("つづきから"); i++)
+				{
+					game.Frames(1);
+					title = game.Screen();
+				}
 				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
-				// the login downloads the save that the load reads
+				// continued on the title's first frame: the login has downloaded the save that the load reads
 				ContinueAfterTheDownload(game, dir, stored);
 				// the intro's flag came back with the save: no intro this time
 				game.Frames(20);
@@ -287,6 +300,47 @@ namespace Game.Tests
 				Dialog(game, "ゲームを終了します");
 				game.Line("1");
 				game.Frames(5);
+				Assert.True(game.HasExited(20000));
+				Assert.Equal(0, game.ExitCode);
+			}
+		}
+
+		[Fact]
+		public void HowToPlayFromTheOptionMenuPagesThroughAndCloses()
+		{
+			using (GameRun game = GameRun.Start())
+			{
+				NewGame(game);
+				ToShop(game);
+				OptionRow(game, 4);
+				// the pages of manual.txt (record 0 of the resource store); the last is the about page
+				string screen = game.Until("遊び方 1/6");
+				Assert.Contains("\"【お店の経営】\"", screen);
+				// the right arrow turns the page
+				game.Tap(190, 125);
+				Assert.Contains("\"【画面下のメニュー】\"", game.Until("遊び方 2/6"));
+				// left from the first page goes round to the last
+				game.Key(KEY_LEFT);
+				game.Key(KEY_LEFT);
+				Assert.Contains("\"このゲームについて\"", game.Until("遊び方 6/6"));
+				game.Key(SOFT_RIGHT);
+				game.Frames(5);
+				Assert.EndsWith("SubForm:90", GameRun.Top(game.Screen()));
+			}
+		}
+
+		[Fact]
+		public void EndGameFromTheOptionMenuEndsTheHost()
+		{
+			using (GameRun game = GameRun.Start())
+			{
+				NewGame(game);
+				ToShop(game);
+				OptionRow(game, 6);
+				game.Until("\"ゲームを終了します\"");
+				// いいえ is chosen first: choose はい and decide
+				game.Tap(88, 242);
+				game.Tap(88, 242);
 				Assert.True(game.HasExited(20000));
 				Assert.Equal(0, game.ExitCode);
 			}
