@@ -305,11 +305,12 @@ namespace Game.Tests
 				SkipWindows(g);
 				g.Frames(30);
 			}
-			Assert.EndsWith("GameForm:0", GameRun.Top(SkipWindows(g)));
+			string s = SkipWindows(g);
+			Assert.True(GameRun.Top(s).EndsWith("GameForm:0"), s);
 		}
 
 		[Fact]
-		public void AMobileSaleIsPlannedStartedWatchedAndRecalledEarlyForItsResult()
+		public void AMobileSaleIsPlannedStartedRecalledEarlyAndLoggedWithItsResult()
 		{
 			// a year on: the truck (item 67) has come, and the purse has creation points for three
 			// recipes and a ticket for the early recall
@@ -391,6 +392,21 @@ namespace Game.Tests
 				Assert.EndsWith("SubForm:71", GameRun.Top(s));
 				Assert.Contains("\"営業結果\"", s);
 				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"1,200Ｇ\"")));
+				// the sale goes into the past logs (tab 2 → 営業履歴, 72)
+				for (int i = 0; i < 40 && GameRun.Top(s).EndsWith("SubForm:71"); i++)
+				{
+					g.Key(OK);
+					g.Frames(10);
+					s = g.Screen();
+				}
+				Settle(g);
+				g.Do(120, 375);
+				s = g.Pick(124, 336);
+				Assert.EndsWith("SubForm:72", GameRun.Top(s));
+				Assert.Contains("\"過去の行商ログ\"", s);
+				Assert.Contains("\"成功\"", s);
+				// one of the four places holds it
+				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"営業記録がありません\"")));
 			}
 		}
 
