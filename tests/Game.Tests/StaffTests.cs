@@ -51,6 +51,7 @@ namespace Game.Tests
 		private const int SHOP_ITEM_STOCK = 21;
 		private const int SMALL_SAVE = 97;
 		private const int HAVE_ITEM = 17;
+		private const int INVEST_AVAILABLE = 12;
 
 		/// <summary>
 		/// A new game saved from the shop's menu and uploaded; then the uploaded save is changed
@@ -407,6 +408,48 @@ namespace Game.Tests
 				Assert.Contains("\"成功\"", s);
 				// one of the four places holds it
 				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"営業記録がありません\"")));
+			}
+		}
+
+		[Fact]
+		public void ABusinessPlanIsPaidForRunsAndCompletes()
+		{
+			// a customer has brought the leaflet plan (折込チラシ配布, 50,000 G): its customer comes
+			// once the plan is done
+			using (GameRun g = Prepared(save =>
+			{
+				save.bins[INVEST_AVAILABLE][4 + 6] = 1;
+				SetMoney(save, 60000);
+			}))
+			{
+				g.Do(72, 375);
+				string s = g.Pick(76, 312);
+				Assert.EndsWith("SubForm:46", GameRun.Top(s));
+				Assert.Contains("\"折込チラシ配布\"", s);
+				g.Key(OK);
+				Assert.Contains("「折込チラシ配布」を実行しま", g.Until("SubForm:0", 10));
+				Settle(g);
+				// while it runs no other plan can start
+				g.Do(72, 375);
+				g.Pick(76, 312);
+				Assert.Contains("現在実行中の経営計", g.Until("現在実行中", 10));
+				Settle(g);
+				string seen = "";
+				for (int i = 0; i < 60 && !seen.Contains("完了しました!!"); i++)
+				{
+					g.Frames(100);
+					seen = g.Screen();
+					if (!seen.Contains("完了しました!!"))
+					{
+						SkipWindows(g);
+					}
+				}
+				Assert.Contains("経営計画「折込チラシ配布」が", seen);
+				Settle(g);
+				// done: the plan is no longer offered
+				g.Do(72, 375);
+				g.Pick(76, 312);
+				Assert.Contains("現在利用できる経営計", g.Until("現在利用できる", 10));
 			}
 		}
 
