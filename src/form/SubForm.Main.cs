@@ -53,8 +53,9 @@ namespace form
 		public const int TYPE_DISPLAY_CONCOURS = 47;
 		/** 情報メニュー(48) */
 		public const int TYPE_BAG_MENU = 48;
-		/** 店員にｱｲﾃﾑ: 50 is free and its row has the back key like type 29 */
-		public const int TYPE_ITEM_USE_CLERK = 50;
+		/** 店員にｱｲﾃﾑ: SubForm.38 uses the name for the value of SetRenderMode(1, 178, 77) (a blend
+		 *  whose two weights make 255, as every other blend call); its row has the back key like type 29 */
+		public const int TYPE_ITEM_USE_CLERK = 77;
 		/** 店員メニュー(51) */
 		public const int TYPE_HOUSEKEEPING = 51;
 		/** 店員教育: the material of shop item 30 (ids run 49, 50, 51 for items 27-29), Init's type 52 */
