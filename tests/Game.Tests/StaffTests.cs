@@ -52,6 +52,8 @@ namespace Game.Tests
 		private const int SMALL_SAVE = 97;
 		private const int HAVE_ITEM = 17;
 		private const int INVEST_AVAILABLE = 12;
+		private const int FLAG_LIST = 22;
+		private const int HAVE_EQUIP_ITEM = 39;
 
 		/// <summary>
 		/// A new game saved from the shop's menu and uploaded; then the uploaded save is changed
@@ -450,6 +452,51 @@ namespace Game.Tests
 				g.Do(72, 375);
 				g.Pick(76, 312);
 				Assert.Contains("現在利用できる経営計", g.Until("現在利用できる", 10));
+			}
+		}
+
+		[Fact]
+		public void AnItemPowersUpAClerkAndIsUsedUp()
+		{
+			// the item menus are open (year 1, month 11) and a sale brought three candies (item 0)
+			using (GameRun g = Prepared(save =>
+			{
+				save.bins[FLAG_LIST][4 + 165] = 1;
+				save.bins[HAVE_EQUIP_ITEM][4 + 0] = 3;
+			}))
+			{
+				OpenClerkList(g);
+				Hire(g, 0);
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				Settle(g);
+				// tab 3 (ｱｲﾃﾑ) → 店員にｱｲﾃﾑ (94) → the clerk → the item form (ITEM_USE_CLERK)
+				g.Do(168, 375);
+				string s = g.Pick(172, 336);
+				Assert.EndsWith("SubForm:94", GameRun.Top(s));
+				s = g.Pick(80, 174);
+				Assert.EndsWith("SubForm:77", GameRun.Top(s));
+				Assert.Contains("\"ｷｬﾝﾃﾞｨｰ\"", s);
+				g.Key(OK);
+				SkipTalk(g);
+				Assert.Contains("\"使用する\"", g.Screen());
+				g.Key(OK);
+				g.Until("パワーアップ完了!!", 20);
+				g.Key(OK);
+				g.Frames(10);
+				Assert.EndsWith("SubForm:77", GameRun.Top(g.Screen()));
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				Settle(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				Property saved = new Property();
+				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
 			}
 		}
 
