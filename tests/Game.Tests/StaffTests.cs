@@ -2,7 +2,6 @@ using System;
 using System.Buffers.Binary;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using bririlin.unity.util;
 using Xunit;
 
@@ -56,49 +55,12 @@ namespace Game.Tests
 		private const int HAVE_EQUIP_ITEM = 39;
 
 		/// <summary>
-		/// A new game saved from the shop's menu and uploaded; then the uploaded save is changed
-		/// (only the values a job needs), its record given the new digest, and the game continued
-		/// from the title once the login has downloaded it. Answers the continued game.
+		/// A game prepared by CreationTests.Prepared (a new game's cloud save changed in only the
+		/// values a job needs), with the windows that open on continuing closed.
 		/// </summary>
 		private static GameRun Prepared(Action<Property> edit)
 		{
-			string dir = GameRun.NewDataDir();
-			Match last;
-			using (GameRun g = NewGame(dir))
-			{
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(SOFT_LEFT);
-				g.Until("ゲームセーブ完了");
-				MatchCollection recorded = null;
-				for (int i = 0; i < 200; i++)
-				{
-					g.Frames(10);
-					System.Threading.Thread.Sleep(50);
-					string log = g.Log();
-					recorded = Regex.Matches(log, @"save (\S+) recorded, md5 (\S+)");
-					int queued = Regex.Matches(log, "【槽位】").Count;
-					if (recorded.Count > 0 && recorded.Count == queued && Regex.Matches(log, @"\[oss\] stored ").Count == queued)
-					{
-						break;
-					}
-				}
-				Assert.True(recorded.Count > 0, g.Log());
-				last = recorded[recorded.Count - 1];
-			}
-			string stored = Path.Combine(dir, "oss", "sweets-save", last.Groups[1].Value.Replace('/', Path.DirectorySeparatorChar));
-			Property save = new Property();
-			save.Load(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(File.ReadAllBytes(stored)));
-			edit(save);
-			byte[] changed = Assets.MonkeyScript.CompressioManager.Instance.CompressionMemoryData(save.ToByteArray());
-			File.WriteAllBytes(stored, changed);
-			foreach (string record in Directory.GetFiles(Path.Combine(dir, "game-server"), "saves-*.json"))
-			{
-				File.WriteAllText(record, File.ReadAllText(record).Replace(last.Groups[2].Value, DataHelper.GetMD5HashFromByteArry(changed)));
-			}
-			GameRun c = CloudSaveTests.StartAndDownload(dir, stored);
-			c.Tap(120, 192);
-			c.Until("GameForm", 60);
+			GameRun c = CreationTests.Prepared(edit);
 			string s = SkipWindows(c);
 			Assert.EndsWith("GameForm:0", GameRun.Top(s));
 			return c;
