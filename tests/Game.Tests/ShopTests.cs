@@ -582,49 +582,8 @@ namespace Game.Tests
 		/// <summary>Tab 0 → お菓子創作: the small dish, the sponge cake on it, served and finished by the clerk.</summary>
 		private static void CreateRecipe(GameRun g)
 		{
-			g.Tap(24, 375);
-			g.Tap(40, 310);
-			g.Tap(40, 310);
-			Talk(g);
-			g.Until("お皿を選びましょう");
-			g.Key(OK);
-			Talk(g);
-			g.Until("創作開始");
-			g.Key(OK);
-			Talk(g);
-			g.Until("ﾍﾞｰｽ菓子を選択");
-			Press(g, OK, "提供");
-			g.Key(SOFT_RIGHT);
-			Press(g, OK, "このお菓子でよろしいですか");
-			g.Key(OK);
-			Press(g, OK, "仕上げる店員選択");
-			g.Key(OK);
-			foreach (string step in new string[] { "試食会", "産地のﾊﾟﾜｰｱｯﾌﾟ", "ﾚｼﾋﾟに追加" })
-			{
-				RunUntil(g, step, 15);
-			}
-			for (int i = 0; i < 40 && !g.Screen().Contains("form 0: GameForm"); i++)
-			{
-				g.Key(OK);
-				g.Frames(10);
-			}
+			CreationTests.CreateRecipe(g);
 			Clear(g);
-		}
-
-		/// <summary>Presses a key (talks read between) until the screen shows the text.</summary>
-		private static void Press(GameRun g, int key, string text)
-		{
-			for (int i = 0; i < 40; i++)
-			{
-				Talk(g);
-				if (g.Screen().Contains(text))
-				{
-					return;
-				}
-				g.Key(key);
-				g.Frames(10);
-			}
-			throw new Xunit.Sdk.XunitException("\"" + text + "\" never shown:\n" + g.Screen());
 		}
 
 		/// <summary>Title → new game → the shop, the opening talk answered.</summary>

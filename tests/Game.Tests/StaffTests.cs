@@ -208,60 +208,6 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>Presses a key (talks read first) until the screen shows the text.</summary>
-		private static string Press(GameRun g, int key, string text, int tries = 40)
-		{
-			string s = SkipTalk(g);
-			for (int i = 0; i < tries && !s.Contains(text); i++)
-			{
-				if (key != 0)
-				{
-					g.Key(key);
-				}
-				g.Frames(10);
-				s = SkipTalk(g);
-			}
-			Assert.True(s.Contains(text), "\"" + text + "\" not shown:\n" + s);
-			return s;
-		}
-
-		/// <summary>Runs frames, answering every window on top with OK, until the screen shows the text.</summary>
-		private static string Advance(GameRun g, string text)
-		{
-			string s = g.Screen();
-			for (int i = 0; i < 80 && !s.Contains(text); i++)
-			{
-				if (GameRun.Top(s).Contains("SubForm"))
-				{
-					g.Key(OK);
-				}
-				g.Frames(15);
-				s = g.Screen();
-			}
-			Assert.True(s.Contains(text), "\"" + text + "\" not shown:\n" + s);
-			return s;
-		}
-
-		/// <summary>Tab 0 → お菓子創作: the first dish, the first base sweets, served and finished by the clerk.</summary>
-		private static void CreateRecipe(GameRun g)
-		{
-			g.Do(24, 375);
-			g.Pick(40, 310);
-			Press(g, 0, "お皿を選びましょう");
-			g.Key(OK);
-			Press(g, 0, "創作開始");
-			g.Key(OK);
-			Press(g, 0, "ﾍﾞｰｽ菓子を選択");
-			Press(g, OK, "提供");
-			g.Key(4194304);
-			Press(g, OK, "このお菓子でよろしいですか");
-			g.Key(OK);
-			Press(g, OK, "仕上げる店員選択");
-			g.Key(OK);
-			Advance(g, "ﾚｼﾋﾟに追加");
-			SkipTalk(g);
-		}
-
 		/// <summary>Closes the windows the shop opens by itself until it stays clear for a while.</summary>
 		private static void Settle(GameRun g)
 		{
@@ -300,7 +246,7 @@ namespace Game.Tests
 				SkipTalk(g);
 				for (int r = 0; r < 3; r++)
 				{
-					CreateRecipe(g);
+					CreationTests.CreateRecipe(g);
 					for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
 					{
 						g.Key(SOFT_RIGHT);
