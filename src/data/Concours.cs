@@ -1,7 +1,10 @@
 /*
- * A contest (コンクール): ids 0-23 (GameForm.availConcours_ holds 24), each held at levels 1-5.
- * Its names, requirements, judges, rivals and rewards are not in the first commit; they are
- * plain values that grow with id and level. Rewards (WinReward): kind 1 an ingredient, 3 prize
+ * A contest (コンクール): ids 0-23 (GameForm.availConcours_ holds 24), each held at levels 1-3
+ * (availConcours_ 4 is a contest won at every level; the list, the judges' strength and the
+ * rewards know levels 1-3 only). Its names, requirements, judges, rivals and rewards are not in
+ * the first commit; they are plain values that grow with id (the order the contests open in) and
+ * level. The player's sweets scores its appearance, taste and flavor; the rivals score a little
+ * below and above the requirement, so sweets well above it win. Rewards (WinReward): kind 1 an ingredient, 3 prize
  * money; GetVariousReward: kind 3 a new clerk (the ids SubForm.12 greets: 43, 54, 67, 68),
  * 4 items (GetRewardItemMatome), 0 nothing.
  */
@@ -12,7 +15,7 @@ namespace data
 	public class Concours
 	{
 		public const int AMOUNT = 24;
-		public const int LV_MAX = 5;
+		public const int LV_MAX = 3;
 
 		/// <summary>Clerks a contest can bring (the ids SubForm.12 has greetings for).</summary>
 		private static readonly int[] REWARD_CLERK = { 43, 54, 67, 68 };
@@ -34,10 +37,13 @@ namespace data
 			caption_ = GetName(id) + " Lv." + lv + "：見た目・味・香りの合計で競います";
 		}
 
-		/// <summary>Points a sweets needs in appearance (0), taste (1) or flavor (2).</summary>
+		/// <summary>
+		/// Points a sweets needs in appearance (0), taste (1) or flavor (2): the first contest (1)
+		/// at level 1 asks 80, the top of the list's one-star range (SubForm.19).
+		/// </summary>
 		private static int GetNeed(int id, int lv, int kind)
 		{
-			int baseNeed = 30 + id * 20;
+			int baseNeed = 60 + id * 20;
 			// each contest stresses one of the three
 			if (id % 3 == kind)
 			{
@@ -105,46 +111,41 @@ namespace data
 		}
 
 		// The player's points: originality (A appearance, B taste, C flavor) is half of the
-		// sweets' value, completeness the other half, up to the contest's requirement.
+		// sweets' value, completeness the other half.
 		public static int CulcConcourOriginal_A(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalAppearance_, GetNeed(id, lv, 0), true);
+			return Half(sweets.finalAppearance_, true);
 		}
 
 		public static int CulcConcourOriginal_B(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalTaste_, GetNeed(id, lv, 1), true);
+			return Half(sweets.finalTaste_, true);
 		}
 
 		public static int CulcConcourOriginal_C(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalFlavor_, GetNeed(id, lv, 2), true);
+			return Half(sweets.finalFlavor_, true);
 		}
 
 		public static int CulcConcourComplete_A(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalAppearance_, GetNeed(id, lv, 0), false);
+			return Half(sweets.finalAppearance_, false);
 		}
 
 		public static int CulcConcourComplete_B(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalTaste_, GetNeed(id, lv, 1), false);
+			return Half(sweets.finalTaste_, false);
 		}
 
 		public static int CulcConcourComplete_C(int id, int lv, Sweets sweets)
 		{
-			return Half(sweets.finalFlavor_, GetNeed(id, lv, 2), false);
+			return Half(sweets.finalFlavor_, false);
 		}
 
-		/// <summary>The first or second half of value, the part above the requirement counting a quarter.</summary>
-		private static int Half(int value, int need, bool first)
+		/// <summary>The first or second half of value.</summary>
+		private static int Half(int value, bool first)
 		{
-			int v = value;
-			if (v > need)
-			{
-				v = need + (v - need) / 4;
-			}
-			return first ? v / 2 : v - v / 2;
+			return first ? value / 2 : value - value / 2;
 		}
 
 		/// <summary>{kind, value}: kind 1 an ingredient id (a topping), kind 3 prize money.</summary>

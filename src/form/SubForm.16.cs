@@ -78,6 +78,7 @@ namespace form {
                 if (canvas_.CheckKeyPulse(1048576)) {	//KEY_ENTER
                     //指定のお菓子レシピを確認できます
                     if (select_ + (page_ * 6) < GameForm.GetHaveRecipeAmount()) {
+                        ((Sweets)GameForm.allRecipe_.ElementAt(select_ + (page_ * 6))).CopySweets(GameForm.concour_sweets);
                         Push(MakeConcourOkashiInfo(string.Empty, GameForm.concour_sweets, select_ + (page_ * 6)));//page_が０の場合がある。
                         selected_ = select_ + (page_ * 6);
                     }

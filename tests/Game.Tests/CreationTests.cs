@@ -356,48 +356,98 @@ namespace Game.Tests
 		{
 			using (GameRun g = Prepared(p => { SetFlag(p, 17); p.bins[16][4 + 1] = 1; SetMoneyAndMedals(p, 30000, 0); }, g => { HireClerk(g); CreateRecipe(g); }))
 			{
-				g.Frames(30);
-				if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
-				{
-					g.Key(SOFT_R);
-				}
-				g.Tap(24, 375);
-				g.Frames(10);
-				Assert.Contains("form 1: SubForm:13", g.Pick(40, 334));
-				Assert.Contains("参加費 2000", Press(g, OK, "2,000Ｇで応募する"));
-				g.Key(OK);
-				Wait(g, "出品するお菓子");
-				g.Key(OK);
-				Wait(g, "この商品ﾚｼﾋﾟで挑戦する");
-				g.Key(OK);
-				Wait(g, "この商品ﾚｼﾋﾟで挑戦しますか？");
-				g.Key(OK);
-				g.Until("来月の14:00まで待ち");
-				ToShop(g);
+				Assert.Contains("参加費 2000", EnterContest2(g));
 				Assert.Equal(28000, SaveNow(g).Money);
-				string s = g.Screen();
-				for (int i = 0; i < 100 && !GameRun.Top(s).EndsWith("SubForm:44"); i++)
-				{
-					if (GameRun.Top(s).Contains("SubForm"))
-					{
-						g.Key(OK);
-					}
-					g.Frames(100);
-					s = g.Screen();
-				}
-				Found("お菓子コンクール2", s);
-				// the judges' turns end with the award; the result comes while the screen is touched
-				for (int i = 0; i < 100 && s.Contains("SubForm:44"); i++)
-				{
-					g.Tap(120, 200);
-					g.Frames(20);
-					s = g.Screen();
-				}
-				s = ToShop(g);
+				string s = Judging(g);
 				Found("加賞として満足ﾒﾀﾞﾙを2枚", s);
 				Found("惜しくも敗退しました", s);
 				Assert.Equal(2, SaveNow(g).Medals);
 			}
+		}
+
+		/// <summary>
+		/// The BOX's recipe saved with appearance, taste and flavor 300, well above contest 2's
+		/// requirement, beats both rivals: the prize money is announced and the contest goes on at
+		/// level 2 (save bins[16]: count, then a byte a contest).
+		/// </summary>
+		[Fact]
+		public void AContestEnteredWithAStrongRecipeIsWonForItsPrize()
+		{
+			using (GameRun g = Prepared(p => { SetFlag(p, 17); p.bins[16][4 + 1] = 1; SetMoneyAndMedals(p, 30000, 0); SetFirstRecipe(p, 300); }, g => { HireClerk(g); CreateRecipe(g); }))
+			{
+				EnterContest2(g);
+				string s = Judging(g);
+				Found("コンクールに優勝しました", s);
+				Found("10,000", s);
+				Assert.DoesNotContain("惜しくも敗退しました", s);
+				SaveNow(g);
+				Property saved = new Property();
+				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				Assert.Equal(2, saved.bins[16][4 + 1]);
+			}
+		}
+
+		/// <summary>
+		/// Sets the final appearance, taste and flavor of the first recipe of the save's bins[10]
+		/// (count, then each recipe: its name, then 13 bytes, appearance and taste (ints), 12 bytes, flavor).
+		/// </summary>
+		private static void SetFirstRecipe(Property save, int value)
+		{
+			int at = 8 + BinaryPrimitives.ReadInt32BigEndian(save.bins[10].AsSpan(4)) + 13;
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at), value);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at + 4), value);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at + 20), value);
+		}
+
+		/// <summary>Tab 0 → コンクール (13) → contest 2 → the BOX's recipe entered; answers the list's screen.</summary>
+		private static string EnterContest2(GameRun g)
+		{
+			g.Frames(30);
+			if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
+			{
+				g.Key(SOFT_R);
+			}
+			g.Tap(24, 375);
+			g.Frames(10);
+			Assert.Contains("form 1: SubForm:13", g.Pick(40, 334));
+			string list = Press(g, OK, "2,000Ｇで応募する");
+			g.Key(OK);
+			Wait(g, "出品するお菓子");
+			g.Key(OK);
+			Wait(g, "この商品ﾚｼﾋﾟで挑戦する");
+			g.Key(OK);
+			Wait(g, "この商品ﾚｼﾋﾟで挑戦しますか？");
+			g.Key(OK);
+			g.Until("来月の14:00まで待ち");
+			ToShop(g);
+			return list;
+		}
+
+		/// <summary>Runs the shop until the judging (44) of contest 2, holds the screen through it; answers every screen to the shop.</summary>
+		private static string Judging(GameRun g)
+		{
+			string s = g.Screen();
+			for (int i = 0; i < 100 && !GameRun.Top(s).EndsWith("SubForm:44"); i++)
+			{
+				if (GameRun.Top(s).Contains("SubForm"))
+				{
+					g.Key(OK);
+				}
+				g.Frames(100);
+				s = g.Screen();
+			}
+			Found("お菓子コンクール2", s);
+			// the judges' turns end with the award; the result comes while the screen is touched
+			for (int i = 0; i < 100 && s.Contains("SubForm:44"); i++)
+			{
+				g.Tap(120, 200);
+				g.Frames(20);
+				s = g.Screen();
+			}
+			// the contest's news follows 100 frames after the result
+			s = ToShop(g);
+			g.Frames(150);
+			return s + ToShop(g);
 		}
 
 		/// <summary>

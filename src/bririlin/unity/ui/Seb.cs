@@ -94,10 +94,11 @@ public class Seb {
 	}
 
 	/// <summary>
-	/// Draws one part (or every part when part is -1) of a frame.
+	/// Draws one part (or every part when part is -1) of a frame; the frames loop (callers pass a
+	/// running count, e.g. the paper snow's GameForm.frame_ / 4).
 	/// </summary>
 	public void DrawFrame(Graphics g, float x, float y, Image[] img, int frame, int part) {
-		int[][] parts = frames_[frame];
+		int[][] parts = frames_[frame % frames_.Length];
 		if (part >= 0) {
 			DrawPart(g, x, y, img, parts[part]);
 			return;
