@@ -518,5 +518,45 @@ namespace Game.Tests
 			}
 			return s;
 		}
+
+		// ---- h-avatar: the avatar maker, business plans' effect, the mobile sale's treasure ----
+
+		/// <summary>
+		/// Item 40 held, the avatar maker (115) opens by itself between its talks: a face (114), a
+		/// body (112) and legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
+		/// </summary>
+		[Fact]
+		public void TheAvatarIsMadeOnceItem40IsHeldAndSavedWithTheGame()
+		{
+			using (GameRun g = CreationTests.Prepared(save =>
+			{
+				CreationTests.AddItem(save, 40);
+				CreationTests.SetFlag(save, form.GameForm.FLAG_ADD_SHOP_FRIEND_USE);
+			}))
+			{
+				g.Frames(30);
+				if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
+				{
+					g.Key(SOFT_RIGHT);
+					g.Frames(10);
+				}
+				string s = SkipTalk(g);
+				Assert.EndsWith("SubForm:115", GameRun.Top(s));
+				Assert.Contains("\"顔(未設定)\"", s);
+				// the rows (face, body, legs, OK) at y 160 + 42 a row; a part is the cell tapped twice
+				Assert.EndsWith("SubForm:114", GameRun.Top(g.Pick(120, 160)));
+				Assert.Contains("resHead:24 ", g.Pick(120, 200));
+				Assert.EndsWith("SubForm:112", GameRun.Top(g.Pick(120, 202)));
+				Assert.Contains("resBodyUpper:28 ", g.Pick(150, 200));
+				Assert.EndsWith("SubForm:113", GameRun.Top(g.Pick(120, 244)));
+				s = g.Pick(60, 260);
+				Assert.Contains("\"足\"", s);
+				Assert.Contains("resBodyLower:6 ", s);
+				Assert.Contains("後から変更できません", g.Pick(120, 290));
+				Assert.Contains("フレンドのお店にはこの", g.Do(88, 241));
+				// saved at once, each part kept plus one
+				Assert.Equal(new[] { 25, 29, 7 }, ShopTests.Saved.Read(g.DataDir).Ints.Skip(216).Take(3));
+			}
+		}
 	}
 }
