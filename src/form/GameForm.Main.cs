@@ -1314,7 +1314,7 @@ namespace form
 						int charaId = Invest.GetCharacterId(id);
 						if (charaId >= 0 && charaId < humans_.Size())
 						{
-							((Human)humans_.ElementAt(charaId)).comeAmountLimit_ = 1;
+							ComeNewCustomer(charaId);
 						}
 					}
 					break;
@@ -1419,7 +1419,7 @@ namespace form
 
 		/// <summary>
 		/// 人気の表示 (popular_) を実際の人気へ少しずつ近づける (ブーストは毎フレーム減る)。60 フレームごとに、
-		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84) を来られるようにし、
+		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84、経営計画が連れてくる客は除く) を来られるようにし、
 		/// 初来店の話と「NEW」の印と新しいお客の窓を予約する
 		/// </summary>
 		public void UpdatePopular()
@@ -1444,7 +1444,7 @@ namespace form
 			for (int i = 21; i < 85 && i < humans_.Size() && i < charas_.Size(); i++)
 			{
 				Human human = humans_.ElementAt(i);
-				if (human.comeAmountLimit_ > 0)
+				if (human.comeAmountLimit_ > 0 || IsInvestCustomer(i))
 				{
 					continue;
 				}
@@ -1456,18 +1456,37 @@ namespace form
 					&& shopPopElder_man_ + shopPopElder_man_Boost >= chara.needPopElder_man_
 					&& shopPopElder_woman_ + shopPopElder_woman_Boost >= chara.needPopElder_woman_)
 				{
-					human.comeAmountLimit_ = 1;
-					if (checkFirstComeInCustomer_[i] == 0)
-					{
-						checkFirstComeInCustomer_[i] = 1;
-					}
-					SetNewKyaku(i);
-					if (doCheckNewCustomer_ == 0)
-					{
-						doCheckNewCustomer_ = i;
-					}
+					ComeNewCustomer(i);
 				}
 			}
+		}
+
+		/// <summary>客 i を来られるようにし、初来店の話と「NEW」の印と新しいお客の窓を予約する</summary>
+		private static void ComeNewCustomer(int i)
+		{
+			humans_.ElementAt(i).comeAmountLimit_ = 1;
+			if (checkFirstComeInCustomer_[i] == 0)
+			{
+				checkFirstComeInCustomer_[i] = 1;
+			}
+			SetNewKyaku(i);
+			if (doCheckNewCustomer_ == 0)
+			{
+				doCheckNewCustomer_ = i;
+			}
+		}
+
+		/// <summary>客 i は経営計画が連れてくる客か (その客は計画が終わったときに来られるようになる)</summary>
+		private static bool IsInvestCustomer(int i)
+		{
+			for (int id = 0; id < Invest.INVEST_ALL; id++)
+			{
+				if (Invest.GetCharacterId(id) == i)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>月が替わるたびに、6 つの客層の人気が 1 割下がり (続けて人気を集めないと客足が落ちる)、月の知らせが流れる</summary>

@@ -322,10 +322,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ABusinessPlanIsPaidForRunsAndCompletes()
+		public void ABusinessPlanIsPaidForRunsAndCompletesBringingItsCustomer()
 		{
 			// a customer has brought the leaflet plan (折込チラシ配布, 50,000 G): its customer comes
-			// once the plan is done
+			// once the plan is done, not before
 			using (GameRun g = Prepared(save =>
 			{
 				save.bins[INVEST_AVAILABLE][4 + 6] = 1;
@@ -355,6 +355,14 @@ namespace Game.Tests
 					}
 				}
 				Assert.Contains("経営計画「折込チラシ配布」が", seen);
+				// its customer (Invest.GetCharacterId: 24) can come now: the new-customer window shows them
+				s = g.Screen();
+				for (int i = 0; i < 60 && GameRun.Top(s).Contains("SubForm") && !GameRun.Top(s).EndsWith("SubForm:56"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				Assert.EndsWith("SubForm:56", GameRun.Top(s));
+				Assert.Contains(" resHead:24 ", s);
 				Settle(g);
 				// done: the plan is no longer offered
 				g.Do(72, 375);
