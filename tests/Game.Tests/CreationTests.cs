@@ -198,7 +198,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>The game continued from the title on a later server day.</summary>
-		private static GameRun Continue(string dir, long clock)
+		internal static GameRun Continue(string dir, long clock)
 		{
 			GameRun g = GameRun.Start(dir, "GAME_SERVER_CLOCK=" + clock);
 			g.Until("つづきから", 120);
@@ -644,7 +644,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Saves from the bottom menu and waits until the save is stored in the cloud.</summary>
-		private static void SaveToTheCloud(GameRun g)
+		internal static void SaveToTheCloud(GameRun g)
 		{
 			g.Tap(24, 370);
 			g.Until("soft keys: ｾｰﾌﾞ");

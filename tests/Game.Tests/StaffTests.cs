@@ -49,7 +49,6 @@ namespace Game.Tests
 		/// <summary>save_.bins: the shop's stock per item id (a count, then one byte per id) and the purse</summary>
 		private const int SHOP_ITEM_STOCK = 21;
 		private const int SMALL_SAVE = 97;
-		private const int HAVE_ITEM = 17;
 		private const int INVEST_AVAILABLE = 12;
 		private const int FLAG_LIST = 22;
 		private const int HAVE_EQUIP_ITEM = 39;
@@ -223,74 +222,13 @@ namespace Game.Tests
 		[Fact]
 		public void AMobileSaleIsPlannedStartedRecalledEarlyAndLoggedWithItsResult()
 		{
-			// a year on: the truck (item 67) has come, and the purse has creation points for three
-			// recipes and a ticket for the early recall
-			using (GameRun g = Prepared(save =>
+			// a year on, the truck come and a recipe in each place of the sale (SaleReady, StartASale)
+			using (GameRun g = Prepared(SaleReady))
 			{
-				save.ints[1] = 1;
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(12), 5);
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(16), 15);
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(20), 15);
-				byte[] items = save.bins[HAVE_ITEM];
-				byte[] more = new byte[items.Length + 3];
-				Array.Copy(items, more, items.Length);
-				more[items.Length] = 67;
-				BinaryPrimitives.WriteInt32BigEndian(more, BinaryPrimitives.ReadInt32BigEndian(items) + 1);
-				save.bins[HAVE_ITEM] = more;
-			}))
-			{
-				OpenClerkList(g);
-				Hire(g, 0);
-				g.Key(SOFT_RIGHT);
-				g.Frames(10);
-				SkipTalk(g);
-				for (int r = 0; r < 3; r++)
-				{
-					CreationTests.CreateRecipe(g);
-					for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
-					{
-						g.Key(SOFT_RIGHT);
-						g.Frames(10);
-					}
-				}
-				// tab 2 (行商) → 移動販売: the plan sheet (20), a place, time and plan set already
-				g.Do(120, 375);
-				g.Pick(124, 312);
-				string s = SkipTalk(g);
-				Assert.EndsWith("SubForm:20", GameRun.Top(s));
-				Assert.Contains("\"ネット\"", s);
-				Assert.Contains("\"出発する\"", s);
-				// 商品: each of the three places takes a recipe (66 → 67 この商品ﾚｼﾋﾟを販売する)
-				for (int i = 0; i < 4; i++)
-				{
-					g.Key(DOWN);
-				}
-				for (int slot = 0; slot < 3; slot++)
-				{
-					g.Key(OK);
-					for (int i = 0; i < slot; i++)
-					{
-						g.Key(DOWN);
-					}
-					Assert.EndsWith("SubForm:66", GameRun.Top(g.Screen()));
-					g.Key(OK);
-					Assert.Contains("この商品ﾚｼﾋﾟを販売する", g.Screen());
-					g.Key(OK);
-					SkipTalk(g);
-					g.Key(RIGHT);
-				}
-				// 出発する
-				g.Key(DOWN);
-				s = g.Do(120, 200);
-				g.Key(OK);
-				g.Frames(5);
-				Assert.Contains("移動販売を開始しますか？", g.Screen());
-				g.Do(88, 241);
-				SkipTalk(g);
-				Settle(g);
+				StartASale(g);
 				// the live log (65), its menu: 途中帰還 for a ticket
 				g.Key(1024);
-				s = g.Until("SubForm:65", 10);
+				string s = g.Until("SubForm:65", 10);
 				Assert.Contains("soft keys: 移動販売", s);
 				g.Key(SOFT_LEFT);
 				g.Frames(5);
@@ -564,6 +502,118 @@ namespace Game.Tests
 				Assert.Contains("フレンドのお店にはこの", g.Do(88, 241));
 				// saved at once, each part kept plus one
 				Assert.Equal(new[] { 25, 29, 7 }, ShopTests.Saved.Read(g.DataDir).Ints.Skip(216).Take(3));
+			}
+		}
+
+		/// <summary>
+		/// A year on: the truck (item 67) has come, and the purse has creation points for three
+		/// recipes and a ticket for an early recall.
+		/// </summary>
+		private static void SaleReady(Property save)
+		{
+			save.ints[1] = 1;
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(12), 5);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(16), 15);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(20), 15);
+			CreationTests.AddItem(save, 67);
+		}
+
+		/// <summary>
+		/// Hires a clerk, creates three recipes and starts a sale from the plan sheet (20), a recipe
+		/// in each of its three places.
+		/// </summary>
+		private static void StartASale(GameRun g)
+		{
+			OpenClerkList(g);
+			Hire(g, 0);
+			g.Key(SOFT_RIGHT);
+			g.Frames(10);
+			SkipTalk(g);
+			for (int r = 0; r < 3; r++)
+			{
+				CreationTests.CreateRecipe(g);
+				for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
+				{
+					g.Key(SOFT_RIGHT);
+					g.Frames(10);
+				}
+			}
+			// tab 2 (行商) → 移動販売: the plan sheet (20), a place, time and plan set already
+			g.Do(120, 375);
+			g.Pick(124, 312);
+			string s = SkipTalk(g);
+			Assert.EndsWith("SubForm:20", GameRun.Top(s));
+			Assert.Contains("\"ネット\"", s);
+			Assert.Contains("\"出発する\"", s);
+			// 商品: each of the three places takes a recipe (66 → 67 この商品ﾚｼﾋﾟを販売する)
+			for (int i = 0; i < 4; i++)
+			{
+				g.Key(DOWN);
+			}
+			for (int slot = 0; slot < 3; slot++)
+			{
+				g.Key(OK);
+				for (int i = 0; i < slot; i++)
+				{
+					g.Key(DOWN);
+				}
+				Assert.EndsWith("SubForm:66", GameRun.Top(g.Screen()));
+				g.Key(OK);
+				Assert.Contains("この商品ﾚｼﾋﾟを販売する", g.Screen());
+				g.Key(OK);
+				SkipTalk(g);
+				g.Key(RIGHT);
+			}
+			// 出発する
+			g.Key(DOWN);
+			s = g.Do(120, 200);
+			g.Key(OK);
+			g.Frames(5);
+			Assert.Contains("移動販売を開始しますか？", g.Screen());
+			g.Do(88, 241);
+			SkipTalk(g);
+			Settle(g);
+		}
+
+		/// <summary>
+		/// A sale with the drop-boost items equipped (two of item 19: +400%) and a cargo item (44)
+		/// for room: every purchase drops a treasure. The sale runs its course while the game is
+		/// closed (continued three hours later); OK on its result (71) opens the treasures one by
+		/// one, then their window (73) lists them.
+		/// </summary>
+		[Fact]
+		public void AMobileSaleBringsBackTreasureListedInItsWindow()
+		{
+			string dir;
+			using (GameRun g = Prepared(save =>
+			{
+				SaleReady(save);
+				save.bins[HAVE_EQUIP_ITEM][4 + 19] = 2;
+				save.bins[HAVE_EQUIP_ITEM][4 + 44] = 1;
+				// save bins[90]: the equipped items (a count, then an id a slot)
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(4), 19);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(8), 19);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(12), 44);
+			}))
+			{
+				StartASale(g);
+				dir = g.DataDir;
+				CreationTests.SaveToTheCloud(g);
+			}
+			using (GameRun g = CreationTests.Continue(dir, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3 * 3600))
+			{
+				string s = g.Screen();
+				for (int i = 0; i < 150 && !GameRun.Top(s).EndsWith("SubForm:73"); i++)
+				{
+					if (GameRun.Top(s).Contains("SubForm"))
+					{
+						g.Key(OK);
+					}
+					g.Frames(10);
+					s = g.Screen();
+				}
+				Assert.EndsWith("SubForm:73", GameRun.Top(s));
+				Assert.Contains("\"獲得宝箱詳細\"", s);
 			}
 		}
 	}
