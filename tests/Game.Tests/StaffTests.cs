@@ -468,8 +468,9 @@ namespace Game.Tests
 		// ---- h-avatar: the avatar maker, business plans' effect, the mobile sale's treasure ----
 
 		/// <summary>
-		/// Item 40 held, the avatar maker (115) opens by itself between its talks: a face (114), a
-		/// body (112) and legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
+		/// Item 40 held, the avatar maker (115) opens by itself between its talks (the forms are
+		/// stacked: the thanks on top, the greeting under the maker): a face (114), a body (112) and
+		/// legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
 		/// </summary>
 		[Fact]
 		public void TheAvatarIsMadeOnceItem40IsHeldAndSavedWithTheGame()
@@ -477,6 +478,7 @@ namespace Game.Tests
 			using (GameRun g = CreationTests.Prepared(save =>
 			{
 				CreationTests.AddItem(save, 40);
+				// the friend-recipe talk that item 40 also brings is had already
 				CreationTests.SetFlag(save, form.GameForm.FLAG_ADD_SHOP_FRIEND_USE);
 			}))
 			{
