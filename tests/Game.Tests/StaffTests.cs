@@ -430,7 +430,55 @@ namespace Game.Tests
 				Assert.EndsWith("SubForm:1", GameRun.Top(s));
 			}
 		}
-			/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
+			[Fact]
+		public void ThreeCandiesAreComposedIntoACookieAndTwoAreTooFew()
+		{
+			// the item menus and the composition are open (flags 165, 143) and five candies held
+			using (GameRun g = Prepared(save =>
+			{
+				save.bins[FLAG_LIST][4 + 143] = 1;
+				save.bins[FLAG_LIST][4 + 165] = 1;
+				save.bins[HAVE_EQUIP_ITEM][4 + 0] = 5;
+			}))
+			{
+				Settle(g);
+				// tab 3 (ｱｲﾃﾑ) → ｱｲﾃﾑ合成 (75), its talk read → the cookie (76)
+				g.Do(168, 375);
+				g.Pick(172, 336);
+				Assert.EndsWith("SubForm:75", GameRun.Top(SkipTalk(g)));
+				string s = g.Pick(120, 174);
+				Assert.EndsWith("SubForm:76", GameRun.Top(s));
+				Assert.Contains("\"5/3\"", s);
+				s = g.Do(120, 272);
+				Assert.Contains("\"を合成しました！\"", s);
+				g.Frames(30);
+				g.Key(OK);
+				g.Frames(10);
+				s = g.Screen();
+				Assert.EndsWith("SubForm:76", GameRun.Top(s));
+				Assert.Contains("\"所持数 1\"", s);
+				Assert.Contains("\"2/3\"", s);
+				// two candies are too few: OK makes nothing
+				g.Key(OK);
+				g.Frames(10);
+				Assert.EndsWith("SubForm:76", GameRun.Top(g.Screen()));
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				Settle(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				Property saved = new Property();
+				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
+				Assert.Equal(1, saved.bins[HAVE_EQUIP_ITEM][4 + 1]);
+			}
+		}
+
+		/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
 		private static string OpenSystemRow(GameRun g, int x, int y)
 		{
 			string s = g.Do(180, 420);
