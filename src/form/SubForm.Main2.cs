@@ -290,7 +290,8 @@ namespace form
 				DrawListRow(g, i, y, i == select_);
 				int itemId = items[index];
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
-				g.DrawString(ItemData.GetName(itemId), 30, y);
+				ItemData item = new ItemData(itemId);
+				g.DrawString(item.name_, 30, y);
 				int tickets = ItemData.TicketItem(itemId);
 				if (tickets >= 0)
 				{
@@ -298,7 +299,7 @@ namespace form
 				}
 				else
 				{
-					g.DrawString(AppData.CommaSeparate(new ItemData(itemId).GetPrice()) + apdat_.GetCurrncy(), 206, y, 4);
+					g.DrawString(AppData.CommaSeparate(item.GetPrice()) + apdat_.GetCurrncy(), 206, y, 4);
 				}
 			}
 			if (amount > LIST_ROWS)

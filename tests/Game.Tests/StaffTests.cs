@@ -45,6 +45,7 @@ namespace Game.Tests
 		private const int SOFT_RIGHT = 4194304;
 		private const int DOWN = 524288;
 		private const int RIGHT = 262144;
+		private const int LEFT = 65536;
 
 		/// <summary>save_.bins: the shop's stock per item id (a count, then one byte per id) and the purse</summary>
 		private const int SHOP_ITEM_STOCK = 21;
@@ -475,6 +476,87 @@ namespace Game.Tests
 				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
 				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
 				Assert.Equal(1, saved.bins[HAVE_EQUIP_ITEM][4 + 1]);
+			}
+		}
+
+		/// <summary>On the renovation screen: a part's picker (78-87) at a tap on the bar, a page, 決定する.</summary>
+		private static void PickPart(GameRun g, int x, int key)
+		{
+			g.Pick(x, 345);
+			g.Key(key);
+			g.Do(120, 289);
+		}
+
+		/// <summary>Soft 改装 (41) and はい on the cost dialog; returns the screen after it.</summary>
+		private static string PayReform(GameRun g, string cost)
+		{
+			g.Key(SOFT_LEFT);
+			g.Frames(10);
+			Assert.Contains("満足ﾒﾀﾞﾙを" + cost + "枚払って", g.Screen());
+			return g.Do(88, 241);
+		}
+
+		[Fact]
+		public void TheShopIsRenovatedForMedalsAtSixAndNotWithTooFew()
+		{
+			// the builder has come (flag 78 put the renovation item in the pumpkin shop, shown with
+			// the shop row, ints[77]); a modern roof (bins[62]) and eaves (bins[63]) are held, 25
+			// medals; 19:00, some hours before the next 6:00
+			using (GameRun g = Prepared(save =>
+			{
+				save.ints[77] = 1;
+				save.ints[4] = 19 * 3600;
+				save.bins[FLAG_LIST][4 + 78] = 1;
+				save.bins[SHOP_ITEM_STOCK][4 + 1] = 1;
+				save.bins[62][4 + 1] = 1;
+				save.bins[63][4 + 1] = 1;
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(8), 25);
+			}))
+			{
+				Assert.Contains("\"森野工務店\"", OpenItemShop(g));
+				string s = g.Pick(100, 167);
+				for (int i = 0; i < 20 && !s.Contains("soft keys: 改装"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				// the modern roof (20) and eaves (10): 30 medals are more than the purse holds
+				PickPart(g, 30, RIGHT);
+				PickPart(g, 85, RIGHT);
+				Assert.Contains("\"満足ﾒﾀﾞﾙ 30枚\"", g.Screen());
+				s = PayReform(g, "30");
+				Assert.Contains("満足ﾒﾀﾞﾙが足りませんよ。", s);
+				for (int i = 0; i < 20 && !s.Contains("soft keys: 改装"); i++)
+				{
+					g.Key(OK);
+					g.Frames(8);
+					s = g.Screen();
+				}
+				// the eaves back to the plain ones: the roof alone is paid
+				PickPart(g, 85, LEFT);
+				Assert.Contains("\"満足ﾒﾀﾞﾙ 20枚\"", g.Screen());
+				Assert.Contains("ばっちり代金をいただき", PayReform(g, "20"));
+				// the builder comes at 6:00
+				for (int i = 0; i < 200 && !s.Contains("店舗の改装工事"); i++)
+				{
+					g.Frames(10);
+					s = g.Screen();
+					if (GameRun.Top(s).Contains("SubForm") && !s.Contains("店舗の改装工事"))
+					{
+						s = g.Do(120, 200);
+					}
+				}
+				Assert.Contains("\"森野ｸﾏｸｿﾝ\"", s);
+				Settle(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				ShopTests.Saved saved = ShopTests.Saved.Read(g.DataDir);
+				Assert.Equal(5, saved.Medals);
+				// the roof (ints[148]) is the modern one, the eaves (150) still plain, nothing reserved (164)
+				Assert.Equal(1, saved.Ints[148]);
+				Assert.Equal(0, saved.Ints[150]);
+				Assert.Equal(0, saved.Ints[164]);
 			}
 		}
 
