@@ -507,6 +507,77 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A customer whose satisfaction level has reached its first request level (2) thanks the
+		/// shop and pays the request's reward (GameForm.CheckHumanRequest): customer 41's is 4
+		/// medals. The save is set with that customer at level 2; the first request ever made
+		/// also brings a note on the levels. The request is marked done in the saved customer.
+		/// </summary>
+		[Fact]
+		public void ACustomerAtTheRequestLevelPaysItsReward()
+		{
+			int medals = 0;
+			using (GameRun g = CreationTests.Prepared(save =>
+			{
+				medals = BinaryPrimitives.ReadInt32BigEndian(save.bins[97].AsSpan(8));
+				ChangeCustomer(save, 41, h => { h.money_lv_ = 2; h.comeAmountLimit_ = 1; });
+			}))
+			{
+				// the customer's thanks (talks under its name), the medals and the note, in any order
+				bool thanks = false, paid = false, told = false;
+				for (int i = 0; i < 60 && !(thanks && paid && told && !g.Screen().Contains("form 1:")); i++)
+				{
+					g.Frames(10);
+					string s = g.Screen();
+					thanks |= s.Contains("ﾏｷﾉﾊﾟﾝﾃｨｰﾝ");
+					paid |= s.Contains("満足ﾒﾀﾞﾙを4枚もらいました");
+					told |= s.Contains("レベルアップ");
+					if (s.Contains("form 1:"))
+					{
+						g.Key(OK);
+					}
+				}
+				Assert.True(thanks && paid && told, "thanks " + thanks + ", medals " + paid + ", note " + told);
+				Assert.Equal(medals + 4, Save(g).Medals);
+				Assert.True(Customer(g.DataDir, 41).requestDoneA_);
+			}
+		}
+
+		/// <summary>The customers in a save (bins[2]: a count, then each game.Human), with one changed.</summary>
+		private static void ChangeCustomer(Property save, int id, Action<game.Human> change)
+		{
+			java.io.ByteArrayInputStream @in = new java.io.ByteArrayInputStream(save.bins[2]);
+			java.io.ByteArrayOutputStream @out = new java.io.ByteArrayOutputStream();
+			int count = StreamUtil.ReadInt(@in);
+			StreamUtil.WriteInt(@out, count);
+			for (int i = 0; i < count; i++)
+			{
+				game.Human h = new game.Human();
+				h.Deserialize(@in);
+				if (i == id)
+				{
+					change(h);
+				}
+				h.Serialize(@out);
+			}
+			save.bins[2] = @out.ToByteArray();
+		}
+
+		/// <summary>One customer as the game last saved it.</summary>
+		private static game.Human Customer(string dataDir, int id)
+		{
+			Property p = new Property();
+			p.Load(File.ReadAllBytes(Path.Combine(dataDir, "RecordStore", "0", "1.rec")));
+			java.io.ByteArrayInputStream @in = new java.io.ByteArrayInputStream(p.bins[2]);
+			StreamUtil.ReadInt(@in);
+			game.Human h = new game.Human();
+			for (int i = 0; i <= id; i++)
+			{
+				h.Deserialize(@in);
+			}
+			return h;
+		}
+
+		/// <summary>
 		/// Selects a command of the bottom bar (slot 0-3, 60 wide) and touches it again until it
 		/// runs (restocking needs a shelf with room, calling a customer who can come).
 		/// </summary>
