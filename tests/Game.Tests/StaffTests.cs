@@ -45,11 +45,11 @@ namespace Game.Tests
 		private const int SOFT_RIGHT = 4194304;
 		private const int DOWN = 524288;
 		private const int RIGHT = 262144;
+		private const int LEFT = 65536;
 
 		/// <summary>save_.bins: the shop's stock per item id (a count, then one byte per id) and the purse</summary>
 		private const int SHOP_ITEM_STOCK = 21;
 		private const int SMALL_SAVE = 97;
-		private const int HAVE_ITEM = 17;
 		private const int INVEST_AVAILABLE = 12;
 		private const int FLAG_LIST = 22;
 		private const int HAVE_EQUIP_ITEM = 39;
@@ -223,74 +223,13 @@ namespace Game.Tests
 		[Fact]
 		public void AMobileSaleIsPlannedStartedRecalledEarlyAndLoggedWithItsResult()
 		{
-			// a year on: the truck (item 67) has come, and the purse has creation points for three
-			// recipes and a ticket for the early recall
-			using (GameRun g = Prepared(save =>
+			// a year on, the truck come and a recipe in each place of the sale (SaleReady, StartASale)
+			using (GameRun g = Prepared(SaleReady))
 			{
-				save.ints[1] = 1;
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(12), 5);
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(16), 15);
-				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(20), 15);
-				byte[] items = save.bins[HAVE_ITEM];
-				byte[] more = new byte[items.Length + 3];
-				Array.Copy(items, more, items.Length);
-				more[items.Length] = 67;
-				BinaryPrimitives.WriteInt32BigEndian(more, BinaryPrimitives.ReadInt32BigEndian(items) + 1);
-				save.bins[HAVE_ITEM] = more;
-			}))
-			{
-				OpenClerkList(g);
-				Hire(g, 0);
-				g.Key(SOFT_RIGHT);
-				g.Frames(10);
-				SkipTalk(g);
-				for (int r = 0; r < 3; r++)
-				{
-					CreationTests.CreateRecipe(g);
-					for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
-					{
-						g.Key(SOFT_RIGHT);
-						g.Frames(10);
-					}
-				}
-				// tab 2 (行商) → 移動販売: the plan sheet (20), a place, time and plan set already
-				g.Do(120, 375);
-				g.Pick(124, 312);
-				string s = SkipTalk(g);
-				Assert.EndsWith("SubForm:20", GameRun.Top(s));
-				Assert.Contains("\"ネット\"", s);
-				Assert.Contains("\"出発する\"", s);
-				// 商品: each of the three places takes a recipe (66 → 67 この商品ﾚｼﾋﾟを販売する)
-				for (int i = 0; i < 4; i++)
-				{
-					g.Key(DOWN);
-				}
-				for (int slot = 0; slot < 3; slot++)
-				{
-					g.Key(OK);
-					for (int i = 0; i < slot; i++)
-					{
-						g.Key(DOWN);
-					}
-					Assert.EndsWith("SubForm:66", GameRun.Top(g.Screen()));
-					g.Key(OK);
-					Assert.Contains("この商品ﾚｼﾋﾟを販売する", g.Screen());
-					g.Key(OK);
-					SkipTalk(g);
-					g.Key(RIGHT);
-				}
-				// 出発する
-				g.Key(DOWN);
-				s = g.Do(120, 200);
-				g.Key(OK);
-				g.Frames(5);
-				Assert.Contains("移動販売を開始しますか？", g.Screen());
-				g.Do(88, 241);
-				SkipTalk(g);
-				Settle(g);
+				StartASale(g);
 				// the live log (65), its menu: 途中帰還 for a ticket
 				g.Key(1024);
-				s = g.Until("SubForm:65", 10);
+				string s = g.Until("SubForm:65", 10);
 				Assert.Contains("soft keys: 移動販売", s);
 				g.Key(SOFT_LEFT);
 				g.Frames(5);
@@ -322,10 +261,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ABusinessPlanIsPaidForRunsAndCompletes()
+		public void ABusinessPlanIsPaidForRunsAndCompletesBringingItsCustomer()
 		{
 			// a customer has brought the leaflet plan (折込チラシ配布, 50,000 G): its customer comes
-			// once the plan is done
+			// once the plan is done, not before
 			using (GameRun g = Prepared(save =>
 			{
 				save.bins[INVEST_AVAILABLE][4 + 6] = 1;
@@ -355,6 +294,14 @@ namespace Game.Tests
 					}
 				}
 				Assert.Contains("経営計画「折込チラシ配布」が", seen);
+				// its customer (Invest.GetCharacterId: 24) can come now: the new-customer window shows them
+				s = g.Screen();
+				for (int i = 0; i < 60 && GameRun.Top(s).Contains("SubForm") && !GameRun.Top(s).EndsWith("SubForm:56"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				Assert.EndsWith("SubForm:56", GameRun.Top(s));
+				Assert.Contains(" resHead:24 ", s);
 				Settle(g);
 				// done: the plan is no longer offered
 				g.Do(72, 375);
@@ -430,7 +377,136 @@ namespace Game.Tests
 				Assert.EndsWith("SubForm:1", GameRun.Top(s));
 			}
 		}
-			/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
+			[Fact]
+		public void ThreeCandiesAreComposedIntoACookieAndTwoAreTooFew()
+		{
+			// the item menus and the composition are open (flags 165, 143) and five candies held
+			using (GameRun g = Prepared(save =>
+			{
+				save.bins[FLAG_LIST][4 + 143] = 1;
+				save.bins[FLAG_LIST][4 + 165] = 1;
+				save.bins[HAVE_EQUIP_ITEM][4 + 0] = 5;
+			}))
+			{
+				Settle(g);
+				// tab 3 (ｱｲﾃﾑ) → ｱｲﾃﾑ合成 (75), its talk read → the cookie (76)
+				g.Do(168, 375);
+				g.Pick(172, 336);
+				Assert.EndsWith("SubForm:75", GameRun.Top(SkipTalk(g)));
+				string s = g.Pick(120, 174);
+				Assert.EndsWith("SubForm:76", GameRun.Top(s));
+				Assert.Contains("\"5/3\"", s);
+				s = g.Do(120, 272);
+				Assert.Contains("\"を合成しました！\"", s);
+				g.Frames(30);
+				g.Key(OK);
+				g.Frames(10);
+				s = g.Screen();
+				Assert.EndsWith("SubForm:76", GameRun.Top(s));
+				Assert.Contains("\"所持数 1\"", s);
+				Assert.Contains("\"2/3\"", s);
+				// two candies are too few: OK makes nothing
+				g.Key(OK);
+				g.Frames(10);
+				Assert.EndsWith("SubForm:76", GameRun.Top(g.Screen()));
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				g.Key(SOFT_RIGHT);
+				g.Frames(10);
+				Settle(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				Property saved = new Property();
+				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
+				Assert.Equal(1, saved.bins[HAVE_EQUIP_ITEM][4 + 1]);
+			}
+		}
+
+		/// <summary>On the renovation screen: a part's picker (78-87) at a tap on the bar, a page, 決定する.</summary>
+		private static void PickPart(GameRun g, int x, int key)
+		{
+			g.Pick(x, 345);
+			g.Key(key);
+			g.Do(120, 289);
+		}
+
+		/// <summary>Soft 改装 (41) and はい on the cost dialog; returns the screen after it.</summary>
+		private static string PayReform(GameRun g, string cost)
+		{
+			g.Key(SOFT_LEFT);
+			g.Frames(10);
+			Assert.Contains("満足ﾒﾀﾞﾙを" + cost + "枚払って", g.Screen());
+			return g.Do(88, 241);
+		}
+
+		[Fact]
+		public void TheShopIsRenovatedForMedalsAtSixAndNotWithTooFew()
+		{
+			// the builder has come (flag 78 put the renovation item in the pumpkin shop, shown with
+			// the shop row, ints[77]); a modern roof (bins[62]) and eaves (bins[63]) are held, 25
+			// medals; 19:00, some hours before the next 6:00
+			using (GameRun g = Prepared(save =>
+			{
+				save.ints[77] = 1;
+				save.ints[4] = 19 * 3600;
+				save.bins[FLAG_LIST][4 + 78] = 1;
+				save.bins[SHOP_ITEM_STOCK][4 + 1] = 1;
+				save.bins[62][4 + 1] = 1;
+				save.bins[63][4 + 1] = 1;
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(8), 25);
+			}))
+			{
+				Assert.Contains("\"森野工務店\"", OpenItemShop(g));
+				string s = g.Pick(100, 167);
+				for (int i = 0; i < 20 && !s.Contains("soft keys: 改装"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				// the modern roof (20) and eaves (10): 30 medals are more than the purse holds
+				PickPart(g, 30, RIGHT);
+				PickPart(g, 85, RIGHT);
+				Assert.Contains("\"満足ﾒﾀﾞﾙ 30枚\"", g.Screen());
+				s = PayReform(g, "30");
+				Assert.Contains("満足ﾒﾀﾞﾙが足りませんよ。", s);
+				for (int i = 0; i < 20 && !s.Contains("soft keys: 改装"); i++)
+				{
+					g.Key(OK);
+					g.Frames(8);
+					s = g.Screen();
+				}
+				// the eaves back to the plain ones: the roof alone is paid
+				PickPart(g, 85, LEFT);
+				Assert.Contains("\"満足ﾒﾀﾞﾙ 20枚\"", g.Screen());
+				Assert.Contains("ばっちり代金をいただき", PayReform(g, "20"));
+				// the builder comes at 6:00
+				for (int i = 0; i < 200 && !s.Contains("店舗の改装工事"); i++)
+				{
+					g.Frames(10);
+					s = g.Screen();
+					if (GameRun.Top(s).Contains("SubForm") && !s.Contains("店舗の改装工事"))
+					{
+						s = g.Do(120, 200);
+					}
+				}
+				Assert.Contains("\"森野ｸﾏｸｿﾝ\"", s);
+				Settle(g);
+				g.Tap(24, 370);
+				g.Until("soft keys: ｾｰﾌﾞ");
+				g.Key(SOFT_LEFT);
+				g.Until("ゲームセーブ完了");
+				ShopTests.Saved saved = ShopTests.Saved.Read(g.DataDir);
+				Assert.Equal(5, saved.Medals);
+				// the roof (ints[148]) is the modern one, the eaves (150) still plain, nothing reserved (164)
+				Assert.Equal(1, saved.Ints[148]);
+				Assert.Equal(0, saved.Ints[150]);
+				Assert.Equal(0, saved.Ints[164]);
+			}
+		}
+
+		/// <summary>Soft ｼｽﾃﾑ (90), then one of its rows.</summary>
 		private static string OpenSystemRow(GameRun g, int x, int y)
 		{
 			string s = g.Do(180, 420);
@@ -517,6 +593,160 @@ namespace Game.Tests
 				s = g.Screen();
 			}
 			return s;
+		}
+
+		// ---- h-avatar: the avatar maker, business plans' effect, the mobile sale's treasure ----
+
+		/// <summary>
+		/// Item 40 held, the avatar maker (115) opens by itself between its talks (the forms are
+		/// stacked: the thanks on top, the greeting under the maker): a face (114), a body (112) and
+		/// legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
+		/// </summary>
+		[Fact]
+		public void TheAvatarIsMadeOnceItem40IsHeldAndSavedWithTheGame()
+		{
+			using (GameRun g = CreationTests.Prepared(save =>
+			{
+				CreationTests.AddItem(save, 40);
+				// the friend-recipe talk that item 40 also brings is had already
+				CreationTests.SetFlag(save, form.GameForm.FLAG_ADD_SHOP_FRIEND_USE);
+			}))
+			{
+				g.Frames(30);
+				if (GameRun.Top(g.Screen()).EndsWith("SubForm:107"))
+				{
+					g.Key(SOFT_RIGHT);
+					g.Frames(10);
+				}
+				string s = SkipTalk(g);
+				Assert.EndsWith("SubForm:115", GameRun.Top(s));
+				Assert.Contains("\"顔(未設定)\"", s);
+				// the rows (face, body, legs, OK) at y 160 + 42 a row; a part is the cell tapped twice
+				Assert.EndsWith("SubForm:114", GameRun.Top(g.Pick(120, 160)));
+				Assert.Contains("resHead:24 ", g.Pick(120, 200));
+				Assert.EndsWith("SubForm:112", GameRun.Top(g.Pick(120, 202)));
+				Assert.Contains("resBodyUpper:28 ", g.Pick(150, 200));
+				Assert.EndsWith("SubForm:113", GameRun.Top(g.Pick(120, 244)));
+				s = g.Pick(60, 260);
+				Assert.Contains("\"足\"", s);
+				Assert.Contains("resBodyLower:6 ", s);
+				Assert.Contains("後から変更できません", g.Pick(120, 290));
+				Assert.Contains("フレンドのお店にはこの", g.Do(88, 241));
+				// saved at once, each part kept plus one
+				Assert.Equal(new[] { 25, 29, 7 }, ShopTests.Saved.Read(g.DataDir).Ints.Skip(216).Take(3));
+			}
+		}
+
+		/// <summary>
+		/// A year on: the truck (item 67) has come, and the purse has creation points for three
+		/// recipes and a ticket for an early recall.
+		/// </summary>
+		private static void SaleReady(Property save)
+		{
+			save.ints[1] = 1;
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(12), 5);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(16), 15);
+			BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(20), 15);
+			CreationTests.AddItem(save, 67);
+		}
+
+		/// <summary>
+		/// Hires a clerk, creates three recipes and starts a sale from the plan sheet (20), a recipe
+		/// in each of its three places.
+		/// </summary>
+		private static void StartASale(GameRun g)
+		{
+			OpenClerkList(g);
+			Hire(g, 0);
+			g.Key(SOFT_RIGHT);
+			g.Frames(10);
+			SkipTalk(g);
+			for (int r = 0; r < 3; r++)
+			{
+				CreationTests.CreateRecipe(g);
+				for (int i = 0; i < 5 && !GameRun.Top(SkipTalk(g)).EndsWith("GameForm:0"); i++)
+				{
+					g.Key(SOFT_RIGHT);
+					g.Frames(10);
+				}
+			}
+			// tab 2 (行商) → 移動販売: the plan sheet (20), a place, time and plan set already
+			g.Do(120, 375);
+			g.Pick(124, 312);
+			string s = SkipTalk(g);
+			Assert.EndsWith("SubForm:20", GameRun.Top(s));
+			Assert.Contains("\"ネット\"", s);
+			Assert.Contains("\"出発する\"", s);
+			// 商品: each of the three places takes a recipe (66 → 67 この商品ﾚｼﾋﾟを販売する)
+			for (int i = 0; i < 4; i++)
+			{
+				g.Key(DOWN);
+			}
+			for (int slot = 0; slot < 3; slot++)
+			{
+				g.Key(OK);
+				for (int i = 0; i < slot; i++)
+				{
+					g.Key(DOWN);
+				}
+				Assert.EndsWith("SubForm:66", GameRun.Top(g.Screen()));
+				g.Key(OK);
+				Assert.Contains("この商品ﾚｼﾋﾟを販売する", g.Screen());
+				g.Key(OK);
+				SkipTalk(g);
+				g.Key(RIGHT);
+			}
+			// 出発する
+			g.Key(DOWN);
+			s = g.Do(120, 200);
+			g.Key(OK);
+			g.Frames(5);
+			Assert.Contains("移動販売を開始しますか？", g.Screen());
+			g.Do(88, 241);
+			SkipTalk(g);
+			Settle(g);
+		}
+
+		/// <summary>
+		/// A sale with the drop-boost items equipped (two of item 19: +400%) and a cargo item (44)
+		/// for room: every purchase drops a treasure. The sale runs its course while the game is
+		/// closed (continued three hours later); OK on its result (71) opens the treasures one by
+		/// one, then their window (73) lists them.
+		/// </summary>
+		[Fact]
+		public void AMobileSaleBringsBackTreasureListedInItsWindow()
+		{
+			string dir;
+			using (GameRun g = Prepared(save =>
+			{
+				SaleReady(save);
+				save.bins[HAVE_EQUIP_ITEM][4 + 19] = 2;
+				save.bins[HAVE_EQUIP_ITEM][4 + 44] = 1;
+				// save bins[90]: the equipped items (a count, then an id a slot)
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(4), 19);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(8), 19);
+				BinaryPrimitives.WriteInt32BigEndian(save.bins[90].AsSpan(12), 44);
+			}))
+			{
+				StartASale(g);
+				dir = g.DataDir;
+				CreationTests.SaveToTheCloud(g);
+			}
+			using (GameRun g = CreationTests.Continue(dir, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3 * 3600))
+			{
+				string s = g.Screen();
+				for (int i = 0; i < 150 && !GameRun.Top(s).EndsWith("SubForm:73"); i++)
+				{
+					if (GameRun.Top(s).Contains("SubForm"))
+					{
+						g.Key(OK);
+					}
+					g.Frames(10);
+					s = g.Screen();
+				}
+				Assert.EndsWith("SubForm:73", GameRun.Top(s));
+				Assert.Contains("\"獲得宝箱詳細\"", s);
+			}
 		}
 	}
 }
