@@ -226,13 +226,13 @@ namespace Game.Tests
 				g.Until("ゲームセーブ完了");
 				WaitForTheUpload(g);
 			}
-			// the second login day: a greeting and 10 tickets (the talks are stacked, the gift on top)
+			// the second login day: a greeting, then 10 tickets
 			using (GameRun g = Continue(dir, today + 86400))
 			{
-				g.Until("今回はﾌﾟﾚﾐｱﾁｹｯﾄ10枚です!!");
+				Assert.Contains("通算2日目", g.Until("通算"));
 				g.Key(OK);
 				g.Frames(10);
-				Assert.Contains("通算2日目", g.Until("通算"));
+				g.Until("今回はﾌﾟﾚﾐｱﾁｹｯﾄ10枚です!!");
 			}
 		}
 
@@ -443,7 +443,8 @@ namespace Game.Tests
 			g.Key(OK);
 			Wait(g, "強化コース一覧");
 			g.Pick(120, 270);
-			g.Until("創作Pが4ﾎﾟｲﾝﾄ必要です。");
+			// the receptionist's talk, then the question
+			Wait(g, "創作Pが4ﾎﾟｲﾝﾄ必要です。");
 			g.Key(OK);
 			return Press(g, OK, "レシピロボが稼働しました");
 		}
@@ -480,7 +481,7 @@ namespace Game.Tests
 				g.Key(SOFT_R);
 				g.Until("本当にあきらめますか？");
 				g.Key(OK);
-				Assert.Contains("SubForm:102", g.Until("また挑戦してね!!"));
+				Assert.Contains("SubForm:102", Wait(g, "また挑戦してね!!"));
 				ToShop(g);
 				g.Key(SOFT_R);
 				g.Frames(10);
@@ -507,8 +508,9 @@ namespace Game.Tests
 			using (GameRun g = Rewritten(dir, p => BinaryPrimitives.WriteInt32BigEndian(p.bins[94].AsSpan(14), BinaryPrimitives.ReadInt32BigEndian(p.bins[94].AsSpan(10)))))
 			{
 				CloseBonus(g);
-				// the success talks are stacked under the strengthening window (97): its point on appearance
-				Assert.Contains("soft keys:  | 強化", RunUntil(g, "SubForm:97"));
+				// the success talks, then the strengthening window (97): its point on appearance
+				Found("採掘に成功しました", RunUntil(g, "SubForm:97"));
+				Assert.Contains("soft keys:  | 強化", SkipTalk(g));
 				Assert.DoesNotContain("resCom:313", g.Screen());
 				g.Key(262144);
 				// a pip on the appearance gauge
@@ -517,7 +519,6 @@ namespace Game.Tests
 				g.Until("この設定で強化しますか？");
 				g.Key(OK);
 				Assert.Contains("SubForm:103", g.Until("ﾚｼﾋﾟ強化に成功しました"));
-				Found("採掘に成功しました", ToShop(g));
 			}
 		}
 
@@ -585,7 +586,7 @@ namespace Game.Tests
 				Assert.Contains("form 1: SubForm:74", s);
 				int cost = int.Parse(Regex.Match(s, "創作ﾎﾟｲﾝﾄ (\\d+)Pで挑戦する").Groups[1].Value);
 				g.Key(OK);
-				g.Until("で挑戦しますか？");
+				Wait(g, "で挑戦しますか？");
 				g.Key(OK);
 				Assert.Contains("form 0: form.MakingForm", Press(g, OK, "提供"));
 				Assert.Equal(30 - cost, ShopTests.Saved.Read(g.DataDir).MakePoint);
@@ -608,7 +609,8 @@ namespace Game.Tests
 			{
 				CloseBonus(g);
 				RunUntil(g, "SubForm:62");
-				Assert.Contains("\"地方店員アワード\"", g.Screen());
+				// the talk about the award comes first
+				Assert.Contains("\"地方店員アワード\"", SkipTalk(g));
 				g.Key(OK);
 				g.Until("このアワードに登録しますか？");
 				g.Key(OK);
@@ -620,9 +622,10 @@ namespace Game.Tests
 			using (GameRun g = Rewritten(dir, p => p.ints[2] = 11))
 			{
 				CloseBonus(g);
-				// the ranking of the category entered
-				string s = RunUntil(g, "SubForm:61");
-				Assert.Contains("form 2: SubForm:61", s);
+				// the talk announcing the result, then the ranking of the category entered
+				RunUntil(g, "SubForm:61");
+				string s = SkipTalk(g);
+				Assert.EndsWith("SubForm:61", GameRun.Top(s));
 				Assert.Contains("\"地方店員ｱﾜｰﾄﾞ\"", s);
 			}
 		}
