@@ -293,10 +293,11 @@ namespace Game.Tests
 				NextMorning(g);
 				Saved before = Save(g);
 				TouchShelf(g);
-				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal.
-				// Backing out of the recipes takes the new shelf back (with its medals)
-				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				// the talk that asks for a shelf, then the shelf kinds (43); the first kind costs no
+				// medal. Backing out of the recipes takes the new shelf back (with its medals)
+				ShelfKinds(g);
 				g.Key(OK);
+				Talk(g);
 				g.Until("陳列する商品ﾚｼﾋﾟ");
 				g.Key(SOFT_RIGHT);
 				Close(g);
@@ -461,7 +462,7 @@ namespace Game.Tests
 			{
 				NextMorning(g);
 				TouchShelf(g);
-				g.Until("SubForm:43");
+				ShelfKinds(g);
 				g.Key(DOWN);
 				g.Key(OK);
 				g.Until("満足ﾒﾀﾞﾙが足りません");
@@ -602,14 +603,26 @@ namespace Game.Tests
 		private static void AddShelfWithRecipe(GameRun g)
 		{
 			TouchShelf(g);
-			Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+			ShelfKinds(g);
 			g.Key(OK);
-			// the recipes to show (37), then the recipe's card (42) sets it on the shelf
+			// the talk of the set shelf, the recipes to show (37), then the recipe's card (42)
+			// sets it on the shelf
+			Talk(g);
 			g.Until("陳列する商品ﾚｼﾋﾟ");
 			g.Key(OK);
 			g.Until("SubForm:42");
 			g.Key(OK);
 			Close(g);
+		}
+
+		/// <summary>Reads the talk that asks for a shelf; the shelf kinds (43) are then on top.</summary>
+		private static void ShelfKinds(GameRun g)
+		{
+			Assert.Contains("どの棚を置きましょうか", g.Until("SubForm:43"));
+			Talk(g);
+			string s = g.Screen();
+			Assert.Contains("SubForm:43", GameRun.Top(s));
+			Assert.Contains("棚を追加する", s);
 		}
 
 		/// <summary>
