@@ -381,6 +381,9 @@ namespace Game.Tests
 				g.Tap(216, 375);
 				g.Tap(207, 310);
 				g.Tap(207, 310);
+				// the clerk's greeting, then the goods
+				Assert.Contains("SubForm:15", g.Until("本日は何をお求めですか"));
+				Talk(g);
 				g.Until("営業ｺﾏﾝﾄﾞ追加");
 				g.Key(DOWN);
 				g.Key(OK);
@@ -436,6 +439,8 @@ namespace Game.Tests
 				g.Tap(76, 334);
 				g.Tap(76, 334);
 				g.Until("SubForm:34");
+				Talk(g);
+				Assert.Contains("SubForm:34", GameRun.Top(g.Screen()));
 				g.Key(262144);
 				g.Key(OK);
 				g.Until("はい");
