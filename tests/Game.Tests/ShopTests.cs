@@ -516,7 +516,8 @@ namespace Game.Tests
 		/// A customer whose satisfaction level has reached its first request level (2) thanks the
 		/// shop and pays the request's reward (GameForm.CheckHumanRequest): customer 41's is 4
 		/// medals. The save is set with that customer at level 2; the first request ever made
-		/// also brings a note on the levels. The request is marked done in the saved customer.
+		/// also brings a note on the levels, read before the thanks (GameForm.9.cs pushes it first),
+		/// and the medals come last. The request is marked done in the saved customer.
 		/// </summary>
 		[Fact]
 		public void ACustomerAtTheRequestLevelPaysItsReward()
@@ -528,21 +529,27 @@ namespace Game.Tests
 				ChangeCustomer(save, 41, h => { h.money_lv_ = 2; h.comeAmountLimit_ = 1; });
 			}))
 			{
-				// the customer's thanks (talks under its name), the medals and the note, in any order
-				bool thanks = false, paid = false, told = false;
-				for (int i = 0; i < 60 && !(thanks && paid && told && !g.Screen().Contains("form 1:")); i++)
+				// read first to last: the note on the levels (pushed first), the customer's thanks
+				// (talks with its name), then the medals. The forms below draw too: the top one is
+				// drawn last, from its first text line on
+				System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+				for (int i = 0; i < 60 && !(seen.Count == 3 && !g.Screen().Contains("form 1:")); i++)
 				{
 					g.Frames(10);
 					string s = g.Screen();
-					thanks |= s.Contains("ﾏｷﾉﾊﾟﾝﾃｨｰﾝ");
-					paid |= s.Contains("満足ﾒﾀﾞﾙを4枚もらいました");
-					told |= s.Contains("レベルアップ");
+					int first = s.LastIndexOf(",171 ");
+					string top = first < 0 ? "" : s.Substring(first);
+					string shown = top.Contains("レベルアップ") ? "note" : top.Contains("ﾏｷﾉﾊﾟﾝﾃｨｰﾝ") ? "thanks" : top.Contains("満足ﾒﾀﾞﾙを4枚もらいました") ? "medals" : null;
+					if (shown != null && !seen.Contains(shown))
+					{
+						seen.Add(shown);
+					}
 					if (s.Contains("form 1:"))
 					{
 						g.Key(OK);
 					}
 				}
-				Assert.True(thanks && paid && told, "thanks " + thanks + ", medals " + paid + ", note " + told);
+				Assert.Equal(new[] { "note", "thanks", "medals" }, seen);
 				Assert.Equal(medals + 4, Save(g).Medals);
 				Assert.True(Customer(g.DataDir, 41).requestDoneA_);
 			}
