@@ -775,18 +775,35 @@ namespace Game.Tests
 		/// <summary>Saves through the menu (a bottom tab's soft key セーブ) and reads the saved game.</summary>
 		private static Saved Save(GameRun g)
 		{
-			if (Clear(g).Contains("| 戻る |"))
+			for (int tries = 0; tries < 3; tries++)
 			{
-				// the shelf selection is left first
-				g.Key(SOFT_RIGHT);
+				if (Clear(g).Contains("| 戻る |"))
+				{
+					// the shelf selection is left first
+					g.Key(SOFT_RIGHT);
+				}
+				g.Tap(20, 370);
+				g.Key(SOFT_LEFT);
+				System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+				while (clock.Elapsed.TotalSeconds < 60)
+				{
+					g.Frames(5);
+					string s = g.Screen();
+					if (s.Contains("ゲームセーブ完了"))
+					{
+						Saved saved = Saved.Read(g.DataDir);
+						g.Key(SOFT_RIGHT);
+						Clear(g);
+						return saved;
+					}
+					if (GameRun.Top(s).EndsWith("SubForm:0"))
+					{
+						// a talk of the running clock came first: read it, then again
+						break;
+					}
+				}
 			}
-			g.Tap(20, 370);
-			g.Key(SOFT_LEFT);
-			g.Until("ゲームセーブ完了");
-			Saved saved = Saved.Read(g.DataDir);
-			g.Key(SOFT_RIGHT);
-			Clear(g);
-			return saved;
+			throw new Xunit.Sdk.XunitException("the game was not saved:\n" + g.Screen());
 		}
 
 		/// <summary>Sets the medals in the saved purse (bins[97]: money, then medals).</summary>
