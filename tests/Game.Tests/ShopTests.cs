@@ -293,10 +293,11 @@ namespace Game.Tests
 				NextMorning(g);
 				Saved before = Save(g);
 				TouchShelf(g);
-				// the shelf kinds (43), over the talk that asks for one; the first kind costs no medal.
-				// Backing out of the recipes takes the new shelf back (with its medals)
-				Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+				// the talk that asks for a shelf, then the shelf kinds (43); the first kind costs no
+				// medal. Backing out of the recipes takes the new shelf back (with its medals)
+				ShelfKinds(g);
 				g.Key(OK);
+				Talk(g);
 				g.Until("陳列する商品ﾚｼﾋﾟ");
 				g.Key(SOFT_RIGHT);
 				Close(g);
@@ -380,6 +381,9 @@ namespace Game.Tests
 				g.Tap(216, 375);
 				g.Tap(207, 310);
 				g.Tap(207, 310);
+				// the clerk's greeting, then the goods
+				Assert.Contains("SubForm:15", g.Until("本日は何をお求めですか"));
+				Talk(g);
 				g.Until("営業ｺﾏﾝﾄﾞ追加");
 				g.Key(DOWN);
 				g.Key(OK);
@@ -435,6 +439,8 @@ namespace Game.Tests
 				g.Tap(76, 334);
 				g.Tap(76, 334);
 				g.Until("SubForm:34");
+				Talk(g);
+				Assert.Contains("SubForm:34", GameRun.Top(g.Screen()));
 				g.Key(262144);
 				g.Key(OK);
 				g.Until("はい");
@@ -461,7 +467,7 @@ namespace Game.Tests
 			{
 				NextMorning(g);
 				TouchShelf(g);
-				g.Until("SubForm:43");
+				ShelfKinds(g);
 				g.Key(DOWN);
 				g.Key(OK);
 				g.Until("満足ﾒﾀﾞﾙが足りません");
@@ -510,7 +516,8 @@ namespace Game.Tests
 		/// A customer whose satisfaction level has reached its first request level (2) thanks the
 		/// shop and pays the request's reward (GameForm.CheckHumanRequest): customer 41's is 4
 		/// medals. The save is set with that customer at level 2; the first request ever made
-		/// also brings a note on the levels. The request is marked done in the saved customer.
+		/// also brings a note on the levels, read before the thanks (GameForm.9.cs pushes it first),
+		/// and the medals come last. The request is marked done in the saved customer.
 		/// </summary>
 		[Fact]
 		public void ACustomerAtTheRequestLevelPaysItsReward()
@@ -522,21 +529,27 @@ namespace Game.Tests
 				ChangeCustomer(save, 41, h => { h.money_lv_ = 2; h.comeAmountLimit_ = 1; });
 			}))
 			{
-				// the customer's thanks (talks under its name), the medals and the note, in any order
-				bool thanks = false, paid = false, told = false;
-				for (int i = 0; i < 60 && !(thanks && paid && told && !g.Screen().Contains("form 1:")); i++)
+				// read first to last: the note on the levels (pushed first), the customer's thanks
+				// (talks with its name), then the medals. The forms below draw too: the top one is
+				// drawn last, from its first text line on
+				System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+				for (int i = 0; i < 60 && !(seen.Count == 3 && !g.Screen().Contains("form 1:")); i++)
 				{
 					g.Frames(10);
 					string s = g.Screen();
-					thanks |= s.Contains("ﾏｷﾉﾊﾟﾝﾃｨｰﾝ");
-					paid |= s.Contains("満足ﾒﾀﾞﾙを4枚もらいました");
-					told |= s.Contains("レベルアップ");
+					int first = s.LastIndexOf(",171 ");
+					string top = first < 0 ? "" : s.Substring(first);
+					string shown = top.Contains("レベルアップ") ? "note" : top.Contains("ﾏｷﾉﾊﾟﾝﾃｨｰﾝ") ? "thanks" : top.Contains("満足ﾒﾀﾞﾙを4枚もらいました") ? "medals" : null;
+					if (shown != null && !seen.Contains(shown))
+					{
+						seen.Add(shown);
+					}
 					if (s.Contains("form 1:"))
 					{
 						g.Key(OK);
 					}
 				}
-				Assert.True(thanks && paid && told, "thanks " + thanks + ", medals " + paid + ", note " + told);
+				Assert.Equal(new[] { "note", "thanks", "medals" }, seen);
 				Assert.Equal(medals + 4, Save(g).Medals);
 				Assert.True(Customer(g.DataDir, 41).requestDoneA_);
 			}
@@ -602,14 +615,26 @@ namespace Game.Tests
 		private static void AddShelfWithRecipe(GameRun g)
 		{
 			TouchShelf(g);
-			Assert.Contains("棚を追加する", g.Until("SubForm:43"));
+			ShelfKinds(g);
 			g.Key(OK);
-			// the recipes to show (37), then the recipe's card (42) sets it on the shelf
+			// the talk of the set shelf, the recipes to show (37), then the recipe's card (42)
+			// sets it on the shelf
+			Talk(g);
 			g.Until("陳列する商品ﾚｼﾋﾟ");
 			g.Key(OK);
 			g.Until("SubForm:42");
 			g.Key(OK);
 			Close(g);
+		}
+
+		/// <summary>Reads the talk that asks for a shelf; the shelf kinds (43) are then on top.</summary>
+		private static void ShelfKinds(GameRun g)
+		{
+			Assert.Contains("どの棚を置きましょうか", g.Until("SubForm:43"));
+			Talk(g);
+			string s = g.Screen();
+			Assert.Contains("SubForm:43", GameRun.Top(s));
+			Assert.Contains("棚を追加する", s);
 		}
 
 		/// <summary>
@@ -750,18 +775,35 @@ namespace Game.Tests
 		/// <summary>Saves through the menu (a bottom tab's soft key セーブ) and reads the saved game.</summary>
 		private static Saved Save(GameRun g)
 		{
-			if (Clear(g).Contains("| 戻る |"))
+			for (int tries = 0; tries < 3; tries++)
 			{
-				// the shelf selection is left first
-				g.Key(SOFT_RIGHT);
+				if (Clear(g).Contains("| 戻る |"))
+				{
+					// the shelf selection is left first
+					g.Key(SOFT_RIGHT);
+				}
+				g.Tap(20, 370);
+				g.Key(SOFT_LEFT);
+				System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+				while (clock.Elapsed.TotalSeconds < 60)
+				{
+					g.Frames(5);
+					string s = g.Screen();
+					if (s.Contains("ゲームセーブ完了"))
+					{
+						Saved saved = Saved.Read(g.DataDir);
+						g.Key(SOFT_RIGHT);
+						Clear(g);
+						return saved;
+					}
+					if (GameRun.Top(s).EndsWith("SubForm:0"))
+					{
+						// a talk of the running clock came first: read it, then again
+						break;
+					}
+				}
 			}
-			g.Tap(20, 370);
-			g.Key(SOFT_LEFT);
-			g.Until("ゲームセーブ完了");
-			Saved saved = Saved.Read(g.DataDir);
-			g.Key(SOFT_RIGHT);
-			Clear(g);
-			return saved;
+			throw new Xunit.Sdk.XunitException("the game was not saved:\n" + g.Screen());
 		}
 
 		/// <summary>Sets the medals in the saved purse (bins[97]: money, then medals).</summary>
