@@ -162,7 +162,9 @@ namespace Game.Tests
 				// 川上次郎 to the hall (21)
 				s = g.Pick(80, 192);
 				Assert.Contains("店員情報 2/3", s);
-				s = g.Pick(168, 246);
+				// the talk, then the role window (21)
+				g.Pick(168, 246);
+				s = SkipTalk(g);
 				Assert.EndsWith("SubForm:21", GameRun.Top(s));
 				Assert.Contains("担当の変更", s);
 				g.Pick(170, 196);
