@@ -76,7 +76,8 @@ namespace Game.Tests
 		{
 			g.Do(216, 375);
 			g.Pick(200, 312);
-			return g.Until("SubForm:15", 20);
+			g.Until("SubForm:15", 20);
+			return SkipTalk(g);
 		}
 
 		[Fact]
@@ -96,10 +97,14 @@ namespace Game.Tests
 			{
 				string s = OpenItemShop(g);
 				Assert.Contains("\"5,000Ｇ\"", s);
-				// the production-up item for money: its effect is told, and the shop thanks
+				// the production-up item for money: its effect is told (10), then the shop thanks
 				s = g.Pick(120, 209);
+				Assert.EndsWith("SubForm:10", GameRun.Top(s));
+				for (int i = 0; i < 10 && GameRun.Top(s).EndsWith("SubForm:10"); i++)
+				{
+					s = g.Do(120, 200);
+				}
 				Assert.Contains("ありがとうございました。", s);
-				Assert.Contains("form 3: SubForm:10", s);
 				s = SkipWindows(g);
 				Assert.EndsWith("SubForm:15", GameRun.Top(s));
 				Assert.DoesNotContain("生産量ｱｯﾌﾟ", s);
