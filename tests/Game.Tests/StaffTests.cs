@@ -240,12 +240,16 @@ namespace Game.Tests
 				Assert.Contains("soft keys: 移動販売", s);
 				g.Key(SOFT_LEFT);
 				g.Frames(5);
-				s = g.Pick(120, 278);
+				// the talk (行商をすぐ終了して…), then the question
+				g.Pick(120, 278);
+				s = SkipTalk(g);
 				Assert.Contains("すぐに帰還させますか？", s);
 				g.Do(88, 241);
 				SkipTalk(g);
-				// the truck comes back: the result (71) of the three sweets
-				s = g.Until("\"売上合計\"", 60);
+				// the truck comes back: a talk, then the result (71) of the three sweets
+				g.Until("SubForm:71", 60);
+				SkipTalk(g);
+				s = g.Until("\"売上合計\"", 10);
 				Assert.EndsWith("SubForm:71", GameRun.Top(s));
 				Assert.Contains("\"営業結果\"", s);
 				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"1,200Ｇ\"")));
@@ -691,7 +695,9 @@ namespace Game.Tests
 			}
 			for (int slot = 0; slot < 3; slot++)
 			{
+				// the talk (持っていくお菓子…), then the recipe list (66)
 				g.Key(OK);
+				SkipTalk(g);
 				for (int i = 0; i < slot; i++)
 				{
 					g.Key(DOWN);
@@ -706,9 +712,10 @@ namespace Game.Tests
 			// 出発する
 			g.Key(DOWN);
 			s = g.Do(120, 200);
+			// the talk (十分な体力がありますね…), then the question
 			g.Key(OK);
 			g.Frames(5);
-			Assert.Contains("移動販売を開始しますか？", g.Screen());
+			Assert.Contains("移動販売を開始しますか？", SkipTalk(g));
 			g.Do(88, 241);
 			SkipTalk(g);
 			Settle(g);
