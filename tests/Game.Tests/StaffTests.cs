@@ -609,9 +609,9 @@ namespace Game.Tests
 		// ---- h-avatar: the avatar maker, business plans' effect, the mobile sale's treasure ----
 
 		/// <summary>
-		/// Item 40 held, the avatar maker (115) opens by itself between its talks (the forms are
-		/// stacked: the thanks on top, the greeting under the maker): a face (114), a body (112) and
-		/// legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
+		/// Item 40 held, the avatar maker (115) opens by itself between its talks, read in order:
+		/// the intro talk, the maker, the thanks. A face (114), a body (112) and legs (113) picked,
+		/// then これでＯＫ and はい; the save holds the three parts.
 		/// </summary>
 		[Fact]
 		public void TheAvatarIsMadeOnceItem40IsHeldAndSavedWithTheGame()
@@ -629,7 +629,11 @@ namespace Game.Tests
 					g.Key(SOFT_RIGHT);
 					g.Frames(10);
 				}
-				string s = SkipTalk(g);
+				// the intro talk first, then the maker
+				string s = g.Screen();
+				Assert.EndsWith("SubForm:0", GameRun.Top(s));
+				Assert.Contains("\"店長!!\"", s);
+				s = SkipTalk(g);
 				Assert.EndsWith("SubForm:115", GameRun.Top(s));
 				Assert.Contains("\"顔(未設定)\"", s);
 				// the rows (face, body, legs, OK) at y 160 + 42 a row; a part is the cell tapped twice
@@ -642,9 +646,16 @@ namespace Game.Tests
 				Assert.Contains("\"足\"", s);
 				Assert.Contains("resBodyLower:6 ", s);
 				Assert.Contains("後から変更できません", g.Pick(120, 290));
-				Assert.Contains("フレンドのお店にはこの", g.Do(88, 241));
+				s = g.Do(88, 241);
+				Assert.Contains("フレンドのお店にはこの", s);
 				// saved at once, each part kept plus one
 				Assert.Equal(new[] { 25, 29, 7 }, ShopTests.Saved.Read(g.DataDir).Ints.Skip(216).Take(3));
+				// the maker closed, the thanks come last
+				for (int i = 0; i < 10 && !s.Contains("ステキです!!"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				Assert.Contains("ステキです!!", s);
 			}
 		}
 
