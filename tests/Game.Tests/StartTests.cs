@@ -11,12 +11,12 @@ namespace Game.Tests
 		private const int SOFT_LEFT = 2097152;
 		private const int SOFT_RIGHT = 4194304;
 
-		/// <summary>From the title, a new game: the intro talks are stacked on the shop.</summary>
+		/// <summary>From the title, a new game: the intro talks are stacked on the shop, the first on top.</summary>
 		private static string NewGame(GameRun game)
 		{
 			game.Until("TitleForm");
 			game.Key(KEY_OK);
-			return game.Until("まずはメニュー");
+			return game.Until("いらっしゃいませ!!");
 		}
 
 		/// <summary>
@@ -105,10 +105,20 @@ namespace Game.Tests
 				string screen = NewGame(game);
 				Assert.Equal(5, Regex.Matches(screen, @"form \d: SubForm:0").Count);
 				Assert.DoesNotContain("時刻が取得できていません", screen);
+				// the talks read in the order they were pushed: an OK once a talk is fully shown
+				// (3 characters a frame) shows the next one
+				foreach (string talk in new string[] { "間違えた", "ここは商店街", "お客さんが満足", "まずはメニュー" })
+				{
+					Assert.DoesNotContain(talk, screen);
+					game.Frames(20);
+					game.Key(KEY_OK);
+					screen = game.Until(talk);
+				}
+				Assert.Single(Regex.Matches(screen, @"form \d: SubForm:0"));
 				ToShop(game);
 				// the intro is shown once: the flag was set when it was pushed
 				game.Frames(20);
-				Assert.DoesNotContain("まずはメニュー", game.Screen());
+				Assert.DoesNotContain("いらっしゃいませ", game.Screen());
 				// the creation points start full (10 of 10): the meter's touch (key 11) says so
 				game.Key(11);
 				game.Until("創作ﾎﾟｲﾝﾄは満タンです。");
@@ -191,7 +201,7 @@ namespace Game.Tests
 				ContinueAfterTheDownload(game, dir, stored);
 				// the intro's flag came back with the save: no intro this time
 				game.Frames(20);
-				Assert.DoesNotContain("まずはメニュー", game.Screen());
+				Assert.DoesNotContain("いらっしゃいませ", game.Screen());
 				ToShop(game);
 				SystemRow(game, 70, 139);
 				Assert.Contains("\"ちよ子堂", game.Until("SubForm:49"));
