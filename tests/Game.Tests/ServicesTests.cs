@@ -266,12 +266,21 @@ namespace Game.Tests
 			{
 				NewGame(g);
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				string s = g.Until("SubForm:119");
-				Assert.Contains("無料のゲーム", s);
-				for (int i = 0; i < 20 && !s.Contains("InstallForm:1"); i++)
+				// three talks first, then the install bonus's own talk, which opens the bonus
+				string s = g.Until("ここでは");
+				for (int i = 0; i < 20 && !GameRun.Top(s).EndsWith("SubForm:119"); i++)
 				{
+					g.Frames(20);
 					g.Tap(120, 200);
-					s = g.Until("form 5:");
+					s = g.Screen();
+				}
+				s = g.Until("無料のゲーム");
+				Assert.EndsWith("SubForm:119", GameRun.Top(s));
+				for (int i = 0; i < 20 && !GameRun.Top(s).Contains("InstallForm"); i++)
+				{
+					g.Frames(20);
+					g.Tap(120, 200);
+					s = g.Screen();
 				}
 				Assert.Contains("ボーナスのアプリが見つかりませ", g.Until("InstallForm:1"));
 			}
