@@ -422,7 +422,13 @@ namespace Game.Tests
 				ToShop(g);
 				TabTap(g, 4, 200, 310);
 				g.Tap(200, 310);
-				g.Until("SubForm:15");
+				// the shop's greeting first, then its goods (type 15)
+				g.Until("本日は何をお求めですか");
+				g.Frames(20);
+				g.Key(KEY_OK);
+				g.Frames(5);
+				string shop = g.Screen();
+				Assert.True(GameRun.Top(shop).EndsWith("SubForm:15"), shop);
 				g.Tap(100, 167);
 				g.Tap(100, 167);
 				for (int i = 0; i < 20 && !g.Screen().Contains("soft keys: 改装"); i++)
