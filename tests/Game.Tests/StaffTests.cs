@@ -76,7 +76,8 @@ namespace Game.Tests
 		{
 			g.Do(216, 375);
 			g.Pick(200, 312);
-			return g.Until("SubForm:15", 20);
+			g.Until("SubForm:15", 20);
+			return SkipTalk(g);
 		}
 
 		[Fact]
@@ -96,10 +97,14 @@ namespace Game.Tests
 			{
 				string s = OpenItemShop(g);
 				Assert.Contains("\"5,000Ｇ\"", s);
-				// the production-up item for money: its effect is told, and the shop thanks
+				// the production-up item for money: its effect is told (10), then the shop thanks
 				s = g.Pick(120, 209);
+				Assert.EndsWith("SubForm:10", GameRun.Top(s));
+				for (int i = 0; i < 10 && GameRun.Top(s).EndsWith("SubForm:10"); i++)
+				{
+					s = g.Do(120, 200);
+				}
 				Assert.Contains("ありがとうございました。", s);
-				Assert.Contains("form 3: SubForm:10", s);
 				s = SkipWindows(g);
 				Assert.EndsWith("SubForm:15", GameRun.Top(s));
 				Assert.DoesNotContain("生産量ｱｯﾌﾟ", s);
@@ -162,7 +167,9 @@ namespace Game.Tests
 				// 川上次郎 to the hall (21)
 				s = g.Pick(80, 192);
 				Assert.Contains("店員情報 2/3", s);
-				s = g.Pick(168, 246);
+				// the talk, then the role window (21)
+				g.Pick(168, 246);
+				s = SkipTalk(g);
 				Assert.EndsWith("SubForm:21", GameRun.Top(s));
 				Assert.Contains("担当の変更", s);
 				g.Pick(170, 196);
@@ -233,12 +240,16 @@ namespace Game.Tests
 				Assert.Contains("soft keys: 移動販売", s);
 				g.Key(SOFT_LEFT);
 				g.Frames(5);
-				s = g.Pick(120, 278);
+				// the talk (行商をすぐ終了して…), then the question
+				g.Pick(120, 278);
+				s = SkipTalk(g);
 				Assert.Contains("すぐに帰還させますか？", s);
 				g.Do(88, 241);
 				SkipTalk(g);
-				// the truck comes back: the result (71) of the three sweets
-				s = g.Until("\"売上合計\"", 60);
+				// the truck comes back: a talk, then the result (71) of the three sweets
+				g.Until("SubForm:71", 60);
+				SkipTalk(g);
+				s = g.Until("\"売上合計\"", 10);
 				Assert.EndsWith("SubForm:71", GameRun.Top(s));
 				Assert.Contains("\"営業結果\"", s);
 				Assert.Equal(3, s.Split('\n').Count(l => l.EndsWith("\"1,200Ｇ\"")));
@@ -598,9 +609,9 @@ namespace Game.Tests
 		// ---- h-avatar: the avatar maker, business plans' effect, the mobile sale's treasure ----
 
 		/// <summary>
-		/// Item 40 held, the avatar maker (115) opens by itself between its talks (the forms are
-		/// stacked: the thanks on top, the greeting under the maker): a face (114), a body (112) and
-		/// legs (113) picked, then これでＯＫ and はい; the save holds the three parts.
+		/// Item 40 held, the avatar maker (115) opens by itself between its talks, read in order:
+		/// the intro talk, the maker, the thanks. A face (114), a body (112) and legs (113) picked,
+		/// then これでＯＫ and はい; the save holds the three parts.
 		/// </summary>
 		[Fact]
 		public void TheAvatarIsMadeOnceItem40IsHeldAndSavedWithTheGame()
@@ -618,7 +629,11 @@ namespace Game.Tests
 					g.Key(SOFT_RIGHT);
 					g.Frames(10);
 				}
-				string s = SkipTalk(g);
+				// the intro talk first, then the maker
+				string s = g.Screen();
+				Assert.EndsWith("SubForm:0", GameRun.Top(s));
+				Assert.Contains("\"店長!!\"", s);
+				s = SkipTalk(g);
 				Assert.EndsWith("SubForm:115", GameRun.Top(s));
 				Assert.Contains("\"顔(未設定)\"", s);
 				// the rows (face, body, legs, OK) at y 160 + 42 a row; a part is the cell tapped twice
@@ -631,9 +646,16 @@ namespace Game.Tests
 				Assert.Contains("\"足\"", s);
 				Assert.Contains("resBodyLower:6 ", s);
 				Assert.Contains("後から変更できません", g.Pick(120, 290));
-				Assert.Contains("フレンドのお店にはこの", g.Do(88, 241));
+				s = g.Do(88, 241);
+				Assert.Contains("フレンドのお店にはこの", s);
 				// saved at once, each part kept plus one
 				Assert.Equal(new[] { 25, 29, 7 }, ShopTests.Saved.Read(g.DataDir).Ints.Skip(216).Take(3));
+				// the maker closed, the thanks come last
+				for (int i = 0; i < 10 && !s.Contains("ステキです!!"); i++)
+				{
+					s = g.Do(120, 200);
+				}
+				Assert.Contains("ステキです!!", s);
 			}
 		}
 
@@ -684,7 +706,9 @@ namespace Game.Tests
 			}
 			for (int slot = 0; slot < 3; slot++)
 			{
+				// the talk (持っていくお菓子…), then the recipe list (66)
 				g.Key(OK);
+				SkipTalk(g);
 				for (int i = 0; i < slot; i++)
 				{
 					g.Key(DOWN);
@@ -699,9 +723,10 @@ namespace Game.Tests
 			// 出発する
 			g.Key(DOWN);
 			s = g.Do(120, 200);
+			// the talk (十分な体力がありますね…), then the question
 			g.Key(OK);
 			g.Frames(5);
-			Assert.Contains("移動販売を開始しますか？", g.Screen());
+			Assert.Contains("移動販売を開始しますか？", SkipTalk(g));
 			g.Do(88, 241);
 			SkipTalk(g);
 			Settle(g);
