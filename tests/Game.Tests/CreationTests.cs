@@ -146,6 +146,11 @@ namespace Game.Tests
 			{
 				HireClerk(g);
 				CreateRecipe(g);
+				// the saved recipe keeps the appearance its making gave it (under the status limit)
+				SaveNow(g);
+				Property saved = new Property();
+				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				Assert.True(BinaryPrimitives.ReadInt32BigEndian(saved.bins[10].AsSpan(8 + BinaryPrimitives.ReadInt32BigEndian(saved.bins[10].AsSpan(4)) + 13)) > 0);
 				// system window → 商品一覧 (17)
 				g.Key(SOFT_R);
 				g.Frames(10);
@@ -494,7 +499,7 @@ namespace Game.Tests
 			Wait(g, "強化コース一覧");
 			g.Pick(120, 270);
 			// the receptionist's talk, then the question
-			Wait(g, "創作Pが4ﾎﾟｲﾝﾄ必要です。");
+			Wait(g, "ﾎﾟｲﾝﾄ必要です。");
 			g.Key(OK);
 			return Press(g, OK, "レシピロボが稼働しました");
 		}
@@ -517,14 +522,14 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Recipe Labo (flag 83 opens the menu): the robot starts on the recipe for 4 creation points
+		/// Recipe Labo (flag 83 opens the menu): the robot starts on the recipe for the course's creation points (30 held)
 		/// (104); with no sales it digs nothing, and at the month's end giving up blows it up (102)
 		/// and deletes the recipe from the BOX.
 		/// </summary>
 		[Fact]
 		public void RecipeLaboChallengeGivenUpDeletesTheRecipe()
 		{
-			using (GameRun g = Prepared(p => SetFlag(p, 83), g => { HireClerk(g); CreateRecipe(g); }))
+			using (GameRun g = Prepared(p => { SetFlag(p, 83); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(16), 30); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(20), 30); }, g => { HireClerk(g); CreateRecipe(g); }))
 			{
 				Assert.Contains("SubForm:104", StartLabo(g));
 				RunUntil(g, "来月もチャレンジしますか？");
@@ -547,7 +552,7 @@ namespace Game.Tests
 		public void RecipeLaboWithTheMetalItNeedsStrengthensTheRecipe()
 		{
 			string dir;
-			using (GameRun g = Prepared(p => SetFlag(p, 83), g => { HireClerk(g); CreateRecipe(g); }))
+			using (GameRun g = Prepared(p => { SetFlag(p, 83); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(16), 30); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(20), 30); }, g => { HireClerk(g); CreateRecipe(g); }))
 			{
 				StartLabo(g);
 				ToShop(g);
