@@ -147,10 +147,8 @@ namespace Game.Tests
 				HireClerk(g);
 				CreateRecipe(g);
 				// the saved recipe keeps the appearance its making gave it (under the status limit)
-				SaveNow(g);
-				Property saved = new Property();
-				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
-				Assert.True(BinaryPrimitives.ReadInt32BigEndian(saved.bins[10].AsSpan(8 + BinaryPrimitives.ReadInt32BigEndian(saved.bins[10].AsSpan(4)) + 13)) > 0);
+				byte[] box = SaveNow(g).Bins[10];
+				Assert.True(BinaryPrimitives.ReadInt32BigEndian(box.AsSpan(FirstRecipeAt(box))) > 0);
 				// system window → 商品一覧 (17)
 				g.Key(SOFT_R);
 				g.Frames(10);
@@ -332,7 +330,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Saves from the bottom menu and reads the game's save (the shop screen after).</summary>
-		private static ShopTests.Saved SaveNow(GameRun g)
+		internal static ShopTests.Saved SaveNow(GameRun g)
 		{
 			g.Tap(24, 370);
 			g.Until("soft keys: ｾｰﾌﾞ");
@@ -385,10 +383,7 @@ namespace Game.Tests
 				Found("コンクールに優勝しました", s);
 				Found("10,000", s);
 				Assert.DoesNotContain("惜しくも敗退しました", s);
-				SaveNow(g);
-				Property saved = new Property();
-				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
-				Assert.Equal(2, saved.bins[16][4 + 1]);
+				Assert.Equal(2, SaveNow(g).Bins[16][4 + 1]);
 			}
 		}
 
@@ -398,10 +393,16 @@ namespace Game.Tests
 		/// </summary>
 		private static void SetFirstRecipe(Property save, int value)
 		{
-			int at = 8 + BinaryPrimitives.ReadInt32BigEndian(save.bins[10].AsSpan(4)) + 13;
+			int at = FirstRecipeAt(save.bins[10]);
 			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at), value);
 			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at + 4), value);
 			BinaryPrimitives.WriteInt32BigEndian(save.bins[10].AsSpan(at + 20), value);
+		}
+
+		/// <summary>Where the first recipe's final appearance stands in the recipe box (save bins[10]).</summary>
+		private static int FirstRecipeAt(byte[] box)
+		{
+			return 8 + BinaryPrimitives.ReadInt32BigEndian(box.AsSpan(4)) + 13;
 		}
 
 		/// <summary>Tab 0 → コンクール (13) → contest 2 → the BOX's recipe entered; answers the list's screen.</summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Buffers.Binary;
-using System.IO;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -554,11 +553,10 @@ namespace Game.Tests
 				g.Until("soft keys: ｾｰﾌﾞ");
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				g.Until("ゲームセーブ完了");
-				Assert.Equal(30, ShopTests.Saved.Read(g.DataDir).Medals);
-				Property save = new Property();
-				save.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
+				ShopTests.Saved saved = ShopTests.Saved.Read(g.DataDir);
+				Assert.Equal(30, saved.Medals);
 				// bins[10]: the recipe box, each recipe as Sweets.Serialize writes it
-				string box = System.Text.Encoding.UTF8.GetString(save.bins[10]);
+				string box = System.Text.Encoding.UTF8.GetString(saved.Bins[10]);
 				Assert.Contains("みるくのジャンボパフェ", box);
 				Assert.Contains("みるく堂", box);
 			}

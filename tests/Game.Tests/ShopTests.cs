@@ -816,6 +816,7 @@ namespace Game.Tests
 		internal sealed class Saved
 		{
 			public int[] Ints;
+			public byte[][] Bins;
 			public long Money;
 			public int Medals;
 			public int Tickets;
@@ -831,6 +832,7 @@ namespace Game.Tests
 				return new Saved
 				{
 					Ints = p.ints,
+					Bins = p.bins,
 					Money = BinaryPrimitives.ReadInt64BigEndian(b),
 					Medals = BinaryPrimitives.ReadInt32BigEndian(b.Slice(8)),
 					Tickets = BinaryPrimitives.ReadInt32BigEndian(b.Slice(12)),

@@ -1,6 +1,5 @@
 using System;
 using System.Buffers.Binary;
-using System.IO;
 using System.Linq;
 using bririlin.unity.util;
 using Xunit;
@@ -122,11 +121,7 @@ namespace Game.Tests
 				g.Key(4194304);
 				g.Frames(10);
 				SkipWindows(g);
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(SOFT_LEFT);
-				g.Until("ゲームセーブ完了");
-				Assert.Equal(7000, ShopTests.Saved.Read(g.DataDir).Money);
+				Assert.Equal(7000, CreationTests.SaveNow(g).Money);
 			}
 		}
 
@@ -356,13 +351,7 @@ namespace Game.Tests
 				g.Key(SOFT_RIGHT);
 				g.Frames(10);
 				Settle(g);
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(SOFT_LEFT);
-				g.Until("ゲームセーブ完了");
-				Property saved = new Property();
-				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
-				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
+				Assert.Equal(2, CreationTests.SaveNow(g).Bins[HAVE_EQUIP_ITEM][4 + 0]);
 			}
 		}
 
@@ -388,7 +377,7 @@ namespace Game.Tests
 				Assert.EndsWith("SubForm:1", GameRun.Top(s));
 			}
 		}
-			[Fact]
+		[Fact]
 		public void ThreeCandiesAreComposedIntoACookieAndTwoAreTooFew()
 		{
 			// the item menus and the composition are open (flags 165, 143) and five candies held
@@ -425,14 +414,9 @@ namespace Game.Tests
 				g.Key(SOFT_RIGHT);
 				g.Frames(10);
 				Settle(g);
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(SOFT_LEFT);
-				g.Until("ゲームセーブ完了");
-				Property saved = new Property();
-				saved.Load(File.ReadAllBytes(Path.Combine(g.DataDir, "RecordStore", "0", "1.rec")));
-				Assert.Equal(2, saved.bins[HAVE_EQUIP_ITEM][4 + 0]);
-				Assert.Equal(1, saved.bins[HAVE_EQUIP_ITEM][4 + 1]);
+				byte[] items = CreationTests.SaveNow(g).Bins[HAVE_EQUIP_ITEM];
+				Assert.Equal(2, items[4 + 0]);
+				Assert.Equal(1, items[4 + 1]);
 			}
 		}
 
@@ -504,11 +488,7 @@ namespace Game.Tests
 				}
 				Assert.Contains("\"森野ｸﾏｸｿﾝ\"", s);
 				Settle(g);
-				g.Tap(24, 370);
-				g.Until("soft keys: ｾｰﾌﾞ");
-				g.Key(SOFT_LEFT);
-				g.Until("ゲームセーブ完了");
-				ShopTests.Saved saved = ShopTests.Saved.Read(g.DataDir);
+				ShopTests.Saved saved = CreationTests.SaveNow(g);
 				Assert.Equal(5, saved.Medals);
 				// the roof (ints[148]) is the modern one, the eaves (150) still plain, nothing reserved (164)
 				Assert.Equal(1, saved.Ints[148]);
