@@ -172,6 +172,7 @@ namespace cfg
 		{
 			// 共通の配信物を初期化。
 			Config.Init( sourceUrl );
+			Config.PID = PID;
 
 			// Any language other than Japanese gets the English page under the en path. With PID
 			// 91 the page name ends in app_gm91_kiyaku.html.

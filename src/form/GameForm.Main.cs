@@ -916,10 +916,11 @@ namespace form
 					materialAll_.AddElement(new Material(i));
 				}
 				// a new game has a small dish (id 123: 5 creation points of the 10 it starts with)
-				// to make sweets on, and the first production site (save_.ints[38] = 0) open; a
-				// load reads both over this
+				// to make sweets on, the first production site (save_.ints[38] = 0) open and the
+				// first shelf kind (陳列棚1) owned; a load reads these over this
 				availList_[123] = true;
 				prouctionAvailable_[0] = true;
+				availShelfKind_[0] = true;
 			}
 			if (allRecipe_.Size() == 0)
 			{
@@ -1419,7 +1420,7 @@ namespace form
 
 		/// <summary>
 		/// 人気の表示 (popular_) を実際の人気へ少しずつ近づける (ブーストは毎フレーム減る)。60 フレームごとに、
-		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84、経営計画が連れてくる客は除く) を来られるようにし、
+		/// 客層ごとの人気がキャラクターの求める人気 (needPop*) に届いた客 (21..84、経営計画が連れてくる客とフレンドの埋まっていない枠は除く) を来られるようにし、
 		/// 初来店の話と「NEW」の印と新しいお客の窓を予約する
 		/// </summary>
 		public void UpdatePopular()
@@ -1444,7 +1445,7 @@ namespace form
 			for (int i = 21; i < 85 && i < humans_.Size() && i < charas_.Size(); i++)
 			{
 				Human human = humans_.ElementAt(i);
-				if (human.comeAmountLimit_ > 0 || IsInvestCustomer(i))
+				if (human.comeAmountLimit_ > 0 || IsInvestCustomer(i) || human.CheckFriend() && charas_.ElementAt(i).head_ < 0)
 				{
 					continue;
 				}

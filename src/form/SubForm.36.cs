@@ -113,7 +113,7 @@ namespace form
 
 			if (logReverse_)
 			{
-				addNum = 6;
+				addNum = LOG_SHOW_MAX - 1;
 			}
 
 

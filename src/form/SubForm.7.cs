@@ -219,6 +219,7 @@ namespace form {
 						DrawMoveSalesLog(g);					
 					else
 						DrawMoveSalesLog(g);
+					DrawMoveSalesLogStringOnly(g);
 						
 					graphics = g;
 					VIEW_W = vw2;

@@ -2,8 +2,9 @@
  * TitleForm.cs
  * The title screen, opened by the boot form (and by "ﾀｲﾄﾙへ" of the system menu, which loads
  * resTitle_ first). It offers a new game (AppData.NewSaveData + InitializeData) and, when the
- * system save says a game was saved (sys_.ints[5] == 1), to continue it (AppData.LoadGame),
- * showing the saved shop's name (sys_.strs[2]), money (sys_.strs[3]) and date (sys_.ints[11]:
+ * system save says a game was saved (sys_.ints[5] == 1) or the login has downloaded the player's
+ * cloud save (a reinstalled game), to continue it (AppData.LoadGame); the system save's shop is
+ * shown by its name (sys_.strs[2]), money (sys_.strs[3]) and date (sys_.ints[11]:
  * year * 10000 + month * 100 + week). Then the main screen (frmGame_) takes over.
  * Both ways first set up what the game data is read into (GameForm.CreateAllGameData), and a game
  * without the server time yet (a new one) fetches it before the shop runs.
@@ -72,12 +73,19 @@ namespace form
 			}
 			select_ = ExistSave() ? MENU_CONTINUE : MENU_NEW;
 			frame_ = 0;
+			GameForm.titleNow_ = true;
 			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[2], null, null);
 			return true;
 		}
 
-		/// <summary>セーブデータがあるかどうか</summary>
+		/// <summary>セーブデータがあるかどうか (ログインがクラウドのセーブを取得したときも)</summary>
 		private bool ExistSave()
+		{
+			return ExistSystemSave() || Singleton<Globals>.Instance.MOssManager.isDownLoadDataPrepared;
+		}
+
+		/// <summary>システムセーブがセーブした店を記録しているかどうか</summary>
+		private bool ExistSystemSave()
 		{
 			return apdat_.sys_ != null && apdat_.sys_.ints[5] == 1;
 		}
@@ -219,7 +227,7 @@ namespace form
 				// 一度目のタッチで選び、選んだ行をもう一度タッチすると決定 (OK)
 				global::surface.GameView.AddTouch(g, 1, x, y, ROW_WIDTH, ROW_HEIGHT - 6, TOUCH_SELECT | i);
 			}
-			if (ExistSave())
+			if (ExistSystemSave())
 			{
 				int y = ROW_Y + 2 * ROW_HEIGHT + 4;
 				int date = apdat_.sys_.ints[11];

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
+using bririlin.unity.util;
 using Xunit;
 
 namespace Game.Tests
@@ -25,8 +26,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A new game saved (a redeem code's tickets make the game save) and uploaded; answers the
-		/// stored object's file and the MD5 the game server recorded for it.
+		/// A new game saved (a redeem code's tickets make the game save, then the menu twice in a
+		/// row) and uploaded, every save recorded; answers the stored object's file and the MD5 the
+		/// game server recorded for it.
 		/// </summary>
 		internal static string[] SaveToTheCloud(string dataDir, params string[] settings)
 		{
@@ -36,6 +38,11 @@ namespace Game.Tests
 				NetworkTests.TapToInput(g, 170, 167);
 				g.Line("GIFT1");
 				g.Until(" 票劵 3枚");
+				g.Tap(120, 240);
+				g.Tap(180, 420);
+				g.Frames(10);
+				CreationTests.SaveNow(g);
+				CreationTests.SaveNow(g);
 				// Each save the game queues (MonkeyData.SaveData logs its slot) is uploaded in turn;
 				// once every queued save is stored and recorded, the last record is that of the
 				// object in the store.
@@ -52,7 +59,8 @@ namespace Game.Tests
 						break;
 					}
 				}
-				Assert.True(recorded.Count > 0, g.Log());
+				Assert.True(recorded.Count >= 3, g.Log());
+				Assert.Equal(Regex.Matches(g.Log(), "【槽位】").Count, recorded.Count);
 				Match last = recorded[recorded.Count - 1];
 				string stored = Path.Combine(dataDir, "oss", "sweets-save", last.Groups[1].Value.Replace('/', Path.DirectorySeparatorChar));
 				return new string[] { stored, last.Groups[2].Value };
@@ -88,11 +96,32 @@ namespace Game.Tests
 			Assert.Equal(DataHelper.GetMD5HashFromByteArry(object_), saved[1]);
 			Assert.True(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(object_).Length > object_.Length);
 
+			// the app's data cleared (a reinstall): the device keeps its id, the servers their records
+			foreach (string entry in Directory.GetFileSystemEntries(dir))
+			{
+				string name = Path.GetFileName(entry);
+				if (name != "device_id" && name != "game-server" && name != "oss")
+				{
+					if (Directory.Exists(entry)) Directory.Delete(entry, true); else File.Delete(entry);
+				}
+			}
 			using (GameRun g = StartAndDownload(dir, saved[0]))
 			{
 				g.Tap(120, 192);
-				g.Until("GameForm");
+				string s = g.Until("GameForm");
 				Assert.DoesNotContain("存档加载出现错误", g.Log());
+				// the shop of the cloud save (its name, money, tickets and date), saved again
+				for (int i = 0; i < 10 && GameRun.Top(s).Contains("SubForm"); i++)
+				{
+					g.Tap(180, 420);
+					s = g.Screen();
+				}
+				Property save = new Property();
+				save.Load(Assets.MonkeyScript.CompressioManager.Instance.DecompressionMemoryData(object_));
+				ShopTests.Saved cloud = ShopTests.Saved.Of(save);
+				ShopTests.Saved shop = CreationTests.SaveNow(g);
+				Assert.Equal(3, cloud.Tickets);
+				Assert.Equal((cloud.Name, cloud.Money, cloud.Tickets, cloud.Ints[1], cloud.Ints[2], cloud.Ints[3]), (shop.Name, shop.Money, shop.Tickets, shop.Ints[1], shop.Ints[2], shop.Ints[3]));
 			}
 		}
 

@@ -185,6 +185,7 @@ namespace Game.Tests
 				string screen = g.Until("SubForm:124");
 				Assert.Contains("通信中", screen);
 				Assert.Contains("[Reconnect:]The connect request is failed.", g.Log());
+				Assert.DoesNotContain("DivideByZeroException", g.Log());
 			}
 		}
 

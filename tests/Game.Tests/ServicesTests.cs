@@ -372,6 +372,8 @@ namespace Game.Tests
 				Assert.Contains("RankForm", s);
 				Assert.Contains("\"1位\"", s);
 				Assert.DoesNotContain("まだ記録がありません", s);
+				// the uploaded shop record is of this product, with the money as a number
+				Assert.Matches(new Regex(@"record \d+/\d+ of product 91 written:.* s1=\d+,\d+,\d+,\d+ "), g.Log());
 			}
 		}
 

@@ -17,6 +17,7 @@ namespace Game.Tests
 		private const int SOFT_LEFT = 2097152;
 		private const int SOFT_RIGHT = 4194304;
 		private const int DOWN = 524288;
+		private const int RIGHT = 262144;
 
 		[Fact]
 		public void TheClockRunsDaysIntoMonthsAndTheUpkeepIsPaidEachMorning()
@@ -294,8 +295,12 @@ namespace Game.Tests
 				Saved before = Save(g);
 				TouchShelf(g);
 				// the talk that asks for a shelf, then the shelf kinds (43); the first kind costs no
-				// medal. Backing out of the recipes takes the new shelf back (with its medals)
+				// medal, and a new game owns it. Backing out of the recipes takes the new shelf back
+				// (with its medals)
 				ShelfKinds(g);
+				string kinds = g.Screen();
+				Assert.Contains("\"棚を追加する 1/1\"", kinds);
+				Assert.Contains("陳列棚1", kinds);
 				g.Key(OK);
 				Talk(g);
 				g.Until("陳列する商品ﾚｼﾋﾟ");
@@ -348,6 +353,15 @@ namespace Game.Tests
 				Assert.True(after.Ints[66] > before.Ints[66], "sales " + after.Ints[66] + " money " + before.Money + " -> " + after.Money);
 				Assert.True(after.Money > before.Money, "money " + before.Money + " -> " + after.Money);
 				Assert.Equal(after.Money - before.Money, (long)(after.Ints[66] - before.Ints[66]) - (after.Ints[67] - before.Ints[67]));
+				// the shop runs on: the customers who may come walk in and read their first-visit
+				// talks (the friend places, customers 75-84, only while a friend fills them)
+				string seen = "";
+				for (int i = 0; i < 10; i++)
+				{
+					g.Frames(300);
+					seen += Clear(g);
+				}
+				Assert.DoesNotContain("ｴﾗｰ", seen + g.Output());
 			}
 		}
 
@@ -453,8 +467,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A second shelf kind (saved as available: bins[11], a count then one flag a kind) costs
-		/// 10 medals: with 5 the shelf is not set and the medals stay.
+		/// A second shelf kind (saved as available: bins[11], a count then one flag a kind), listed
+		/// after 陳列棚1, costs 10 medals: with 5 the shelf is not set and the medals stay.
 		/// </summary>
 		[Fact]
 		public void AShelfDearerThanTheMedalsIsNotSet()
@@ -468,6 +482,8 @@ namespace Game.Tests
 				NextMorning(g);
 				TouchShelf(g);
 				ShelfKinds(g);
+				g.Key(RIGHT);
+				Assert.Contains("\"棚を追加する 2/2\"", g.Screen());
 				g.Key(DOWN);
 				g.Key(OK);
 				g.Until("満足ﾒﾀﾞﾙが足りません");
@@ -822,11 +838,17 @@ namespace Game.Tests
 			public int Tickets;
 			public int MakePoint;
 			public int MakePointLimit;
+			public string Name;
 
 			public static Saved Read(string dataDir)
 			{
 				Property p = new Property();
 				p.Load(File.ReadAllBytes(Path.Combine(dataDir, "RecordStore", "0", "1.rec")));
+				return Of(p);
+			}
+
+			public static Saved Of(Property p)
+			{
 				// bins[97]: money (long), medals, tickets, creation points now and limit, ...
 				ReadOnlySpan<byte> b = p.bins[97];
 				return new Saved
@@ -838,6 +860,7 @@ namespace Game.Tests
 					Tickets = BinaryPrimitives.ReadInt32BigEndian(b.Slice(12)),
 					MakePoint = BinaryPrimitives.ReadInt32BigEndian(b.Slice(16)),
 					MakePointLimit = BinaryPrimitives.ReadInt32BigEndian(b.Slice(20)),
+					Name = p.strs[0],
 				};
 			}
 		}

@@ -233,6 +233,7 @@ namespace Game.Tests
 				g.Key(1024);
 				string s = g.Until("SubForm:65", 10);
 				Assert.Contains("soft keys: 移動販売", s);
+				Assert.Contains("ネットへ出発しました", s);
 				g.Key(SOFT_LEFT);
 				g.Frames(5);
 				// the talk (行商をすぐ終了して…), then the question

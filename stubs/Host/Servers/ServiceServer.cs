@@ -19,6 +19,7 @@
 // longs big-endian, strings as int length + UTF-8. Columns of the service itself: friendid,
 // number, pid (gm of the writer), ban, and t_user.name (the name the player registered with the
 // friend service, asked of it under the same site root).
+// Each write to a record is printed with the record's product and the columns it set.
 //
 // Start it with ServiceServer.Start(siteRoot), siteRoot being the friend server's Url.
 using System;
@@ -198,6 +199,7 @@ namespace Host.Servers
 				records_[key] = record;
 			}
 			int count = ReadInt(r);
+			string written = string.Empty;
 			for (int i = 0; i < count; i++)
 			{
 				string name = ReadString(r);
@@ -227,7 +229,12 @@ namespace Host.Servers
 					{
 						record.pid = pid;
 					}
+					written += " " + name + "=" + (kind == KIND_DATA ? "(data)" : record.columns[name]);
 				}
+			}
+			if (written.Length > 0)
+			{
+				Log("record " + friendId + "/" + number + " of product " + record.pid + " written:" + written);
 			}
 			return record;
 		}

@@ -28,5 +28,13 @@ namespace bririlin.unity.util
 			}
 			return value_ ^ mask_;
 		}
+
+		/// <summary>
+		/// 値の文字列を返す
+		/// </summary>
+		public override string ToString()
+		{
+			return Get().ToString();
+		}
 	}
 }
