@@ -429,19 +429,29 @@ namespace Game.Tests
 			return list;
 		}
 
-		/// <summary>Runs the shop until the judging (44) of contest 2, holds the screen through it; answers every screen to the shop.</summary>
-		private static string Judging(GameRun g)
+		/// <summary>
+		/// Runs the shop step frames at a time, answering OK to the windows on top, until the form on
+		/// top is form (tries times at most); returns the last screen.
+		/// </summary>
+		internal static string OkUntilTop(GameRun g, string form, int step, int tries)
 		{
 			string s = g.Screen();
-			for (int i = 0; i < 100 && !GameRun.Top(s).EndsWith("SubForm:44"); i++)
+			for (int i = 0; i < tries && !GameRun.Top(s).EndsWith(form); i++)
 			{
 				if (GameRun.Top(s).Contains("SubForm"))
 				{
 					g.Key(OK);
 				}
-				g.Frames(100);
+				g.Frames(step);
 				s = g.Screen();
 			}
+			return s;
+		}
+
+		/// <summary>Runs the shop until the judging (44) of contest 2, holds the screen through it; answers every screen to the shop.</summary>
+		private static string Judging(GameRun g)
+		{
+			string s = OkUntilTop(g, "SubForm:44", 100, 100);
 			Found("お菓子コンクール2", s);
 			// the judges' turns end with the award; the result comes while the screen is touched
 			for (int i = 0; i < 100 && s.Contains("SubForm:44"); i++)

@@ -740,16 +740,7 @@ namespace Game.Tests
 			}
 			using (GameRun g = CreationTests.Continue(dir, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3 * 3600))
 			{
-				string s = g.Screen();
-				for (int i = 0; i < 150 && !GameRun.Top(s).EndsWith("SubForm:73"); i++)
-				{
-					if (GameRun.Top(s).Contains("SubForm"))
-					{
-						g.Key(OK);
-					}
-					g.Frames(10);
-					s = g.Screen();
-				}
+				string s = CreationTests.OkUntilTop(g, "SubForm:73", 10, 150);
 				Assert.EndsWith("SubForm:73", GameRun.Top(s));
 				Assert.Contains("\"獲得宝箱詳細\"", s);
 			}
