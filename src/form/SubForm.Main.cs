@@ -42,7 +42,7 @@ namespace form
 		/** 棚の商品情報 (MakeOkashiInfoWindowGameForm makes type 36) */
 		public const int TYPE_OKASHI_JOUREN = 36;
 		/** レシピ廃棄の選択: handled with the sweets-info types and finished like type 38 */
-		public const int TYPE_RECIPE_LABO_SCRAP = 38;
+		public const int TYPE_RECIPE_LABO_SCRAP = 70;
 		/** 創作ﾎﾟｲﾝﾄ回復: a mini window; 39 is free and its soft keys fit */
 		public const int TYPE_SPECIAL_MINI_MAKE_HEAL = 39;
 		/** 棚の追加 (MakeSelectShelfForm makes type 43) */

@@ -701,6 +701,13 @@ namespace Game.Tests
 				SkipTalk(g);
 				g.Key(RIGHT);
 			}
+			// a filled place opens its recipe's window (70); 戻る leaves the recipe in it
+			g.Key(LEFT);
+			g.Key(OK);
+			Assert.EndsWith("SubForm:70", GameRun.Top(g.Screen()));
+			g.Key(SOFT_RIGHT);
+			Assert.EndsWith("SubForm:20", GameRun.Top(g.Screen()));
+			g.Key(RIGHT);
 			// 出発する
 			g.Key(DOWN);
 			s = g.Do(120, 200);
