@@ -514,11 +514,6 @@ namespace Game.Tests
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				g.Until("FriendForm:2");
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				// the friend list is read again when it opens
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Until("みるく");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				SystemMenu(g);
 				SystemMenuRow(g, 1);
 				string shop = g.Until("みるくのジャンボパフェ");
@@ -561,6 +556,40 @@ namespace Game.Tests
 				string box = System.Text.Encoding.UTF8.GetString(saved.Bins[10]);
 				Assert.Contains("みるくのジャンボパフェ", box);
 				Assert.Contains("みるく堂", box);
+			}
+		}
+
+		/// <summary>
+		/// A friend name registered and a friend approved are still known to the friend service
+		/// when the host is started again on the same data folder and the game continued.
+		/// </summary>
+		[Fact]
+		public void FriendsAreKeptWhenTheHostStartsAgain()
+		{
+			using (GameRun g = CreationTests.Prepared(p => { }, g =>
+			{
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Line("ちよ子");
+				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+				Friend(g, "regist_friend.php?uid=700001&name=%E3%81%BF%E3%82%8B%E3%81%8F&m=30");
+				Friend(g, "friend_apply.php?uid=700001&friendid=" + me + "&max=30");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("申請中");
+				g.Key(KEY_OK);
+				g.Until("FriendForm:4");
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンドになりました。");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				ToShop(g);
+			}))
+			{
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("みるく");
 			}
 		}
 	}

@@ -284,7 +284,7 @@ namespace system.form
 			{
 				if (canvas_.CheckKeyPulse(Canvas.KEY_OK))
 				{
-					Start(delegate() { friendData_.CgiApproveFriend(id); }, delegate()
+					Start(delegate() { friendData_.CgiApproveFriend(id); friendData_.RefreshFriendList(); }, delegate()
 					{
 						ShowMessage(LT("フレンドになりました。"));
 						friend_.state_ = new SecureInt(Friend.STATE_FRIEND);
@@ -292,7 +292,7 @@ namespace system.form
 				}
 				else if (canvas_.CheckKeyPulse(Canvas.KEY_LEFT) || canvas_.CheckKeyPulse(Canvas.KEY_RIGHT))
 				{
-					Start(delegate() { friendData_.CgiRefuseFriend(id); }, delegate()
+					Start(delegate() { friendData_.CgiRefuseFriend(id); friendData_.RefreshFriendList(); }, delegate()
 					{
 						ShowMessage(LT("申請を断りました。"));
 						Pop();

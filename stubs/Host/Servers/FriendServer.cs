@@ -1,7 +1,8 @@
 // Stands in for the framework's friend web service (the friend/*.php CGIs under the site root that
 // bririlin.unity.system.BririlinBase.Connect calls). It listens over HTTP on 127.0.0.1, on the port
-// of the FRIEND_SERVER_PORT setting (default 8082), and keeps every player and friendship in memory
-// for the run. A request names its caller by the query's uid (the player's friend id) and gm
+// of the FRIEND_SERVER_PORT setting (default 8082), and keeps every player and friendship in the
+// data folder (friend-server/state.json, read at the start and written at each change). A request
+// names its caller by the query's uid (the player's friend id) and gm
 // (product id). Answers are the client's text format: a player is
 // "friendId|URL-encoded name|state|minute|updated", several players are joined by ",", and "no
 // player" is an empty body. state is seen from the caller: 1 = the other asked to be friends,
@@ -23,8 +24,10 @@
 // (through MyConfig.Init).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.Json;
 
 namespace Host.Servers
 {
@@ -44,10 +47,10 @@ namespace Host.Servers
 		}
 
 		private readonly object lock_ = new object();
-		private readonly Dictionary<string, Player> players_ = new Dictionary<string, Player>();
+		private Dictionary<string, Player> players_ = new Dictionary<string, Player>();
 
 		// ties_[a][b]: state of b as a sees it
-		private readonly Dictionary<string, Dictionary<string, int>> ties_ = new Dictionary<string, Dictionary<string, int>>();
+		private Dictionary<string, Dictionary<string, int>> ties_ = new Dictionary<string, Dictionary<string, int>>();
 		private readonly Random random_ = new Random();
 		private HttpListener listener_;
 
@@ -73,6 +76,7 @@ namespace Host.Servers
 		public static FriendServer Start(int port)
 		{
 			FriendServer server = new FriendServer();
+			server.Load();
 			int boundPort;
 			server.listener_ = LoopbackHttp.Listen(port, "/", out boundPort);
 			server.Port = boundPort;
@@ -171,6 +175,7 @@ namespace Host.Servers
 			}
 			player.updated = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			Log(uid + " registered as " + player.name);
+			Store();
 			return string.Empty;
 		}
 
@@ -215,6 +220,7 @@ namespace Host.Servers
 			CheckLimit(friendId, max);
 			Ties(uid)[friendId] = STATE_APPLY_WAIT;
 			Ties(friendId)[uid] = STATE_APPLY;
+			Store();
 			return string.Empty;
 		}
 
@@ -229,6 +235,7 @@ namespace Host.Servers
 			CheckLimit(friendId, max);
 			Ties(uid)[friendId] = STATE_FRIEND;
 			Ties(friendId)[uid] = STATE_FRIEND;
+			Store();
 			return string.Empty;
 		}
 
@@ -241,6 +248,7 @@ namespace Host.Servers
 			}
 			Ties(uid).Remove(friendId);
 			Ties(friendId).Remove(uid);
+			Store();
 			return string.Empty;
 		}
 
@@ -259,6 +267,36 @@ namespace Host.Servers
 				return string.Empty;
 			}
 			return Row(others[random_.Next(others.Count)], STATE_NONE);
+		}
+
+		/// <summary>What is kept in the data folder.</summary>
+		private class State
+		{
+			public Dictionary<string, Player> players;
+			public Dictionary<string, Dictionary<string, int>> ties;
+		}
+
+		private void Load()
+		{
+			if (File.Exists(StateFile()))
+			{
+				State state = JsonSerializer.Deserialize<State>(File.ReadAllText(StateFile()), JsonFields);
+				players_ = state.players;
+				ties_ = state.ties;
+			}
+		}
+
+		private void Store()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(StateFile()));
+			File.WriteAllText(StateFile(), JsonSerializer.Serialize(new State { players = players_, ties = ties_ }, JsonFields));
+		}
+
+		private static readonly JsonSerializerOptions JsonFields = new JsonSerializerOptions { IncludeFields = true };
+
+		private static string StateFile()
+		{
+			return Path.Combine(UnityEngine.Application.persistentDataPath, "friend-server", "state.json");
 		}
 
 		private void Registered(string id)

@@ -2,7 +2,8 @@
 // that system.BririlinService calls through BririlinBase.Connect): the player login that hands out
 // friend ids, the newest application version, the players' game-data records and the ranking over
 // them. It listens over HTTP on 127.0.0.1 under "<site root>service/", so it shares the site root
-// (and its port) with the friend server stand-in, and keeps everything in memory for the run.
+// (and its port) with the friend server stand-in, and keeps its players and records in the data
+// folder (service-server/state.json, read at the start and written at each change).
 // Every request names the product by gm and the caller by uid (its friend id; empty before the
 // first login). Answers (see BririlinService):
 //   service/login.php    regist              "friendId,ban" (a new player when regist=1 and uid is
@@ -28,6 +29,8 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace Host.Servers
 {
@@ -53,12 +56,12 @@ namespace Host.Servers
 			public int friendId;
 			public int number;
 			public string pid = string.Empty;
-			public readonly Dictionary<string, object> columns = new Dictionary<string, object>();
+			public Dictionary<string, object> columns = new Dictionary<string, object>();
 		}
 
 		private readonly object lock_ = new object();
-		private readonly Dictionary<int, Player> players_ = new Dictionary<int, Player>();
-		private readonly Dictionary<long, Record> records_ = new Dictionary<long, Record>();
+		private Dictionary<int, Player> players_ = new Dictionary<int, Player>();
+		private Dictionary<long, Record> records_ = new Dictionary<long, Record>();
 		private readonly HttpClient client_ = new HttpClient();
 		private int nextId_ = FIRST_ID;
 		private string siteRoot_;
@@ -69,6 +72,7 @@ namespace Host.Servers
 		public static ServiceServer Start(string siteRoot)
 		{
 			ServiceServer server = new ServiceServer();
+			server.Load();
 			server.siteRoot_ = siteRoot.EndsWith("/") ? siteRoot : siteRoot + "/";
 			string version = Environment.GetEnvironmentVariable("SERVICE_NEWEST_VERSION");
 			server.newestVersion_ = string.IsNullOrEmpty(version) ? "100" : version;
@@ -154,6 +158,7 @@ namespace Host.Servers
 						asked.Add(Apply(r, LoopbackHttp.Arg(args, "gm"), get));
 						columns.Add(get);
 					}
+					Store();
 				}
 				return WriteList(asked, columns, uid, null);
 			}
@@ -179,7 +184,78 @@ namespace Host.Servers
 			player.id = nextId_++;
 			players_[player.id] = player;
 			Log("player " + player.id + " registered");
+			Store();
 			return player.id + ",0";
+		}
+
+		/// <summary>What is kept in the data folder.</summary>
+		private class State
+		{
+			public int nextId;
+			public Dictionary<int, Player> players;
+			public Dictionary<long, Record> records;
+		}
+
+		private void Load()
+		{
+			if (File.Exists(StateFile()))
+			{
+				State state = JsonSerializer.Deserialize<State>(File.ReadAllText(StateFile()), JsonFields);
+				nextId_ = state.nextId;
+				players_ = state.players;
+				records_ = state.records;
+			}
+		}
+
+		private void Store()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(StateFile()));
+			File.WriteAllText(StateFile(), JsonSerializer.Serialize(new State { nextId = nextId_, players = players_, records = records_ }, JsonFields));
+		}
+
+		private static readonly JsonSerializerOptions JsonFields = new JsonSerializerOptions { IncludeFields = true, Converters = { new ColumnConverter() } };
+
+		private static string StateFile()
+		{
+			return Path.Combine(UnityEngine.Application.persistentDataPath, "service-server", "state.json");
+		}
+
+		/// <summary>A column's value in the data folder: a number, a string, or bytes as [Base64].</summary>
+		private class ColumnConverter : JsonConverter<object>
+		{
+			public override object Read(ref Utf8JsonReader reader, Type type, JsonSerializerOptions options)
+			{
+				if (reader.TokenType == JsonTokenType.Number)
+				{
+					return reader.GetInt64();
+				}
+				if (reader.TokenType == JsonTokenType.String)
+				{
+					return reader.GetString();
+				}
+				reader.Read();
+				byte[] data = reader.GetBytesFromBase64();
+				reader.Read();
+				return data;
+			}
+
+			public override void Write(Utf8JsonWriter writer, object value, JsonSerializerOptions options)
+			{
+				if (value is long)
+				{
+					writer.WriteNumberValue((long)value);
+				}
+				else if (value is string)
+				{
+					writer.WriteStringValue((string)value);
+				}
+				else
+				{
+					writer.WriteStartArray();
+					writer.WriteBase64StringValue((byte[])value);
+					writer.WriteEndArray();
+				}
+			}
 		}
 
 		/// <summary>Reads one record of a request, applies what it sets and returns it (null when missing).</summary>
