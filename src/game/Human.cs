@@ -776,7 +776,7 @@ namespace game
 		/// </summary>
 		public void CheckAndDestroyMissFriend()
 		{
-			if (!CheckFriend() || friendId_ > 0) {
+			if (!CheckFriend() || friendId_ > 0 && AppData.SeekThisFriendId(friendId_) >= 0) {
 				return;
 			}
 			exist_ = false;

@@ -592,5 +592,87 @@ namespace Game.Tests
 				g.Until("みるく");
 			}
 		}
+
+		/// <summary>
+		/// A friend visits the shop: a friend with a shop and a look is approved and read by other
+		/// shops into its friend place (customer 75), which then comes as other customers come, in
+		/// the friend's look and name. A game saved with the friend in the shop continues without
+		/// it until other shops reads the friends again; no ｴﾗｰ dialog comes.
+		/// </summary>
+		[Fact]
+		public void AFriendReadByOtherShopsComesToTheShop()
+		{
+			string dir;
+			using (GameRun g = GameRun.Start())
+			{
+				NewGame(g);
+				// the first customers come (one new-customer window for them all)
+				ToShop(g);
+				g.Until("新しいお客さんが来るようになり");
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Line("ちよ子");
+				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+				Sweets recipe = new Sweets();
+				recipe.name_ = "みるくのパフェ";
+				string friend = FriendWithAShop(g, "みるく", "みるく堂", recipe);
+				Friend(g, "friend_apply.php?uid=" + friend + "&friendid=" + me + "&max=30");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("申請中");
+				g.Key(KEY_OK);
+				g.Until("FriendForm:4");
+				g.Key(KEY_OK);
+				AnswerDialog(g, "フレンドになりました。");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				g.Until("FriendForm:2");
+				g.Tap(SOFT_LEFT_X, SOFT_Y);
+				SystemMenu(g);
+				SystemMenuRow(g, 1);
+				g.Until("みるく堂");
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				// the system window, then the talks, closed until the friend's window comes
+				string s = g.Screen();
+				for (int i = 0; i < 40 && !s.Contains("新しいお客さんが来るようになり"); i++)
+				{
+					if (s.Contains("form 1:"))
+					{
+						g.Tap(s.Contains("| 戻る |") ? SOFT_RIGHT_X : 120, s.Contains("| 戻る |") ? SOFT_Y : 200);
+					}
+					g.Frames(60);
+					s = g.Screen();
+				}
+				// drawn with the friend's look (FriendWithAShop's 1, 1, 1); in the customer list
+				// (system window → お客一覧) it is the last page, with its name and the friend mark
+				Assert.Contains("resHead:1 ", s);
+				FromShop(g, () => g.Tap(SOFT_RIGHT_X, SOFT_Y), "SubForm:90");
+				g.Pick(170, 138);
+				g.Key(KEY_LEFT);
+				s = g.Screen();
+				Assert.Contains("\"みるく\"", s);
+				Assert.Contains("resCom:265", s);
+				Assert.DoesNotContain("ｴﾗｰ", g.Output());
+				// saved while the friend walks in the shop and continued: the friend, not read again,
+				// has left, and the game runs on
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				ToShop(g);
+				for (int i = 0; i < 40 && !g.Screen().Contains("resHead:1 "); i++)
+				{
+					g.Frames(10);
+				}
+				CreationTests.SaveToTheCloud(g);
+				dir = g.DataDir;
+			}
+			using (GameRun g = CreationTests.Continue(dir, DateTimeOffset.UtcNow.ToUnixTimeSeconds()))
+			{
+				g.Frames(600);
+				FromShop(g, () => g.Tap(SOFT_RIGHT_X, SOFT_Y), "SubForm:90");
+				g.Pick(170, 138);
+				g.Key(KEY_LEFT);
+				Assert.DoesNotContain("resCom:265", g.Screen());
+				Assert.DoesNotContain("ｴﾗｰ", g.Output());
+			}
+		}
 	}
 }
