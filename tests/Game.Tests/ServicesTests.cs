@@ -134,6 +134,30 @@ namespace Game.Tests
 			g.Line(answer);
 		}
 
+		/// <summary>From the shop screen: フレンド registers the friend name ちよ子; answers the player's friend id.</summary>
+		private static string RegisterFriendName(GameRun g)
+		{
+			SystemMenu(g);
+			g.Key(KEY_OK);
+			g.Line("ちよ子");
+			return Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+		}
+
+		/// <summary>From the friend menu (FriendForm 2): out to the shop, フレンド again, the first request (申請中) approved, back on the friend menu.</summary>
+		private static void ApproveFirstRequest(GameRun g)
+		{
+			g.Tap(SOFT_LEFT_X, SOFT_Y);
+			SystemMenu(g);
+			g.Key(KEY_OK);
+			g.Until("申請中");
+			g.Key(KEY_OK);
+			g.Until("FriendForm:4");
+			g.Key(KEY_OK);
+			AnswerDialog(g, "フレンドになりました。");
+			g.Tap(SOFT_LEFT_X, SOFT_Y);
+			g.Until("FriendForm:2");
+		}
+
 		/// <summary>A request to the friend stand-in server, as another player would send it.</summary>
 		private static string Friend(GameRun g, string cgi)
 		{
@@ -311,11 +335,7 @@ namespace Game.Tests
 			using (GameRun g = GameRun.Start())
 			{
 				NewGame(g);
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Line("ちよ子");
-				string s = g.Until("FriendForm:2");
-				string me = Regex.Match(s, @"あなたのID: (\d+)").Groups[1].Value;
+				string me = RegisterFriendName(g);
 				Assert.NotEqual(string.Empty, me);
 				Friend(g, "regist_friend.php?uid=700001&name=%E3%81%BF%E3%82%8B%E3%81%8F&m=30");
 				Friend(g, "friend_apply.php?uid=700001&friendid=" + me + "&max=30");
@@ -324,7 +344,7 @@ namespace Game.Tests
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				SystemMenu(g);
 				g.Key(KEY_OK);
-				s = g.Until("申請中");
+				string s = g.Until("申請中");
 				Assert.Contains("みるく", s);
 				g.Key(KEY_OK);
 				Assert.Contains("フレンド申請が来ています", g.Until("FriendForm:4"));
@@ -481,10 +501,7 @@ namespace Game.Tests
 			using (GameRun g = CreationTests.Prepared(p => BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(8), 100)))
 			{
 				ToShop(g);
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Line("ちよ子");
-				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+				string me = RegisterFriendName(g);
 				Sweets recipe = new Sweets();
 				recipe.name_ = "みるくのジャンボパフェ";
 				recipe.haveMaterial_.AddElement(new Material(123));
@@ -496,16 +513,7 @@ namespace Game.Tests
 				string second = Site(g, "service/login.php?gm=91&uid=&regist=1").Split(',')[0];
 				Friend(g, "regist_friend.php?uid=" + second + "&name=" + Uri.EscapeDataString("ここあ") + "&m=10");
 				Friend(g, "friend_apply.php?uid=" + second + "&friendid=" + me + "&max=30");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Until("申請中");
-				g.Key(KEY_OK);
-				g.Until("FriendForm:4");
-				g.Key(KEY_OK);
-				AnswerDialog(g, "フレンドになりました。");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				g.Until("FriendForm:2");
+				ApproveFirstRequest(g);
 				g.Key(KEY_DOWN);
 				g.Key(KEY_OK);
 				g.Until("FriendForm:4");
@@ -560,44 +568,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A friend name registered and a friend approved are still known to the friend service
-		/// when the host is started again on the same data folder and the game continued.
-		/// </summary>
-		[Fact]
-		public void FriendsAreKeptWhenTheHostStartsAgain()
-		{
-			using (GameRun g = CreationTests.Prepared(p => { }, g =>
-			{
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Line("ちよ子");
-				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
-				Friend(g, "regist_friend.php?uid=700001&name=%E3%81%BF%E3%82%8B%E3%81%8F&m=30");
-				Friend(g, "friend_apply.php?uid=700001&friendid=" + me + "&max=30");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Until("申請中");
-				g.Key(KEY_OK);
-				g.Until("FriendForm:4");
-				g.Key(KEY_OK);
-				AnswerDialog(g, "フレンドになりました。");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				ToShop(g);
-			}))
-			{
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Until("みるく");
-			}
-		}
-
-		/// <summary>
 		/// A friend visits the shop: a friend with a shop and a look is approved and read by other
 		/// shops into its friend place (customer 75), which then comes as other customers come, in
-		/// the friend's look and name. A game saved with the friend in the shop continues without
-		/// it until other shops reads the friends again; no ｴﾗｰ dialog comes.
+		/// the friend's look and name. A game saved with the friend in the shop and continued on a
+		/// host started again on the same data folder is without it until other shops reads the
+		/// friends again, with no ｴﾗｰ dialog; フレンド still lists the friend.
 		/// </summary>
 		[Fact]
 		public void AFriendReadByOtherShopsComesToTheShop()
@@ -609,24 +584,12 @@ namespace Game.Tests
 				// the first customers come (one new-customer window for them all)
 				ToShop(g);
 				g.Until("新しいお客さんが来るようになり");
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Line("ちよ子");
-				string me = Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
+				string me = RegisterFriendName(g);
 				Sweets recipe = new Sweets();
 				recipe.name_ = "みるくのパフェ";
 				string friend = FriendWithAShop(g, "みるく", "みるく堂", recipe);
 				Friend(g, "friend_apply.php?uid=" + friend + "&friendid=" + me + "&max=30");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				SystemMenu(g);
-				g.Key(KEY_OK);
-				g.Until("申請中");
-				g.Key(KEY_OK);
-				g.Until("FriendForm:4");
-				g.Key(KEY_OK);
-				AnswerDialog(g, "フレンドになりました。");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				g.Until("FriendForm:2");
+				ApproveFirstRequest(g);
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				SystemMenu(g);
 				SystemMenuRow(g, 1);
@@ -672,6 +635,11 @@ namespace Game.Tests
 				g.Key(KEY_LEFT);
 				Assert.DoesNotContain("resCom:265", g.Screen());
 				Assert.DoesNotContain("ｴﾗｰ", g.Output());
+				// the friend service, started again on the same data folder, still has the friend
+				g.Tap(SOFT_RIGHT_X, SOFT_Y);
+				SystemMenu(g);
+				g.Key(KEY_OK);
+				g.Until("みるく");
 			}
 		}
 	}
