@@ -143,13 +143,19 @@ namespace Game.Tests
 			return Regex.Match(g.Until("FriendForm:2"), @"あなたのID: (\d+)").Groups[1].Value;
 		}
 
-		/// <summary>From the friend menu (FriendForm 2): out to the shop, フレンド again, the first request (申請中) approved, back on the friend menu.</summary>
+		/// <summary>From the friend menu (FriendForm 2): out to the shop, フレンド again, the first request (申請中) approved.</summary>
 		private static void ApproveFirstRequest(GameRun g)
 		{
 			g.Tap(SOFT_LEFT_X, SOFT_Y);
 			SystemMenu(g);
 			g.Key(KEY_OK);
 			g.Until("申請中");
+			ApproveRequest(g);
+		}
+
+		/// <summary>The request on the chosen row approved, back on the friend menu.</summary>
+		private static void ApproveRequest(GameRun g)
+		{
 			g.Key(KEY_OK);
 			g.Until("FriendForm:4");
 			g.Key(KEY_OK);
@@ -515,12 +521,7 @@ namespace Game.Tests
 				Friend(g, "friend_apply.php?uid=" + second + "&friendid=" + me + "&max=30");
 				ApproveFirstRequest(g);
 				g.Key(KEY_DOWN);
-				g.Key(KEY_OK);
-				g.Until("FriendForm:4");
-				g.Key(KEY_OK);
-				AnswerDialog(g, "フレンドになりました。");
-				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				g.Until("FriendForm:2");
+				ApproveRequest(g);
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				SystemMenu(g);
 				SystemMenuRow(g, 1);
