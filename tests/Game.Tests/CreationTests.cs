@@ -268,7 +268,20 @@ namespace Game.Tests
 			Wait(g, "ＳＴＯＰ");
 			g.Key(OK);
 			Wait(g, "獲得!!");
-			return Press(g, OK, "スロットを回す");
+			// OK closes the prize windows; the slot gets ready by itself (an OK as it does would
+			// start it again)
+			string s = g.Screen();
+			for (int i = 0; i < 60 && !(GameRun.Top(s).EndsWith("SubForm:106") && s.Contains("スロットを回す")); i++)
+			{
+				if (!GameRun.Top(s).EndsWith("SubForm:106"))
+				{
+					g.Key(OK);
+				}
+				g.Frames(10);
+				s = g.Screen();
+			}
+			Found("スロットを回す", s);
+			return s;
 		}
 
 		[Fact]
