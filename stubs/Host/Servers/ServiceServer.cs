@@ -3,7 +3,8 @@
 // friend ids, the newest application version, the players' game-data records and the ranking over
 // them. It listens over HTTP on 127.0.0.1 under "<site root>service/", so it shares the site root
 // (and its port) with the friend server stand-in, and keeps its players and records in the data
-// folder (service-server/state.json, read at the start and written at each change).
+// folder (service-server/state.json, read at the start and written at each new player and record
+// write).
 // Every request names the product by gm and the caller by uid (its friend id; empty before the
 // first login). Answers (see BririlinService):
 //   service/login.php    regist              "friendId,ban" (a new player when regist=1 and uid is
@@ -158,7 +159,6 @@ namespace Host.Servers
 						asked.Add(Apply(r, LoopbackHttp.Arg(args, "gm"), get));
 						columns.Add(get);
 					}
-					Store();
 				}
 				return WriteList(asked, columns, uid, null);
 			}
@@ -311,6 +311,7 @@ namespace Host.Servers
 			if (written.Length > 0)
 			{
 				Log("record " + friendId + "/" + number + " of product " + record.pid + " written:" + written);
+				Store();
 			}
 			return record;
 		}
