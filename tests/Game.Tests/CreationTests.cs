@@ -16,6 +16,7 @@ namespace Game.Tests
 	{
 		private const int OK = 1048576;
 		private const int SOFT_R = 4194304;
+		private const int RIGHT = 262144;
 
 		/// <summary>A new game on the shop screen, the intro talk read.</summary>
 		private static GameRun NewGame(string dir = null, params string[] settings)
@@ -664,6 +665,12 @@ namespace Game.Tests
 				string s = Wait(g, "お菓子の殿堂ﾁｬﾚﾝｼﾞ");
 				Assert.Contains("form 1: SubForm:74", s);
 				int cost = int.Parse(Regex.Match(s, "創作ﾎﾟｲﾝﾄ (\\d+)Pで挑戦する").Groups[1].Value);
+				if (cost > 30)
+				{
+					// one challenge may cost more than the limit (the game lets one such stand); the next is open
+					g.Key(RIGHT);
+					cost = int.Parse(Regex.Match(g.Screen(), "創作ﾎﾟｲﾝﾄ (\\d+)Pで挑戦する").Groups[1].Value);
+				}
 				g.Key(OK);
 				Wait(g, "で挑戦しますか？");
 				g.Key(OK);
