@@ -143,6 +143,16 @@ namespace Game.Tests
 				Assert.Matches(@"\[game server\] mail \d+: attachments taken", g.Log());
 				g.Frames(20);
 				Assert.Equal(tickets + 5, ShopTests.Saved.Read(g.DataDir).Tickets);
+				// 了解 closes the dialog onto the mail list: the tap does not open the mail again.
+				g.Tap(120, 240);
+				for (int i = 0; i < 10; i++)
+				{
+					g.Frames(10);
+					Thread.Sleep(50);
+				}
+				string list = g.Screen();
+				Assert.Equal("form 2: SubForm:122", GameRun.Top(list));
+				Assert.DoesNotContain("领取附件失败", list);
 			}
 		}
 

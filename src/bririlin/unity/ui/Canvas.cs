@@ -55,6 +55,9 @@ public class Canvas {
 	/// <summary>押されたまま決定済みで、離されるまで無視するキー</summary>
 	private int keyIgnore_;
 
+	/// <summary>キーを見せないかどうか(このフレームで更新しなかったフォームを描く間)</summary>
+	private bool keyHidden_;
+
 	/// <summary>キーを押し続けているフレーム数</summary>
 	private int[] keyHold_ = new int[32];
 
@@ -165,22 +168,27 @@ public class Canvas {
 	#region キーの状態
 	/// <summary>キーが押されているかどうか</summary>
 	public bool CheckKeyState(int key) {
-		return (keyState_ & key) != 0;
+		return !keyHidden_ && (keyState_ & key) != 0;
 	}
 
 	/// <summary>キーがこのフレームで押されたかどうか</summary>
 	public bool CheckKeyPulse(int key) {
-		return (keyPulse_ & key) != 0;
+		return !keyHidden_ && (keyPulse_ & key) != 0;
 	}
 
 	/// <summary>キーがこのフレームで押されたか、押し続けてリピートしたかどうか</summary>
 	public bool CheckKeyRepeat(int key) {
-		return (keyRepeat_ & key) != 0;
+		return !keyHidden_ && (keyRepeat_ & key) != 0;
 	}
 
 	/// <summary>押されているキーの全ビット</summary>
 	public int GetKeypadState() {
-		return keyState_;
+		return keyHidden_ ? 0 : keyState_;
+	}
+
+	/// <summary>キーを見せない(true)か、見せる(false)</summary>
+	public void SetKeyHidden(bool hidden) {
+		keyHidden_ = hidden;
 	}
 
 	/// <summary>このフレームでキーを押したことにする</summary>
