@@ -231,9 +231,11 @@ namespace form
 			{
 				int y = ROW_Y + 2 * ROW_HEIGHT + 4;
 				int date = apdat_.sys_.ints[11];
+				int month = date / 100 % 100;
 				g.SetColor(77, 62, 56);
 				g.DrawString(apdat_.sys_.strs[2], w / 2, y, Graphics.HCENTER);
-				g.DrawString(LT("<0>年目 <1>月 <2>週", (date / 10000) + "\t" + (date / 100 % 100) + "\t" + (date % 100)), w / 2, y + 16, Graphics.HCENTER);
+				// 年は AppData.GetYearCount と同じく数える(1 月から 3 月は前の年)。月と週は 1 から
+				g.DrawString(LT("<0>年目 <1>月 <2>週", (date / 10000 + (month < 3 ? 0 : 1)) + "\t" + (month + 1) + "\t" + (date % 100 + 1)), w / 2, y + 16, Graphics.HCENTER);
 				g.DrawString(LT("所持金 <0>G", apdat_.sys_.strs[3]), w / 2, y + 32, Graphics.HCENTER);
 			}
 			if (loadError_ != 0)

@@ -197,6 +197,7 @@ namespace Game.Tests
 				}
 				Assert.Contains("\"ちよ子堂", title);
 				Assert.Contains("所持金 30000G", title);
+				Assert.Contains("0年目 1月 1週", title);
 				// continued on the title's first frame: the login has downloaded the save that the load reads
 				ContinueAfterTheDownload(game, dir, stored);
 				// the intro's flag came back with the save: no intro this time
