@@ -332,8 +332,8 @@ namespace Game.Tests
 		}
 		/// <summary>
 		/// Friends (system menu → フレンド): the player registers a friend name and sees its ID; a
-		/// player asking to be friends is approved; a player searched by ID is asked; an unknown ID
-		/// is not found. The other players act through the friend server, as their games would.
+		/// player asking to be friends is approved, one asking while the list is open refused; a
+		/// player searched by ID is asked; an unknown ID is not found. The other players act through the friend server, as their games would.
 		/// </summary>
 		[Fact]
 		public void FriendsRegisterApproveSearchAndApply()
@@ -352,14 +352,23 @@ namespace Game.Tests
 				g.Key(KEY_OK);
 				string s = g.Until("申請中");
 				Assert.Contains("みるく", s);
+				// a request that comes while the list is open
+				Friend(g, "regist_friend.php?uid=700003&name=%E3%81%B7%E3%82%8A%E3%82%93&m=10");
+				Friend(g, "friend_apply.php?uid=700003&friendid=" + me + "&max=30");
 				g.Key(KEY_OK);
 				Assert.Contains("フレンド申請が来ています", g.Until("FriendForm:4"));
 				g.Key(KEY_OK);
 				AnswerDialog(g, "フレンドになりました。");
 				Assert.StartsWith(me + "|" + Uri.EscapeDataString("ちよ子") + "|3|", Friend(g, "friend_get.php?uid=700001"));
 
+				// back on the list, read again: the new request comes first; refused, it leaves the list
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
-				g.Until("FriendForm:2");
+				Assert.Contains("ぷりん", g.Until("FriendForm:2"));
+				g.Key(KEY_OK);
+				g.Until("FriendForm:4");
+				g.Key(KEY_LEFT);
+				AnswerDialog(g, "申請を断りました。");
+				Assert.DoesNotContain("ぷりん", g.Until("FriendForm:2"));
 				g.Key(KEY_DOWN);
 				g.Key(KEY_OK);
 				g.Line("700002");
@@ -520,7 +529,6 @@ namespace Game.Tests
 				Friend(g, "regist_friend.php?uid=" + second + "&name=" + Uri.EscapeDataString("ここあ") + "&m=10");
 				Friend(g, "friend_apply.php?uid=" + second + "&friendid=" + me + "&max=30");
 				ApproveFirstRequest(g);
-				g.Key(KEY_DOWN);
 				ApproveRequest(g);
 				g.Tap(SOFT_LEFT_X, SOFT_Y);
 				SystemMenu(g);

@@ -50,6 +50,9 @@ namespace system.form
 
 		private int select_;
 
+		/// <summary>一人のフォームから戻ったら一覧の行を作り直す(承認や拒否で一覧が変わる)</summary>
+		private bool reread_;
+
 		private volatile int threadState_;
 
 		/// <summary>スレッドの処理が終わった後にすること</summary>
@@ -149,21 +152,26 @@ namespace system.form
 			Start(delegate()
 			{
 				friendData_.RefreshFriendList();
-			}, delegate()
+			}, ReadRows);
+		}
+
+		/// <summary>
+		/// 一覧の行を FriendData の一覧から作る
+		/// </summary>
+		private void ReadRows()
+		{
+			Friend[] rows = new Friend[friendData_.friendList_.Size() + friendData_.applyList_.Size()];
+			int n = 0;
+			for (int i = 0; i < friendData_.applyList_.Size(); i++)
 			{
-				Friend[] rows = new Friend[friendData_.friendList_.Size() + friendData_.applyList_.Size()];
-				int n = 0;
-				for (int i = 0; i < friendData_.applyList_.Size(); i++)
-				{
-					rows[n++] = (Friend)friendData_.applyList_.ElementAt(i);
-				}
-				for (int i = 0; i < friendData_.friendList_.Size(); i++)
-				{
-					rows[n++] = (Friend)friendData_.friendList_.ElementAt(i);
-				}
-				rows_ = rows;
-				select_ = 0;
-			});
+				rows[n++] = (Friend)friendData_.applyList_.ElementAt(i);
+			}
+			for (int i = 0; i < friendData_.friendList_.Size(); i++)
+			{
+				rows[n++] = (Friend)friendData_.friendList_.ElementAt(i);
+			}
+			rows_ = rows;
+			select_ = 0;
 		}
 
 		/// <summary>
@@ -247,6 +255,11 @@ namespace system.form
 		/// </summary>
 		private void UpdateList()
 		{
+			if (reread_)
+			{
+				reread_ = false;
+				ReadRows();
+			}
 			int num = rows_.Length + 1;
 			if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 			{
@@ -265,6 +278,7 @@ namespace system.form
 				}
 				FriendForm f = new FriendForm(TYPE_FRIEND);
 				f.friend_ = rows_[select_];
+				reread_ = true;
 				Push(f);
 			}
 		}
