@@ -194,12 +194,12 @@ namespace Assets.Scripts.data
             }
             finally
             {
+                if (jar != null)
+                {
+                    jar.Close();
+                }
+                jar = null;
             }
-            if (jar != null)
-            {
-                jar.Close();
-            }
-            jar = null;
         }
 
         /// <summary>
@@ -226,32 +226,38 @@ namespace Assets.Scripts.data
 
             // Exports a fixed list of table files from the same jar, one after another; an
             // exception on one file stops the sequence, and the files after it are not written.
-            SaveSingleTxt(stream, jar, "manual.txt");
-            SaveSingleTxt(stream, jar, "talk.txt");
-            SaveSingleTxt(stream, jar, "news.txt");
-            SaveSingleTxt(stream, jar, "strtbl.txt");
-            SaveSingleTxt(stream, jar, "events.txt");
-            SaveSingleTxt(stream, jar, "request.txt");
-            SaveSingleTxt(stream, jar, "ranking.txt");
-            SaveSingleTxt(stream, jar, "stage.txt");
-            SaveSingleTxt(stream, jar, "maker.txt");
-            SaveSingleTxt(stream, jar, "job.txt");
-            SaveSingleTxt(stream, jar, "coordinate.txt");
-            SaveSingleTxt(stream, jar, "trophy.txt");
-            SaveSingleTxt(stream, jar, "shop_event.txt");
-            SaveSingleTxt(stream, jar, "floor.txt");
-            SaveSingleTxt(stream, jar, "item.txt");
-            SaveSingleTxt(stream, jar, "talent.txt");
-            SaveSingleTxt(stream, jar, "character.txt");
-            SaveSingleTxt(stream, jar, "clothes.txt");
-            SaveSingleTxt(stream, jar, "combination.txt");
-            SaveSingleTxt(stream, jar, "chips.txt");
-            SaveSingleTxt(stream, jar, "evtmsgs.txt");
-            if (jar != null)
+            try
             {
-                jar.Close();
+                SaveSingleTxt(stream, jar, "manual.txt");
+                SaveSingleTxt(stream, jar, "talk.txt");
+                SaveSingleTxt(stream, jar, "news.txt");
+                SaveSingleTxt(stream, jar, "strtbl.txt");
+                SaveSingleTxt(stream, jar, "events.txt");
+                SaveSingleTxt(stream, jar, "request.txt");
+                SaveSingleTxt(stream, jar, "ranking.txt");
+                SaveSingleTxt(stream, jar, "stage.txt");
+                SaveSingleTxt(stream, jar, "maker.txt");
+                SaveSingleTxt(stream, jar, "job.txt");
+                SaveSingleTxt(stream, jar, "coordinate.txt");
+                SaveSingleTxt(stream, jar, "trophy.txt");
+                SaveSingleTxt(stream, jar, "shop_event.txt");
+                SaveSingleTxt(stream, jar, "floor.txt");
+                SaveSingleTxt(stream, jar, "item.txt");
+                SaveSingleTxt(stream, jar, "talent.txt");
+                SaveSingleTxt(stream, jar, "character.txt");
+                SaveSingleTxt(stream, jar, "clothes.txt");
+                SaveSingleTxt(stream, jar, "combination.txt");
+                SaveSingleTxt(stream, jar, "chips.txt");
+                SaveSingleTxt(stream, jar, "evtmsgs.txt");
             }
-            jar = null;
+            finally
+            {
+                if (jar != null)
+                {
+                    jar.Close();
+                }
+                jar = null;
+            }
         }
 
         /// <summary>
@@ -266,7 +272,7 @@ namespace Assets.Scripts.data
             // closing the writer also closes the FileStream.
             string path = PathKit.RESROOT + _name;
             //实例化文件流，并指定路径文件名和类型
-            FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
             //实例化二进制，并制定文件流。
             BinaryWriter writer = new BinaryWriter(fs);
@@ -351,6 +357,7 @@ namespace Assets.Scripts.data
                 // TestDownloadNetPlayerData keeps its earlier value.
                 if (fs.Length == 0 || fs == null)
                 {
+                    fs.Close();
                     return;
                 }
                 else
@@ -377,6 +384,7 @@ namespace Assets.Scripts.data
                 FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                 if (fs.Length == 0 || fs == null)
                 {
+                    fs.Close();
                     return;
                 }
                 else
@@ -491,7 +499,7 @@ namespace Assets.Scripts.data
             // start of the file and closing the stream through the writer.
             string path = PathKit.RESROOT + saveFileName;
             //实例化文件流，并指定路径文件名和类型
-            FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
             //实例化二进制，并制定文件流。
             BinaryWriter writer = new BinaryWriter(fs);
@@ -700,7 +708,7 @@ namespace Assets.Scripts.data
                 path = "\\\\devhost.example\\update\\" + fileName;
 
                 //实例化文件流，并指定路径文件名和类型
-                FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
                 //实例化二进制，并制定文件流。
                 BinaryWriter writer = new BinaryWriter(fs);
