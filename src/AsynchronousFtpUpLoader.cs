@@ -44,6 +44,7 @@ public class AsynchronousFtpUpLoader
 	{
 		FtpState state = (FtpState)ar.AsyncState;
 		Stream requestStream = null;
+		FileStream fileStream = null;
 
 		try
 		{
@@ -54,7 +55,7 @@ public class AsynchronousFtpUpLoader
 			int readSum = 0;
 			int count = 0;
 
-			var fileStream = File.OpenRead(state.FileName);
+			fileStream = File.OpenRead(state.FileName);
 			do
 			{
 				count = fileStream.Read(buffer,0,bufferLength);
@@ -72,6 +73,11 @@ public class AsynchronousFtpUpLoader
 		catch (Exception e)
 		{
 			state.OperationException = e;
+			if (fileStream != null)
+			{
+				fileStream.Close();
+			}
+			state.Request.Abort();
 		}	
 	}
 
