@@ -599,15 +599,15 @@ public class NetReceiver : Singleton<NetReceiver>
 
                 Singleton<Globals>.Instance.MMailManager.AddInBoxMail(mail, false);
             }
-            if (mailNumReceived * 30 < i)
+            if ((mailNumReceived + 1) * 30 < i)
             {
-                NetSender.Instance.GetMailList((mailNumReceived * 30), ((mailNumReceived + 1) * 30));
+                NetSender.Instance.GetMailList(((mailNumReceived + 1) * 30), ((mailNumReceived + 2) * 30));
                 mailNumReceived++;
                 return;
             }
             else
             {
-                mailNumReceived = 1;
+                mailNumReceived = 0;
             }
         }
     }
