@@ -263,6 +263,12 @@ namespace bririlin.unity.ui
 
 
 		/// <summary>
+		/// オートセーブのスレッド管理用ロックオブジェクト
+		/// </summary>
+		private object asThread_lock = new object();
+
+
+		/// <summary>
 		/// オートセーブ時に新規で保存するProperty
 		/// </summary>
 		private Property asProperty_;
@@ -419,10 +425,13 @@ namespace bririlin.unity.ui
 
 
 			// すでにスレッドがある場合、終了を待たずに全てやり直しにして中断する
-			if (asThread_ != null)
+			lock (asThread_lock)
 			{
-				asRedo_ = true;
-				return;
+				if (asThread_ != null)
+				{
+					asRedo_ = true;
+					return;
+				}
 			}
 
 
@@ -570,7 +579,16 @@ namespace bririlin.unity.ui
 			}
 			finally
 			{
-				asThread_ = null;
+				lock (asThread_lock)
+				{
+					asThread_ = null;
+					if (asRedo_ && !asCancel_)
+					{
+						asRedo_ = false;
+						asThread_ = new JThread(AutoSaveRun);
+						asThread_.Start();
+					}
+				}
 			}
 		}
 
