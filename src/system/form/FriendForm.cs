@@ -121,8 +121,6 @@ namespace system.form
 		{
 			dalviren.panel.MainPanel panel = new dalviren.panel.MainPanel(LT("フレンド名"), friendData_.GetFriendName(), NAME_MAX);
 			string name = panel.Show(canvas_);
-			// パネルが閉じるとき消したソフトキーのラベルを、このフォームのものに戻す
-			canvas_.UpdateSoftLabel();
 			if (name != null)
 			{
 				name = name.Replace("\b", string.Empty);
@@ -181,7 +179,6 @@ namespace system.form
 		{
 			dalviren.panel.MainPanel panel = new dalviren.panel.MainPanel(LT("フレンドID"), string.Empty, 16);
 			string id = panel.Show(canvas_);
-			canvas_.UpdateSoftLabel();
 			if (id != null)
 			{
 				// 入力の終わりの印 (\b) を除く
