@@ -165,6 +165,7 @@ namespace dalviren
 					}
 				}
 
+				contents.SetBspKey(null);
 				list_.Remove(contents);
 			}
 
