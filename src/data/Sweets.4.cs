@@ -82,7 +82,7 @@ namespace data
 						}
 				
 						// 生地＋クリーム系
-						if(current.genre_ == 2 && ((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4) {
+						if(j == i && current.genre_ == 2 && ((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4) {
 							if(!culkNow_)
 							{
 								((Material)haveMaterial_.ElementAt(i - 1)).bonusIconDraw_ = 15;
@@ -106,7 +106,7 @@ namespace data
 						}
 
 						// 大＆特大系
-						if(current.size_ == 2 && ((Material)haveMaterial_.ElementAt(i - 1)).size_ == 3) {
+						if(j == i && current.size_ == 2 && ((Material)haveMaterial_.ElementAt(i - 1)).size_ == 3) {
 							if(!culkNow_)
 							{
 								((Material)haveMaterial_.ElementAt(i - 1)).bonusIconDraw_ = 15;
@@ -118,7 +118,7 @@ namespace data
 						}
 				
 						// ダークショコラ系
-						if(current.type_ == 1 && ((Material)haveMaterial_.ElementAt(i - 1)).type_ == 0) {
+						if(j == i && current.type_ == 1 && ((Material)haveMaterial_.ElementAt(i - 1)).type_ == 0) {
 							if(!culkNow_)
 							{
 								((Material)haveMaterial_.ElementAt(i - 1)).bonusIconDraw_ = 15;
@@ -142,7 +142,7 @@ namespace data
 						}
 
 						//１００連装
-						if(current.size_ == 3 && current.genre_ != 4 && ((Material)haveMaterial_.ElementAt(i - 1)).size_ == 3 && ((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4 && i - 1 == 0) {
+						if(j == i && current.size_ == 3 && current.genre_ != 4 && ((Material)haveMaterial_.ElementAt(i - 1)).size_ == 3 && ((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4 && i - 1 == 0) {
 							if(!culkNow_)
 							{
 								((Material)haveMaterial_.ElementAt(i - 1)).bonusIconDraw_ = 15;
@@ -168,7 +168,7 @@ namespace data
 							}
 						}
 					
-						if(current.size_ == 1 && ((Material)haveMaterial_.ElementAt(j_)).size_ == 2) {
+						if(j == i && current.size_ == 1 && ((Material)haveMaterial_.ElementAt(j_)).size_ == 2) {
 							for(int k = j_;k > 0;k--)
 							{
 								bool break_ = false;
@@ -198,13 +198,13 @@ namespace data
 						}
 						
 						//同色
-						if((current.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorR_ > 0)
+						if(j == i && ((current.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorR_ > 0)
 						   ||(current.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorG_ > 0)
 						   ||(current.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorB_ > 0)
 						   ||(current.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0)
 						   ||(current.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorP_ > 0)
 						   ||(current.colorK_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorK_ > 0)
-						   ||(current.colorW_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0)) {
+						   ||(current.colorW_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0))) {
 
 						    if(!culkNow_)
 							{
@@ -217,7 +217,7 @@ namespace data
 						}
 					
 						//白×赤　黒×赤
-						if(current.colorR_ > 0 && current.colorW_ == 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0)
+						if(j == i && current.colorR_ > 0 && current.colorW_ == 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0)
 						{
 							if(!culkNow_)
 							{
@@ -228,7 +228,7 @@ namespace data
 							nowComboAll_[COMBO_COLOR_ACCENT] = 1;
 							comboCount++;
 						}
-						else if(current.colorR_ > 0 && current.colorK_ == 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorK_ > 0)
+						else if(j == i && current.colorR_ > 0 && current.colorK_ == 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorK_ > 0)
 						{
 							if(!culkNow_)
 							{
@@ -241,12 +241,12 @@ namespace data
 						}
 						
 						//保色
-						if((current.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorG_ > 0)||
+						if(j == i && ((current.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorG_ > 0)||
 							(current.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorP_ > 0)||
 							(current.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0)||
 							(current.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorR_ > 0)||
 							(current.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0)||
-							(current.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorB_ > 0)){
+							(current.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(i - 1)).colorB_ > 0))){
 							
 							if(!culkNow_)
 							{
@@ -373,7 +373,7 @@ namespace data
 						}
 						
 						//デコ挟み焼き
-	       				if(current.genre_ == 1 && (((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 2)) {
+	       				if(j == i && current.genre_ == 1 && (((Material)haveMaterial_.ElementAt(i - 1)).genre_ == 2)) {
 							if(!culkNow_)
 							{
 								((Material)haveMaterial_.ElementAt(i - 1)).bonusIconDraw_ = 15;
