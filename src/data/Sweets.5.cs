@@ -314,7 +314,7 @@ namespace data
 				else
 				{
 					// 後ろから探す
-					for (int i = haveMaterial_.Size() - 1; i > 0; i--)
+					for (int i = haveMaterial_.Size() - 1; i >= 0; i--)
 					{
 						// さとうが見つかったら
 						if (((Material)haveMaterial_.ElementAt(i)).genre_ == 2)
@@ -360,7 +360,7 @@ namespace data
 					else
 					{
 						// 後ろから探す
-						for (int i = haveMaterial_.Size() - 1; i > 0; i--)
+						for (int i = haveMaterial_.Size() - 1; i >= 0; i--)
 						{
 							// 個性が見つかったら
 							if (((Material)haveMaterial_.ElementAt(i)).genre_ == 1)
@@ -393,7 +393,7 @@ namespace data
 					else
 					{
 						// 後ろから探す
-						for (int i = haveMaterial_.Size() - 1; i > 0; i--)
+						for (int i = haveMaterial_.Size() - 1; i >= 0; i--)
 						{
 							// 個性が見つかったら
 							if (((Material)haveMaterial_.ElementAt(i)).genre_ == 1)
@@ -437,7 +437,7 @@ namespace data
 					else
 					{
 						// 後ろから探す
-						for (int i = haveMaterial_.Size() - 1; i > 0; i--)
+						for (int i = haveMaterial_.Size() - 1; i >= 0; i--)
 						{
 							// 個性が見つかったら
 							if (((Material)haveMaterial_.ElementAt(i)).genre_ == 1)
@@ -537,7 +537,6 @@ namespace data
 			g.FillRect(x - 1, y - 1, w + 2, h + 2);
 			// 色を表示
 
-			imageColor_ = form.GameForm.selectShelf_;
 			switch (imageColor_)
 			{
 				case 1:
@@ -578,7 +577,7 @@ namespace data
 					}
 				case 7:
 					{
-						g.SetColor(0, 0, 0);
+						g.SetColor(255, 255, 255);
 						g.FillRect(x, y, w, h);
 						break;
 					}
