@@ -351,7 +351,7 @@ namespace data
             trendBoostMonth_1 = -1;
             trendBoostMonth_2 = -1;
             trendBoostMonth_3 = -1;
-            trendBoostMonth_4 = 3;
+            trendBoostMonth_4 = -1;
             trendBoostMonth_5 = -1;
             trendBoostMonth_6 = -1;
             trendBoostMonth_7 = -1;
