@@ -350,9 +350,9 @@ namespace form
 			// Boosts are stored as hundredths and shown as integer part, a dot, then the
 			// remainder. For example, 125 is shown as 1.25.
 			int appbst=sweets.appearanceBoost_;
-			g.DrawString((appbst/100)+"."+(appbst - ((appbst/100)*100)),196,138,4);
+			g.DrawString((appbst/100)+"."+(appbst - ((appbst/100)*100)).ToString("00"),196,138,4);
 			int tstbst=sweets.tasteBoost_;
-			g.DrawString((tstbst/100)+"."+(tstbst - ((tstbst/100)*100)),234,138,4);
+			g.DrawString((tstbst/100)+"."+(tstbst - ((tstbst/100)*100)).ToString("00"),234,138,4);
 
 			// combo
 			int comboCnt=0;
@@ -397,6 +397,7 @@ namespace form
 				if(((TempOkashi)okashiOnConveyor.ElementAt(i)).eraseMyself_)
 				{
 					okashiOnConveyor.RemoveElementAt(i);
+					i--;
 				}
 				
 			}
@@ -449,7 +450,7 @@ namespace form
 				doughProductGauge_++;
 				if((stockSize<5))
 				{
-					if(doughProductGauge_<40)
+					if(doughProductGauge_>40)
 					{
 						doughStock_.AddElement(new Dough(25,FLAG_ADD_CLERK_16,8,doughStock_.Size(),false));
 						doughProductGauge_=0;
