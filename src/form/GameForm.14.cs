@@ -65,12 +65,11 @@ namespace form {
         if( flag_list[1] == false ){
           for( int i=0; i<7; i++ ){
             if( (shelf_.ElementAt(i) as Shelf).available_ == true ){
-              // The running total is tested after each available shelf, so the hint fires once the
-              // first available shelf holds 3 or fewer goods. For example, 2 goods on shelf 0
-              // gives a total of 2 and triggers the hint. With 5 goods on shelf 0, every later
-              // shelf is compared against a total that already includes those 5. Only indices 0 to
-              // 6 are read, so shelf_ must hold at least 7 shelves.
-              cntShelf = cntShelf + (shelf_.ElementAt(i) as Shelf).amountsOfGoods_;
+              // Each available shelf's own count is tested, so the hint fires once any available
+              // shelf holds 3 or fewer goods. For example, 2 goods on shelf 0 triggers the hint.
+              // With 5 goods on shelf 0, every later shelf is still compared on its own count. Only
+              // indices 0 to 6 are read, so shelf_ must hold at least 7 shelves.
+              cntShelf = (shelf_.ElementAt(i) as Shelf).amountsOfGoods_;
               if( cntShelf <= 3 ){
                 Push( SubForm.MakeTalkForm( "棚に商品を補充しきれていないようですね…\tﾒﾆｭｰの<co=0000ff>｢経営｣-｢店員教育｣</co>から店員を教育するといいかもしれません。" ) );
                 flag_list[1] = true;
