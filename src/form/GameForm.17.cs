@@ -764,7 +764,7 @@ namespace form
 			// Reads the customer from the last entry already in allMoveSellOccurenece_, which must
 			// therefore hold at least one entry. It appends a failure entry, or a purchase entry
 			// followed by drop-related entries, and applies stamina damage to the last two
-			// entries. creatorId and customerType are read before GetCustomerFromPlan is called.
+			// entries. creatorId and customerType are read again after GetCustomerFromPlan is called.
 			nowComeCustomerAmount_ += 1;
 
 			int hitSweetsId = -1;
@@ -778,6 +778,8 @@ namespace form
 			customerType = ((MoveSellOccurence)allMoveSellOccurenece_.LastElement()).comeCustomerType_;
 			if (customerType == 0) // プレースでの出会い
 				((MoveSellOccurence)allMoveSellOccurenece_.LastElement()).GetCustomerFromPlan(SubForm.thisPlaceId_);
+			creatorId = ((MoveSellOccurence)allMoveSellOccurenece_.LastElement()).comeCustomerId_;
+			customerType = ((MoveSellOccurence)allMoveSellOccurenece_.LastElement()).comeCustomerType_;
 
 			// Each like value rates one sale slot for this customer. likeCount, the highest of the
 			// three, drives both percentage tables, while the like of the chosen slot picks the
