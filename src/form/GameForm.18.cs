@@ -793,12 +793,11 @@ namespace form
 				}
 				if (GameForm.nowBottomInfoMode == 0 && !GameForm.selectChelfFlag_)
 				{
-					// Without item 67 there are four tabs 60 wide, and slots 2 and 3 map to menus
-					// 3 and 4; with the item there are five tabs 48 wide and menu 2 is the middle
-					// one.
+					// The tabs are five slots 48 wide, as drawn; without item 67 slot 2 does
+					// nothing, and with it menu 2 is the middle one.
 					if (!CheckHaveItem(67))
 					{
-						int menuW = 60;
+						int menuW = 48;
 						int menuY = this.view_.GetGameHeight() - 53;
 						if (y >= menuY && y < menuY + 53)
 						{
@@ -823,7 +822,7 @@ namespace form
 								}
 								GameForm.nowAndroidMenuSelect_ = 1;
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3)
+							if (touchX >= menuW * 3 && touchX < menuW * 4)
 							{
 								if (GameForm.nowAndroidMenuSelect_ != 3)
 								{
@@ -832,7 +831,7 @@ namespace form
 								}
 								GameForm.nowAndroidMenuSelect_ = 3;
 							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4)
+							if (touchX >= menuW * 4 && touchX < menuW * 5)
 							{
 								if (GameForm.nowAndroidMenuSelect_ != 4)
 								{
@@ -1129,7 +1128,7 @@ namespace form
 					// item-67 case.
 					if (!CheckHaveItem(67))
 					{
-						int menuW = 60;
+						int menuW = 48;
 						int menuY = this.view_.GetGameHeight() - 53;
 						if (y >= menuY && y < menuY + 53)
 						{
@@ -1141,11 +1140,11 @@ namespace form
 							{
 								CloseMainAndSubMenu();
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
+							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
 							{
 								CloseMainAndSubMenu();
 							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
+							if (touchX >= menuW * 4 && touchX < menuW * 5 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
 							{
 								CloseMainAndSubMenu();
 							}
