@@ -391,12 +391,11 @@ namespace form
                 view_.GetGameHeight() - 53, 22, bririlin.unity.surface.TouchOption.Create(4));
             this.SetTouchHealMakePoint(g);
             g.SetOrigin(origX, origY);
-            // This count includes row 3 whenever its flag is set, even though the loop below never
-            // draws that row.
+            // This count leaves out row 3, because the loop below never draws that row.
             int numMenu = 0;
             for (int i = GetNowMenuList_5().Length - 1; i >= 0; i--)
             {
-                if (!GetNowMenuList_5()[i])
+                if (!GetNowMenuList_5()[i] || i == 3)
                 {
                     continue;
                 }
