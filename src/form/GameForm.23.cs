@@ -136,17 +136,17 @@ public partial class GameForm : MyFormBase {
             eraseTime = apdat_.GetNowRealTime() + AppData.Random(50) + 1800;
 			needMakeP += 3;
 		} else if (AppData.Random(50) == 1) {
-			weeklyBonus = 2;			//殿堂ﾁｬﾚﾝｼﾞ再挑戦
+			weeklyBonus = 3;			//殿堂ﾁｬﾚﾝｼﾞ再挑戦
             eraseTime = apdat_.GetNowRealTime() + AppData.Random(50) + 900;
 			needMakeP += 10;
 		}
-		if (AppData.Random(3) == 1) {
+		if (AppData.TodayIsSaturday() && AppData.Random(3) == 1) {
 			weeklyBonus = 4;			//土曜銀スペシャル
             eraseTime = apdat_.GetNowRealTime() + AppData.Random(50) + 1800;
 			needMakeP = 20;
 			needItemAmount = 3;
 			rankID = 5;
-		} else if (AppData.Random(6) == 1) {
+		} else if (AppData.TodayIsSaturday() && AppData.Random(6) == 1) {
 			weeklyBonus = 5;			//土曜金スペシャル
             eraseTime = apdat_.GetNowRealTime() + AppData.Random(50) + 900;
 			needMakeP = 30;
@@ -463,12 +463,9 @@ public partial class GameForm : MyFormBase {
 				"\t協会から<co=0066cc>プレミアチケット</co>が" +
 				"<br><co=0066cc>3枚</co>到着しました!!美味しいお菓子を作りに活かしましょう。");
 			if (!Jp()) {
-				ticket16 = main.AppData.ReplaceRate(ticket16, 2);
+				ticket16 = main.AppData.ReplaceRate(ticket16, 3);
 			}
-			Push(SubForm.MakeTalkForm("あ、そうそう…" +
-					"\t今日はショートケーキの日らしいので…" +
-					"\t協会から<co=0066cc>プレミアチケット</co>が" +
-					"<br><co=0066cc>3枚</co>到着しました!!美味しいお菓子を作りに活かしましょう。"));
+			Push(SubForm.MakeTalkForm(ticket16));
 			apdat_.AddPlatinumMedal(main.AppData.TicketRate(3));
 		}
 	}
