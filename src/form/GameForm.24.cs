@@ -371,7 +371,7 @@ namespace form
 		}
 		/// <summary>
 		/// Runs only after _1 has set the flag. It shows the ticket message (with the rate replaced
-		/// by 2 outside Japanese), clears the flag, adds 5 platinum medals and resets the counter,
+		/// by 2 outside Japanese), clears the flag, adds the computed rate in platinum medals and resets the counter,
 		/// so the grant happens once per counter value.
 		/// </summary>
 		public void CheckEvolveGetTicket_2(){
@@ -392,7 +392,7 @@ namespace form
 
 				int rate = main.AppData.TicketRate( apdat_.GetEvolveGetTicket() );
 
-				apdat_.AddPlatinumMedal(5);
+				apdat_.AddPlatinumMedal(rate);
 				
 				apdat_.InitEvolveGetTicket();
 			}

@@ -319,6 +319,18 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>A new recipe found in a creation (counted in the save) brings the association's two tickets at the next hour.</summary>
+		[Fact]
+		public void ANewRecipeFoundBringsTwoTicketsAtTheNextHour()
+		{
+			using (GameRun g = Prepared(p => { p.ints[main.AppData.SAVEI_EVOLVE_GET_TICKET] = 2; BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(12), 3); }))
+			{
+				RunUntil(g, "2枚手に入れました");
+				ToShop(g);
+				Assert.Equal(5, SaveNow(g).Tickets);
+			}
+		}
+
 		/// <summary>Taps the middle of a string drawn on the screen (a dialog's button).</summary>
 		private static void TapText(GameRun g, string text)
 		{
