@@ -820,6 +820,7 @@ private bool _update(int frameCount) {
 				// than the one used for customers.
 				if(null_human.x_>240 || null_human.x_<0){
 					clerk_.RemoveElementAt(i) ;
+					i-- ;
 				}
 			}
 			errCode_ = 26 ;
