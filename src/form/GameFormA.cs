@@ -26,8 +26,8 @@ namespace form
 	public partial class GameForm:MyFormBase
 	{
 		/// <summary>
-		/// Draws one square at x,y. A negative masutemp is mapped to Length + masutemp - 1, so with
-		/// a 20-square map -1 gives 18 and -2 gives 17. Values past the end wrap through the
+		/// Draws one square at x,y. A negative masutemp is mapped to Length + masutemp, so with
+		/// a 20-square map -1 gives 19 and -2 gives 18. Values past the end wrap through the
 		/// modulo, so 23 gives 3.
 		/// </summary>
 		public void  DrawSugorokuMasu(Graphics g, int x, int y, int masutemp)
@@ -36,7 +36,7 @@ namespace form
 			masu = masutemp;
 			if (masutemp < 0)
 			{
-				masu = sugorokuMap_.Length + masutemp - 1;
+				masu = sugorokuMap_.Length + masutemp;
 			}
 
 			int actMasu = masu % sugorokuMap_.Length;
@@ -243,7 +243,7 @@ namespace form
 				masu = masutemp;
 				if (masutemp < 0)
 				{
-					masu = sugorokuJPMap_.Length + masutemp - 1;
+					masu = sugorokuJPMap_.Length + masutemp;
 				}
 				
 				actMasu = masu % sugorokuJPMap_.Length;
