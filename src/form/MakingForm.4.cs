@@ -644,8 +644,9 @@ namespace form
 
 		public void DrawDendouUpBack(bririlin.unity.ui.Graphics g)
 		{
-			g.SetRenderMode(1, 255 - (2 - dendou_manzoku_gauge_bure) * 85, (2
-				 - dendou_manzoku_gauge_bure) * 85);
+			int bure = System.Math.Min(dendou_manzoku_gauge_bure, 2);
+			g.SetRenderMode(1, 255 - (2 - bure) * 85, (2
+				 - bure) * 85);
 			for (int i = 0; i < dendouUpEffect_.Length; i++)
 			{
 				if (dendouUpEffect_[i] != -1)
