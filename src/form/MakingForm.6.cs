@@ -1083,7 +1083,7 @@ namespace form
 		{
 			int TextYSpace = 23;
 			logCameraY -= logCameraY % TextYSpace;
-			scrollValue_ = (int) logCameraY / TextYSpace;
+			scrollValue_ = (int) (- (1 * logCameraY) / TextYSpace);
 		}
 		
 		public bool NoRestTopping()
