@@ -404,7 +404,7 @@ namespace form
 						string info = "获得物品：";
 						foreach( MailManager.PlayerMailGoods goods in MailManager.MailsData ){
 							if( goods.goodsID == 100 && goods.goodsNum > 0 ){
-								info = " 票券 " + goods.goodsNum + "张    ";
+								info += " 票券 " + goods.goodsNum + "张    ";
 								main.AppData.GetInstance().AddPlatinumMedal( goods.goodsNum );
 							}
 						}
@@ -427,7 +427,7 @@ namespace form
 						foreach( MonkeyGameLog.PlayerDuihuanmaGoods goods in MonkeyGameLog.DuihuamaData ){
 							if( goods.goodsID == 100 && goods.goodsNum > 0 ){
 								main.AppData.GetInstance().AddPlatinumMedal( goods.goodsNum );
-								info = " 票劵 " + goods.goodsNum + "枚";
+								info += " 票劵 " + goods.goodsNum + "枚";
 								Debug.LogWarning( "或得奖牌" + goods.goodsNum );
 							}
 						}
