@@ -576,6 +576,10 @@ namespace form
 							{
 								this.availableClerkSelectNow_++;
 								this.availableClerkSelect_++;
+								while (GameForm.availableClerkList_[this.availableClerkSelect_] < 0)
+								{
+									this.availableClerkSelect_++;
+								}
 							}
 						}
 						if (this.canvas_.CheckKeyPulse(1048576) && GameForm.availableClerkList_[this.availableClerkSelect_] >= 0)
