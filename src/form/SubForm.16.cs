@@ -19,7 +19,7 @@ namespace form {
         public bool Update6()   {
             if (type_ == 33)    {
                 if ( GameForm.flag_list[ 51 ] ){
-                    Pop();
+                    return Pop();
                 }
                 this.frame_ = ( this.frame_ + 1 ) % int.MaxValue;
                 int dret;
