@@ -117,6 +117,10 @@ namespace form
             {
                 selectHumanIsClerk_ = true;
             }
+            else
+            {
+                selectHumanIsClerk_ = false;
+            }
             return subForm;
         }
 
@@ -801,7 +805,7 @@ namespace form
                 winnerIs_ = 3;
             }
 
-            switch (winner)
+            switch (winnerIs_)
             {
                 case 3:
                     Rival_1.clapDontSmile_ = true;
