@@ -675,13 +675,17 @@ namespace form
 					int rival2Damage = rival_2_org_sum * 7;
 					int myDamage = myOrgSum * 7;
 					int totalDamage = rival1Damage + rival2Damage + myDamage;
-					if (Judge_1.hp_ > 0)
+					if (!Judge_2.damaged_org)
 					{
-						targetCount++;
-					}
-					if (Judge_3.hp_ > 0)
-					{
-						targetCount++;
+						targetCount = 1;
+						if (Judge_1.hp_ > 0)
+						{
+							targetCount++;
+						}
+						if (Judge_3.hp_ > 0)
+						{
+							targetCount++;
+						}
 					}
 					if (Judge_1.hp_ > 0)
 					{
