@@ -24,7 +24,7 @@ namespace form
             int nowKutikomi = 0;
             int nowMoney = 0;
 
-            if (scrollLog_ == 0)
+            if (scrollLog_ == 0 || GameForm.allMoveSellOccurenece_.Size() == 0)
             {
                 nowStamina = 50;
                 nowCharm = 0;
@@ -41,12 +41,12 @@ namespace form
                 nowKutikomi = mso.nowKutikomi_;
                 nowMoney = mso.nowMoney_;
             }
-            else if (scrollLog_ - 1 > GameForm.allMoveSellOccurenece_.Size())
+            else if (scrollLog_ - 1 >= GameForm.allMoveSellOccurenece_.Size())
             {
                 int n = GameForm.GetNowLogReleasedEvent();
 
                 data.MoveSellOccurence mso = (data.MoveSellOccurence)
-                    GameForm.allMoveSellOccurenece_.ElementAt(5);
+                    GameForm.allMoveSellOccurenece_.ElementAt(GameForm.allMoveSellOccurenece_.Size() - 1);
 
                 nowStamina = mso.nowStamina_;
                 nowCharm = mso.nowCharm_;
