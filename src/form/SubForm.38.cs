@@ -104,8 +104,9 @@ namespace form
                 || type_ == TYPE_INTERIOR_SELECT_KADAN || type_ == TYPE_INTERIOR_SELECT_HASHIRA || type_ == TYPE_INTERIOR_SELECT_TABLE
                 || type_ == TYPE_INTERIOR_SELECT_SHUTTER || type_ == TYPE_INTERIOR_SELECT_INNER_SHOP)
             {
-                if (touch.id == 37 && e.type == 1)
+                if (touch.id == 37 && e.type == 1 && subBTNtime == 0)
                 {
+                    subBTNtime = 2.0f;
                     AppData.BTNtime = 2.0f;
                     F_Ad_DECO(type_);
                     return false;
@@ -475,7 +476,7 @@ namespace form
                     }
                 }
 
-                for (int i = skip - 1; i < nowLogVector_.Size(); i++)
+                for (int i = Math.Max(skip - 1, 0); i < nowLogVector_.Size(); i++)
                 {
                     ((MoveSellOccurence)nowLogVector_.ElementAt(i)).nowStamina_ += healVal;
                     if (i == skip - 1)
