@@ -70,9 +70,9 @@ namespace form
 			int perG = 0;
 			int perR = 0;
 			int perB = 0;
-			perG = GameForm.productionNeedExpVolume_[nowId] * 100 / needExp;
-			perR = GameForm.productionNeedExpTaste_[nowId] * 100 / needExp;
-			perB = GameForm.productionNeedExpFlavor_[nowId] * 100 / needExp;
+			perG = System.Math.Min(100, GameForm.productionNeedExpVolume_[nowId] * 100 / needExp);
+			perR = System.Math.Min(100, GameForm.productionNeedExpTaste_[nowId] * 100 / needExp);
+			perB = System.Math.Min(100, GameForm.productionNeedExpFlavor_[nowId] * 100 / needExp);
 			gLen = len * perG / 100;
 			rLen = len * perR / 100;
 			bLen = len * perB / 100;
