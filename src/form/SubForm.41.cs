@@ -486,7 +486,6 @@ namespace form {
 						{
 							text2 = main.AppData.ReplaceRate(text2, 3);
 						}
-						text2 = "    消费30张";
 						g.DrawString(this.LF(",+3"), text2, 123f, 247f, 2);
 						g.DrawString(this.LF(",+3"), "スロットを回す", 124f, 260f, 2);
 						main.AppData.resCom_.DrawSeb(g, 78f, 243f, 215);

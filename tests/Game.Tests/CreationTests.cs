@@ -309,7 +309,7 @@ namespace Game.Tests
 			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_GATYA_AVAILABLE); BinaryPrimitives.WriteInt32BigEndian(p.bins[97].AsSpan(12), 3); }))
 			{
 				Assert.Contains("\"レアパティくじ\"", OpenLottery(g, 150));
-				Spin(g);
+				Assert.Contains("\"    を３枚消費して\"", Spin(g));
 				Assert.Equal(3, ShopTests.Saved.Read(g.DataDir).Tickets);
 				Spin(g);
 				Assert.Equal(0, ShopTests.Saved.Read(g.DataDir).Tickets);
