@@ -788,6 +788,7 @@ namespace form
 						apdat_.SaveGame(true);
 						return formMan_.RemoveAllForms();
 					}
+					return Push(nextForm_);
 				}
 				else if (th_ == null)
 				{

@@ -415,7 +415,7 @@ namespace Game.Tests
 		/// <summary>
 		/// The version check (type 121) before the friend list of the system window: with the
 		/// service's newest version the list opens; with a newer one the game asks to restart, and
-		/// "later" stays in the game.
+		/// "later" opens the list all the same.
 		/// </summary>
 		[Fact]
 		public void VersionCheckOpensTheFriendListOrAsksToRestart()
@@ -437,7 +437,8 @@ namespace Game.Tests
 				g.Tap(170, 192);
 				Assert.Contains("最新版があります", g.Until("アプリ終了"));
 				g.Key(KEY_OK);
-				ToShop(g);
+				AnswerDialog(g, "[input] フレンド名", "ちよ子");
+				g.Until("FriendForm:2");
 				Assert.False(g.HasExited(0));
 			}
 		}
