@@ -387,7 +387,7 @@ namespace form {
 					g.DrawString("ﾌﾚﾝﾄﾞから見た自分", 98, 166, 2 );
 				}
 				else if(humanCharaIndex_ == 130) {
-					AppData.resCom_.DrawSeb(g, 186,155, 356, loopCounter_/ 10 % AppData.resCom_.seb[3].GetMaxFrame() );
+					AppData.resCom_.DrawSeb(g, 186,155, 356, loopCounter_/ 10 % AppData.resCom_.seb[356].GetMaxFrame() );
 					int w = font.StringWidth("レシピラボ受付");
 					g.DrawString("レシピラボ受付", 98, 166, 2 );
 				}else if(humanCharaIndex_>=100 && humanCharaIndex_<=TYPE_TAP_JOY) {
