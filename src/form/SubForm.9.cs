@@ -551,7 +551,6 @@ namespace form
                         {
                             priceText = main.AppData.ReplaceRate(priceText, 3);
                         }
-                        priceText = "1次\u3000\u3000３0张";
                         g.DrawString(LF("10,+5,+2"), priceText, 120f, (float) ((((0x3a + (dy * 0)) + 3) + 0x17 + 14) + 0x19), 2);
                         g.DrawString(LF("10,,+2"), "１回 200SP", 120f, (float) ((((0x3a + (dy * 1)) + 3) + 0x17 + 14) + 0x19), 2);
                         int touchWidth = 0xbf;

@@ -257,7 +257,9 @@ namespace Game.Tests
 			CloseBonus(g);
 			g.Tap(216, 375);
 			g.Frames(10);
-			Assert.EndsWith("SubForm:108", GameRun.Top(g.Pick(205, 334)));
+			string s = g.Pick(205, 334);
+			Assert.EndsWith("SubForm:108", GameRun.Top(s));
+			Assert.Contains("\"１回\u3000\u3000３枚\"", s);
 			g.Pick(120, buttonY);
 			return Press(g, OK, "スロットを回す");
 		}
