@@ -189,7 +189,7 @@ namespace main
                     popup.frame_++;
                     if (popup.frame_ >= popup.frameEnd_)
                     {
-                        this.popupBuffer_.RemoveElementAt(0);
+                        this.popupBuffer_.RemoveElementAt(index);
                         removed++;
                         continue;
                     }
@@ -387,7 +387,7 @@ namespace main
             for (int i = 0; i < this.popupBuffer_.Size(); i++)
             {
                 Popup popup = (Popup)this.popupBuffer_.ElementAt(i);
-                if (popup.text_.Equals(text))
+                if (string.Equals(popup.text_, text))
                 {
                     return true;
                 }
