@@ -101,25 +101,25 @@ namespace main
 					if (CheckGetServerTimeIs())
 					{
 						// 始動した時刻から今のHMSを今日の日付を足して計算する.
-						appliTimeSecond_ += 1;
+						appliTimeSecond_ += delta;
 						if (appliTimeSecond_ >= 60)
 						{
-							appliTimeSecond_ -= 60;
-							appliTimeMinute_ += 1;
+							appliTimeMinute_ += appliTimeSecond_ / 60;
+							appliTimeSecond_ %= 60;
 							if (appliTimeMinute_ >= 60)
 							{
-								appliTimeMinute_ -= 60;
-								appliTimeHour_ += 1;
+								appliTimeHour_ += appliTimeMinute_ / 60;
+								appliTimeMinute_ %= 60;
 								if (appliTimeHour_ >= 24)
 								{
-									appliTimeHour_ = 0;
+									appliTimeHour_ %= 24;
 								}
 							}
 						}
 					}
 					// 体力回復
 					GameForm.CheckHealMakePointTime(delta);
-					realTime_ = JSystem.CurrentTimeMillis();
+					realTime_ += delta * 1000L;
 				}
 			}
 			catch (System.Exception ex)
