@@ -662,7 +662,7 @@ namespace main
 
         public bool NowReserveShutterMoveTate(int id)
         {
-            if (id == 2 || id == 3 || id == 5 || id == 6 || id == 7)
+            if (id == 2 || id == 3 || id == 5 || id == 6 || id == 7 || id == 8)
             {
                 return true;
             }
