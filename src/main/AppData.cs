@@ -922,6 +922,7 @@ namespace main
 				bout.Close();
 				system.BririlinService bririlinService = system.BririlinService.GetInstance();
 				this.save_.bins[61] = bririlinService.WriteGame();
+				rs.CloseRecordStore();
 				rs = bririlin.unity.io.RecordStore.OpenRecordStore(0);
 				rs.WriteRecord(1, this.save_.ToByteArray());
 				this.sys_.strs[3] = java.lang.JString.ValueOf(this.secureMoney_.Get());
