@@ -13,6 +13,10 @@ namespace main
             WebBoxPlugin.Create();
         }
 
+        private WebBox(bool created)
+        {
+        }
+
         public static WebBox Create()
         {
             bool ret = WebBoxPlugin.Create();
@@ -20,7 +24,7 @@ namespace main
             {
                 return null;
             }
-            return new WebBox();
+            return new WebBox(true);
         }
 
         public void SetViewRect(int x, int y, int width, int height)
