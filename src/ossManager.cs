@@ -103,7 +103,7 @@ public class OssManager : MonoBehaviour
 					int.TryParse(s2, out result);
 					return result;
 				}
-				return -1;
+				return num2;
 			}
 		}
 		public ScordStru(int operatId, int type, string bucketName, string bucketKey, long gold, string name, string gameTime, string md5)
@@ -585,6 +585,7 @@ public class OssManager : MonoBehaviour
 	{
 		string bucketName = this.oss_uploadBucketName;
 		string bucketKey = this.oss_uploadBucketKey;
+		int zhixingid = this.oss_zhixingid;
 		MemoryStream inStream = new MemoryStream(this.oss_uploadByte);
 		yield return null;
 		string md5 = string.Empty;
@@ -592,7 +593,7 @@ public class OssManager : MonoBehaviour
 		yield return null;
 		if (md5.Length > 0)
 		{
-			MonkeyData.OssUpdateListDic.Remove(this.oss_zhixingid);
+			MonkeyData.OssUpdateListDic.Remove(zhixingid);
 			NetSender.Instance.RequestCheckSaveResult(operatId, 1, md5);
 		}
 		else
