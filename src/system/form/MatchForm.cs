@@ -1913,6 +1913,8 @@ namespace system.form
 						if (this.tempRestFriendArray_[j] != -1)
 						{
 							this.tempFriendArray_[i] = this.tempRestFriendArray_[j];
+							this.tempRestFriendArray_[j] = -1;
+							break;
 						}
 					}
 				}
