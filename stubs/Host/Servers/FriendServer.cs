@@ -16,8 +16,7 @@
 //   friend/friend_refuse.php  friendid  turns that player's request down
 //   friend/friend_random.php            a registered player the caller has no tie with
 // max is the friend limit: a request or approval that would pass it for either side is refused.
-// A refused or malformed request answers 400, an unknown player 404. The client writes the key of
-// approve and refuse as "friendid=", so the value arrives with a leading "="; it is taken off.
+// A refused or malformed request answers 400, an unknown player 404.
 //
 // Start it with FriendServer.Start() (FRIEND_SERVER_PORT 0 = any free port); Url
 // ("http://127.0.0.1:port/", with the port it got) is the site root to give to Config.Init
@@ -347,7 +346,7 @@ namespace Host.Servers
 
 		private static string FriendId(Dictionary<string, string> args)
 		{
-			string id = LoopbackHttp.Arg(args, "friendid").TrimStart('=');
+			string id = LoopbackHttp.Arg(args, "friendid");
 			if (id.Length == 0)
 			{
 				throw new FriendException(400, "no friendid");

@@ -227,7 +227,7 @@ namespace system.friend.ui {
         throw new System.Exception();
       }
 
-      string friend = bririlin.unity.system.BririlinBase.MakeQuery("friendid=", friendId);
+      string friend = bririlin.unity.system.BririlinBase.MakeQuery("friendid", friendId);
       string num = bririlin.unity.system.BririlinBase.MakeQuery("max", java.lang.JString.ValueOf(this.FRIEND_MAX));
       bririlin.unity.system.BririlinBase.Connect("friend/friend_approve.php" + friend + num);
     }
@@ -237,7 +237,7 @@ namespace system.friend.ui {
         throw new System.Exception();
       }
 
-      string friend = bririlin.unity.system.BririlinBase.MakeQuery("friendid=", friendId);
+      string friend = bririlin.unity.system.BririlinBase.MakeQuery("friendid", friendId);
       bririlin.unity.system.BririlinBase.Connect("friend/friend_refuse.php" + friend);
     }
 
