@@ -39,6 +39,8 @@ namespace system.tapjoy
           apdat.SaveSystem();
       }
       catch(System.Exception){
+          apdat.sys_.ints[13] -= balance;
+          return;
       }
 
           TapjoyUnity.Tapjoy.SpendCurrency(balance);
