@@ -768,7 +768,7 @@ public static void DrawSurvivalTime (Graphics g) {
 				realTime_ = JSystem.CurrentTimeMillis();
 				previous_real_time = 0;
 			} else if(0 < previous_real_time) {
-				realTime_ = JSystem.CurrentTimeMillis();
+				realTime_ += previous_real_time * 1000L;
 				if(dendouSurvivalRestTime_ > 0 ) {
 					dendouSurvivalRestTime_ -= previous_real_time;
 				}
