@@ -12,7 +12,7 @@ namespace data
 	//  - COMBO_* = the combo slot numbers. SubForm.GetRecipeCaptionId names slots 0..22
 	//    (10 ﾋﾟﾗﾐｯﾄﾞ, 11 ﾊﾟｰﾌｪｸﾄｶﾗｰ, 12 ﾅｲｽﾊｺﾞﾀｴ, 13 ｱｸｾﾝﾄｶﾗｰ, 14 ﾅｲｽｶﾗｰ, 16 ｱﾗﾓｰﾄﾞ,
 	//    17 ｷﾝﾄｷ, 19 ﾓﾝﾌﾞﾗﾝ, 21 ﾃﾞｺﾃﾞｺｼﾛｯﾌﾟ, 22 ﾌﾝﾜｰﾘ); GameForm.discoverComboList_ has 23 slots.
-	//    Cross-checks: Sweets.2 tests id 10 where Sweets.3/.4 test COMBO_LARGE_MIDDLE_SMALL, and
+	//    Cross-checks: Sweets.DecorationCombo tests id 10 where Sweets.TargetComboBonus/ComboStatusCalc test COMBO_LARGE_MIDDLE_SMALL, and
 	//    id 23 where they test COMBO_ALL; CheckTrendOkashiKind splits the kinds 0..24 into six
 	//    groups, and the one kind no group names is 18 = COMBO_MITUMAME; CheckEvolve sets
 	//    flag_list[COMBO_JUICY] then [24], [25]..., and [COMBO_ALL] fills the gap 23.
