@@ -1,6 +1,6 @@
 /*
  * Long.cs
- * java.lang.Long under the name the code gives it: main/AppData.3.cs names it only in a using
+ * java.lang.Long under the name the code gives it: main/AppData.LoadGameRecords.cs names it only in a using
  * alias (bririlin.unity.util.Long) and parses with java.lang.JLong.
  */
 namespace bririlin.unity.util {
