@@ -22,10 +22,10 @@ namespace form
 		#region 定数
 		// Values worked out from the code (each one fits every place that names it):
 		// - NEHUDA_FRAME 65, SHOW_WAIT_RESULT_TIME 55, USE_SKILL_WAIT 56, ATTACK_TIME_ZURE 61,
-		//   SKILL_USE_X 105: the material -> item table of the menu list (MakingForm_35) is the same
+		//   SKILL_USE_X 105: the material -> item table of the menu list (MakingForm.ScreenDraw) is the same
 		//   table as GameForm_prod's second one (39->65, 47->55, 48->56, 53->61, 118->105).
 		// - SKILL_USE_Y 180, NEXT_SURVIVAL_LIMIT_TIME 120: the grade steps 350/300/240/_/_/80/40 and
-		//   250/200/150/_/100 (MakingForm.3), and the debug rows 110/_/_/140/.../_/190/200 (.6);
+		//   250/200/150/_/100 (MakingForm.StateAndChance), and the debug rows 110/_/_/140/.../_/190/200 (MakingForm.RewardsAndTouch);
 		//   NUNO_OPEN_MAX 130 is the row between (and the left edge of the list, x 129/130).
 		// - FALL_Y_ZURE 18: the help flags save_.ints[_], 19, 24 of the first makings; the clip
 		//   y = 14 + 4 of the texture bar; the sauce effect shown from frame 3 to 17/18.
