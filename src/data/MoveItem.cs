@@ -7,7 +7,7 @@
  * SUPER_EXP, 32-34 CHANGE_PAT, 35 KYAKU_TITLE, 36-38 AUTO_HEAL, 39 SOHUKO, 40 BRIRILIN, 41-44
  * CARGO_BOOST, 45-47 REDUCE, 48-52 HP_GROWTH, 53-57 CHARM_GROWTH, 58-62 KUTI_GROWTH
  * (ItemData.GetItemEquipKind agrees: shop items 75, 76, 77 are the third HP, charm and word-of-
- * mouth items 2, 7, 12). A cargo item has a negative weight: it adds room (GameForm.15 subtracts
+ * mouth items 2, 7, 12). A cargo item has a negative weight: it adds room (GameForm.TravelSaleParams subtracts
  * the equipped weight from the cargo). The amounts (stamina, charm, weights, rarities, recipes,
  * experience) are plain values that grow with an item's place in its series.
  */

@@ -532,7 +532,7 @@ namespace Game.Tests
 		/// A customer whose satisfaction level has reached its first request level (2) thanks the
 		/// shop and pays the request's reward (GameForm.CheckHumanRequest): customer 41's is 4
 		/// medals. The save is set with that customer at level 2; the first request ever made
-		/// also brings a note on the levels, read before the thanks (GameForm.9.cs pushes it first),
+		/// also brings a note on the levels, read before the thanks (GameForm.CustomerRequests.cs pushes it first),
 		/// and the medals come last. The request is marked done in the saved customer.
 		/// </summary>
 		[Fact]
