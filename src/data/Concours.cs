@@ -5,7 +5,7 @@
  * the first commit; they are plain values that grow with id (the order the contests open in) and
  * level. The player's sweets scores its appearance, taste and flavor; the rivals score a little
  * below and above the requirement, so sweets well above it win. Rewards (WinReward): kind 1 an ingredient, 3 prize
- * money; GetVariousReward: kind 3 a new clerk (the ids SubForm.12 greets: 43, 54, 67, 68),
+ * money; GetVariousReward: kind 3 a new clerk (the ids SubForm.UpdateContestSampling greets: 43, 54, 67, 68),
  * 4 items (GetRewardItemMatome), 0 nothing.
  */
 using bririlin.unity.ui;
@@ -17,7 +17,7 @@ namespace data
 		public const int AMOUNT = 24;
 		public const int LV_MAX = 3;
 
-		/// <summary>Clerks a contest can bring (the ids SubForm.12 has greetings for).</summary>
+		/// <summary>Clerks a contest can bring (the ids SubForm.UpdateContestSampling has greetings for).</summary>
 		private static readonly int[] REWARD_CLERK = { 43, 54, 67, 68 };
 
 		public int id_;
@@ -39,7 +39,7 @@ namespace data
 
 		/// <summary>
 		/// Points a sweets needs in appearance (0), taste (1) or flavor (2): the first contest (1)
-		/// at level 1 asks 80, the top of the list's one-star range (SubForm.19).
+		/// at level 1 asks 80, the top of the list's one-star range (SubForm.ContestDisplay).
 		/// </summary>
 		private static int GetNeed(int id, int lv, int kind)
 		{

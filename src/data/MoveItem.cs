@@ -3,7 +3,7 @@
  * mouth, and that can also be used on ingredients and clerks, or combined into better ones.
  * Ids 0-62 (GameForm.haveEquipItemAll_ holds 63); their names are TalkString's EQUIP_NAME_* in
  * that order, which gives the series: 0-4 HP_UP, 5-9 CHARM_UP, 10-14 KUTIKOMI_UP, 15-19 RARE_UP
- * (SubForm.36 GetEquipItemBoost names 15-19), 20-24 GROWTH_UP, 25-27 KYAKUSOU_HP_UP, 28-31
+ * (SubForm.MoveSalesLog GetEquipItemBoost names 15-19), 20-24 GROWTH_UP, 25-27 KYAKUSOU_HP_UP, 28-31
  * SUPER_EXP, 32-34 CHANGE_PAT, 35 KYAKU_TITLE, 36-38 AUTO_HEAL, 39 SOHUKO, 40 BRIRILIN, 41-44
  * CARGO_BOOST, 45-47 REDUCE, 48-52 HP_GROWTH, 53-57 CHARM_GROWTH, 58-62 KUTI_GROWTH
  * (ItemData.GetItemEquipKind agrees: shop items 75, 76, 77 are the third HP, charm and word-of-

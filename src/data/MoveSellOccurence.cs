@@ -26,7 +26,7 @@ namespace data
 {
 	public class MoveSellOccurence
 	{
-		// word of mouth needed for stage levels 1-5 at each place (SubForm.32 shows them)
+		// word of mouth needed for stage levels 1-5 at each place (SubForm.SelectWindows shows them)
 		public static readonly int[] KUTIKOMI_LV_NEED_1 = { 0, 20, 50, 100, 200 };
 		public static readonly int[] KUTIKOMI_LV_NEED_2 = { 0, 40, 100, 200, 400 };
 		public static readonly int[] KUTIKOMI_LV_NEED_3 = { 0, 60, 150, 300, 600 };

@@ -16,7 +16,7 @@ namespace data
 	//    id 23 where they test COMBO_ALL; CheckTrendOkashiKind splits the kinds 0..24 into six
 	//    groups, and the one kind no group names is 18 = COMBO_MITUMAME; CheckEvolve sets
 	//    flag_list[COMBO_JUICY] then [24], [25]..., and [COMBO_ALL] fills the gap 23.
-	//  - GAUGE_END_COMMENT_RANK_A/B/C/E = 90/75/60/30: the thresholds SubForm.27 picks the
+	//  - GAUGE_END_COMMENT_RANK_A/B/C/E = 90/75/60/30: the thresholds SubForm.SamplingWindow picks the
 	//    sampling comments by (gauge_end >= 90, 75, 60, 45, 30). They fit the other places the
 	//    values show: CheckWayou's bands -30..30, GetCulcFriendSweetsPrice's steps
 	//    (10, 20, E, 40, ... 80, A, 120), and B and C are free GetCategoryFrom case labels.

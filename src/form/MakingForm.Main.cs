@@ -461,7 +461,7 @@ namespace form
 		#endregion
 
 		#region 産地のスキル
-		// 産地 (save_.ints[38]) ごとの 3 つのスキル (A は Lv2、B は Lv5、C は Lv10 で覚える、SubForm.26)
+		// 産地 (save_.ints[38]) ごとの 3 つのスキル (A は Lv2、B は Lv5、C は Lv10 で覚える、SubForm.DevelopWindow)
 		// の効果 {種類, 量}。種類は GetProductionSkillAffect の kind: 0 甘さ 1 食感 2 価格 3 温度 4 ｶﾛﾘｰ。
 		// 量は GameForm の効果の文から (価格 +40G は 40、ｶﾛﾘｰ -10kcal は -10)。やわらかは食感 -1、
 		// カチカチは +1 (tex_ 1 以上が固形)、あまく・あったかは +1、激あま・アツアツは +2、

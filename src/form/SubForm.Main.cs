@@ -53,7 +53,7 @@ namespace form
 		public const int TYPE_DISPLAY_CONCOURS = 47;
 		/** 情報メニュー(48) */
 		public const int TYPE_BAG_MENU = 48;
-		/** 店員にｱｲﾃﾑ: SubForm.38 uses the name for the value of SetRenderMode(1, 178, 77) (a blend
+		/** 店員にｱｲﾃﾑ: SubForm.TouchAndInterior uses the name for the value of SetRenderMode(1, 178, 77) (a blend
 		 *  whose two weights make 255, as every other blend call); its row has the back key like type 29 */
 		public const int TYPE_ITEM_USE_CLERK = 77;
 		/** 店員メニュー(51) */

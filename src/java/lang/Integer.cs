@@ -1,7 +1,7 @@
 /*
  * Integer.cs
  * java.lang.Integer under its Java name; the code names it only in a using alias
- * (form/SubForm.26.cs) and works with JInteger.
+ * (form/SubForm.DevelopWindow.cs) and works with JInteger.
  */
 namespace java.lang {
 

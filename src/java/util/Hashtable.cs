@@ -1,7 +1,7 @@
 /*
  * Hashtable.cs
  * java.util.Hashtable under its Java name; the code names it only in a using alias
- * (form/SubForm.26.cs). A synchronized map that refuses null keys and values.
+ * (form/SubForm.DevelopWindow.cs). A synchronized map that refuses null keys and values.
  */
 using System.Collections.Generic;
 

@@ -1,10 +1,10 @@
 /*
- * SubForm.Main2.cs
+ * SubForm.ListWindows.cs
  * The drawing part of SubForm's main part: _draw4 and _draw5 (the types _draw, _draw2 and _draw3 leave,
  * in turn handing the rest on to _draw6) and the window drawings the split files call but nobody had:
  * the list windows (recipes, materials, shop items, business plans), the system window, the mini
  * windows, the clear points, the item composition and the award results.
- * Each screen draws the state its update code (SubForm.11-17) keeps: select_ is the row, page_ the
+ * Each screen draws the state its update code (SubForm.UpdateDialogsAndMenus-17) keeps: select_ is the row, page_ the
  * page of six rows, scrollPageNow_ the first row shown; a row registers a touch area whose value
  * 0x20000 | row makes it the chosen row (a second tap is the OK key).
  */
