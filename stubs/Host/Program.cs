@@ -25,7 +25,7 @@ namespace Host
 
 		public static int Main(string[] args)
 		{
-			// SERVERS: the stand-in servers (issue 13) start here, before the scene.
+			// the stand-in servers start here, before the scene
 			StartServers();
 			CreateScene();
 			bool paced = !Console.IsInputRedirected;

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>The creation jobs (issue 19), played from the title of a new game.</summary>
+	/// <summary>The creation jobs, played from the title of a new game.</summary>
 	public class CreationTests
 	{
 		private const int OK = 1048576;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>The staff jobs (issue 20), played from the title of a new game.</summary>
+	/// <summary>The staff jobs, played from the title of a new game.</summary>
 	public class StaffTests
 	{
 		/// <summary>A new game on the shop screen, the intro talk read.</summary>
