@@ -265,7 +265,7 @@ namespace bririlin.unity.ui
 		/// <summary>
 		/// オートセーブのスレッド管理用ロックオブジェクト
 		/// </summary>
-		private object asThread_lock = new object();
+		private object asLock_ = new object();
 
 
 		/// <summary>
@@ -425,7 +425,7 @@ namespace bririlin.unity.ui
 
 
 			// すでにスレッドがある場合、終了を待たずに全てやり直しにして中断する
-			lock (asThread_lock)
+			lock (asLock_)
 			{
 				if (asThread_ != null)
 				{
@@ -579,7 +579,7 @@ namespace bririlin.unity.ui
 			}
 			finally
 			{
-				lock (asThread_lock)
+				lock (asLock_)
 				{
 					asThread_ = null;
 					if (asRedo_ && !asCancel_)
