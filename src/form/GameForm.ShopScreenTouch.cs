@@ -665,7 +665,7 @@ namespace form
 									GameForm.nowAndroidMenuSelect_ = 1;
 									GameForm.mainMenuOn_ = true;
 								}
-								if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67))
+								if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
 								{
 									if (GameForm.nowAndroidMenuSelect_ != 2)
 									{
@@ -795,7 +795,7 @@ namespace form
 				{
 					// The tabs are five slots 48 wide, as drawn; without item 67 slot 2 does
 					// nothing, and with it menu 2 is the middle one.
-					if (!CheckHaveItem(67))
+					if (!CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
 					{
 						int menuW = 48;
 						int menuY = this.view_.GetGameHeight() - 53;
@@ -866,7 +866,7 @@ namespace form
 								}
 								GameForm.nowAndroidMenuSelect_ = 1;
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67))
+							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
 							{
 								if (GameForm.nowAndroidMenuSelect_ != 2)
 								{
@@ -1126,7 +1126,7 @@ namespace form
 					// Releasing on the tab that the press marked in nowMainMenuTouchIn_ closes the
 					// main and sub menus, using the same slot layout as the move handling for each
 					// item-67 case.
-					if (!CheckHaveItem(67))
+					if (!CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
 					{
 						int menuW = 48;
 						int menuY = this.view_.GetGameHeight() - 53;
@@ -1164,7 +1164,7 @@ namespace form
 							{
 								CloseMainAndSubMenu();
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(67) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
+							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
 							{
 								CloseMainAndSubMenu();
 							}
