@@ -795,104 +795,57 @@ namespace form
 				{
 					// The tabs are five slots 48 wide, as drawn; without item 67 slot 2 does
 					// nothing, and with it menu 2 is the middle one.
-					if (!CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
+					int menuW = 48;
+					int menuY = this.view_.GetGameHeight() - 53;
+					if (y >= menuY && y < menuY + 53)
 					{
-						int menuW = 48;
-						int menuY = this.view_.GetGameHeight() - 53;
-						if (y >= menuY && y < menuY + 53)
+						if (touchX >= menuW * 0 && touchX < menuW * 1)
 						{
-							if (touchX >= menuW * 0 && touchX < menuW * 1)
+							// Dragging onto another tab selects it but sets
+							// nowMainMenuTouchIn_ to -1, so the release will not close the
+							// menu.
+							if (GameForm.nowAndroidMenuSelect_ != 0)
 							{
-								// Dragging onto another tab selects it but sets
-								// nowMainMenuTouchIn_ to -1, so the release will not close the
-								// menu.
-								if (GameForm.nowAndroidMenuSelect_ != 0)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 0;
+								GameForm.nowMainMenuTouchIn_ = -1;
+								GameForm.subMenuSelect_ = -1;
 							}
-							if (touchX >= menuW * 1 && touchX < menuW * 2)
-							{
-								if (GameForm.nowAndroidMenuSelect_ != 1)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 1;
-							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4)
-							{
-								if (GameForm.nowAndroidMenuSelect_ != 3)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 3;
-							}
-							if (touchX >= menuW * 4 && touchX < menuW * 5)
-							{
-								if (GameForm.nowAndroidMenuSelect_ != 4)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 4;
-							}
+							GameForm.nowAndroidMenuSelect_ = 0;
 						}
-					}
-					else
-					{
-						int menuW = 48;
-						int menuY = this.view_.GetGameHeight() - 53;
-						if (y >= menuY && y < menuY + 53)
+						if (touchX >= menuW * 1 && touchX < menuW * 2)
 						{
-							if (touchX >= menuW * 0 && touchX < menuW * 1)
+							if (GameForm.nowAndroidMenuSelect_ != 1)
 							{
-								if (GameForm.nowAndroidMenuSelect_ != 0)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 0;
+								GameForm.nowMainMenuTouchIn_ = -1;
+								GameForm.subMenuSelect_ = -1;
 							}
-							if (touchX >= menuW * 1 && touchX < menuW * 2)
+							GameForm.nowAndroidMenuSelect_ = 1;
+						}
+						if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
+						{
+							if (GameForm.nowAndroidMenuSelect_ != 2)
 							{
-								if (GameForm.nowAndroidMenuSelect_ != 1)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 1;
+								GameForm.nowMainMenuTouchIn_ = -1;
+								GameForm.subMenuSelect_ = -1;
 							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
+							GameForm.nowAndroidMenuSelect_ = 2;
+						}
+						if (touchX >= menuW * 3 && touchX < menuW * 4)
+						{
+							if (GameForm.nowAndroidMenuSelect_ != 3)
 							{
-								if (GameForm.nowAndroidMenuSelect_ != 2)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 2;
+								GameForm.nowMainMenuTouchIn_ = -1;
+								GameForm.subMenuSelect_ = -1;
 							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4)
+							GameForm.nowAndroidMenuSelect_ = 3;
+						}
+						if (touchX >= menuW * 4 && touchX < menuW * 5)
+						{
+							if (GameForm.nowAndroidMenuSelect_ != 4)
 							{
-								if (GameForm.nowAndroidMenuSelect_ != 3)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 3;
+								GameForm.nowMainMenuTouchIn_ = -1;
+								GameForm.subMenuSelect_ = -1;
 							}
-							if (touchX >= menuW * 4 && touchX < menuW * 5)
-							{
-								if (GameForm.nowAndroidMenuSelect_ != 4)
-								{
-									GameForm.nowMainMenuTouchIn_ = -1;
-									GameForm.subMenuSelect_ = -1;
-								}
-								GameForm.nowAndroidMenuSelect_ = 4;
-							}
+							GameForm.nowAndroidMenuSelect_ = 4;
 						}
 					}
 				}
@@ -1124,58 +1077,30 @@ namespace form
 				if (GameForm.nowBottomInfoMode == 0 && !GameForm.selectChelfFlag_)
 				{
 					// Releasing on the tab that the press marked in nowMainMenuTouchIn_ closes the
-					// main and sub menus, using the same slot layout as the move handling for each
-					// item-67 case.
-					if (!CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL))
+					// main and sub menus, using the same slot layout as the press and move handling.
+					int menuW = 48;
+					int menuY = this.view_.GetGameHeight() - 53;
+					if (y >= menuY && y < menuY + 53)
 					{
-						int menuW = 48;
-						int menuY = this.view_.GetGameHeight() - 53;
-						if (y >= menuY && y < menuY + 53)
+						if (touchX >= menuW * 0 && touchX < menuW * 1 && GameForm.nowAndroidMenuSelect_ == 0 && GameForm.nowMainMenuTouchIn_ == 0)
 						{
-							if (touchX >= menuW * 0 && touchX < menuW * 1 && GameForm.nowAndroidMenuSelect_ == 0 && GameForm.nowMainMenuTouchIn_ == 0)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 1 && touchX < menuW * 2 && GameForm.nowAndroidMenuSelect_ == 1 && GameForm.nowMainMenuTouchIn_ == 1)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 4 && touchX < menuW * 5 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
-							{
-								CloseMainAndSubMenu();
-							}
+							CloseMainAndSubMenu();
 						}
-					}
-					else
-					{
-						int menuW = 48;
-						int menuY = this.view_.GetGameHeight() - 53;
-						if (y >= menuY && y < menuY + 53)
+						if (touchX >= menuW * 1 && touchX < menuW * 2 && GameForm.nowAndroidMenuSelect_ == 1 && GameForm.nowMainMenuTouchIn_ == 1)
 						{
-							if (touchX >= menuW * 0 && touchX < menuW * 1 && GameForm.nowAndroidMenuSelect_ == 0 && GameForm.nowMainMenuTouchIn_ == 0)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 1 && touchX < menuW * 2 && GameForm.nowAndroidMenuSelect_ == 1 && GameForm.nowMainMenuTouchIn_ == 1)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
-							{
-								CloseMainAndSubMenu();
-							}
-							if (touchX >= menuW * 4 && touchX < menuW * 5 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
-							{
-								CloseMainAndSubMenu();
-							}
+							CloseMainAndSubMenu();
+						}
+						if (touchX >= menuW * 2 && touchX < menuW * 3 && CheckHaveItem(FLAG_ADD_SHOP_SUPER_BOOST_SKILL) && GameForm.nowAndroidMenuSelect_ == 2 && GameForm.nowMainMenuTouchIn_ == 2)
+						{
+							CloseMainAndSubMenu();
+						}
+						if (touchX >= menuW * 3 && touchX < menuW * 4 && GameForm.nowAndroidMenuSelect_ == 3 && GameForm.nowMainMenuTouchIn_ == 3)
+						{
+							CloseMainAndSubMenu();
+						}
+						if (touchX >= menuW * 4 && touchX < menuW * 5 && GameForm.nowAndroidMenuSelect_ == 4 && GameForm.nowMainMenuTouchIn_ == 4)
+						{
+							CloseMainAndSubMenu();
 						}
 					}
 				}
