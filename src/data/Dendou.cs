@@ -1035,7 +1035,7 @@ namespace data
 			}
 			if (id_ == DENDOU_ID_TILL_MEDAL_SPECIAL)
 			{
-				feature_ = FEATURE_4;
+				feature_ = FEATURE_29;
 			}
 		}
 
