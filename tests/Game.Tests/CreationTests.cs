@@ -698,6 +698,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A hall-of-fame challenge kept in the save (bins[95]: its count, then id, end, judges,
+		/// rank, creation points and featured sweet) names the sweet its boxes may hold: feature 6,
+		/// the 3段ﾎｰﾙ.
+		/// </summary>
+		[Fact]
+		public void AHallOfFameChallengeNamesTheSweetItsBoxesMayHold()
+		{
+			byte[] challenge = new byte[17];
+			BinaryPrimitives.WriteInt32BigEndian(challenge, 1);
+			BinaryPrimitives.WriteInt64BigEndian(challenge.AsSpan(5), DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 36000);
+			challenge[13] = 3;
+			challenge[14] = 2;
+			challenge[15] = 5;
+			challenge[16] = 6;
+			using (GameRun g = Prepared(p => { SetFlag(p, GameForm.FLAG_DENDOU_APPEAR); p.bins[95] = challenge; }))
+			{
+				CloseBonus(g);
+				ToShop(g);
+				g.Tap(24, 375);
+				g.Frames(10);
+				g.Pick(40, 334);
+				Assert.Contains("3段ﾎｰﾙ", Wait(g, "お菓子の殿堂ﾁｬﾚﾝｼﾞ"));
+			}
+		}
+
+		/// <summary>
 		/// In October (save ints[2] 9) the shop award's invitation (62) comes at 12:00 and the shop
 		/// enters its first category; in December (ints[2] 11) the result comes at 18:00 (61).
 		/// </summary>

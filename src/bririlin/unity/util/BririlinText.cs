@@ -19,11 +19,11 @@ namespace bririlin.unity.util
 		}
 
 		/// <summary>
-		/// テキストを翻訳し、パラメータ (タブ区切り) を埋め込む
+		/// テキストを翻訳し、パラメータ (タブ区切り) を埋め込む。テキストが空ならパラメータそのもの
 		/// </summary>
 		public static string LT(string text, string param)
 		{
-			return Language.LT(text, param);
+			return string.IsNullOrEmpty(text) ? param : Language.LT(text, param);
 		}
 
 		/// <summary>
