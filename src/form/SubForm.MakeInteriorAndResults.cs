@@ -322,7 +322,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 		}
 		int setIdx = 0;
 		for (int i = 0; i < interiorSelectNow_; i++) {
-			if (main.AppData.interiorAvailTable_[i]) {
+			if (main.AppData.interiorAvailYane_[i]) {
 				setIdx ++;
 			}
 		}

@@ -442,8 +442,8 @@ namespace Game.Tests
 		public void TheShopIsRenovatedForMedalsAtSixAndNotWithTooFew()
 		{
 			// the builder has come (flag 78 put the renovation item in the pumpkin shop, shown with
-			// the shop row, ints[77]); a modern roof (bins[62]) and eaves (bins[63]) are held, 25
-			// medals; 19:00, some hours before the next 6:00
+			// the shop row, ints[77]); a modern roof and a third (bins[62]) and eaves (bins[63]) are
+			// held, 25 medals; 19:00, some hours before the next 6:00
 			using (GameRun g = Prepared(save =>
 			{
 				save.ints[77] = 1;
@@ -451,6 +451,7 @@ namespace Game.Tests
 				save.bins[FLAG_LIST][4 + 78] = 1;
 				save.bins[SHOP_ITEM_STOCK][4 + 1] = 1;
 				save.bins[62][4 + 1] = 1;
+				save.bins[62][4 + 2] = 1;
 				save.bins[63][4 + 1] = 1;
 				BinaryPrimitives.WriteInt32BigEndian(save.bins[SMALL_SAVE].AsSpan(8), 25);
 			}))
@@ -461,8 +462,12 @@ namespace Game.Tests
 				{
 					s = g.Do(120, 200);
 				}
+				// the third roof chosen, the roof picker opens on it, the last of three
+				PickPart(g, 30, LEFT);
+				Assert.Contains("\"屋根 3/3\"", g.Pick(30, 345));
+				g.Key(LEFT);
+				g.Do(120, 289);
 				// the modern roof (20) and eaves (10): 30 medals are more than the purse holds
-				PickPart(g, 30, RIGHT);
 				PickPart(g, 85, RIGHT);
 				Assert.Contains("\"満足ﾒﾀﾞﾙ 30枚\"", g.Screen());
 				s = PayReform(g, "30");
