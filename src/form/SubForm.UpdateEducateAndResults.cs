@@ -231,8 +231,7 @@ namespace form
                         }
                     }
                 }
-
-                if(
+                else if(
                     canvas_.CheckKeyPulse(0x100000) &&
                     educateNow_ == 0 &&
                     educateDrawUpStatus_ == 0 &&

@@ -371,8 +371,13 @@ namespace Game.Tests
 				Assert.Contains("教育中", s);
 				g.Until("教育中", 30);
 				g.Frames(200);
-				// OK closes the result and asks for the same training again: the medals a new
-				// shop has (5) paid for the first one only
+				// OK closes the result and starts nothing; the next OK asks for the same training
+				// again: the medals a new shop has (5) paid for the first one only
+				g.Key(1048576);
+				g.Frames(10);
+				s = g.Screen();
+				Assert.DoesNotContain("満足ﾒﾀﾞﾙが足りません", s);
+				Assert.DoesNotContain("教育中", s);
 				g.Key(1048576);
 				s = g.Until("満足ﾒﾀﾞﾙが足りません", 20);
 				Assert.EndsWith("SubForm:1", GameRun.Top(s));
