@@ -542,6 +542,10 @@ namespace form
 		}
 		public void StartGatyaSlot()
 		{
+			if (!slotStop_ || !slotStartAvailbale_)
+			{
+				return;
+			}
 			if (gatyaMode_ == 1)
 			{
 				if (!GameForm.flag_list[142])
