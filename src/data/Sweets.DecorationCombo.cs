@@ -73,7 +73,7 @@ namespace data
 								}
 							}
 						// シロップ×粉
-							if (currentMaterial.genre_ == 2 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 4)
+							if (loopC == loopB && currentMaterial.genre_ == 2 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 4)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[2][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[2][1] * chanceBonus;
@@ -99,7 +99,7 @@ namespace data
 								}
 							}
 						// 中×大
-							if (currentMaterial.size_ == 2 && ((Material)haveMaterial_.ElementAt(loopB - 1)).size_ == 3)
+							if (loopC == loopB && currentMaterial.size_ == 2 && ((Material)haveMaterial_.ElementAt(loopB - 1)).size_ == 3)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[5][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[5][1] * chanceBonus;
@@ -112,7 +112,7 @@ namespace data
 								}
 							}
 						// 丸×ケーキ
-							if (currentMaterial.type_ == 1 && ((Material)haveMaterial_.ElementAt(loopB - 1)).type_ == 0)
+							if (loopC == loopB && currentMaterial.type_ == 1 && ((Material)haveMaterial_.ElementAt(loopB - 1)).type_ == 0)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[6][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[6][1] * chanceBonus;
@@ -136,7 +136,7 @@ namespace data
 									GameForm.discoverComboList_[7] = true;
 								}
 							}
-							if (currentMaterial.size_ == 3 && currentMaterial.genre_ != 4 && ((Material)haveMaterial_.ElementAt(loopB - 1)).size_ == 3 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 4 && loopB - 1 == 0)
+							if (loopC == loopB && currentMaterial.size_ == 3 && currentMaterial.genre_ != 4 && ((Material)haveMaterial_.ElementAt(loopB - 1)).size_ == 3 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 4 && loopB - 1 == 0)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[8][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[8][1] * chanceBonus;
@@ -164,7 +164,7 @@ namespace data
 									}
 								}
 							}
-							if (currentMaterial.size_ == 1 && ((Material)haveMaterial_.ElementAt(loopGager)).size_ == 2)
+							if (loopC == loopB && currentMaterial.size_ == 1 && ((Material)haveMaterial_.ElementAt(loopGager)).size_ == 2)
 							{
 								for (int combLoop = loopGager; combLoop > 0; combLoop--)
 								{
@@ -191,7 +191,7 @@ namespace data
 								}
 							}
 						// 同色コンボ 隣に同じ色の素材を置くとコンポ
-							if (currentMaterial.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorR_ > 0 || currentMaterial.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorG_ > 0 || currentMaterial.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorB_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorP_ > 0 || currentMaterial.colorK_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorK_ > 0 || currentMaterial.colorW_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorW_ > 0)
+							if (loopC == loopB && (currentMaterial.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorR_ > 0 || currentMaterial.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorG_ > 0 || currentMaterial.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorB_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorP_ > 0 || currentMaterial.colorK_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorK_ > 0 || currentMaterial.colorW_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorW_ > 0))
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[COMBO_SAME_COLOR][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[COMBO_SAME_COLOR][1] * chanceBonus;
@@ -204,7 +204,7 @@ namespace data
 								}
 							}
 						// 発光コンボ
-							if (currentMaterial.colorR_ > 0 && currentMaterial.colorW_ == 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorW_ > 0)
+							if (loopC == loopB && currentMaterial.colorR_ > 0 && currentMaterial.colorW_ == 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorW_ > 0)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[COMBO_COLOR_ACCENT][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[COMBO_COLOR_ACCENT][1] * chanceBonus;
@@ -217,7 +217,7 @@ namespace data
 								}
 							}
 						// 発光コンボ(rainbow
-							else if (currentMaterial.colorR_ > 0 && currentMaterial.colorK_ == 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorK_ > 0)
+							else if (loopC == loopB && currentMaterial.colorR_ > 0 && currentMaterial.colorK_ == 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorK_ > 0)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[COMBO_COLOR_ACCENT][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[COMBO_COLOR_ACCENT][1] * chanceBonus;
@@ -230,7 +230,7 @@ namespace data
 								}
 							}
 						// 保色コンボ 隣の素材と色相環?の関係がお互い保色なら
-							if (currentMaterial.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorG_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorP_ > 0 || currentMaterial.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorR_ > 0 || currentMaterial.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorB_ > 0)
+							if (loopC == loopB && (currentMaterial.colorR_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorG_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorP_ > 0 || currentMaterial.colorB_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorG_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorR_ > 0 || currentMaterial.colorP_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorY_ > 0 || currentMaterial.colorY_ > 0 && ((Material)haveMaterial_.ElementAt(loopB - 1)).colorB_ > 0))
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[COMBO_COLOR_HOSYOKU][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[COMBO_COLOR_HOSYOKU][1] * chanceBonus;
@@ -372,7 +372,7 @@ namespace data
 								}
 							}
 						// デコシロ コンポ ソフトの後にシロップで
-							if (currentMaterial.genre_ == 1 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 2)
+							if (loopC == loopB && currentMaterial.genre_ == 1 && ((Material)haveMaterial_.ElementAt(loopB - 1)).genre_ == 2)
 							{
 								currentMaterial.appearanceMag_ += COMBO_PARA[COMBO_DECOSIRO][0] * chanceBonus;
 								currentMaterial.tasteMag_ += COMBO_PARA[COMBO_DECOSIRO][1] * chanceBonus;

@@ -69,7 +69,7 @@ namespace data
 								form.GameForm.discoverComboList_[0] = true;
 							}
 						}
-						if (targetComp == 2 && ms.genre_ == 2 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4)
+						if (k == i && targetComp == 2 && ms.genre_ == 2 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4)
 						{
 							//層ボーナス
 							ms.appearanceMag_ += COMBO_PARA[2][0] * chanceBonus;
@@ -99,7 +99,7 @@ namespace data
 								form.GameForm.discoverComboList_[3] = true;
 							}
 						}
-						if (targetComp == 5 && ms.size_ == 2 && ((data.Material)haveMaterial_.ElementAt(i - 1)).size_ == 3)
+						if (k == i && targetComp == 5 && ms.size_ == 2 && ((data.Material)haveMaterial_.ElementAt(i - 1)).size_ == 3)
 						{
 							//大小セット
 							ms.appearanceMag_ += COMBO_PARA[5][0] * chanceBonus;
@@ -114,7 +114,7 @@ namespace data
 								form.GameForm.discoverComboList_[5] = true;
 							}
 						}
-						if (targetComp == 6 && ms.type_ == 1 && ((data.Material)haveMaterial_.ElementAt(i - 1)).type_ == 0)
+						if (k == i && targetComp == 6 && ms.type_ == 1 && ((data.Material)haveMaterial_.ElementAt(i - 1)).type_ == 0)
 						{
 							//豆乳ボーナス
 							ms.appearanceMag_ += COMBO_PARA[6][0] * chanceBonus;
@@ -144,7 +144,7 @@ namespace data
 								form.GameForm.discoverComboList_[7] = true;
 							}
 						}
-						if (targetComp == 8 && ms.size_ == 3 && ms.genre_ != 4 && ((data.Material)haveMaterial_.ElementAt(i - 1)).size_ == 3 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4 && i - 1 == 0)
+						if (k == i && targetComp == 8 && ms.size_ == 3 && ms.genre_ != 4 && ((data.Material)haveMaterial_.ElementAt(i - 1)).size_ == 3 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 4 && i - 1 == 0)
 						{
 							//器
 							ms.appearanceMag_ += COMBO_PARA[8][0] * chanceBonus;
@@ -160,7 +160,7 @@ namespace data
 							}
 						}
 						bool check;
-						if (targetComp == COMBO_LARGE_MIDDLE_SMALL)
+						if (k == i && targetComp == COMBO_LARGE_MIDDLE_SMALL)
 						{
 							//大中小
 							behindIndex = i - 1;
@@ -204,7 +204,7 @@ namespace data
 								}
 							}
 						}
-						if (targetComp == COMBO_SAME_COLOR)
+						if (k == i && targetComp == COMBO_SAME_COLOR)
 						{
 							//同系色重ね
 							if (ms.colorR_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorR_ > 0 || ms.colorG_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorG_ > 0 || ms.colorB_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorB_ > 0 || ms.colorY_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0 || ms.colorP_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorP_ > 0 || ms.colorK_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorK_ > 0 || ms.colorW_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0)
@@ -222,7 +222,7 @@ namespace data
 								}
 							}
 						}
-						if (targetComp == COMBO_COLOR_ACCENT)
+						if (k == i && targetComp == COMBO_COLOR_ACCENT)
 						{
 							//見た目アクセント
 							if (ms.colorR_ > 0 && ms.colorW_ == 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorW_ > 0)
@@ -254,7 +254,7 @@ namespace data
 								}
 							}
 						}
-						if (targetComp == COMBO_COLOR_HOSYOKU)
+						if (k == i && targetComp == COMBO_COLOR_HOSYOKU)
 						{
 							//補色
 							if (ms.colorR_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorG_ > 0 || ms.colorY_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorP_ > 0 || ms.colorB_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0 || ms.colorG_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorR_ > 0 || ms.colorP_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorY_ > 0 || ms.colorY_ > 0 && ((data.Material)haveMaterial_.ElementAt(i - 1)).colorB_ > 0)
@@ -432,7 +432,7 @@ namespace data
 								form.GameForm.discoverComboList_[20] = true;
 							}
 						}
-						if (targetComp == COMBO_DECOSIRO && ms.genre_ == 1 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 2)
+						if (k == i && targetComp == COMBO_DECOSIRO && ms.genre_ == 1 && ((data.Material)haveMaterial_.ElementAt(i - 1)).genre_ == 2)
 						{
 							//デコシロ
 							ms.appearanceMag_ += COMBO_PARA[COMBO_DECOSIRO][0] * chanceBonus;
