@@ -145,12 +145,7 @@ namespace form
 		/// </summary>
 		public static string LT(string text, object param)
 		{
-			string p = (param == null) ? "null" : param.ToString();
-			if (string.IsNullOrEmpty(text))
-			{
-				return p;
-			}
-			return BririlinText.LT(text, p);
+			return BririlinText.LT(text, (param == null) ? "null" : param.ToString());
 		}
 
 		/// <summary>日本語以外で使う位置・大きさの補正</summary>
